@@ -1,0 +1,51 @@
+using UnityEngine;
+using GameLib.NotificationCenter;
+
+using Tables;
+
+using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
+using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;
+using GameHTTP   = GameLib.HTTP;
+
+/// <summary>
+/// Fires when a battle ends on the configured stage and the bag system is unlocked.
+/// </summary>
+public class BattleEndDevelopCowboyTrigger : GuideTrigger
+{
+    private const string BattleEndDevelopCowboyTriggerKey = @"BattleEndDevelopCowboyTrigger";
+
+    /// <summary>
+    /// Stage id from the most recent battle-end message. It stays 0 until a message arrives.
+    /// </summary>
+    private int _stageId = 0;
+
+    public BattleEndDevelopCowboyTrigger():base()
+    {
+        NotificationCenter.Default.Register("GuideBattleEndDevelopCowboyNotification", BattleEndDevelopCowboyTriggerKey, BattleEndEvent);
+    }
+
+    private void BattleEndEvent(NotificationMessage msg)
+    {
+        // Stored before CheckCanOperation, because CheckTrigger reads this field and not the
+        // message.
+        _stageId = msg.UserInfo.toInt(0);
+        CheckCanOperation();
+    }
+
+    protected override void ClearNotification()
+    {
+        var center = NotificationCenter.Default;
+        center.RemoveRegister("GuideBattleEndDevelopCowboyNotification", BattleEndDevelopCowboyTriggerKey, BattleEndEvent);
+    }
+
+    override protected void CheckTrigger()
+    {
+        this.Triggered = false;
+
+        int triggerStageID = this.GuideConfig.Trigger.StageId;
+        if(_stageId != triggerStageID) return;
+
+        bool unlocked = UnlockSystemDataHandler.Instance.isSystemUnlocked("bag", null);
+        this.Triggered = unlocked;
+    }
+}

@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+using UnityEngine;
+using GameLib.NotificationCenter;
+
+using Tables;
+
+using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
+using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;
+using GameHTTP   = GameLib.HTTP;
+
+/// <summary>
+/// Fires once every prerequisite guide is complete, a free foreman and a free manto both exist, and
+/// guide 13 is not yet complete.
+/// </summary>
+public class CheckCanHireForemanMantoTrigger : GuideTrigger
+{
+    private const string CheckCanHireForemanMantoTriggerKey = @"CheckCanHireForemanMantoTrigger";
+    
+    public CheckCanHireForemanMantoTrigger():base()
+    { 
+        NotificationCenter.Default.Register("EducationTabChangeNotification", CheckCanHireForemanMantoTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register("BackHomeGuideCheckNotification", CheckCanHireForemanMantoTriggerKey, TabChangeEvent);	
+    }
+
+    private void TabChangeEvent(NotificationMessage msg)
+    {
+        CheckCanOperation();
+	}
+
+    protected override void ClearNotification()
+    {
+        var center = NotificationCenter.Default;
+        center.RemoveRegister("EducationTabChangeNotification", CheckCanHireForemanMantoTriggerKey, TabChangeEvent);
+        center.RemoveRegister("BackHomeGuideCheckNotification", CheckCanHireForemanMantoTriggerKey, TabChangeEvent);	
+    }
+
+    override protected void CheckTrigger()
+    {
+        this.Triggered = false;
+
+        var preGuideIds = this.GuideConfig.Trigger.GuideIds;
+        // A missing or empty prerequisite list never fires. It does not mean "no prerequisites".
+        if(preGuideIds == null || preGuideIds.Count == 0) return;
+
+        // Any incomplete prerequisite stops the check.
+        foreach(var id in preGuideIds)
+        {
+            bool complete = GuideDataHandler.Instance.GetGuideComplete(id);
+            if(!complete) return;
+        }
+
+        bool head = EducationUI.EducationNode.educationNode != null;
+        if(!head) return;
+
+        IPopupWindow window = PopupManager.Instance.GetTopWindow();
+        if(window != null) return;
+
+        List<ForemanData> foremanList = ForemanDataHandler.Instance.GetFreeForemans();
+        if(foremanList.Count == 0) return;
+
+        MantoData mantoData = MantoDataHandler.Instance.getFreeManto();
+        if(mantoData == null) return;
+
+        bool Condition1 = GuideDataHandler.Instance.GetGuideComplete(13);
+        if(Condition1) return;
+
+        // ExtraData is changed only after every condition passes. The chosen free manto's id is
+        // stored under "mantoId".
+        this.GuideConfig.ClearExtraData();
+        this.GuideConfig.ExtraData.Add("mantoId", (object)mantoData.id);
+
+        this.Triggered = true;
+    }
+}

@@ -1,0 +1,66 @@
+using UnityEngine;
+using GameLib.NotificationCenter;
+
+using Tables;
+
+using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
+using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;
+using GameHTTP   = GameLib.HTTP;
+
+
+/// <summary>
+/// Fires the guide when the education screen shows the configured tab, no popup is open, foreman
+/// skill refresh is unlocked and at least one foreman is cooling down.
+/// </summary>
+public class CheckCanSpeedupCowboySkillTrigger : GuideTrigger
+{
+    /// <summary>
+    /// Registration key. RemoveRegister must get this same key and handler, or the listener stays
+    /// attached.
+    /// </summary>
+    private const string CheckCanSpeedupCowboySkillTriggerKey = @"CheckCanSpeedupCowboySkillTrigger";
+    
+    public CheckCanSpeedupCowboySkillTrigger():base()
+    {
+        NotificationCenter.Default.Register("GuideTriggerForemanCooldownNotification", CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);
+        NotificationCenter.Default.Register("EducationTabChangeNotification", CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);	
+        NotificationCenter.Default.Register("BackHomeGuideCheckNotification", CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);  
+    }
+
+    private void CowboySkillEvent(NotificationMessage msg)
+    {
+        CheckCanOperation();
+    }
+
+    protected override void ClearNotification()
+    {
+        var center = NotificationCenter.Default;
+        center.RemoveRegister("GuideTriggerForemanCooldownNotification", CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);
+        center.RemoveRegister("EducationTabChangeNotification", CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);
+        center.RemoveRegister("BackHomeGuideCheckNotification", CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);	
+    }
+
+    override protected void CheckTrigger()
+    {
+        // Reset first so that every early return leaves the trigger unfired.
+        this.Triggered = false;
+
+        bool head = EducationUI.EducationNode.educationNode != null;
+        if(!head) return;
+
+        IPopupWindow window = PopupManager.Instance.GetTopWindow();
+        if(window != null) return;
+        // TabName must equal the selected page string exactly.
+        if(this.GuideConfig.Trigger.TabName != EducationUI.EducationNode.educationNode.page.selectedPage) return;
+
+        bool Unlocked = UnlockSystemDataHandler.Instance.isSystemUnlocked(@"foremanSkillRefresh", null);
+        if(!Unlocked) return;
+
+        var cooldownForeman = ForemanDataHandler.Instance.GetCooldownForemanInManto();
+        bool COndition = cooldownForeman != null;
+
+        if(!COndition) return;
+
+        this.Triggered = true;
+    }
+}

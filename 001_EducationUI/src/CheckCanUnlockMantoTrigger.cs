@@ -1,0 +1,74 @@
+using UnityEngine;
+using GameLib.NotificationCenter;
+
+using Tables;
+
+using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
+using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;
+using GameHTTP   = GameLib.HTTP;
+
+
+/// <summary>
+/// Fires when the configured manto is on the gallows, its unlock cost is affordable, guide 13 is
+/// not complete and the user level allows unlocking.
+/// </summary>
+public class CheckCanUnlockMantoTrigger : GuideTrigger
+{
+    private const string CheckCanUnlockMantoTriggerKey = @"CheckCanUnlockMantoTrigger";
+    
+    public CheckCanUnlockMantoTrigger():base()
+    { 
+        NotificationCenter.Default.Register("EducationTabChangeNotification", CheckCanUnlockMantoTriggerKey, TabChangeEvent);	
+        // User and resource reloads also rerun the check, so gaining the cost or a level can fire
+        // it without a tab change.
+        NotificationCenter.Default.Register("UserDataReload", CheckCanUnlockMantoTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register("ResourceDataReload", CheckCanUnlockMantoTriggerKey, TabChangeEvent);
+        NotificationCenter.Default.Register("BackHomeGuideCheckNotification", CheckCanUnlockMantoTriggerKey, TabChangeEvent);	
+    }
+
+    private void TabChangeEvent(NotificationMessage msg)
+    {
+        CheckCanOperation();
+	}
+
+    protected override void ClearNotification()
+    {
+        var center = NotificationCenter.Default;
+        center.RemoveRegister("EducationTabChangeNotification", CheckCanUnlockMantoTriggerKey, TabChangeEvent);
+        center.RemoveRegister("UserDataReload", CheckCanUnlockMantoTriggerKey, TabChangeEvent);
+        center.RemoveRegister("ResourceDataReload", CheckCanUnlockMantoTriggerKey, TabChangeEvent);
+        center.RemoveRegister("BackHomeGuideCheckNotification", CheckCanUnlockMantoTriggerKey, TabChangeEvent);	
+    }
+
+    override protected void CheckTrigger()
+    {
+        this.Triggered = false;
+
+        bool head = EducationUI.EducationNode.educationNode != null;
+        if(!head) return;
+
+        IPopupWindow window = PopupManager.Instance.GetTopWindow();
+        if(window != null) return;
+
+        int mantoID = this.GuideConfig.Trigger.MantoId;
+        // A MantoId of 0 means no manto is configured, and the trigger never fires.
+        if(mantoID == 0) return;
+
+        MantoData data = MantoDataHandler.Instance.GetCacheData(mantoID);
+        if(data == null) return;
+
+        int costID = data.unlockCostId;
+		// Only the first cost entry is checked against holdings.
+		ObjectKeyCount cost = CostDataHandler.Instance.GetFirstCost(costID);
+        ServerErrorCode error = ObjectDataHandler.Instance.CheckEnough(cost);
+
+        if(error != ServerErrorCode.Success) return;
+        if(data.Status != Manto.Status.OnGallows) return;
+
+        bool Condition1 = GuideDataHandler.Instance.GetGuideComplete(13);
+        if(Condition1) return;
+
+        // Every other condition has passed here, so the level flag alone decides.
+        this.Triggered = data.canUnlockByUserLevel;
+    }
+}

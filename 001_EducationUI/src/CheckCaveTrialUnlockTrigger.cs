@@ -1,0 +1,49 @@
+using UnityEngine;
+using GameLib.NotificationCenter;
+
+using Tables;
+
+using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
+using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;
+using GameHTTP   = GameLib.HTTP;
+
+/// <summary>
+/// Fires when the education node exists, no popup is open and caveOfTrials is unlocked. It is
+/// checked on unlock events and on returning home.
+/// </summary>
+public class CheckCaveTrialUnlockTrigger : GuideTrigger
+{
+    private const string CheckCaveTrialUnlockTriggerKey = @"CheckCaveTrialUnlockTrigger";
+    
+    public CheckCaveTrialUnlockTrigger():base()
+    { 
+        NotificationCenter.Default.Register("GuideUnlockSystemNotification", CheckCaveTrialUnlockTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register("BackHomeGuideCheckNotification", CheckCaveTrialUnlockTriggerKey, TabChangeEvent);	
+    }
+
+    private void TabChangeEvent(NotificationMessage msg)
+    {
+        CheckCanOperation();
+	}
+
+    protected override void ClearNotification()
+    {
+        var center = NotificationCenter.Default;
+        center.RemoveRegister("GuideUnlockSystemNotification", CheckCaveTrialUnlockTriggerKey, TabChangeEvent);
+        center.RemoveRegister("BackHomeGuideCheckNotification", CheckCaveTrialUnlockTriggerKey, TabChangeEvent);
+    }
+
+    override protected void CheckTrigger()
+    {
+        this.Triggered = false;
+
+        bool head = EducationUI.EducationNode.educationNode != null;
+        if(!head) return;
+
+        IPopupWindow window = PopupManager.Instance.GetTopWindow();
+        // An open popup fails this check. A later unlock or back-home notification reruns it.
+        if(window != null) return;
+
+        this.Triggered = UnlockSystemDataHandler.Instance.isSystemUnlocked("caveOfTrials", null);
+    }
+}

@@ -1,0 +1,56 @@
+using UnityEngine;
+using GameLib.NotificationCenter;
+
+using Tables;
+
+using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
+using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;
+using GameHTTP   = GameLib.HTTP;
+
+
+/// <summary>
+/// Fires after a super trade completes, while the trade page is showing and no popup is open.
+/// </summary>
+public class CheckCompleteSuperOrderTrigger : GuideTrigger
+{
+    private const string CheckCompleteSuperOrderTriggerKey = @"CheckCompleteSuperOrderTrigger";
+
+    public CheckCompleteSuperOrderTrigger():base()
+    {
+        NotificationCenter.Default.Register("CompleteTradeResult", CheckCompleteSuperOrderTriggerKey, CompleteTradeResultEvent);
+    }
+
+    private void CompleteTradeResultEvent(NotificationMessage msg)
+    {
+        // The notification source is read as a WebSocketRequest whose userData flag marks a super
+        // order, with false as the default. Trades that are not super never run the check.
+        GameHTTP.WebSocketRequest request = msg.Source as GameHTTP.WebSocketRequest;
+        bool isSuper = request.userData.toBool(false);
+        if(isSuper)
+        {
+            CheckCanOperation();
+        }
+    }
+
+    protected override void ClearNotification()
+    {
+        var center = NotificationCenter.Default;
+        center.RemoveRegister("CompleteTradeResult", CheckCompleteSuperOrderTriggerKey, CompleteTradeResultEvent);
+    }
+
+    override protected void CheckTrigger()
+    {
+        this.Triggered = false;
+
+        bool head = EducationUI.EducationNode.educationNode != null;
+        if(!head) return;
+
+        bool Condition1 = EducationUI.EducationNode.educationNode.page.selectedPage == "trade";
+        if(!Condition1) return;
+
+        IPopupWindow window = PopupManager.Instance.GetTopWindow();
+        if(window != null) return;
+
+        this.Triggered = true;
+    }   
+}

@@ -1,0 +1,60 @@
+using UnityEngine;
+using GameLib.NotificationCenter;
+
+using Tables;
+
+using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
+using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;
+using GameHTTP   = GameLib.HTTP;
+
+
+/// <summary>
+/// Fires when the weapon page of the education screen is showing, no popup is open and decoration
+/// is unlocked.
+/// </summary>
+public class CheckDecorationUnlockedTrigger : GuideTrigger
+{
+    private const string CheckDecorationUnlockedTriggerKey = @"CheckDecorationUnlockedTrigger";
+    
+    public CheckDecorationUnlockedTrigger():base()
+    { 
+        NotificationCenter.Default.Register("GuideUnlockSystemNotification", CheckDecorationUnlockedTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register("BackHomeGuideCheckNotification", CheckDecorationUnlockedTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register("EducationTabChangeNotification", CheckDecorationUnlockedTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register("EducationTabUnlcokAnimationEndNotification", CheckDecorationUnlockedTriggerKey, TabChangeEvent);	
+    }
+
+    private void TabChangeEvent(NotificationMessage msg)
+    {
+        CheckCanOperation();
+	}
+
+    /// <summary>
+    /// Removes all four names registered in the constructor. The two sets must stay identical.
+    /// </summary>
+    protected override void ClearNotification()
+    {
+        var center = NotificationCenter.Default;
+        center.RemoveRegister("EducationTabUnlcokAnimationEndNotification", CheckDecorationUnlockedTriggerKey, TabChangeEvent);
+        center.RemoveRegister("GuideUnlockSystemNotification", CheckDecorationUnlockedTriggerKey, TabChangeEvent);
+        center.RemoveRegister("BackHomeGuideCheckNotification", CheckDecorationUnlockedTriggerKey, TabChangeEvent);
+        center.RemoveRegister("EducationTabChangeNotification", CheckDecorationUnlockedTriggerKey, TabChangeEvent);	
+    }
+
+    override protected void CheckTrigger()
+    {
+        this.Triggered = false;
+
+        bool head = EducationUI.EducationNode.educationNode != null;
+        if(!head) return;
+
+        // The step applies only on the "weapon" page. Any other selected page stops the check.
+        bool Condition1 = EducationUI.EducationNode.educationNode.page.selectedPage == "weapon";
+        if(!Condition1) return;
+
+        IPopupWindow window = PopupManager.Instance.GetTopWindow();
+        if(window != null) return;
+
+        this.Triggered = UnlockSystemDataHandler.Instance.isSystemUnlocked("decoration", null);
+    }   
+}

@@ -1,0 +1,59 @@
+using UnityEngine;
+using GameLib.NotificationCenter;
+
+using Tables;
+
+using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
+using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;
+using GameHTTP   = GameLib.HTTP;
+
+
+/// <summary>
+/// Fires when the PVE adventure window is on top and the player's current chapter and stage both
+/// equal the configured ones.
+/// </summary>
+public class CheckGetPveIdleRewardTrigger : GuideTrigger
+{
+    private const string CheckGetPveIdleRewardTriggerKey = @"CheckGetPveIdleRewardTrigger";
+    
+    public CheckGetPveIdleRewardTrigger():base()
+    {
+        NotificationCenter.Default.Register("PopupWindowOnShowNotification", CheckGetPveIdleRewardTriggerKey, OnShowEvent);
+    }
+
+    private void OnShowEvent(NotificationMessage msg)
+    {
+        CheckCanOperation();
+    }
+
+    protected override void ClearNotification()
+    {
+        var center = NotificationCenter.Default;
+        center.RemoveRegister("PopupWindowOnShowNotification", CheckGetPveIdleRewardTriggerKey, OnShowEvent);
+    }
+
+    override protected void CheckTrigger()
+    {
+        this.Triggered = false;
+
+        bool head = EducationUI.EducationNode.educationNode != null;
+        if(!head) return;
+
+        // The as-cast yields null when no window is open or a different window is on top, so only
+        // this window passes.
+        PVEAdventureWindow window = PopupManager.Instance.GetTopWindow() as PVEAdventureWindow;
+        if(window.isNull()) return;
+
+        int chapterID = this.GuideConfig.Trigger.ChapterId;
+        int stageID   = this.GuideConfig.Trigger.StageId;
+
+        PveData pveData = PveDataHandler.Instance.PveUserData;
+        bool Condtion1 = pveData.ChapterId == chapterID;
+        bool Condtion2 = pveData.StageId   == stageID;
+
+        // Both values must match. The same stage number in another chapter does not fire.
+        if(!Condtion1 || !Condtion2) return;
+
+        this.Triggered = true;
+    }
+}

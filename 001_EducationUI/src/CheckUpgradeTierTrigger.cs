@@ -1,0 +1,43 @@
+using UnityEngine;
+using GameLib.NotificationCenter;
+
+using Tables;
+
+using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
+using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;
+using GameHTTP   = GameLib.HTTP;
+
+/// <summary>
+/// Fires on the upgrade-tier window notification whenever the education node exists. No tab, popup
+/// or unlock check is made.
+/// </summary>
+public class CheckUpgradeTierTrigger : GuideTrigger
+{
+     private const string CheckUpgradeTierTriggerKey = @"CheckUpgradeTierTrigger";
+    public CheckUpgradeTierTrigger():base()
+    {
+        NotificationCenter.Default.Register("GuideCowboyUpgradeTierWindowNotification", CheckUpgradeTierTriggerKey, UpgradeTierEvent);
+    }
+
+    protected override void ClearNotification()
+    {
+        var center = NotificationCenter.Default;
+        center.RemoveRegister("GuideCowboyUpgradeTierWindowNotification", CheckUpgradeTierTriggerKey, UpgradeTierEvent);
+    }
+
+    private void UpgradeTierEvent(NotificationMessage msg)
+    {
+        CheckCanOperation();
+    }
+
+    override protected void CheckTrigger()
+    {
+        // Reset first so that a missing education node leaves the trigger unfired.
+        this.Triggered = false;
+
+        bool head = EducationUI.EducationNode.educationNode != null;
+        if(!head) return;
+
+        this.Triggered = true;
+    }
+}

@@ -1,0 +1,126 @@
+using FairyGUI;
+
+namespace CowboyPackUI
+{
+    /// <summary>
+    /// class : CowboyJuniorPackageNode
+    /// </summary>
+    public class CowboyJuniorPackageNode : GButton
+    {
+        #region default
+        /// <summary>
+        /// Always the cached pack with id 2, loaded by Reload.
+        /// </summary>
+        private CowboyPackageData _cowboyPackageData;
+
+        public Controller status;
+        public GImage bg;
+        public GLoader resourceIcon;
+        public GImage ordinary;
+        public GTextField nameLabel;
+        public GTextField countLabel;
+        public GTextField openLabel;
+        public GTextField resourceCountLabel;
+        public const string URL = "ui://gb6c1bmsdw85o";
+
+        public CowboyJuniorPackageNode()
+        {
+        }
+
+        public override void ConstructFromResource()
+        {
+            base.ConstructFromResource();
+            this.Awake();
+        }
+
+        public override void Dispose()
+        {
+            OnDestroy();
+            base.Dispose();
+        }
+        #endregion
+
+        /// <summary>
+        /// Reload runs before the click and notification hooks, so the data is set before any
+        /// handler reads it. Both registrations are keyed on this node, so OnDestroy removes them
+        /// with one call.
+        /// </summary>
+        void Awake(){
+            this.Reload();
+            onClick.Add (this.BtnEvent);
+            GameLib.NotificationCenter.NotificationCenter.Default.Register("CowboyPackageDataReload", this, (msg)=>{
+                this.Reload();
+            });
+            GameLib.NotificationCenter.NotificationCenter.Default.Register("ResourceDataReload", this, (msg)=>{
+                this.ReloadResource();
+            });
+        }
+
+        void OnDestroy(){
+            GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister(this);
+        }
+
+        /// <summary>
+        /// A count above 0 selects the "open" page, otherwise "buy". The count reads as e.g. "X3".
+        /// The cost text is refreshed as well.
+        /// </summary>
+        private void Reload(){
+            this._cowboyPackageData = DataHandler<CowboyPackageDataHandler>.Instance.GetCacheData (2);
+            this.status.selectedPage = this._cowboyPackageData.count > 0 ? "open" : "buy";
+            this.countLabel.text = string.Format("X{0}", this._cowboyPackageData.count);
+            this.ReloadResource ();
+        }
+
+        /// <summary>
+        /// Shows the count of the first cost entry, wrapped in red rich text whenever CheckEnough
+        /// is not Done.
+        /// </summary>
+        private void ReloadResource(){
+            int costId = this._cowboyPackageData.costId;
+            int cost = ConfigHandler<CostDataHandler>.Instance.GetFirstCost (costId).count;
+            ServerErrorCode code = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough (costId);
+            this.resourceCountLabel.text = code == ServerErrorCode.Done ? cost.toMPString () : string.Format ("[color=#FF0000]{0}[/color]", cost.toMPString () );
+        }
+
+        /// <summary>
+        /// Open path: shows the open window, then sends WebUse for this pack. Buy path: rechecks
+        /// resources at click time. When short, passes the error code, cost id and BtnEvent itself
+        /// to ProcessErrorCode. Only when enough does it show the purchase confirmation.
+        /// </summary>
+        private void BtnEvent(){
+            if (status.selectedPage == "open") {
+                var window = new OpenPackageWindow (this._cowboyPackageData.id);
+                SingletonData<PopupManager>.Instance.ShowWindow (window);
+                DataHandler<CowboyPackageDataHandler>.Instance.WebUse (_cowboyPackageData.id);
+            } else {
+                ServerErrorCode code = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough (this._cowboyPackageData.costId);
+                if (code != ServerErrorCode.Done) {
+                    PopupManager.ProcessErrorCode (code, this._cowboyPackageData.costId, this.BtnEvent);
+                } else {
+                    var window = new BuyPackageConfirmWindow (this._cowboyPackageData.id, true);
+                    SingletonData<PopupManager>.Instance.ShowWindow (window);
+                }
+            }
+        }
+
+        public static CowboyJuniorPackageNode CreateInstance()
+        {
+            return (CowboyJuniorPackageNode)UIPackage.CreateObject("CowboyPackUI", "CowboyJuniorPackageNode");
+        }
+        
+        public override void ConstructFromXML(FairyGUI.Utils.XML xml)
+        {
+            base.ConstructFromXML(xml);
+            
+            // Child indices must match the component's child order.
+            this.status = this.GetControllerAt(0);
+            this.bg = (FairyGUI.GImage)this.GetChildAt(0);
+            this.resourceIcon = (FairyGUI.GLoader)this.GetChildAt(1);
+            this.ordinary = (FairyGUI.GImage)this.GetChildAt(2);
+            this.nameLabel = (FairyGUI.GTextField)this.GetChildAt(3);
+            this.countLabel = (FairyGUI.GTextField)this.GetChildAt(4);
+            this.openLabel = (FairyGUI.GTextField)this.GetChildAt(5);
+            this.resourceCountLabel = (FairyGUI.GTextField)this.GetChildAt(6);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using DG.Tweening;
+using EducationUI;
+using FairyGUI;
+using UnityEngine;
+
+namespace EducationAnimation {
+public class TabUnlockTab : MonoBehaviour {
+}
+}

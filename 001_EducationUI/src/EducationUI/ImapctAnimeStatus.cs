@@ -1,0 +1,11 @@
+namespace EducationUI
+{
+    /// <summary>
+    /// Two states only: None (0) and Play (1).
+    /// </summary>
+    public enum ImapctAnimeStatus
+    {
+        None,
+        Play
+    }
+}

@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+
+using UnityEngine;
+
+using ProgressC.UIObjectSpace;
+using NewFantasyCore.UIObjectSpace;
+
+/// <summary>
+/// Equipmentdata class that is Equipment item. 
+/// </summary>
+public class EquipmentData : IObject
+{
+    /// <summary>
+    /// Public reads, but only this class or subclasses can set these.
+    /// </summary>
+    public Dictionary<string, object> config { get; protected set; }
+    public int id { get; protected set; }
+    public int costId { get; protected set; }
+    public EquipmentType type { get; protected set; }
+
+    public int durability { get; protected set; }
+    public int grade { get; protected set; }
+    protected ObjectData _objectData;
+    /// <summary>
+    /// Returns the field itself; it stays null until a subclass assigns it.
+    /// </summary>
+    public ObjectData GetObjectData { get { return _objectData; } }
+
+    //==================================================
+    // Constructor
+    //==================================================
+
+    public EquipmentData()
+    {
+        
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+using LuaInterface;
+using BDFramework.UFlux;
+
+using BDFramework.Sound;
+using FairyGUI;
+using CalsaRa;
+using Framework.BDLog;
+using BDFramework;
+
+/// <summary>
+/// 单例MonoBehaviour对象
+/// </summary>
+interface ISingletonMonoBehaviour
+{
+    /// <summary>
+    /// True when the object is the single instance.
+    /// </summary>
+    bool isSingletonObject { get; }
+}

@@ -1,0 +1,16 @@
+public class LeagueRankNotification
+{
+    public const string DataReload = "LeagueRankDataReload";
+    public const string UpdateLeagueRank = "UpdateLeagueRank";
+}
+
+/// <summary>
+/// String row kinds for league ranking lists, one value for each kind of cell row.
+/// </summary>
+public class LeagueRankCellType
+{
+    public const string Title = "Title";
+    public const string Member = "Member";
+    public const string Tips = "Tips";
+    public const string Gap = "Gap";
+}

@@ -1,0 +1,523 @@
+using UnityEngine;
+using System.Collections.Generic;
+using GameHTTP;
+
+/// <summary>
+/// Holds the league config, the cached friend and stranger standings and last-season results;
+/// server data is refetched only after the cache window expires.
+/// </summary>
+internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler> {
+    public const string WebSocketModuleLeagueRank = "LeagueRank";
+    public const string WebSocketActionGetLeagueRankByUserId = "getLeagueRankByUserId";
+    public const string WebSocketActionSyncLeagueRankByUserId = "syncLeagueRankByUserId";
+    
+    /// <summary>
+    /// 當前排行榜的資料
+    /// </summary>
+    public Dictionary<string, object> CacheLeagueRankDatas = new Dictionary<string, object>();
+
+    /// <summary>
+    /// 配置檔內的排行榜資料
+    /// </summary>
+    public Dictionary<string, LeagueRankData> LeagueRankDatas;
+
+    public Dictionary<string, LeagueRankUserData> LeagueRankUserDatas;
+
+    /// <summary>
+    /// 最後結算資料
+    /// </summary>
+    public Dictionary<string, object> FinalData;
+
+    /// <summary>
+    ///  伺服器上次拿取的時間
+    /// </summary>
+    private int _getCacheTime = 0;
+
+    /// <summary>
+    /// 知道多少時間算過期資料
+    /// </summary>
+    private int _cacheTime = 300;
+
+    /// <summary>
+    /// 結算時間
+    /// </summary>
+    public int FinalTime;
+
+    /// <summary>
+    /// Cap on members listed per league; when the player's own entry is added, one slot is kept for
+    /// it.
+    /// </summary>
+    private int _showMaxCount = 15;
+
+    /// <summary>
+    /// League trophy count from the server, used to place the player in a league rather than the
+    /// user profile's cup.
+    /// </summary>
+    public int Cup;
+
+    /// <summary>
+    /// Set while a season-end sync is in flight so UpdateFinalTime sends only one request; cleared
+    /// only on a successful reply.
+    /// </summary>
+    private bool _webUploading;
+
+    /// <summary>
+    /// Not read by any code in this class.
+    /// </summary>
+    public bool OnlineUpdateLeagueRank = false;
+    
+    /// <summary>
+    /// 判斷FinalTime初使化成功與否
+    /// </summary>
+    public bool StartUpDataTimeStatus = false;
+
+    public LeagueRankDataHandler()
+    {
+        _configRelativeURL = "leagueRank.json";
+        LeagueRankDatas = new Dictionary<string, LeagueRankData>();
+        LeagueRankUserDatas = new Dictionary<string, LeagueRankUserData>();
+        LoadConfig();
+    }
+
+    protected override void OnLoadConfig()
+    {
+        LeagueRankDatas.Clear();
+        Dictionary<string, object> data = DictionaryConvert.dictionaryValue(_config, "config")
+                                        .dictionaryValue<string, object>("leagueRank");
+        // A duplicate league key would make Add throw, so config keys must be unique.
+        foreach (var kvp in data) {
+            Dictionary<string, object> dictionary = kvp.Value.toDictionary();
+            LeagueRankData leagueRankData = new LeagueRankData();
+            leagueRankData.ReloadData(dictionary);
+            LeagueRankDatas.Add(kvp.Key, leagueRankData);
+        }
+    }
+
+    public override void CleanCacheData()
+    {
+        // Stops UpdateFinalTime from comparing against the season end until time is marked ready
+        // again.
+        StartUpDataTimeStatus = false;
+    }
+
+
+    /// <summary>
+    /// 會一直執行直到大於0，才比較時間
+    /// </summary>
+    public void UpdateFinalTime()
+    {
+        if (!this.StartUpDataTimeStatus)
+        {
+            return; //判斷如果NTP時間沒有成功初使化就直接return
+        }
+
+        if (FinalTime == 0)
+        {
+            return;
+        }
+        // Seconds left in the season; the sync fires once the season end is at least 3 seconds
+        // past, e.g. FinalTime 1000 and now 1003 gives -3.
+        int dTime = this.FinalTime - NTPManger.Instance.time;
+        if (dTime <= -3 && !_webUploading)
+        {
+            _webUploading = true;
+            WebGetLeagueRankTime(true);
+        }
+    }
+
+    /// <summary>
+    /// 檢查玩家當前的獎盃是屬於排行榜的哪一個Level
+    /// (依排行榜的最小值來判斷)
+    /// </summary>
+    public int GetLeagueRank(int cup)
+    {
+        // Throws if no league's MinCup to MaxCup range covers the cup, because Find then returns
+        // null.
+        var leagueRankData = GetLeagueRankData(cup);
+        return leagueRankData.LeagueRankId;
+    }
+
+    public LeagueRankData GetLeagueRankData(int cup)
+    {
+        List<LeagueRankData> list = this.LeagueRankDatas.getValuesList();
+        // Ranges are expected not to overlap; with overlaps the first match in dictionary order
+        // wins.
+        LeagueRankData leagueRankData = list.Find(x => cup >= x.MinCup && cup <= x.MaxCup);
+        return leagueRankData;
+    }
+
+    public LeagueRankData GetLeagueRankDataRankId(int rankId) {
+        // Throws KeyNotFoundException for an id with no config entry.
+        return this.LeagueRankDatas[rankId.toString()];
+    }
+
+    /// <summary>
+    /// 取得要顯示的資料包含Gap和Title
+    /// </summary>
+    public List<Dictionary<string, object>> GetLeagueRankShowList()
+    {
+        var list = new List<Dictionary<string, object>>();
+        List<LeagueRankData> leagueRankDatas = this.LeagueRankDatas.getValuesList();
+        // Highest league id first, so the list reads from top league down.
+        leagueRankDatas.Sort((LeagueRankData x, LeagueRankData y) =>
+        {
+            return -x.LeagueRankId.CompareTo(y.LeagueRankId);
+        });
+
+        foreach (var e in leagueRankDatas)
+        {
+            var data = new Dictionary<string, object>();
+            data["type"] = "Title";
+            data["data"] = e;
+            list.Add(data);
+
+            var userList = GetLeagueRankUserDatas(e.LeagueRankId, true);
+            
+            // A league with members gets a trailing Gap row; an empty league gets a single Tips
+            // row instead.
+            if (userList.Count > 0)
+            {
+                foreach (LeagueRankUserData leagueRankUser in userList) {
+                    var userData = new Dictionary<string, object>();
+                    userData["type"] = "Member";
+                    userData["data"] = leagueRankUser;
+                    list.Add(userData);
+                }
+
+                var gap = new Dictionary<string, object>();
+                gap["type"] = "Gap";
+                list.Add(gap);
+            }
+            else
+            {
+                var tips = new Dictionary<string, object>();
+                tips["type"] = "Tips";
+                list.Add(tips);
+            }
+        }
+
+        return list;
+    }
+
+    public void GetLeagueRank()
+    {
+        // _getCacheTime holds the expiry moment, not the fetch moment, so this waits for expiry
+        // plus _cacheTime before refetching; 0 forces a fetch.
+        int dTime = NTPManger.Instance.time - this._getCacheTime;
+
+        if (dTime >= this._cacheTime) {
+            WebGetLeagueRank();
+        } else {
+            // Within the window the cached data is reused and listeners are told to redraw.
+            GameLib.NotificationCenter.NotificationCenter.Default.Post("LeagueRankDataReload",
+                                                                       null);
+        }
+    }
+
+    /// <summary>
+    /// 處理網路傳回來的值
+    /// </summary>
+    private void HandlerCacheData()
+    {
+        List<object> friends = this.CacheLeagueRankDatas.listValue("friends");
+
+        if (friends != null)
+        {
+            foreach (object obj in friends)
+            {
+                // Entries are created once per userId and updated in place, so a user who moves
+                // from stranger to friend keeps one object.
+                Dictionary<string, object> value = obj.toDictionary();
+
+                string userId = value.stringValue("userId");
+                LeagueRankUserData leagueRankUserData = this.GetLeagueRankUserData(userId);
+
+                if (leagueRankUserData == null)
+                {
+                    leagueRankUserData = new LeagueRankUserData();
+                    this.LeagueRankUserDatas.Add(userId, leagueRankUserData);
+                }
+
+                leagueRankUserData.ReloadData(value);
+                // Set after ReloadData so the list membership decides the flag, not the payload.
+                leagueRankUserData.IsFriend = true;
+            }
+        }
+
+        List<object> stranger = this.CacheLeagueRankDatas.listValue("stranger");
+
+        if (stranger != null)
+        {
+            foreach (object obj in stranger)
+            {
+                Dictionary<string, object> value = obj.toDictionary();
+                string userId = value.stringValue("userId");
+
+                LeagueRankUserData leagueRankUserData = this.GetLeagueRankUserData(userId);
+
+                if (leagueRankUserData == null)
+                {
+                    leagueRankUserData = new LeagueRankUserData();
+                    this.LeagueRankUserDatas.Add(userId, leagueRankUserData);
+                }
+
+                leagueRankUserData.ReloadData(value);
+                leagueRankUserData.IsFriend = false;
+            }
+        }
+    }
+
+    private Dictionary<string, object> GetMyLeagueRankData()
+    {
+        Dictionary<string, object> obj = new Dictionary<string, object>();
+        obj["userId"] = DataHandler<UserDataHandler>.Instance.GameUserData.userId;
+        obj["userLevel"] = DataHandler<UserDataHandler>.Instance.GameUserData.userLevel;
+        obj["userName"] = DataHandler<UserDataHandler>.Instance.GameUserData.userName;
+        obj["avatar"] = DataHandler<UserDataHandler>.Instance.GameUserData.avatar;
+        obj["cup"] = DataHandler<UserDataHandler>.Instance.GameUserData.cup;
+        List<Dictionary<string, object>> foremans = DataHandler<BattlePrepareDataHandler>.Instance
+            .GetCurrentForemanToUsingTeam(DataHandler<BattlePrepareDataHandler>.Instance.BattleModeType);
+        Dictionary<string, object> usingTeam = new Dictionary<string, object> { { "foreman", foremans } };
+
+        obj["usingTeam"] = usingTeam;
+
+        // Serialize and deserialize turns the object values into the same plain JSON shape as
+        // server data, so ReloadData reads both the same way.
+        string friendDataJson = JsonParse.SerializeObject(obj);
+        Dictionary<string, object> lastData =
+            JsonParse.DeserializeObject<Dictionary<string, object>>(friendDataJson);
+        return lastData;
+    }
+
+    public LeagueRankUserData GetLeagueRankUserData(string key)
+    {
+        return this.LeagueRankUserDatas.objectValue(key, (LeagueRankUserData)null);
+    }
+
+    private LeagueRankUserData GetLeagueRankUserDataToMySelf(int leagueRankId)
+    {
+        // Returns null for any other league; GetLeagueRank throws if Cup matches no league.
+        int myLeagueRankId = this.GetLeagueRank(this.Cup);
+
+        if (leagueRankId == myLeagueRankId)
+        {
+            Dictionary<string, object> userData = this.GetMyLeagueRankData();
+            LeagueRankUserData leagueRankUserData = new LeagueRankUserData();
+            leagueRankUserData.ReloadData(userData);
+            return leagueRankUserData;
+        }
+
+        return null;
+    }
+
+    /// <summary>
+    /// 要顯示的頭像數
+    /// checkMySelf代表要不要算上自己
+    /// </summary>
+    public List<LeagueRankUserData> GetLeagueRankUserDatas(int leagueRankId, bool checkMySelf)
+    {
+        List<LeagueRankUserData> list = this.LeagueRankUserDatas.getValuesList().FindAll(x => x.LeagueRankId == leagueRankId);
+        LeagueRankUserData leagueRankUserData = checkMySelf ? GetLeagueRankUserDataToMySelf(leagueRankId) : null;
+        List<LeagueRankUserData> newList = new List<LeagueRankUserData>();
+
+        // Up to 14 members fit with room left for the player; e.g. 14 members plus self gives 15
+        // rows.
+        if (list.Count <= _showMaxCount - 1)
+        {
+            newList.AddRange(list);
+
+            if (leagueRankUserData != null)
+            {
+                newList.Add(leagueRankUserData);
+            }
+        }
+        else
+        {
+            // Beyond that, the first entries in dictionary order are kept, not the highest cups,
+            // and the player takes one slot.
+            int maxCount = this._showMaxCount;
+
+            if (leagueRankUserData != null)
+            {
+                maxCount = this._showMaxCount - 1;
+            }
+
+            int num = 0;
+            foreach (LeagueRankUserData item in list)
+            {
+                if (num < maxCount)
+                {
+                    newList.Add(item);
+                }
+                num++;
+            }
+
+            if (leagueRankUserData != null)
+            {
+                newList.Add(leagueRankUserData);
+            }
+        }
+
+        // Ranks come from descending cup order after trimming, starting at 1; equal cups get
+        // consecutive ranks.
+        newList.Sort((x, y) => -x.PlayerData.cup.CompareTo(y.PlayerData.cup));
+        int rank = 0;
+        foreach (var leagueRankUser in newList)
+        {
+            leagueRankUser.Rank = rank + 1;
+            rank++;
+        }
+
+        return newList;
+    }
+
+    public List<LeagueRankUserData> GetFinalDataList()
+    {
+        Dictionary<string, object> dic = this.FinalData.dictionaryValue("friends");
+        // Throws if FinalData, "friends" or its "list" is missing; callers should use this only
+        // when the friend popup was queued.
+        List<object> fList = dic.listValue("list", null);
+        List<LeagueRankUserData> leagueRankUserDatas = new List<LeagueRankUserData>();
+
+        foreach (object obj in fList)
+        {
+            Dictionary<string, object> d = obj.toDictionary();
+            LeagueRankUserData leagueRankUserData = new LeagueRankUserData();
+            leagueRankUserData.ReloadData(d);
+            leagueRankUserData.IsFriend = true;
+            leagueRankUserDatas.Add(leagueRankUserData);
+        }
+
+
+        Dictionary<string, object> finalResult = this.GetFinalResult();
+        LeagueRankUserData leagueRankResultUserData = new LeagueRankUserData();
+        // The player's own season result is added to the friend list and ranked with it.
+        leagueRankResultUserData.ReloadData(finalResult);
+        leagueRankResultUserData.IsFriend = false;
+        leagueRankUserDatas.Add(leagueRankResultUserData);
+
+        leagueRankUserDatas.Sort((LeagueRankUserData x, LeagueRankUserData y) =>
+        {
+            return -x.PlayerData.cup.CompareTo(y.PlayerData.cup);
+        });
+
+        return leagueRankUserDatas;
+    }
+
+
+    public int GetExceededCount()
+    {
+        Dictionary<string, object> dic = this.FinalData.dictionaryValue("friends");
+
+        if (dic != null)
+        {
+            return dic.intValue("exceededCount", 0);
+        }
+
+        return 0;
+    }
+
+    public int GetBeExceededCount()
+    {
+        Dictionary<string, object> dic = this.FinalData.dictionaryValue("friends");
+        if (dic != null)
+        {
+            return dic.intValue("beExceededCount", 0);
+        }
+
+        return 0;
+    }
+
+    public Dictionary<string, object> GetFinalResult()
+    {
+        return this.FinalData.dictionaryValue<string, object>("finalResult");
+    }
+
+    public void WebGetLeagueRank()
+    {
+        WebSocketRequest request =
+            new WebSocketRequest(LeagueRankDataHandler.WebSocketModuleLeagueRank,
+                                 LeagueRankDataHandler.WebSocketActionGetLeagueRankByUserId,
+                                 this.GetLeagueRankHandler);
+        request.RequestStart();
+    }
+
+    private void GetLeagueRankHandler(HTTPRequest request, HTTPMessage response)
+    {
+        if (response.ErrorCode == ServerErrorCode.NO_ERROR)
+        {
+            Dictionary<string, object> params0 = response.Data.toDictionary();
+            // Merges into the existing cache, so keys missing from this reply keep their old
+            // values.
+            CacheLeagueRankDatas.addEntriesFromDictionary(params0);
+            HandlerCacheData();
+            // Stored as expiry time; GetLeagueRank compares against it.
+            this._getCacheTime = NTPManger.Instance.time + this._cacheTime;
+            GameLib.NotificationCenter.NotificationCenter.Default.Post("LeagueRankDataReload");
+        }
+    }
+
+    public void HandlerLeagueRank(Dictionary<string, object> userData)
+    {
+        if (userData.ContainsKey("leagueRank"))
+        {
+            Dictionary<string, object> d = userData.dictionaryValue("leagueRank");
+            this.FinalTime = d.intValue("finalTime");
+            this.Cup = d.intValue("cup");
+            this.FinalData = d.dictionaryValue("lastCycle");
+
+            Dictionary<string, object> finalResult = this.FinalData.dictionaryValue("finalResult");
+            if (finalResult != null)
+            {
+                // A season result waiting to be shown queues the reward popup; a non-empty friend
+                // list also queues the friend popup.
+                SingletonData<PopupManager>.Instance.AddPopupOption(PopupNodeOption.LeagueRankRewardNode);
+            }
+
+            Dictionary<string, object> friends = this.FinalData.dictionaryValue("friends");
+            if (friends != null)
+            {
+                List<object> fList = friends.listValue("list", null);
+                if (fList != null && fList.Count > 0)
+                {
+                    SingletonData<PopupManager>.Instance.AddPopupOption(PopupNodeOption.LeagueRankFriendNode);
+                }
+            }
+        }
+    }
+    
+    public void WebGetLeagueRankTime(bool notError = false)
+    {
+        WebSocketRequest request =
+            new WebSocketRequest(LeagueRankDataHandler.WebSocketModuleLeagueRank,
+                                 LeagueRankDataHandler.WebSocketActionSyncLeagueRankByUserId,
+                                 this.GetLeagueRankTimeHandler);
+
+        // The background sync started by UpdateFinalTime runs with no error popup and no loading
+        // indicator.
+        if (notError)
+        {
+            request.PopupType = ErrorPopupType.None;
+            request.IndicatorType = ActivityIndicatorType.None;
+        }
+
+        request.RequestStart();
+    }
+
+    private void GetLeagueRankTimeHandler(HTTPRequest request, HTTPMessage response)
+    {
+        if (response.ErrorCode == ServerErrorCode.NO_ERROR)
+        {
+            Dictionary<string, object> data = response.Data.toDictionary();
+            Dictionary<string, object> changeObject = data.dictionaryValue("changeObject");
+            ConfigHandler<ModuleManager>.Instance.SetObjects(changeObject);
+            this.FinalTime = data.intValue("finalTime");
+            this.Cup = data.intValue("cup");
+            // Zero makes the next GetLeagueRank refetch, since a new season has begun.
+            this._getCacheTime = 0;
+            GameLib.NotificationCenter.NotificationCenter.Default.Post("UpdateLeagueRank");
+            //Recover Judge Flag
+            _webUploading = false;
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using FairyGUI;
+using DG.Tweening;
+
+public enum NPCGuideStepStatus
+{
+    /// <summary>
+    /// Phases run in numeric order. Each Prepare stage is a waiting step before its action, ending
+    /// at End (8).
+    /// </summary>
+    None = 0,
+
+    /// <summary>
+    /// 显示npc，等待阶段
+    /// </summary>
+    ShowInPrepare = 1,
+
+    /// <summary>
+    /// 显示角色
+    /// </summary>
+    ShowIn = 2,
+
+    /// <summary>
+    /// 对话框，显示文本，等待阶段
+    /// </summary>
+    ShowTextPrepare = 3,
+
+    /// <summary>
+    /// 显示对话
+    /// </summary>
+    ShowText = 4,
+
+    /// <summary>
+    /// 显示对话结束
+    /// </summary>
+    ShowTextEnd = 5,
+
+    /// <summary>
+    /// 退出阶段，等待阶段
+    /// </summary>
+    ShowOutPrepare = 6,
+
+    /// <summary>
+    /// 退出角色
+    /// </summary>
+    ShowOut = 7,
+
+    End = 8
+}
+
+/// <summary>
+/// Which target a Manto guide gesture points at. None is 0 for no gesture.
+/// </summary>
+public enum NPCGuideStepMantoGesturesType
+{
+    None = 0,
+    Foreman = 1,
+    TNT = 2,
+    Manto = 3
+}

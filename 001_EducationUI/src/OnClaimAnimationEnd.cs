@@ -1,0 +1,6 @@
+using DG.Tweening;
+
+/// <summary>
+/// OnClaimAnimation over call-back function
+/// </summary>
+public delegate void OnClaimAnimationEnd();

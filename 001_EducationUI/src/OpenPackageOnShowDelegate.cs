@@ -1,0 +1,11 @@
+using System;
+using BDFramework;
+using DG.Tweening;
+using FairyGUI;
+using UnityEngine;
+using Random = System.Random;
+
+/// <summary>
+/// A grade of -1 is the default when no grade is passed.
+/// </summary>
+public delegate void OpenPackageOnShowDelegate(int grade = -1);

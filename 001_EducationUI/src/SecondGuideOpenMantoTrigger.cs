@@ -1,0 +1,65 @@
+using GameLib.NotificationCenter;
+
+public class SecondGuideOpenMantoTrigger : GuideTrigger
+{
+    private const string CheckCanUnlockMantoTriggerKey = "CheckCanUnlockMantoTrigger";
+
+    public SecondGuideOpenMantoTrigger()
+    {
+        NotificationCenter.Default.Register("PopupWindowOnHideNotification",
+            CheckCanUnlockMantoTriggerKey, TabChangeEvent);
+    }
+
+    private void TabChangeEvent(NotificationMessage msg)
+    {
+        CheckCanOperation();
+    }
+
+    protected override void ClearNotification()
+    {
+        NotificationCenter.Default.RemoveRegister("PopupWindowOnHideNotification",
+            CheckCanUnlockMantoTriggerKey, TabChangeEvent);
+    }
+
+    /// <summary>
+    /// Fires only on the trade tab with no popup open, when the locked manto is affordable and the
+    /// current level's order cannot yet be completed.
+    /// </summary>
+    protected override void CheckTrigger()
+    {
+        Triggered = false;
+        if (EducationUI.EducationNode.educationNode == null) return;
+
+        var topWindow = SingletonData<PopupManager>.Instance.GetTopWindow();
+        // Checked on popup hide, but another popup may still be on top.
+        if (topWindow != null) return;
+
+        var lockedManto = DataHandler<MantoDataHandler>.Instance.GetLockedMantoData();
+        if (lockedManto == null) return;
+
+        var m_needCostId = lockedManto.unlockCostId;
+        var m_cost = ConfigHandler<CostDataHandler>.Instance.GetFirstCost(m_needCostId);
+
+        ServerErrorCode retCode = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(m_cost);
+
+        if (retCode != ServerErrorCode.RECEIVE_SUCCESSED) return;
+        if (EducationUI.EducationNode.educationNode.page.selectedPage != "trade") return;
+
+        var userLevel = DataHandler<UserDataHandler>.Instance.GameUserData.userLevel;
+
+        // Takes the first order unlocked at exactly the user's level whose ore is not id 1.
+        var order = DataHandler<OrderDataHandler>.Instance.GetOrderDatas().Find(x => x.UnlockLevel == userLevel && x.OreId != 1);
+        
+        if(order == null)
+            return;
+ 
+        var canComplete = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(order.Request);
+        
+        // If the order can already be completed, no manto guide is shown.
+        if (canComplete == ServerErrorCode.RECEIVE_SUCCESSED)
+            return;        
+
+        // Even when affordable, the manto must also be unlockable at the user's level.
+        Triggered = lockedManto.canUnlockByUserLevel;
+    }
+}

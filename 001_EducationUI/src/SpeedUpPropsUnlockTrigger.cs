@@ -1,0 +1,51 @@
+using FairyGUI;
+using GameLib.NotificationCenter;
+
+public class SpeedUpPropsUnlockTrigger : GuideTrigger
+{
+    private const string SpeedUpPropsUnlockTriggerKey = "SpeedUpPropsUnlockTrigger";
+
+    public SpeedUpPropsUnlockTrigger()
+    {
+        NotificationCenter.Default.Register("BackHomeGuideCheckNotification",
+            SpeedUpPropsUnlockTriggerKey, UnlockEvent);
+        NotificationCenter.Default.Register("GuideUnlockSystemNotification",
+            SpeedUpPropsUnlockTriggerKey, UnlockEvent);
+        NotificationCenter.Default.Register("EducationTabChangeNotification",
+            SpeedUpPropsUnlockTriggerKey, UnlockEvent);
+    }
+
+    private void UnlockEvent(NotificationMessage msg)
+    {
+        CheckCanOperation();
+    }
+
+    protected override void ClearNotification()
+    {
+        NotificationCenter.Default.RemoveRegister("BackHomeGuideCheckNotification",
+            SpeedUpPropsUnlockTriggerKey, UnlockEvent);
+        NotificationCenter.Default.RemoveRegister("GuideUnlockSystemNotification",
+            SpeedUpPropsUnlockTriggerKey, UnlockEvent);
+        NotificationCenter.Default.RemoveRegister("EducationTabChangeNotification",
+            SpeedUpPropsUnlockTriggerKey, UnlockEvent);
+    }
+
+    /// <summary>
+    /// Requires the trade tab, no popup on top and the speedUpProps system unlocked; each of the
+    /// three notifications runs the same check.
+    /// </summary>
+    protected override void CheckTrigger()
+    {
+        Triggered = false;
+        if (EducationUI.EducationNode.educationNode == null) return;
+        if (EducationUI.EducationNode.educationNode.page.selectedPage != "trade") return;
+        // Only windows implementing IPopupWindow block; other FairyGUI windows on top do not.
+        var topWindow = GRoot.inst.GetTopWindow() as IPopupWindow;
+        if (topWindow != null) return;
+
+        var unlock = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("speedUpProps", null);
+        if (!unlock) return;
+
+        Triggered = true;
+    }
+}

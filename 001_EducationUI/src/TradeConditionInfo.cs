@@ -1,0 +1,13 @@
+using Framework.BDLog;
+using FairyGUI;
+using Framework.UIComponent;
+using BDFramework.Sound;
+
+/// <summary>
+/// Value type, so assignment copies it. tradeId is paired with the group currently shown.
+/// </summary>
+public struct TradeConditionInfo
+{
+    public int tradeId;
+    public int currentGroupId;
+}

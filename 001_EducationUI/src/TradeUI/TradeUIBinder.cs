@@ -1,0 +1,16 @@
+namespace TradeUI
+{
+    using EducationUI;
+    using FairyGUI;
+
+    public class TradeUIBinder
+    {
+        /// <summary>
+        /// Must run before TradeUI objects are created, so the TradeDeleteNode casts succeed.
+        /// </summary>
+        public static void BindAll()
+        {
+            UIObjectFactory.SetPackageItemExtension("ui://90spkup6op810", typeof(TradeDeleteNode));
+        }
+    }
+}

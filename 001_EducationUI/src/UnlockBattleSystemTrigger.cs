@@ -1,0 +1,31 @@
+using FairyGUI;
+using GameLib.NotificationCenter;
+
+public class UnlockBattleSystemTrigger : GuideTrigger
+{
+    private const string UnlockBattleSystemTriggerKey = "UnlockBattleSystemTrigger";
+    public UnlockBattleSystemTrigger()
+    {
+        NotificationCenter.Default.Register("GuideUnlockSystemNotification", UnlockBattleSystemTriggerKey, UnlockSystemDataReloadEvent);
+    }
+    private void UnlockSystemDataReloadEvent(NotificationMessage msg)
+    {
+        CheckCanOperation();
+    }
+    protected override void ClearNotification()
+    {
+        NotificationCenter.Default.RemoveRegister("GuideUnlockSystemNotification", UnlockBattleSystemTriggerKey, UnlockSystemDataReloadEvent);
+    }
+    /// <summary>
+    /// Fires when battleTab is unlocked and no popup is on top.
+    /// </summary>
+    protected override void CheckTrigger()
+    {
+        Triggered = false;
+        if (EducationUI.EducationNode.educationNode == null) return;
+        var topWindow = SingletonData<PopupManager>.Instance.GetTopWindow();
+        // A popup on top leaves it false until the next unlock notification.
+        if (topWindow != null) return;
+        Triggered = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("battleTab", null);
+    }
+}

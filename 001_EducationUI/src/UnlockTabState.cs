@@ -1,0 +1,20 @@
+using DG.Tweening;
+using EducationUI;
+using FairyGUI;
+using UnityEngine;
+
+public class UnlockTabState : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}

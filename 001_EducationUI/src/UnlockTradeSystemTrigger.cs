@@ -1,0 +1,40 @@
+using FairyGUI;
+using GameLib.NotificationCenter;
+
+public class UnlockTradeSystemTrigger : GuideTrigger
+{
+    private const string UnlockTradeSystemTriggerKey = "UnlockTradeSystemTrigger";
+    public UnlockTradeSystemTrigger()
+    {
+        NotificationCenter.Default.Register("GuideStepUnlockTradeTabNotification", UnlockTradeSystemTriggerKey, OreDataReloadEvent);
+    }
+    private void OreDataReloadEvent(NotificationMessage msg)
+    {
+        CheckCanOperation();
+    }
+    protected override void ClearNotification()
+    {
+        NotificationCenter.Default.RemoveRegister("GuideStepUnlockTradeTabNotification", UnlockTradeSystemTriggerKey, OreDataReloadEvent);
+    }
+    /// <summary>
+    /// Either enough ore or any activated manto at or past the configured id makes it eligible; the
+    /// tradeTab unlock flag then decides.
+    /// </summary>
+    protected override void CheckTrigger()
+    {
+        Triggered = false;
+        if (EducationUI.EducationNode.educationNode == null) return;
+        var topWindow = SingletonData<PopupManager>.Instance.GetTopWindow();
+        if (topWindow != null) return;
+        var stageId = GuideConfig.Trigger.MantoId;
+        var activatedMantoDatas = DataHandler<MantoDataHandler>.Instance.ActivatedMantoDatas.Find(x => x.id >= stageId);
+        var curCount = GuideConfig.Trigger.OreCount;
+
+        // The two conditions are alternatives: ore total at or above OreCount, or a matching
+        // manto.
+        if (DataHandler<OreDataHandler>.Instance.GetDisplayTotalCount() >= curCount || activatedMantoDatas != null)
+        {
+            Triggered = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("tradeTab", null);
+        }
+    }
+}

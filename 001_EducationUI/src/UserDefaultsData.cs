@@ -1,0 +1,20 @@
+using UnityEngine;
+
+using ProgressC.UIObjectSpace;
+
+/// <summary>
+/// DataHandler for managing user default data
+/// </summary>
+internal sealed class UserDefaultsData : DataHandler<UserDefaultsData> {
+
+	public UserDefaultsData()
+	{
+        // These settings come first because LoadConfig and ReloadUserData run during construction.
+        _persistentSaved = true;
+         _configRelativeURL = null;
+        _tableName = "userDefaults";
+
+        LoadConfig ();
+        ReloadUserData();
+    }
+}
