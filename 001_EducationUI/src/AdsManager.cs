@@ -1,6 +1,3 @@
-using DG.Tweening;
-using UnityEngine;
-
 /// <summary>
 /// Lifecycle of an ad load, from Init through Request to Success or Failed; None is the default
 /// value of a fresh field.

@@ -1,5 +1,3 @@
-using DG.Tweening;
-
 /// <summary>
 /// Animation option.
 /// </summary>

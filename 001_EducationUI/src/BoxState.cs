@@ -1,6 +1,3 @@
-using UnityEngine;
-using DG.Tweening;
-
 /// <summary>
 /// The lowercase names are used as they stand. playShow and playHide are the transitional states
 /// while a tween runs.

@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// 数据存储方式
 /// </summary>

@@ -1,6 +1,3 @@
-using UnityEngine;
-
-
 /// <summary>
 /// The numbers are fixed explicitly. LeftOblique is the only diagonal direction declared.
 /// </summary>

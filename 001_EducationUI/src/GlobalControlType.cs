@@ -1,6 +1,3 @@
-using DG.Tweening;
-using UnityEngine;
-
 /// <summary>
 /// Who currently owns input. Only User, value 0, means the player has control.
 /// </summary>

@@ -1,7 +1,3 @@
-using UnityEngine;
-using FairyGUI;
-using DG.Tweening;
-
 /// <summary>
 /// Block stops touches from passing through the guide layer.
 /// </summary>

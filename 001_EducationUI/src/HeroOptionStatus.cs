@@ -1,8 +1,3 @@
-using BDFramework.Sound;
-using DragonBones;
-using UnityEngine;
-using xk_System.Debug;
-
 /// <summary>
 /// 英雄状态管理
 /// </summary>

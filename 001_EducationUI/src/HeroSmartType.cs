@@ -1,9 +1,3 @@
-using BDFramework.GameStart;
-using BDFramework.Mgr;
-using BDFramework;
-using BDFramework.Sql;
-using LitJson;
-
 /// <summary>
 /// Hero智能管理类型
 /// </summary>

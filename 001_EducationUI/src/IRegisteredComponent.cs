@@ -1,5 +1,4 @@
 using System;
-using UnityEngine;
 
 /// <summary>
 /// Returns the base class type this component registers under, which can differ from its concrete

@@ -1,13 +1,3 @@
-using UnityEngine;
-using LuaInterface;
-using BDFramework.UFlux;
-
-using BDFramework.Sound;
-using FairyGUI;
-using CalsaRa;
-using Framework.BDLog;
-using BDFramework;
-
 /// <summary>
 /// 单例MonoBehaviour对象
 /// </summary>

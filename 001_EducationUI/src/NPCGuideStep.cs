@@ -1,6 +1,3 @@
-using FairyGUI;
-using DG.Tweening;
-
 public enum NPCGuideStepStatus
 {
     /// <summary>

@@ -1,10 +1,3 @@
-using DG.Tweening;
-using UnityEngine;
-using UnityEngine.Networking;
-using DG;
-using LitJson;
-using BDFramework;
-
 public enum NTPMangerStep
 {
     /// <summary>

@@ -1,5 +1,3 @@
-using BDFramework.UFlux;
-
 /// <summary>
 /// Resource keys as plain string constants. They are compiled into callers and must match the keys
 /// in data exactly.

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// The flag is Unity's pause state: true when the app is paused.
 /// </summary>

@@ -1,5 +1,3 @@
-using DG.Tweening;
-
 /// <summary>
 /// OnClaimAnimation over call-back function
 /// </summary>

@@ -1,10 +1,3 @@
-using System;
-using BDFramework;
-using DG.Tweening;
-using FairyGUI;
-using UnityEngine;
-using Random = System.Random;
-
 /// <summary>
 /// A grade of -1 is the default when no grade is passed.
 /// </summary>

@@ -1,7 +1,4 @@
 using System;
-using System.Security.Policy;
-using Framework.BDLog;
-using UnityEngine.Networking;
 
 /// <summary>
 /// 订单web状态

@@ -1,6 +1,3 @@
-using BDFramework.UFlux;
-using UnityEngine.Scripting;
-
 /// <summary>
 /// Pending popup mask. Values start at 1 &lt;&lt; 2, so bits 0 and 1 are unused. Several nodes can
 /// be queued at once, for example DailyRewardNode | EmailWindowNode is 8 + 32 = 40. The highest is

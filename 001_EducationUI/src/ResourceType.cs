@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// Resource type keys used as string identifiers.
 /// </summary>

@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// The lowercase names are used as they stand. armor is 2.
 /// </summary>

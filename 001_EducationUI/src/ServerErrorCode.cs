@@ -1,5 +1,3 @@
-using System.CodeDom;
-
 /// <summary>
 /// Codes returned by the server. Most are negative, but some are positive, for example
 /// REQUEST_CLEAN_ONRELOAD = 5, STORAGE_REACH_LIMIT = 1501 and ALREADY_IN_ALLIANCE = 4301. Compare

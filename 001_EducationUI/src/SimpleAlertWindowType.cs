@@ -1,8 +1,3 @@
-using BDFramework.Sound;
-using FairyGUI;
-using Framework.BDLog;
-using BDFramework;
-
 /// <summary>
 /// Simple alert window.
 /// </summary>

@@ -1,6 +1,3 @@
-using UnityEngine;
-using GameLib.NotificationCenter;
-
 /// <summary>
 /// Notification names posted for storage data changes.
 /// </summary>

@@ -1,8 +1,3 @@
-using Framework.BDLog;
-using FairyGUI;
-using Framework.UIComponent;
-using BDFramework.Sound;
-
 /// <summary>
 /// Value type, so assignment copies it. tradeId is paired with the group currently shown.
 /// </summary>

@@ -1,8 +1,3 @@
-using BDFramework.Mgr;
-using BDFramework.ResourceMgr;
-using UFlux;
-using UnityEngine;
-
 /// <summary>
 /// 经受考验web请求状态
 /// </summary>

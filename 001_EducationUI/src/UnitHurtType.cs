@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// 单位伤害类型
 /// </summary>

@@ -1,6 +1,3 @@
-using DG.Tweening;
-using EducationUI;
-using FairyGUI;
 using UnityEngine;
 
 public class UnlockTabState : MonoBehaviour

@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Process-wide client settings held in static fields. The server addresses stay empty until
 /// InitServerUrl runs.

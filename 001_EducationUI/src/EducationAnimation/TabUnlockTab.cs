@@ -1,6 +1,3 @@
-using DG.Tweening;
-using EducationUI;
-using FairyGUI;
 using UnityEngine;
 
 namespace EducationAnimation {

@@ -1,0 +1,7 @@
+/// <summary>
+/// The server environment a build talks to.
+/// </summary>
+public enum ClientEnv
+{
+	Production
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Where the client reads its bundled files from.
+/// </summary>
+public enum FilePathType
+{
+	StreamingAssets
+}

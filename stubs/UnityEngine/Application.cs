@@ -1,0 +1,29 @@
+// Stand-in for UnityEngine.Application's paths. The data folder is the repo's Assets folder, found
+// upward from the running program, or the folder that the UNITY_DATA_PATH setting names.
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+	public static class Application
+	{
+		public static string dataPath
+		{
+			get
+			{
+				string setting = Environment.GetEnvironmentVariable("UNITY_DATA_PATH");
+				if (!string.IsNullOrEmpty(setting))
+					return setting;
+				var dir = new DirectoryInfo(AppContext.BaseDirectory);
+				while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "Assets")))
+					dir = dir.Parent;
+				return dir == null ? Path.Combine(AppContext.BaseDirectory, "Assets") : Path.Combine(dir.FullName, "Assets");
+			}
+		}
+
+		public static string streamingAssetsPath
+		{
+			get { return dataPath + "/StreamingAssets"; }
+		}
+	}
+}
