@@ -1,0 +1,13 @@
+// Stand-in for the engine's log: lines go to standard error.
+using System;
+
+namespace UnityEngine
+{
+	public static class Debug
+	{
+		public static void Log(object message)
+		{
+			Console.Error.WriteLine(message);
+		}
+	}
+}
