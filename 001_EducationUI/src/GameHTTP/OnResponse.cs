@@ -1,0 +1,4 @@
+namespace GameHTTP
+{
+	public delegate void OnResponse(HTTPRequest request, HTTPMessage message);
+}

@@ -1,0 +1,4 @@
+namespace GameHTTP
+{
+	public delegate void OnRestart(ServerErrorCode errorCode);
+}
