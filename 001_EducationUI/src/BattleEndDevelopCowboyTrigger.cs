@@ -5,7 +5,6 @@ using Tables;
 
 using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
 using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;
-using GameHTTP   = GameLib.HTTP;
 
 /// <summary>
 /// Fires when a battle ends on the configured stage and the bag system is unlocked.

@@ -6,7 +6,6 @@ using Tables;
 
 using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
 using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;
-using GameHTTP   = GameLib.HTTP;
 
 /// <summary>
 /// Fires once every prerequisite guide is complete, a free foreman and a free manto both exist, and

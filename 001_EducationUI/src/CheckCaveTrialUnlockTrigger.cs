@@ -5,7 +5,6 @@ using Tables;
 
 using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
 using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;
-using GameHTTP   = GameLib.HTTP;
 
 /// <summary>
 /// Fires when the education node exists, no popup is open and caveOfTrials is unlocked. It is

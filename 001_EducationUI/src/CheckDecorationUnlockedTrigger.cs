@@ -5,7 +5,6 @@ using Tables;
 
 using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
 using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;
-using GameHTTP   = GameLib.HTTP;
 
 
 /// <summary>

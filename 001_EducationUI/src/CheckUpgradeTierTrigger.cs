@@ -5,7 +5,6 @@ using Tables;
 
 using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
 using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;
-using GameHTTP   = GameLib.HTTP;
 
 /// <summary>
 /// Fires on the upgrade-tier window notification whenever the education node exists. No tab, popup
