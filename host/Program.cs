@@ -11,6 +11,8 @@ namespace Host
 	{
 		public static int Main(string[] args)
 		{
+			if (args.Length > 0)
+				GameServer.Server.Instance.Load(args[0]);
 			Engine.Boot(typeof(CommonConfig).Assembly);
 			Console.WriteLine("booted");
 			string line;
@@ -31,6 +33,11 @@ namespace Host
 						}
 						Engine.Tick(seconds);
 						Console.WriteLine("time {0:0.##}s, frame {1}", Time.time, Time.frameCount);
+						break;
+					case "requests":
+						foreach (GameServer.ServerRequest request in GameServer.Server.Instance.Requests)
+							Console.WriteLine(request);
+						Console.WriteLine("{0} requests", GameServer.Server.Instance.Requests.Count);
 						break;
 					case "quit":
 						Console.WriteLine("bye");

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Text;
 
 namespace GameHTTP
 {
@@ -35,8 +37,59 @@ namespace GameHTTP
 			Params[key] = value;
 		}
 
+		/// <summary>
+		/// Posts the request to the server's address; the answer comes back as an HTTPMessage.
+		/// </summary>
 		public virtual void RequestStart()
 		{
+			var request = new BestHTTP.HTTPRequest(new Uri(CommonConfig.ServerUrl), (sent, response) =>
+			{
+				Answer(new HTTPMessage(), JsonParse.DeserializeObject<Dictionary<string, object>>(response.DataAsText));
+			});
+			request.RawData = Encoding.UTF8.GetBytes(JsonParse.SerializeObject(Message()));
+			request.Send();
+		}
+
+		/// <summary>
+		/// What is sent: the module, the action and the params, with the user's id among them when
+		/// SetUserIdAsParam is on.
+		/// </summary>
+		internal Dictionary<string, object> Message()
+		{
+			var sentParams = new Dictionary<string, object>(Params);
+			if (SetUserIdAsParam)
+			{
+				sentParams["userId"] = WebSocketManager.Instance.UserId;
+			}
+			return new Dictionary<string, object>
+			{
+				{"module", Module},
+				{"action", Action},
+				{"params", sentParams}
+			};
+		}
+
+		/// <summary>
+		/// Fills the message from the server's answer ({time, errorCode, data}), sets the server time,
+		/// lets the WebSocketManager raise what an error needs, then calls the callback.
+		/// </summary>
+		internal void Answer(HTTPMessage message, Dictionary<string, object> answer)
+		{
+			object value;
+			if (answer.TryGetValue("time", out value))
+			{
+				NTPManger.Instance.SetServerTime(Convert.ToInt32(value));
+			}
+			message.ErrorCode = answer.TryGetValue("errorCode", out value) ? (ServerErrorCode)Convert.ToInt32(value) : ServerErrorCode.NO_ERROR;
+			message.Data = answer.TryGetValue("data", out value) ? value : null;
+			if (message.ErrorCode != ServerErrorCode.NO_ERROR)
+			{
+				WebSocketManager.Instance.ResponseError(this, message);
+			}
+			if (_onResponse != null)
+			{
+				_onResponse(this, message);
+			}
 		}
 	}
 }

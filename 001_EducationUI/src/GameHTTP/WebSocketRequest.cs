@@ -1,7 +1,7 @@
 namespace GameHTTP
 {
 	/// <summary>
-	/// A request sent over the game's web socket.
+	/// A request sent over the game's web socket; the answer comes back as a WebSocketMessage.
 	/// </summary>
 	public class WebSocketRequest : HTTPRequest
 	{
@@ -12,6 +12,11 @@ namespace GameHTTP
 		public static WebSocketRequest CreateRequest(string module, string action, OnResponse onResponse)
 		{
 			return new WebSocketRequest(module, action, onResponse);
+		}
+
+		public override void RequestStart()
+		{
+			WebSocketManager.Instance.Send(this);
 		}
 	}
 }
