@@ -80,7 +80,7 @@ public class AlertConfirmWindow : PopupWindow<AlertConfirmNode>
     private void ConfirmBtnEvent()
     {
         var code = DataHandler<ItemDataHandler>.Instance.WebUse(_itemData.Id, _mantoData.Id);
-        if (code != ServerErrorCode.NoError)
+        if (code != ServerErrorCode.NO_ERROR)
         {
             PopupManager.ProcessErrorCode(code);
         }

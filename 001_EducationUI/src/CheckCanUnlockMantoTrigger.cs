@@ -62,7 +62,7 @@ public class CheckCanUnlockMantoTrigger : GuideTrigger
 		ObjectKeyCount cost = CostDataHandler.Instance.GetFirstCost(costID);
         ServerErrorCode error = ObjectDataHandler.Instance.CheckEnough(cost);
 
-        if(error != ServerErrorCode.Success) return;
+        if(error != ServerErrorCode.NO_ERROR) return;
         if(data.Status != Manto.Status.OnGallows) return;
 
         bool Condition1 = GuideDataHandler.Instance.GetGuideComplete(13);

@@ -1,20 +1,122 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// Shared helpers: the log and the texts shown in the player's language.
+/// Shared helpers: the log, the texts shown in the player's language, remaining-time texts and
+/// the user defaults (kept in PlayerPrefs as JSON).
 /// </summary>
 public static class Common
 {
 	private const string LanguageTableName = "config/language.json";
+
+	private const string UserDefaultsPrefix = "userDefaults.";
+
+	private static readonly DateTime StartTime = DateTime.Now;
 
 	private static Dictionary<string, object> _languageTable;
 
 	public static void Log(string message)
 	{
 		Debug.Log(message);
+	}
+
+	/// <summary>
+	/// A profiling line: the message with the seconds since the program started.
+	/// </summary>
+	public static void PropertyTestLog(string message)
+	{
+		Log(message + (DateTime.Now - StartTime).TotalSeconds.ToString("0.000", CultureInfo.InvariantCulture));
+	}
+
+	public static string RemainingTimeHMS(int seconds, int unitCount = 3)
+	{
+		return RemainingTime(seconds, unitCount, 2, 4);
+	}
+
+	public static string RemainingTimeHM(int seconds, int unitCount = 2)
+	{
+		return RemainingTime(seconds, unitCount, 2, 3);
+	}
+
+	public static string RemainingTimeDHM(int seconds, int unitCount = 3)
+	{
+		return RemainingTime(seconds, unitCount, 1, 3);
+	}
+
+	public static string RemainingTimeWDH(int seconds, int unitCount = 3)
+	{
+		return RemainingTime(seconds, unitCount, 0, 2);
+	}
+
+	public static string RemainingTimeText(int seconds, int unitCount = 3)
+	{
+		return RemainingTime(seconds, unitCount, 1, 4);
+	}
+
+	public static string RemainingTimeAutoFormat(int seconds, SimpleTimeFormat format)
+	{
+		return RemainingTime(seconds, 2, 0, 4);
+	}
+
+	/// <summary>
+	/// Seconds as "1h 5m 3s": units from firstUnit to lastUnit of week, day, hour, minute, second,
+	/// starting at the largest that isn't zero (the first unit takes all that is above it), at
+	/// most unitCount of them.
+	/// </summary>
+	private static string RemainingTime(int seconds, int unitCount, int firstUnit, int lastUnit)
+	{
+		int[] unitSeconds = { 604800, 86400, 3600, 60, 1 };
+		string[] unitNames = { "w", "d", "h", "m", "s" };
+		seconds = Math.Max(0, seconds);
+		int first = firstUnit;
+		while (first < lastUnit && seconds < unitSeconds[first])
+			first++;
+		var parts = new List<string>();
+		for (int i = first; i <= lastUnit && parts.Count < unitCount; i++)
+		{
+			int value = i == first ? seconds / unitSeconds[i] : seconds % unitSeconds[i - 1] / unitSeconds[i];
+			parts.Add(value + LocalizedStringForKey(unitNames[i], true));
+		}
+		return string.Join(" ", parts);
+	}
+
+	/// <summary>
+	/// The name cut to the given share of its length (0.6 keeps the first 60%), with "..." after it.
+	/// </summary>
+	public static string CutUserName(string name, float share)
+	{
+		if (string.IsNullOrEmpty(name) || share >= 1f)
+			return name;
+		int length = Math.Max(1, (int)(name.Length * share) - 1);
+		return length >= name.Length ? name : name.Substring(0, length) + "...";
+	}
+
+	public static void SetBoolToUserDefaults(bool value, string key)
+	{
+		SetObjectToUserDefaults(value, key);
+	}
+
+	public static bool BoolFromUserDefaults(string key)
+	{
+		return ObjectFromUserDefaults(key).toBool(false);
+	}
+
+	private static void SetObjectToUserDefaults(object value, string key)
+	{
+		PlayerPrefs.SetString(UserDefaultsPrefix + key, JsonParse.SerializeObject(value));
+		PlayerPrefs.Save();
+	}
+
+	/// <summary>
+	/// The value saved under the key (a bool, number, text, list or dictionary); null when none is.
+	/// </summary>
+	public static object ObjectFromUserDefaults(string key)
+	{
+		string json = PlayerPrefs.GetString(UserDefaultsPrefix + key, null);
+		return string.IsNullOrEmpty(json) ? null : JsonParse.DeserializeObject<object>(json);
 	}
 
 	/// <summary>

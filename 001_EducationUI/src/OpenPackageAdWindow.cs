@@ -205,7 +205,7 @@ public class OpenPackageAdWindow : PopupWindow<CowboyPackUI.OpenPackageAdNode> {
         var cost = ConfigHandler<CostDataHandler>.Instance.GetFirstCost(_upgradeCowboyAdWeightConfig.CostId);
         var code = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(new System.Collections.Generic.List<ObjectKeyCount> { cost });
         // When the player lacks the cost, the error is shown and the window stays open.
-        if (code != ServerErrorCode.None) {
+        if (code != ServerErrorCode.NO_ERROR) {
             PopupManager.ProcessErrorCodeForLackCount(code, cost.Count);
         } else {
             _isCost = true;

@@ -39,7 +39,7 @@ public class RemindToTouchMantoTrigger : GuideTrigger {
         // Only the first cost of the next mine's unlock is checked; any code other than Success
         // blocks the hint.
         ServerErrorCode errorCode = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(cost);
-        if (errorCode != ServerErrorCode.Success)
+        if (errorCode != ServerErrorCode.NO_ERROR)
             return;
 
         bool guideComplete = DataHandler<GuideDataHandler>.Instance.GetGuideComplete(8);

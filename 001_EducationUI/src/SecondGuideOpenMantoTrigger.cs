@@ -42,7 +42,7 @@ public class SecondGuideOpenMantoTrigger : GuideTrigger
 
         ServerErrorCode retCode = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(m_cost);
 
-        if (retCode != ServerErrorCode.RECEIVE_SUCCESSED) return;
+        if (retCode != ServerErrorCode.NO_ERROR) return;
         if (EducationUI.EducationNode.educationNode.page.selectedPage != "trade") return;
 
         var userLevel = DataHandler<UserDataHandler>.Instance.GameUserData.userLevel;
@@ -56,7 +56,7 @@ public class SecondGuideOpenMantoTrigger : GuideTrigger
         var canComplete = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(order.Request);
         
         // If the order can already be completed, no manto guide is shown.
-        if (canComplete == ServerErrorCode.RECEIVE_SUCCESSED)
+        if (canComplete == ServerErrorCode.NO_ERROR)
             return;        
 
         // Even when affordable, the manto must also be unlockable at the user's level.

@@ -1,6 +1,3 @@
-using UnityEngine;
-
-using ProgressC.UIObjectSpace;
 
 /// <summary>
 /// DataHandler for managing user default data

@@ -25,5 +25,16 @@ namespace UnityEngine
 		{
 			get { return dataPath + "/StreamingAssets"; }
 		}
+
+		/// <summary>The device's own data folder: the folder that the UNITY_PERSISTENT_DATA_PATH
+		/// setting names, else one under the system's temporary folder.</summary>
+		public static string persistentDataPath
+		{
+			get
+			{
+				string setting = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+				return string.IsNullOrEmpty(setting) ? Path.Combine(Path.GetTempPath(), "EducationUI") : setting;
+			}
+		}
 	}
 }

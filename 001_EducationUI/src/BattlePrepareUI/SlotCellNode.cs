@@ -119,7 +119,7 @@ namespace BattlePrepareUI
                 GRoot.inst.ShowPopup(window);
             } else if (this._slotData.Status == ChestSlotStatus.Waiting) {
                 ServerErrorCode code = DataHandler<ChestDataHandler>.Instance.WebOpenChest (_slotData.Id);
-                if (code != ServerErrorCode.Done) {
+                if (code != ServerErrorCode.NO_ERROR) {
                     PopupManager.ProcessErrorCode (code);
                 } else {
                     this.touchable = false;

@@ -79,7 +79,7 @@ namespace CowboyPackUI
             int costId = this._cowboyPackageData.costId;
             int cost = ConfigHandler<CostDataHandler>.Instance.GetFirstCost (costId).count;
             ServerErrorCode code = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough (costId);
-            this.resourceCountLabel.text = code == ServerErrorCode.Done ? cost.toMPString () : string.Format ("[color=#FF0000]{0}[/color]", cost.toMPString () );
+            this.resourceCountLabel.text = code == ServerErrorCode.NO_ERROR ? cost.toMPString () : string.Format ("[color=#FF0000]{0}[/color]", cost.toMPString () );
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace CowboyPackUI
                 DataHandler<CowboyPackageDataHandler>.Instance.WebUse (_cowboyPackageData.id);
             } else {
                 ServerErrorCode code = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough (this._cowboyPackageData.costId);
-                if (code != ServerErrorCode.Done) {
+                if (code != ServerErrorCode.NO_ERROR) {
                     PopupManager.ProcessErrorCode (code, this._cowboyPackageData.costId, this.BtnEvent);
                 } else {
                     var window = new BuyPackageConfirmWindow (this._cowboyPackageData.id, true);

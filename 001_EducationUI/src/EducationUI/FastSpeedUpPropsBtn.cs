@@ -283,7 +283,7 @@ namespace EducationUI
 				else
 				{
 					ServerErrorCode code = DataHandler<SpeedUpPropsDataHandler>.Instance.WebUse(propsConfig.Id);
-					if (code != ServerErrorCode.SUCCESS)
+					if (code != ServerErrorCode.NO_ERROR)
 					{
 						PopupManager.ProcessErrorCode(code);
 					}

@@ -133,7 +133,7 @@ namespace EducationUI
 				// another craft is not possible.
 				ServerErrorCode code = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(_complexConfigData.CostId);
 
-				if(code != ServerErrorCode.SUCCESS)
+				if(code != ServerErrorCode.NO_ERROR)
 				{
 					NotificationCenter.Default.Post("GuideStepInTouchFuseButtonNotification");
 				}
@@ -262,7 +262,7 @@ namespace EducationUI
 				return;
 			
 			ServerErrorCode code = DataHandler<FuseSlotDataHandler>.Instance.WebAddComplex(_complexConfigData.Id);
-			if (code != ServerErrorCode.SUCCESS)
+			if (code != ServerErrorCode.NO_ERROR)
 			{
 				NotificationCenter.Default.Post("GuideStepInTouchFuseButtonNotification");
 				// The slot prompt offers unlocking when a Default slot exists, and otherwise

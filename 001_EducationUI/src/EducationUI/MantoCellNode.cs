@@ -69,7 +69,7 @@ namespace EducationUI
                 GameLib.NotificationCenter.NotificationCenter.Default.Post("GuideStepInTouchMantoUnlockButtonNotification", null, null, false);
                 this.isGuideUnlocked = true;
                 ServerErrorCode code = DataHandler<MantoDataHandler>.Instance.WebActivate(this._mantoData.id);
-                if (code != ServerErrorCode.Succeeded)
+                if (code != ServerErrorCode.NO_ERROR)
                 {
                     PopupManager.ProcessErrorCode(code, 0, null);
                 }
@@ -94,7 +94,7 @@ namespace EducationUI
                 {
                     base.touchable = true;
                     WebSocketMessage userInfo = msg.UserInfo as WebSocketMessage;
-                    if (userInfo.ErrorCode == ServerErrorCode.Succeeded)
+                    if (userInfo.ErrorCode == ServerErrorCode.NO_ERROR)
                     {
                         this.UnlockMantoAnimation();
                         // Floor 6 also offers the starter pack, only while it can still be bought
@@ -137,7 +137,7 @@ namespace EducationUI
                         {
                             base.touchable = true;
                             WebSocketMessage userInfo = msg.UserInfo as WebSocketMessage;
-                            if (userInfo.ErrorCode == ServerErrorCode.Succeeded)
+                            if (userInfo.ErrorCode == ServerErrorCode.NO_ERROR)
                             {
                                 // Reload first so the tile switches state before the unlock notice
                                 // is registered for the same data.
@@ -179,7 +179,7 @@ namespace EducationUI
                         if ((this._mantoData != null) && (mantoId == this._mantoData.id))
                         {
                             WebSocketMessage userInfo = msg.UserInfo as WebSocketMessage;
-                            if (userInfo.ErrorCode == ServerErrorCode.Succeeded)
+                            if (userInfo.ErrorCode == ServerErrorCode.NO_ERROR)
                             {
                                 this.ReloadIdleUI();
                             }
@@ -398,7 +398,7 @@ namespace EducationUI
                 GameLib.NotificationCenter.NotificationCenter.Default.Post("GuideStepInTouchMantoUnlockButtonNotification", null, null, false);
                 this.isGuideUnlocked = true;
                 ServerErrorCode code = DataHandler<MantoDataHandler>.Instance.WebUnlock(this._mantoData.id);
-                if (code != ServerErrorCode.Succeeded)
+                if (code != ServerErrorCode.NO_ERROR)
                 {
                     PopupManager.ProcessErrorCode(code, this._mantoData.unlockCostId, new AlertWindowOkEvent(this.UnlockBtnEvent));
                 }

@@ -241,7 +241,7 @@ namespace EducationUI
             ServerErrorCode d = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(_orderData.MultiplyRequest);
             // The button page only reflects whether the multiplied request can be afforded;
             // ConfirmBtnEvent still checks with the server call.
-            confirmButton.status.selectedPage = ((d == ServerErrorCode.Success) ? "enough" : "lack");
+            confirmButton.status.selectedPage = ((d == ServerErrorCode.NO_ERROR) ? "enough" : "lack");
         }
         private void ReloadSpeedUpPropsStatus(object param = null)
         {
@@ -316,7 +316,7 @@ namespace EducationUI
                 return;
             }
             ServerErrorCode a = DataHandler<OrderDataHandler>.Instance.WebCompleteTrade(_orderData.OreId);
-            if (a != ServerErrorCode.Success)
+            if (a != ServerErrorCode.NO_ERROR)
             {
                 string b = Common.LocalizedStringForKey("short on resource", true);
                 // The tip shows the single-order Request, not the multiplied one.

@@ -101,7 +101,7 @@ namespace EducationUI
             ServerErrorCode code = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(_list);
             buyButton.text = count.toMPString();
             // Any code other than Ok shows the notEnough state.
-            buyButton.resourceEnough.selectedPage = (code == ServerErrorCode.Ok) ? "enough" : "notEnough";
+            buyButton.resourceEnough.selectedPage = (code == ServerErrorCode.NO_ERROR) ? "enough" : "notEnough";
         }
 
         void OnDestroy()
@@ -119,7 +119,7 @@ namespace EducationUI
             PropData propData = (PropData)data;
             ServerErrorCode errorCode = DataHandler<PropDataHandler>.Instance.WebBuyProp(propData.id);
             // On failure, the error handler gets this method so it can retry the purchase.
-            if (errorCode != ServerErrorCode.Ok)
+            if (errorCode != ServerErrorCode.NO_ERROR)
             {
                 PopupManager.ProcessErrorCode(errorCode, propData.costId, this.buyButtonEvent);
             }

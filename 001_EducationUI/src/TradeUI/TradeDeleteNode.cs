@@ -112,7 +112,7 @@ namespace TradeUI
 				return;
 			}
 			ServerErrorCode serverErrorCode = DataHandler<TradeDataHandler>.Instance.WebDeleteTrade(this._tradeIds);
-			if (serverErrorCode != ServerErrorCode.Success)
+			if (serverErrorCode != ServerErrorCode.NO_ERROR)
 			{
 				PopupManager.ProcessErrorCode(serverErrorCode, 0, null);
 				return;
