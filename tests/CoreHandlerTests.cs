@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using GameLib.NotificationCenter;
+using Xunit;
+
+public class CoreHandlerTests
+{
+	static CoreHandlerTests()
+	{
+		// The player's saved tables go to a folder of this run only.
+		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "core-tests-" + Guid.NewGuid().ToString("N")));
+	}
+
+	static Dictionary<string, object> Json(string json)
+	{
+		return JsonParse.DeserializeObject<Dictionary<string, object>>(json);
+	}
+
+	[Fact]
+	public void ChestIdIsTheRowOfThatTypeWhoseLevelRangeHoldsTheLevel()
+	{
+		var chestTypes = ConfigHandler<ChestTypeDataHandler>.Instance;
+
+		Assert.Equal(1, chestTypes.GetChestId("silverChest", 10));
+		Assert.Equal(2, chestTypes.GetChestId("silverChest", 11));
+		Assert.Equal(3, chestTypes.GetChestId("goldChest", 11));
+		Assert.Equal(0, chestTypes.GetChestId("silverChest", 40));
+	}
+
+	[Fact]
+	public void ChestRewardRangePairsTheMinAndMaxRewardOfEachResource()
+	{
+		var chestTypes = ConfigHandler<ChestTypeDataHandler>.Instance;
+
+		List<ObjectKeyCount> range = chestTypes.GetResourceRangeKeyCount(1);
+		Dictionary<string, int> grades = chestTypes.GetGradeRangeKeyCount(2);
+
+		Assert.Equal(new[] { "resourceGold:100", "resourceGold:300", "resourceDollar:1", "resourceDollar:5" },
+			range.ConvertAll(x => x.Key + ":" + x.Count).ToArray());
+		Assert.Equal(2, grades["weaponMinGrade"]);
+		Assert.Equal(3, grades["weaponMaxGrade"]);
+		Assert.Equal(1, grades["armorMinGrade"]);
+		Assert.Null(chestTypes.GetResourceRangeKeyCount(99));
+		Assert.Null(chestTypes.GetGradeRangeKeyCount(99));
+	}
+
+	[Fact]
+	public void CostAndRewardIdsGiveTheirAmounts()
+	{
+		ObjectKeyCount first = ConfigHandler<CostDataHandler>.Instance.GetFirstCost(3);
+		List<ObjectKeyCount> reward = ConfigHandler<RewardDataHandler>.Instance.GetRewardList(2);
+
+		Assert.Equal("resourceGold", first.Key);
+		Assert.Equal(1000, first.Count);
+		Assert.Equal(2, ConfigHandler<CostDataHandler>.Instance.GetCostList(3).Count);
+		Assert.Equal(5, reward.Find(x => x.Key == "resourceDollar").Count);
+		Assert.Null(ConfigHandler<CostDataHandler>.Instance.GetFirstCost(99));
+		Assert.Empty(ConfigHandler<RewardDataHandler>.Instance.GetRewardList(99));
+	}
+
+	[Fact]
+	public void ServerTablesReachTheirHandlerAndAreSavedUnderTheTableName()
+	{
+		var posted = new List<object>();
+		NotificationCenter.Default.Register(UserDataHandler.DataReload, "test", msg => posted.Add(msg.UserInfo));
+
+		ModuleManager.Instance.SetObjects(Json("{\"user\": {\"main\": {\"userId\": 7, \"userLevel\": 5, \"cup\": 10}}, \"unknownTable\": {}}"));
+		ModuleManager.Instance.SetObjects(Json("{\"user\": {\"main\": {\"userLevel\": 6}}}"));
+		NotificationCenter.Default.RemoveRegister("test");
+
+		GameUserData user = UserDataHandler.Instance.GameUserData;
+		Assert.Equal(7, user.userId);
+		Assert.Equal(6, user.userLevel);
+		Assert.Equal(10, user.cup);
+		Assert.Equal(2, posted.Count);
+		string saved = File.ReadAllText(Path.Combine(UnityEngine.Application.persistentDataPath, "db", "user.json"));
+		Assert.Equal(6L, Json(saved).dictionaryValue("main")["userLevel"]);
+	}
+
+	[Fact]
+	public void SavedTableIsReadBackOnReload()
+	{
+		string path = Path.Combine(UnityEngine.Application.persistentDataPath, "db", "user.json");
+		Directory.CreateDirectory(Path.GetDirectoryName(path));
+		File.WriteAllText(path, "{\"main\": {\"userId\": 9, \"userLevel\": 12}}");
+
+		UserDataHandler.Instance.ReloadUserData();
+
+		Assert.Equal(9, UserDataHandler.Instance.GameUserData.userId);
+		Assert.Equal(12, UserDataHandler.Instance.GameUserData.userLevel);
+	}
+}

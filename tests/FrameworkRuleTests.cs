@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+using GameLib.NotificationCenter;
+using Xunit;
+
+public class FrameworkRuleTests
+{
+	[Fact]
+	public void DictionaryReadsConvertOrFallBackToTheDefault()
+	{
+		var d = JsonParse.DeserializeObject<Dictionary<string, object>>("{\"n\": \"12\", \"f\": 2.5, \"b\": 1, \"s\": 3, \"d\": {\"x\": 1}}");
+
+		Assert.Equal(12, d.intValue("n"));
+		Assert.Equal(2.5f, d.floatValue("f"));
+		Assert.True(d.boolValue("b"));
+		Assert.Equal("3", d.stringValue("s"));
+		Assert.Equal(4, d.intValue("missing", 4));
+		Assert.Null(d.dictionaryValue("n"));
+		Assert.Equal(1, d.dictionaryValue("d").intValue("x"));
+		Assert.Equal(0, ((Dictionary<string, object>)null).intValue("n"));
+		Assert.Null(new List<object>().dictionaryValue(3));
+	}
+
+	[Fact]
+	public void ObserversSharingANameAndKeyAreAllCalledAndRemovedTogether()
+	{
+		int calls = 0;
+		NotificationCenter.Default.Register("RuleTest", "key", msg => calls++);
+		NotificationCenter.Default.Register("RuleTest", "key", msg => calls += 10);
+
+		NotificationCenter.Default.Post("RuleTest", dataObject: 1);
+		NotificationCenter.Default.RemoveRegister("RuleTest", "key");
+		NotificationCenter.Default.Post("RuleTest");
+
+		Assert.Equal(11, calls);
+	}
+
+	[Fact]
+	public void TextsFallBackToTheKeyAndTimesStartAtTheLargestUnit()
+	{
+		Assert.Equal("OK", Common.LocalizedStringForKey("OK"));
+		Assert.Equal("no such text", Common.LocalizedStringForKey("no such text", true));
+		Assert.Equal("1h 2m 5s", Common.RemainingTimeHMS(3725));
+		Assert.Equal("2m 5s", Common.RemainingTimeHMS(125));
+		Assert.Equal("1d 1h 0m", Common.RemainingTimeDHM(90000, 3));
+		Assert.Equal("0s", Common.RemainingTimeHMS(-5));
+		Assert.Equal("1h 2m", DateTimeFormatter.CreateFormatter(DateTimeFormatMaxUnit.Auto, DateTimeFormatType.Normal, 2).GetFormatString(3725));
+		Assert.Equal("61:02", DateTimeFormatter.CreateFormatter(DateTimeFormatMaxUnit.Hour, DateTimeFormatType.Colon, 2).GetFormatString(61 * 3600 + 125));
+	}
+
+	[Fact]
+	public void UserDefaultsKeepWhatWasSet()
+	{
+		Common.SetBoolToUserDefaults(true, "RuleTestFlag");
+
+		Assert.True(Common.BoolFromUserDefaults("RuleTestFlag"));
+		Assert.False(Common.BoolFromUserDefaults("RuleTestUnset"));
+		Assert.Null(Common.ObjectFromUserDefaults("RuleTestUnset"));
+	}
+
+	[Fact]
+	public void CountsAreShownWithTheirUnit()
+	{
+		Assert.Equal("999", 999L.toMPString());
+		Assert.Equal("1.5K", 1500.toMPString());
+		Assert.Equal("12.3M", 12345678L.toMPString());
+		Assert.Equal("150K", 150000.toMPString());
+	}
+}
