@@ -91,3 +91,21 @@ public class CoreHandlerTests
 		Assert.Equal(12, UserDataHandler.Instance.GameUserData.userLevel);
 	}
 }
+
+public class StatisticTests
+{
+	[Fact]
+	public void AStatisticKeyIsMarkedReportedOnlyWhenTheServerTookIt()
+	{
+		UnityEngine.PlayerPrefs.DeleteKey("statTestKey");
+		var request = new GameHTTP.WebSocketRequest(StatisticDataHander.WebSocketModuleStatistic, StatisticDataHander.WebSocketActionAdd, null);
+		request.SetParams("statisticKey", "statTestKey");
+
+		StatisticDataHander.Instance.StatisticAddHandler(request, new GameHTTP.HTTPMessage { ErrorCode = ServerErrorCode.UNKNOWN_ERROR });
+		int afterError = UnityEngine.PlayerPrefs.GetInt("statTestKey");
+		StatisticDataHander.Instance.StatisticAddHandler(request, new GameHTTP.HTTPMessage { ErrorCode = ServerErrorCode.NO_ERROR });
+
+		Assert.Equal(0, afterError);
+		Assert.Equal(1, UnityEngine.PlayerPrefs.GetInt("statTestKey"));
+	}
+}

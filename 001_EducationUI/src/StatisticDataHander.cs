@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameLib;
 using GameHTTP;
 
 internal sealed class StatisticDataHander : ConfigHandler<StatisticDataHander>

@@ -1,9 +1,5 @@
-using GameHTTP;
 using UnityEngine;
 using System.Collections.Generic;
-using UnityEngine.UI;
-using GameLib.NotificationCenter;
-using Common.Data;
 
 /// <summary>
 /// Gives raw access to the "config" section of "testReward.json".

@@ -1,8 +1,3 @@
-using UnityEngine;
-using GameHTTP;
-using GameLib.Collections;
-using GameLib.NotificationCenter;
-
 /// <summary>
 /// Notification names posted for trade data changes and trade results.
 /// </summary>

@@ -9,5 +9,10 @@ namespace UnityEngine
 		{
 			Console.Error.WriteLine(message);
 		}
+
+		public static void LogWarningFormat(string format, params object[] args)
+		{
+			Console.Error.WriteLine(format, args);
+		}
 	}
 }
