@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Common.Data;
 using Firebase.Analytics;
 using UnityEngine;
 

@@ -1,9 +1,5 @@
-using GameHTTP;
 using UnityEngine;
 using System.Collections.Generic;
-using UnityEngine.UI;
-using GameLib.NotificationCenter;
-using Common.Data;
 
 /// <summary>
 /// Loads "testLeague.json" and keeps one TestLeagueConfig per entry under its "config" key.

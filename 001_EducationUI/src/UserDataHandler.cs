@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using GameHTTP;
 using GameLib.NotificationCenter;
 
 /// <summary>
@@ -8,6 +10,14 @@ using GameLib.NotificationCenter;
 public class UserDataHandler : DataHandler<UserDataHandler>
 {
 	public const string DataReload = "UserDataReload";
+
+	public const string InviteCodeResult = "UserInviteCodeResult";
+
+	public const string WebSocketModuleUser = "User";
+
+	public const string WebSocketActionLogin = "login";
+
+	public const string WebSocketActionGetInviteCodeReward = "getInviteCodeReward";
 
 	public GameUserData GameUserData { get; private set; }
 
@@ -26,5 +36,46 @@ public class UserDataHandler : DataHandler<UserDataHandler>
 		GameUserData = new GameUserData();
 		GameUserData.ReloadData(_userData.dictionaryValue("main"));
 		NotificationCenter.Default.Post(DataReload, null, GameUserData);
+	}
+
+	/// <summary>
+	/// Logs in with the given params; the answer's changeObject holds every table of the player,
+	/// which ModuleManager hands to each handler. The busy indicator shows only when asked.
+	/// </summary>
+	public void WebLogin(Dictionary<string, object> loginParams, bool showIndicator)
+	{
+		WebSocketRequest request = new WebSocketRequest(WebSocketModuleUser, WebSocketActionLogin, WebLoginHandler);
+		request.IndicatorType = showIndicator ? ActivityIndicatorType.Show : ActivityIndicatorType.None;
+		request.SetUserIdAsParam = false;
+		foreach (KeyValuePair<string, object> kvp in loginParams)
+			request.SetParams(kvp.Key, kvp.Value);
+		request.RequestStart();
+	}
+
+	private void WebLoginHandler(HTTPRequest request, HTTPMessage response)
+	{
+		if (response.ErrorCode != ServerErrorCode.NO_ERROR)
+			return;
+		ModuleManager.Instance.SetObjects(response.Data.toDictionary().dictionaryValue("changeObject"));
+		if (GameUserData != null)
+			DataHandler<StatisticDataHandler>.Instance.LogLoginEvent(request.Params.stringValue("platformId"), GameUserData.userId);
+	}
+
+	/// <summary>
+	/// Claims the reward for entering another player's invite code.
+	/// </summary>
+	public void WebGetInviteCodeReward(string inviteCode)
+	{
+		WebSocketRequest request = new WebSocketRequest(WebSocketModuleUser, WebSocketActionGetInviteCodeReward, WebGetInviteCodeRewardHandler);
+		request.SetParams("inviteCode", inviteCode);
+		request.RequestStart();
+	}
+
+	private void WebGetInviteCodeRewardHandler(HTTPRequest request, HTTPMessage response)
+	{
+		if (response.ErrorCode != ServerErrorCode.NO_ERROR)
+			return;
+		ModuleManager.Instance.SetObjects(response.Data.toDictionary().dictionaryValue("changeObject"));
+		NotificationCenter.Default.Post(InviteCodeResult, request, response);
 	}
 }

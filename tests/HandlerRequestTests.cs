@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using GameHTTP;
+using GameLib.NotificationCenter;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+public class HandlerRequestTests : IDisposable
+{
+	readonly List<string> posted = new List<string>();
+
+	public HandlerRequestTests()
+	{
+		CommonConfig.InitServerUrl();
+		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		WebSocketManager.Instance.Clean();
+		DataHandler<QuestionnaireDataHandler>.Instance.SetSyncData(Json("{\"main\": {}}"));
+		DataHandler<StealDataHandler>.Instance.SetSyncData(Json("{\"main\": {}}"));
+		foreach (string name in new[] { UserDataHandler.DataReload, UserDataHandler.InviteCodeResult, QuestionnaireNotification.PostAnswerResults })
+			NotificationCenter.Default.Register(name, this, msg => posted.Add(msg.Name));
+	}
+
+	public void Dispose()
+	{
+		NotificationCenter.Default.RemoveRegister(this);
+		WebSocketManager.Instance.Clean();
+	}
+
+	static Dictionary<string, object> Json(string json)
+	{
+		return JsonParse.DeserializeObject<Dictionary<string, object>>(json);
+	}
+
+	[Fact]
+	public void LoginHandsEachTableOfThePlayerToItsHandler()
+	{
+		DataHandler<UserDataHandler>.Instance.WebLogin(new Dictionary<string, object> { {"userId", 20002} }, false);
+		Engine.Tick(0.1f);
+
+		ServerRequest sent = Server.Instance.Requests[0];
+		Assert.Equal("User/login", sent.Module + "/" + sent.Action);
+		Assert.Equal(20002L, sent.Params["userId"]);
+		Assert.Equal("Tester", DataHandler<UserDataHandler>.Instance.GameUserData.userName);
+		Assert.Equal(120, DataHandler<UserDataHandler>.Instance.GameUserData.cup);
+		Assert.True(DataHandler<QuestionnaireDataHandler>.Instance.IsPostAnswer(1));
+		Assert.Equal(2L, DataHandler<StealDataHandler>.Instance.GetCacheData(30003).Data["stealCount"]);
+		Assert.Contains(UserDataHandler.DataReload, posted);
+	}
+
+	[Fact]
+	public void PostedAnswerIsSentAndItsRewardFlagComesBackFromTheChangeObject()
+	{
+		Assert.False(DataHandler<QuestionnaireDataHandler>.Instance.IsPostAnswer(2));
+
+		DataHandler<QuestionnaireDataHandler>.Instance.WebPostAnswer(2, 3, 0, "more");
+		Engine.Tick(0.1f);
+
+		ServerRequest sent = Server.Instance.Requests[0];
+		Assert.Equal("Questionnaire/postAnswer", sent.Module + "/" + sent.Action);
+		Assert.Equal(2L, sent.Params["questionnaireId"]);
+		Dictionary<string, object> answer = Json((string)sent.Params["allAnswer"]);
+		Assert.Equal(3L, Convert.ToInt64(answer["answer"]));
+		Assert.Equal("more", answer["btreeAnswer"]);
+		Assert.True(DataHandler<QuestionnaireDataHandler>.Instance.IsPostAnswer(2));
+		Assert.Equal(new[] { QuestionnaireNotification.PostAnswerResults }, posted);
+	}
+
+	[Fact]
+	public void ErrorAnswerLeavesTheQuestionnaireUnansweredAndPostsNoResult()
+	{
+		var errors = new List<ServerErrorCode>();
+		Action<string, ServerErrorCode, ErrorPopupType, bool, OnRestart> onError = (title, code, popup, useFloat, restart) => errors.Add(code);
+		WebSocketManager.Instance.ResponseErrorEvent += onError;
+		Server.Instance.AnswerError("Questionnaire", "postAnswer", (int)ServerErrorCode.OBJECT_NOT_ENOUGH);
+
+		DataHandler<QuestionnaireDataHandler>.Instance.WebPostAnswer(2, 3);
+		Engine.Tick(0.1f);
+		WebSocketManager.Instance.ResponseErrorEvent -= onError;
+
+		Assert.Equal(new[] { ServerErrorCode.OBJECT_NOT_ENOUGH }, errors);
+		Assert.False(DataHandler<QuestionnaireDataHandler>.Instance.IsPostAnswer(2));
+		Assert.Empty(posted);
+	}
+
+	[Fact]
+	public void InviteCodeIsSentAndItsResultPosted()
+	{
+		DataHandler<UserDataHandler>.Instance.WebGetInviteCodeReward("ABC123");
+		Engine.Tick(0.1f);
+
+		Assert.Equal("ABC123", Server.Instance.Requests[0].Params["inviteCode"]);
+		Assert.Equal(new[] { UserDataHandler.InviteCodeResult }, posted);
+	}
+}
