@@ -18,7 +18,7 @@ public class HandlerRequestTests : IDisposable
 		WebSocketManager.Instance.Clean();
 		DataHandler<QuestionnaireDataHandler>.Instance.SetSyncData(Json("{\"main\": {}}"));
 		DataHandler<StealDataHandler>.Instance.SetSyncData(Json("{\"main\": {}}"));
-		foreach (string name in new[] { UserDataHandler.DataReload, UserDataHandler.InviteCodeResult, QuestionnaireNotification.PostAnswerResults })
+		foreach (string name in new[] { UserDataHandler.DataReload, UserDataHandler.InviteCodeResult, QuestionnaireNotification.PostAnswerResults, BountyNotification.CollectResult })
 			NotificationCenter.Default.Register(name, this, msg => posted.Add(msg.Name));
 	}
 
@@ -92,5 +92,28 @@ public class HandlerRequestTests : IDisposable
 
 		Assert.Equal("ABC123", Server.Instance.Requests[0].Params["inviteCode"]);
 		Assert.Equal(new[] { UserDataHandler.InviteCodeResult }, posted);
+	}
+
+	[Fact]
+	public void BountyIsCollectedOnlyOnceItsProgressIsDone()
+	{
+		long now = NTPManger.Instance.time;
+		DataHandler<BountyDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"1\": {\"id\": 1, \"progressCount\": 3, \"openTime\": 0}}}"));
+
+		Assert.Equal(ServerErrorCode.BOUNTY_NOT_FINISH, DataHandler<BountyDataHandler>.Instance.WebCollect(1));
+		Engine.Tick(0.1f);
+		Assert.Empty(Server.Instance.Requests);
+
+		DataHandler<BountyDataHandler>.Instance.SetCacheData(Json("{\"main\": {\"1\": {\"progressCount\": 10}}}"));
+		Assert.Equal(ServerErrorCode.NO_ERROR, DataHandler<BountyDataHandler>.Instance.WebCollect(1));
+		Engine.Tick(0.1f);
+
+		Assert.Equal("Bounty/collect", Server.Instance.Requests[0].Module + "/" + Server.Instance.Requests[0].Action);
+		Assert.Equal(1L, Server.Instance.Requests[0].Params["bountyId"]);
+		Assert.Equal(new[] { BountyNotification.CollectResult }, posted);
+
+		DataHandler<BountyDataHandler>.Instance.SetCacheData(Json("{\"main\": {\"1\": {\"progressCount\": 0, \"openTime\": " + (now + 600) + "}}}"));
+		Assert.Equal(BountyStatus.Cooldown, DataHandler<BountyDataHandler>.Instance.GetBountyStatus(1));
+		Assert.True(LocalNotifications.LocalNotificationCenter.Scheduled.ContainsKey(1));
 	}
 }

@@ -343,4 +343,11 @@ public enum ServerErrorCode
     ITEM_ID_REWARD_CAN_NOT_GET = -5905,         // 物品ID奖励不能被领取
     ILLEGAL_ITEM_ID = -5906,                    // 物品ID奖励不存在
     CANT_NO_GET_SELF_INVITE_CODE_REWARD = 5907, // 不能领取自己的邀请码奖励
+    
+    // 宝箱、悬赏与道具 (checked by the client before it sends)
+    CHEST_NOT_EXIST = -6001,                    // 槽位没有宝箱
+    CHEST_UNLOCKING = -6002,                    // 已有宝箱在解锁中
+    SLOT_CHEST_NOT_UNLOCKING = -6003,           // 宝箱不在解锁中
+    BOUNTY_NOT_FINISH = -6101,                  // 悬赏未完成
+    ITEM_CANNOT_SPEEDUP = -6201,                // 物品不能加速
 }
