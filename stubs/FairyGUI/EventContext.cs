@@ -1,0 +1,31 @@
+// Stand-in for FairyGUI.EventContext: what a listener gets: the sender, the event type and its data.
+namespace FairyGUI
+{
+	public class EventContext
+	{
+		public object sender;
+		public string type;
+		public object data;
+		internal bool stopped;
+		internal bool defaultPrevented;
+
+		public bool isDefaultPrevented
+		{
+			get { return defaultPrevented; }
+		}
+
+		public void StopPropagation()
+		{
+			stopped = true;
+		}
+
+		public void PreventDefault()
+		{
+			defaultPrevented = true;
+		}
+
+		public void CaptureTouch()
+		{
+		}
+	}
+}

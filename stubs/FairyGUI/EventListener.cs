@@ -1,0 +1,84 @@
+// Stand-in for FairyGUI.EventListener: the callbacks of one event of one object; Call runs them in
+// the order they were added.
+using System.Collections.Generic;
+
+namespace FairyGUI
+{
+	public class EventListener
+	{
+		readonly object owner;
+		readonly string type;
+		readonly List<System.Delegate> callbacks = new List<System.Delegate>();
+
+		public EventListener(object owner, string type)
+		{
+			this.owner = owner;
+			this.type = type;
+		}
+
+		public bool isEmpty
+		{
+			get { return callbacks.Count == 0; }
+		}
+
+		public void Add(EventCallback0 callback)
+		{
+			if (callback != null && !callbacks.Contains(callback))
+				callbacks.Add(callback);
+		}
+
+		public void Add(EventCallback1 callback)
+		{
+			if (callback != null && !callbacks.Contains(callback))
+				callbacks.Add(callback);
+		}
+
+		public void Remove(EventCallback0 callback)
+		{
+			callbacks.Remove(callback);
+		}
+
+		public void Remove(EventCallback1 callback)
+		{
+			callbacks.Remove(callback);
+		}
+
+		public void Set(EventCallback0 callback)
+		{
+			callbacks.Clear();
+			Add(callback);
+		}
+
+		public void Set(EventCallback1 callback)
+		{
+			callbacks.Clear();
+			Add(callback);
+		}
+
+		public void Clear()
+		{
+			callbacks.Clear();
+		}
+
+		public bool Call()
+		{
+			return Call(null);
+		}
+
+		public bool Call(object data)
+		{
+			var context = new EventContext { sender = owner, type = type, data = data };
+			foreach (var d in callbacks.ToArray())
+			{
+				var c0 = d as EventCallback0;
+				if (c0 != null)
+					c0();
+				else
+					((EventCallback1)d)(context);
+				if (context.stopped)
+					break;
+			}
+			return context.defaultPrevented;
+		}
+	}
+}

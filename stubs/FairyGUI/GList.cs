@@ -1,0 +1,172 @@
+// Stand-in for FairyGUI.GList: items made from the default item or the item provider's URL, drawn
+// by the item renderer, kept in a pool when removed. A virtual list holds all its items here, one
+// child an item, so child and item indexes are the same. A click on an item is the list's
+// onClickItem.
+using System.Collections.Generic;
+
+namespace FairyGUI
+{
+	public class GList : GComponent
+	{
+		public string defaultItem;
+		public ListItemRenderer itemRenderer;
+		public ListItemProvider itemProvider;
+		public EventListener onClickItem;
+		public int lineGap;
+		public int columnGap;
+		public int columnCount;
+		public int lineCount;
+		public bool foldInvisibleItems;
+
+		readonly Dictionary<string, Queue<GObject>> pool = new Dictionary<string, Queue<GObject>>();
+		int _selectedIndex = -1;
+		bool _virtual;
+
+		public GList()
+		{
+			onClickItem = new EventListener(this, "onClickItem");
+			scrollPane = new ScrollPane(this);
+		}
+
+		public bool isVirtual
+		{
+			get { return _virtual; }
+		}
+
+		public void SetVirtual()
+		{
+			_virtual = true;
+		}
+
+		public void SetVirtualAndLoop()
+		{
+			_virtual = true;
+		}
+
+		public int numItems
+		{
+			get { return numChildren; }
+			set
+			{
+				while (numChildren > value)
+					RemoveChildToPoolAt(numChildren - 1);
+				for (int i = numChildren; i < value; i++)
+					AddItemFromPool(itemProvider != null ? itemProvider(i) : null);
+				if (itemRenderer != null)
+				{
+					for (int i = 0; i < value && i < numChildren; i++)
+						itemRenderer(i, GetChildAt(i));
+				}
+			}
+		}
+
+		public int selectedIndex
+		{
+			get { return _selectedIndex; }
+			set { _selectedIndex = value; }
+		}
+
+		public void RefreshVirtualList()
+		{
+			numItems = numChildren;
+		}
+
+		public GObject GetFromPool(string url)
+		{
+			url = UIPackage.NormalizeURL(url ?? defaultItem);
+			Queue<GObject> q;
+			if (url != null && pool.TryGetValue(url, out q) && q.Count > 0)
+			{
+				var o = q.Dequeue();
+				o.visible = true;
+				return o;
+			}
+			return url == null ? null : UIPackage.CreateObjectFromURL(url);
+		}
+
+		public void ReturnToPool(GObject obj)
+		{
+			string url = obj.resourceURL;
+			if (url == null)
+				return;
+			Queue<GObject> q;
+			if (!pool.TryGetValue(url, out q))
+				pool[url] = q = new Queue<GObject>();
+			q.Enqueue(obj);
+		}
+
+		public GObject AddItemFromPool()
+		{
+			return AddItemFromPool(null);
+		}
+
+		public GObject AddItemFromPool(string url)
+		{
+			var obj = GetFromPool(url);
+			return obj == null ? null : AddChild(obj);
+		}
+
+		public void RemoveChildToPool(GObject child)
+		{
+			RemoveChild(child);
+			ReturnToPool(child);
+		}
+
+		public void RemoveChildToPoolAt(int index)
+		{
+			ReturnToPool(RemoveChildAt(index));
+		}
+
+		public void RemoveChildrenToPool()
+		{
+			while (numChildren > 0)
+				RemoveChildToPoolAt(numChildren - 1);
+		}
+
+		public int ItemIndexToChildIndex(int index)
+		{
+			return index;
+		}
+
+		public int ChildIndexToItemIndex(int index)
+		{
+			return index;
+		}
+
+		public int GetFirstChildInView()
+		{
+			return numChildren > 0 ? 0 : -1;
+		}
+
+		public void ScrollToView(int index, bool ani = false, bool setFirst = false)
+		{
+			if (index >= 0 && index < numChildren)
+				scrollPane.ScrollToView(GetChildAt(index), ani, setFirst);
+		}
+
+		public void ResizeToFit(int itemCount = int.MaxValue, int minSize = 0)
+		{
+		}
+
+		public override GObject AddChildAt(GObject child, int index)
+		{
+			base.AddChildAt(child, index);
+			child.onClick.Add(OnClickItem);
+			return child;
+		}
+
+		public override GObject RemoveChildAt(int index, bool dispose = false)
+		{
+			GetChildAt(index).onClick.Remove(OnClickItem);
+			if (_selectedIndex >= numChildren - 1)
+				_selectedIndex = -1;
+			return base.RemoveChildAt(index, dispose);
+		}
+
+		void OnClickItem(EventContext context)
+		{
+			_selectedIndex = GetChildIndex((GObject)context.sender);
+			onClickItem.Call(context.sender);
+		}
+	}
+}

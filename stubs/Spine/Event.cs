@@ -1,0 +1,17 @@
+// Stand-in for Spine's Event (the Spine runtime): a key event of an animation. Without skeleton
+// data no animation has key events here.
+namespace Spine
+{
+	public class Event
+	{
+		public EventData Data { get; private set; }
+		public int Int;
+		public float Float;
+		public string String;
+
+		public Event(EventData data)
+		{
+			Data = data;
+		}
+	}
+}
