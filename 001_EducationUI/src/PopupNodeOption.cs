@@ -112,5 +112,9 @@ public enum PopupNodeOption
     
     UpgradeAllNoEnough = 1 << 22,
 
-    MantoUnlockReward = 1 << 23
+    MantoUnlockReward = 1 << 23,
+
+    LeagueRankRewardNode = 1 << 24,
+
+    LeagueRankFriendNode = 1 << 25
 }

@@ -63,6 +63,15 @@ namespace FairyGUI
 			get { return previous < 0 || previous >= pageNames.Count ? null : pageNames[previous]; }
 		}
 
+		/// <summary>Selects the page without calling onChanged.</summary>
+		public void SetSelectedIndex(int value)
+		{
+			if (value < -1 || value >= pageNames.Count)
+				throw new Exception("Invalid selected index " + value + " of controller " + name);
+			previous = selected;
+			selected = value;
+		}
+
 		public string GetPageName(int index)
 		{
 			return pageNames[index];

@@ -1,9 +1,8 @@
 // Stand-in for Spine's AnimationState (the Spine runtime), not Spine: tracks of named animations.
 // There is no skeleton data, so any named animation plays for a placeholder duration on the
-// engine stand-in's frames: a looping one raises Complete each time round, another raises Complete
+// frames (SkeletonAnimation.Update advances it): a looping one raises Complete each time round, another raises Complete
 // and End at its end and leaves its track to the next queued animation.
 using System.Collections.Generic;
-using UnityEngine;
 
 namespace Spine
 {
@@ -15,9 +14,6 @@ namespace Spine
 
 		/// <summary>How long any animation plays here, in seconds.</summary>
 		public const float PlaceholderDuration = 1f;
-
-		static readonly List<AnimationState> running = new List<AnimationState>();
-		static bool hooked;
 
 		readonly Dictionary<int, TrackEntry> current = new Dictionary<int, TrackEntry>();
 		readonly Dictionary<int, Queue<TrackEntry>> queued = new Dictionary<int, Queue<TrackEntry>>();
@@ -86,13 +82,6 @@ namespace Spine
 			if (current.TryGetValue(trackIndex, out old))
 				RaiseEnd(old);
 			current[trackIndex] = entry;
-			if (!hooked)
-			{
-				hooked = true;
-				Engine.OnFrame += UpdateAll;
-			}
-			if (!running.Contains(this))
-				running.Add(this);
 			entry.RaiseStart();
 			if (Start != null)
 				Start(entry);
@@ -105,13 +94,7 @@ namespace Spine
 				End(entry);
 		}
 
-		static void UpdateAll(float deltaTime)
-		{
-			foreach (var s in running.ToArray())
-				s.Update(deltaTime);
-		}
-
-		void Update(float deltaTime)
+		public void Update(float deltaTime)
 		{
 			foreach (var pair in new List<KeyValuePair<int, TrackEntry>>(current))
 			{
@@ -138,8 +121,6 @@ namespace Spine
 				else
 					ClearTrack(pair.Key);
 			}
-			if (current.Count == 0)
-				running.Remove(this);
 		}
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for Spine.Unity's SkeletonAnimation (the Spine runtime for Unity): the component that
-// plays a skeleton's animations. graph is the FairyGUI holder that the game shows it in.
+// plays a skeleton's animations, advanced by its Update while its object is active. graph is the FairyGUI holder that the game shows it in.
 using FairyGUI;
 using UnityEngine;
 
@@ -29,6 +29,12 @@ namespace Spine.Unity
 		public bool valid
 		{
 			get { return state != null; }
+		}
+
+		void Update()
+		{
+			if (state != null)
+				state.Update(Time.deltaTime * timeScale);
 		}
 
 		public void Initialize(bool overwrite)

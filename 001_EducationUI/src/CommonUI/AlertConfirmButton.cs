@@ -1,19 +1,19 @@
 namespace CommonUI
 {
-	public class AlertConfirmButton1 : FairyGUI.GButton
+	public class AlertConfirmButton : FairyGUI.GButton
     {
 		public FairyGUI.Controller status;
 		public BuyPropButton buyBtn;
 
 		public const string URL = "ui://qplaitbvehrqa3j";
 
-		public AlertConfirmButton1()
+		public AlertConfirmButton()
 		{
 		}
 
-		public static AlertConfirmButton1 CreateInstance()
+		public static AlertConfirmButton CreateInstance()
 		{
-			return (AlertConfirmButton1)FairyGUI.UIPackage.CreateObject("CommonUI", "AlertConfirmButton1");
+			return (AlertConfirmButton)FairyGUI.UIPackage.CreateObject("CommonUI", "AlertConfirmButton");
 		}
 
 		public override void ConstructFromXML(FairyGUI.Utils.XML xml)

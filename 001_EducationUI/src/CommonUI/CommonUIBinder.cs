@@ -1,0 +1,32 @@
+using FairyGUI;
+
+namespace CommonUI
+{
+	public class CommonUIBinder
+	{
+		/// <summary>
+		/// Run before any CommonUI object is created, or objects come out as plain components and
+		/// the typed casts fail.
+		/// </summary>
+		public static void BindAll()
+		{
+			UIObjectFactory.SetPackageItemExtension(AlertBuyPropNode.URL, typeof(AlertBuyPropNode));
+			UIObjectFactory.SetPackageItemExtension(AlertCancelButton.URL, typeof(AlertCancelButton));
+			UIObjectFactory.SetPackageItemExtension(AlertConfirmButton.URL, typeof(AlertConfirmButton));
+			UIObjectFactory.SetPackageItemExtension(AlertPopupWindow.URL, typeof(AlertPopupWindow));
+			UIObjectFactory.SetPackageItemExtension(AlertPopupWindow2.URL, typeof(AlertPopupWindow2));
+			UIObjectFactory.SetPackageItemExtension(BattleLockedNode.URL, typeof(BattleLockedNode));
+			UIObjectFactory.SetPackageItemExtension(BuyPopupNode.URL, typeof(BuyPopupNode));
+			UIObjectFactory.SetPackageItemExtension(BuyPropButton.URL, typeof(BuyPropButton));
+			UIObjectFactory.SetPackageItemExtension(ConfirmButton.URL, typeof(ConfirmButton));
+			UIObjectFactory.SetPackageItemExtension(DurabilityNode.URL, typeof(DurabilityNode));
+			UIObjectFactory.SetPackageItemExtension(MatesLockedNode.URL, typeof(MatesLockedNode));
+			UIObjectFactory.SetPackageItemExtension(MinerProgressBar.URL, typeof(MinerProgressBar));
+			UIObjectFactory.SetPackageItemExtension(NetworkLoadingNode.URL, typeof(NetworkLoadingNode));
+			UIObjectFactory.SetPackageItemExtension(ProgressBar.URL, typeof(ProgressBar));
+			UIObjectFactory.SetPackageItemExtension(SayPopUpsNode.URL, typeof(SayPopUpsNode));
+			UIObjectFactory.SetPackageItemExtension(TradeLockedNode.URL, typeof(TradeLockedNode));
+			UIObjectFactory.SetPackageItemExtension(WeaponLockedNode.URL, typeof(WeaponLockedNode));
+		}
+	}
+}

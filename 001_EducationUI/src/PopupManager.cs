@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using CommonUI;
+using FairyGUI;
+using GameLib.MVC.Handler;
+using GameLib.NotificationCenter;
+
+/// <summary>
+/// Shows the popup windows on the UI root, tells which one is on top, turns server error codes
+/// into alerts, and keeps the queue of popups (PopupNodeOption bits) that open one after another
+/// once no popup is shown.
+/// </summary>
+public class PopupManager : SingletonData<PopupManager>
+{
+	public const string PopupWindowOnShowNotification = NotificationDefine.PopupWindowOnShowNotification;
+
+	public const string PopupWindowOnHideNotification = NotificationDefine.PopupWindowOnHideNotification;
+
+	/// <summary>
+	/// The window class that each queued option opens. An option whose window the game lacks is
+	/// dropped from the queue.
+	/// </summary>
+	private static readonly Dictionary<PopupNodeOption, string> _popupOptionWindows = new Dictionary<PopupNodeOption, string>
+	{
+		{ PopupNodeOption.LeagueRankRewardNode, "LeagueRankRewardWindow" },
+		{ PopupNodeOption.LeagueRankFriendNode, "LeagueRankFriendWindow" },
+		{ PopupNodeOption.MantoUnlockReward, "MantoRewardWindow" },
+	};
+
+	private int _popupOptions;
+
+	public bool HasToPopupCowboyHirePackWindow { get; set; }
+
+	public bool HadPopupCowboyHirePackWindow { get; set; }
+
+	protected override void OnInit()
+	{
+		// Each closed popup lets the next queued one open, unless it is an alert that asks not to.
+		NotificationCenter.Default.Register(PopupWindowOnHideNotification, this, msg =>
+		{
+			SimpleAlertWindow alertWindow = msg.Source as SimpleAlertWindow;
+			if (alertWindow == null || alertWindow.CheckPopup)
+			{
+				TriggerPopupOption(false);
+			}
+		});
+	}
+
+	public void ShowWindow(IPopupWindow window)
+	{
+		GRoot.inst.ShowWindow((Window)window);
+	}
+
+	public void ShowWindow<TWindow>() where TWindow : IPopupWindow, new()
+	{
+		ShowWindow(new TWindow());
+	}
+
+	/// <summary>
+	/// The uppermost popup window on the UI root, or null.
+	/// </summary>
+	public IPopupWindow GetTopWindow()
+	{
+		GRoot root = GRoot.inst;
+		for (int i = root.numChildren - 1; i >= 0; i--)
+		{
+			IPopupWindow window = root.GetChildAt(i) as IPopupWindow;
+			if (window != null)
+			{
+				return window;
+			}
+		}
+		return null;
+	}
+
+	public bool CheckTopWindow(string resourceName)
+	{
+		IPopupWindow window = GetTopWindow();
+		return window != null && window.ResourceName == resourceName;
+	}
+
+	public void AddPopupOption(PopupNodeOption option)
+	{
+		_popupOptions |= (int)option;
+	}
+
+	/// <summary>
+	/// Opens the window of the lowest queued option. Unless force is set it waits while a popup
+	/// is shown.
+	/// </summary>
+	public void TriggerPopupOption(bool force)
+	{
+		if (!force && GetTopWindow() != null)
+		{
+			return;
+		}
+		while (_popupOptions != 0)
+		{
+			PopupNodeOption option = (PopupNodeOption)(_popupOptions & -_popupOptions);
+			_popupOptions &= ~(int)option;
+			string windowClass;
+			Type windowType = _popupOptionWindows.TryGetValue(option, out windowClass) ? Type.GetType(windowClass) : null;
+			if (windowType != null)
+			{
+				ShowWindow((IPopupWindow)Activator.CreateInstance(windowType));
+				return;
+			}
+		}
+	}
+
+	/// <summary>
+	/// An alert with the text of the error code (key "ServerErrorKey" + code); no error shows
+	/// nothing.
+	/// </summary>
+	public static void ProcessErrorCode(ServerErrorCode errorCode, int costId = 0, AlertWindowOkEvent retryEvent = null)
+	{
+		if (errorCode == ServerErrorCode.NO_ERROR)
+		{
+			return;
+		}
+		string content = Common.LocalizedStringForKey(string.Format("ServerErrorKey{0}", (int)errorCode));
+		Instance.ShowWindow(new SimpleAlertWindow(string.Empty, content));
+	}
+
+	public static void ProcessErrorCodeForLackCount(ServerErrorCode errorCode, long count, AlertWindowOkEvent retryEvent = null)
+	{
+		ProcessErrorCode(errorCode, 0, retryEvent);
+	}
+}
