@@ -3,6 +3,8 @@
 // line, and prints what each did.
 using System;
 using System.Globalization;
+using System.Linq;
+using FairyGUI;
 using UnityEngine;
 
 namespace Host
@@ -12,6 +14,10 @@ namespace Host
 		public static int Main(string[] args)
 		{
 			Engine.Boot(typeof(CommonConfig).Assembly);
+			// GameSetting's start adds the common packages and binds them; until it is in the build
+			// the host does that for CommonUI.
+			UIPackage.AddPackage("CommonUI");
+			CommonUI.CommonUIBinder.BindAll();
 			Console.WriteLine("booted");
 			string line;
 			while ((line = Console.ReadLine()) != null)
@@ -32,6 +38,19 @@ namespace Host
 						Engine.Tick(seconds);
 						Console.WriteLine("time {0:0.##}s, frame {1}", Time.time, Time.frameCount);
 						break;
+					case "screen":
+						PrintObject(GRoot.inst, string.Empty, -1);
+						break;
+					case "click":
+						Click(arg);
+						break;
+					case "open":
+						Open(arg);
+						break;
+					case "post":
+						GameLib.NotificationCenter.NotificationCenter.Default.Post(arg);
+						Console.WriteLine("posted {0}", arg);
+						break;
 					case "quit":
 						Console.WriteLine("bye");
 						return 0;
@@ -41,6 +60,104 @@ namespace Host
 				}
 			}
 			return 0;
+		}
+
+		/// <summary>One line an object: index, type, name, text or title, controller pages, list
+		/// items, bar values; then its visible children, indented.</summary>
+		static void PrintObject(GObject obj, string indent, int index)
+		{
+			string line = indent + (index >= 0 ? "#" + index + " " : string.Empty) + obj.GetType().Name + " " + obj.name;
+			if (!string.IsNullOrEmpty(obj.text))
+				line += " \"" + obj.text + "\"";
+			var com = obj as GComponent;
+			if (com != null)
+			{
+				foreach (var c in com.Controllers)
+					line += " [" + c.name + "=" + c.selectedPage + "]";
+			}
+			var list = obj as GList;
+			if (list != null)
+				line += " items=" + list.numItems;
+			var bar = obj as GProgressBar;
+			if (bar != null)
+				line += " value=" + bar.value + "/" + bar.max;
+			if (!obj.touchable)
+				line += " (untouchable)";
+			Console.WriteLine(line);
+			if (com == null)
+				return;
+			for (int i = 0; i < com.numChildren; i++)
+			{
+				var child = com.GetChildAt(i);
+				if (child.visible)
+					PrintObject(child, indent + "  ", i);
+			}
+		}
+
+		/// <summary>Clicks the object at a path of child names or #index from the root, as a
+		/// player would: only a visible, touchable object can be clicked.</summary>
+		static void Click(string path)
+		{
+			GObject obj = GRoot.inst;
+			foreach (string part in path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				var com = obj as GComponent;
+				int index;
+				GObject child = null;
+				if (com != null && part.StartsWith("#") && int.TryParse(part.Substring(1), out index))
+					child = index < com.numChildren ? com.GetChildAt(index) : null;
+				else if (com != null)
+					child = com.GetChild(part);
+				if (child == null || !child.visible || !child.touchable)
+				{
+					Console.WriteLine("cannot click {0}: no visible, touchable {1}", path, part);
+					return;
+				}
+				obj = child;
+			}
+			obj.onClick.Call();
+			Console.WriteLine("clicked {0}", path);
+		}
+
+		/// <summary>Constructs the game window of that class with the given words as its
+		/// arguments and shows it through PopupManager.</summary>
+		static void Open(string arg)
+		{
+			string[] words = arg.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0)
+			{
+				Console.WriteLine("usage: open <WindowClass> [args]");
+				return;
+			}
+			var type = typeof(PopupManager).Assembly.GetTypes().FirstOrDefault(t => t.Name == words[0] && typeof(IPopupWindow).IsAssignableFrom(t) && !t.IsAbstract);
+			if (type == null)
+			{
+				Console.WriteLine("no window class {0}", words[0]);
+				return;
+			}
+			var args = words.Skip(1).ToArray();
+			foreach (var ctor in type.GetConstructors())
+			{
+				var ps = ctor.GetParameters();
+				if (args.Length > ps.Length || ps.Skip(args.Length).Any(p => !p.IsOptional))
+					continue;
+				var values = ps.Select((p, i) => i < args.Length ? ConvertArg(args[i], p.ParameterType) : p.DefaultValue).ToArray();
+				PopupManager.Instance.ShowWindow((IPopupWindow)ctor.Invoke(values));
+				Console.WriteLine("opened {0}", words[0]);
+				return;
+			}
+			Console.WriteLine("no constructor of {0} takes {1} arguments", words[0], args.Length);
+		}
+
+		static object ConvertArg(string word, Type type)
+		{
+			if (type.IsEnum)
+				return Enum.Parse(type, word);
+			if (type == typeof(string) || type == typeof(object))
+				return word;
+			if (type.IsPrimitive)
+				return Convert.ChangeType(word, type, CultureInfo.InvariantCulture);
+			return null;
 		}
 	}
 }
