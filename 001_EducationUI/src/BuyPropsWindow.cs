@@ -1,6 +1,4 @@
 using CommonUI;
-using FairyGUI;
-using UnityEngine;
 
 /// <summary>
 /// this window is used for Add button on prop, cards equipment which showing when player receive

@@ -1,5 +1,4 @@
 using FairyGUI;
-using UnityEngine;
 
 /// <summary>
 /// Contract for popups that load a window by PackageName and ResourceName and control how it may

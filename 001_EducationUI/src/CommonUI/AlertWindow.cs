@@ -1,8 +1,3 @@
-using BattlePrepareUI;
-using System;
-using DG.Tweening;
-using FairyGUI;
-using GameLib.NotificationCenter;
 
 namespace CommonUI
 {

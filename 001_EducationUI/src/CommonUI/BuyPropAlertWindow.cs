@@ -1,5 +1,3 @@
-using CommonUI;
-using FairyGUI;
 
 namespace CommonUI
 {

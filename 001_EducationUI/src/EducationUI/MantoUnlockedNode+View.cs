@@ -1,9 +1,7 @@
 /**This is an automatically generated class by FairyGUI. Please do not modify it.**/
 
-using UnityEngine;
 using FairyGUI;
 using FairyGUI.Utils;
-using Spine.Unity;
 
 namespace EducationUI
 {

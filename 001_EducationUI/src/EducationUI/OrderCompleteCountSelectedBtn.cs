@@ -1,6 +1,5 @@
 using FairyGUI;
 using FairyGUI.Utils;
-using System.Runtime.CompilerServices;
 
 namespace EducationUI
 {

@@ -2,7 +2,6 @@ namespace EmailUI
 {
     using FairyGUI;
     using FairyGUI.Utils;
-    using UnityEngine;
 
     /// <summary>
     /// Single reward cell used by both email reward nodes. The icon is a loader, so its picture is

@@ -2,7 +2,6 @@ namespace EmailUI
 {
     using FairyGUI;
     using FairyGUI.Utils;
-    using UnityEngine;
 
     /// <summary>
     /// Unlike the reward nodes, this window has no controller and shows its entries through a GList

@@ -2,7 +2,6 @@ namespace EmailUI
 {
     using FairyGUI;
     using FairyGUI.Utils;
-    using UnityEngine;
 
     /// <summary>
     /// Outer wrapper whose only bound child, at index 0, must be an EmailThankWindowNode.

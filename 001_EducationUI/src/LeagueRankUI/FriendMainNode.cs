@@ -2,7 +2,6 @@ namespace LeagueRankUI
 {
     using FairyGUI;
     using FairyGUI.Utils;
-    using UnityEngine;
 
     /// <summary>
     /// Friend ranking screen with two separate lists. The title temp nodes are graphs, not

@@ -2,7 +2,6 @@ namespace LeagueRankUI
 {
     using FairyGUI;
     using FairyGUI.Utils;
-    using UnityEngine;
 
     /// <summary>
     /// bgNode and iconNode are labels, so their text and icon are set through the label rather than

@@ -2,7 +2,6 @@ namespace LeagueRankUI
 {
     using FairyGUI;
     using FairyGUI.Utils;
-    using UnityEngine;
 
     /// <summary>
     /// Same two children as LeagueRankRewardNode, but a separate editor item, so each class needs

@@ -2,7 +2,6 @@ namespace LeagueRankUI
 {
     using FairyGUI;
     using FairyGUI.Utils;
-    using UnityEngine;
 
     /// <summary>
     /// rewardList must be child 2 and a GList, or the cast below throws.

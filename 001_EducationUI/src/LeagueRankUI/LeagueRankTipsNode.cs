@@ -2,7 +2,6 @@ namespace LeagueRankUI
 {
     using FairyGUI;
     using FairyGUI.Utils;
-    using UnityEngine;
 
     /// <summary>
     /// Binds a single title text at index 0. A non-text child there makes the cast throw.

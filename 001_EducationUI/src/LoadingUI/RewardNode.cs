@@ -2,7 +2,6 @@ namespace LoadingUI
 {
     using FairyGUI;
     using FairyGUI.Utils;
-    using UnityEngine;
 
     /// <summary>
     /// Background at index 0 and title text at index 1. Both casts throw if the editor order

@@ -2,7 +2,6 @@ namespace ShopUI
 {
     using FairyGUI;
     using FairyGUI.Utils;
-    using UnityEngine;
 
     /// <summary>
     /// Extends GButton, so click handling comes from the button. Child 2 is left unbound, so the

@@ -2,7 +2,6 @@ namespace ShopUI
 {
     using FairyGUI;
     using FairyGUI.Utils;
-    using UnityEngine;
 
     /// <summary>
     /// Only children 2 and 8 are bound. The others are reachable only through GetChildAt or by
