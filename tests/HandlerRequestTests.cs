@@ -18,6 +18,8 @@ public class HandlerRequestTests : IDisposable
 		WebSocketManager.Instance.Clean();
 		DataHandler<QuestionnaireDataHandler>.Instance.SetSyncData(Json("{\"main\": {}}"));
 		DataHandler<StealDataHandler>.Instance.SetSyncData(Json("{\"main\": {}}"));
+		// Made before listening: a new handler reads the table saved on the device and posts its reload.
+		DataHandler<UserDataHandler>.Instance.ReloadUserData();
 		foreach (string name in new[] { UserDataHandler.DataReload, UserDataHandler.InviteCodeResult, QuestionnaireNotification.PostAnswerResults, BountyNotification.CollectResult })
 			NotificationCenter.Default.Register(name, this, msg => posted.Add(msg.Name));
 	}

@@ -1,6 +1,3 @@
-using CommonUI;
-using FairyGUI;
-
 namespace CommonUI
 {
     /// <summary>
