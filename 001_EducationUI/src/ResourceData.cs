@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// One of the player's resources: 1 gold, 2 dollar, 3 exp (ResourceType), and how much is held.
+/// </summary>
+public class ResourceData
+{
+	public int Id { get; private set; }
+
+	public int Count { get; private set; }
+
+	/// <summary>
+	/// The count shown to the player.
+	/// </summary>
+	public long ShowCount
+	{
+		get { return Count; }
+	}
+
+	public void ReloadData(Dictionary<string, object> data)
+	{
+		Id = data.intValue("id", Id);
+		Count = data.intValue("count", Count);
+	}
+}
