@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// The player's own record in the "user" table.
 /// </summary>
-public class GameUserData : IReloadData
+public class GameUserData : PlayerData, IReloadData
 {
 	private readonly Dictionary<string, object> _data = new Dictionary<string, object>();
 
@@ -12,28 +12,14 @@ public class GameUserData : IReloadData
 		get { return _data; }
 	}
 
-	public int userId { get; private set; }
-
 	public string hashId { get; private set; }
 
-	public string userName { get; private set; }
-
-	public string avatar { get; private set; }
-
-	public int userLevel { get; private set; }
-
-	public int cup { get; private set; }
-
-	public void ReloadData(Dictionary<string, object> data)
+	public override void ReloadData(Dictionary<string, object> data)
 	{
 		if (data.isEmpty())
 			return;
 		_data.addEntriesFromDictionary(data);
-		userId = _data.intValue("userId");
+		base.ReloadData(_data);
 		hashId = _data.stringValue("hashId");
-		userName = _data.stringValue("userName");
-		avatar = _data.stringValue("avatar");
-		userLevel = _data.intValue("userLevel");
-		cup = _data.intValue("cup");
 	}
 }

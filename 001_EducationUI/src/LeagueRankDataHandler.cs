@@ -201,8 +201,7 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
 
     public void GetLeagueRank()
     {
-        // _getCacheTime holds the expiry moment, not the fetch moment, so this waits for expiry
-        // plus _cacheTime before refetching; 0 forces a fetch.
+        // Refetches once _cacheTime has passed since the last fetch; 0 forces a fetch.
         int dTime = NTPManger.Instance.time - this._getCacheTime;
 
         if (dTime >= this._cacheTime) {
@@ -451,8 +450,7 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
             // values.
             CacheLeagueRankDatas.addEntriesFromDictionary(params0);
             HandlerCacheData();
-            // Stored as expiry time; GetLeagueRank compares against it.
-            this._getCacheTime = NTPManger.Instance.time + this._cacheTime;
+            this._getCacheTime = NTPManger.Instance.time;
             GameLib.NotificationCenter.NotificationCenter.Default.Post("LeagueRankDataReload");
         }
     }
@@ -465,6 +463,7 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
             this.FinalTime = d.intValue("finalTime");
             this.Cup = d.intValue("cup");
             this.FinalData = d.dictionaryValue("lastCycle");
+            this.StartUpDataTimeStatus = true;
 
             Dictionary<string, object> finalResult = this.FinalData.dictionaryValue("finalResult");
             if (finalResult != null)

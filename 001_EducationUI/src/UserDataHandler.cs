@@ -57,6 +57,7 @@ public class UserDataHandler : DataHandler<UserDataHandler>
 		if (response.ErrorCode != ServerErrorCode.NO_ERROR)
 			return;
 		ModuleManager.Instance.SetObjects(response.Data.toDictionary().dictionaryValue("changeObject"));
+		DataHandler<LeagueRankDataHandler>.Instance.HandlerLeagueRank(response.Data.toDictionary().dictionaryValue("changeObject"));
 		if (GameUserData != null)
 			DataHandler<StatisticDataHandler>.Instance.LogLoginEvent(request.Params.stringValue("platformId"), GameUserData.userId);
 	}

@@ -151,6 +151,8 @@ namespace FairyGUI
 		{
 			var xml = packageItem.xml;
 			packageItem.owner.ApplySize(this, xml);
+			sourceWidth = (int)width;
+			sourceHeight = (int)height;
 			foreach (var c in xml.Elements("controller"))
 			{
 				string pages = (string)c.Attribute("pages") ?? string.Empty;

@@ -17,6 +17,7 @@ namespace FairyGUI
 		public int columnCount;
 		public int lineCount;
 		public bool foldInvisibleItems;
+		public bool scrollItemToViewOnClick = true;
 
 		readonly Dictionary<string, Queue<GObject>> pool = new Dictionary<string, Queue<GObject>>();
 		int _selectedIndex = -1;

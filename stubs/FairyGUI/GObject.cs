@@ -40,6 +40,10 @@ namespace FairyGUI
 
 		public GComponent parent { get; internal set; }
 
+		/// <summary>The size the package item gives the object.</summary>
+		public int sourceWidth;
+		public int sourceHeight;
+
 		public bool isDisposed { get; private set; }
 
 		public float x { get { return _x; } set { _x = value; } }
@@ -187,6 +191,12 @@ namespace FairyGUI
 				pt.y -= p._y;
 			}
 			return pt;
+		}
+
+		/// <summary>The point in another object's space, by way of the root.</summary>
+		public Vector2 TransformPoint(Vector2 pt, GObject targetSpace)
+		{
+			return targetSpace.RootToLocal(LocalToRoot(pt, null), null);
 		}
 
 		public Vector2 LocalToGlobal(Vector2 pt)

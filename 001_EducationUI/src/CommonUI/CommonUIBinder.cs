@@ -27,6 +27,11 @@ namespace CommonUI
 			UIObjectFactory.SetPackageItemExtension(SayPopUpsNode.URL, typeof(SayPopUpsNode));
 			UIObjectFactory.SetPackageItemExtension(TradeLockedNode.URL, typeof(TradeLockedNode));
 			UIObjectFactory.SetPackageItemExtension(WeaponLockedNode.URL, typeof(WeaponLockedNode));
+			UIObjectFactory.SetPackageItemExtension(AvatarNode.URL, typeof(AvatarNode));
+			UIObjectFactory.SetPackageItemExtension(CupNode.URL, typeof(CupNode));
+			UIObjectFactory.SetPackageItemExtension(ForemanAvatarNode.URL, typeof(ForemanAvatarNode));
+			UIObjectFactory.SetPackageItemExtension(LeagueIconNode.URL, typeof(LeagueIconNode));
+			UIObjectFactory.SetPackageItemExtension(StarNode.URL, typeof(StarNode));
 		}
 	}
 }
