@@ -1,10 +1,5 @@
 using FairyGUI;
-using UnityEngine;
-using GameHTTP;
-using GameLib.NotificationCenter;
 using Spine.Unity;
-using DG.Tweening;
-using Spine;
 
 namespace LeagueRankUI
 {

@@ -1,8 +1,4 @@
 using FairyGUI;
-using UnityEngine;
-using System;
-using GameHTTP;
-using GameLib.NotificationCenter;
 
 namespace LeagueRankUI
 {

@@ -1,6 +1,5 @@
 using FairyGUI;
 using System.Collections.Generic;
-using System;
 using DG.Tweening;
 using UnityEngine;
 
