@@ -1,8 +1,6 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 using GameLib.Service;
-using GameLib.NotificationCenter;
 
 //========================================================================================================================================
 // 遊戲戰鬥商店資料解析器

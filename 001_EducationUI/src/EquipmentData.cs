@@ -1,10 +1,5 @@
 using System.Collections.Generic;
 
-using UnityEngine;
-
-using ProgressC.UIObjectSpace;
-using NewFantasyCore.UIObjectSpace;
-
 /// <summary>
 /// Equipmentdata class that is Equipment item. 
 /// </summary>

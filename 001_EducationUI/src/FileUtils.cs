@@ -30,4 +30,12 @@ public class FileUtils : SingletonData<FileUtils>
 		asset.name = Path.GetFileNameWithoutExtension(path);
 		return asset;
 	}
+
+	/// <summary>
+	/// The asset bundle of that name in StreamingAssets; null when there is no such file.
+	/// </summary>
+	public AssetBundle LoadBundleFromFile(string name)
+	{
+		return LoadFromFile<AssetBundle>(name);
+	}
 }

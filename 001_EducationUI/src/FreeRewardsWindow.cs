@@ -24,8 +24,8 @@ public class FreeRewardsWindow : PopupWindow<FreeRewardsUI.FreeRewardsNode>
 	private Vector2 _bigPrizePos;
 	private Vector2 _littlePrizePos;
 	private SkeletonAnimation _bgSa;
-	private ObjectConfig _bigPrizeConfigData;
-	private ObjectConfig _littlePrizeConfigData;
+	private ObjectData _bigPrizeConfigData;
+	private ObjectData _littlePrizeConfigData;
 	private DateTimeFormatter _dateTimeFormatter;
 
 	public FreeRewardsWindow() : base()
@@ -75,7 +75,7 @@ public class FreeRewardsWindow : PopupWindow<FreeRewardsUI.FreeRewardsNode>
 		int rewardId = _adConfigData.LastRewardId;
 		ObjectKeyCount firstKeyCount = ConfigHandler<RewardDataHandler>.Instance.GetFirstReward(rewardId);
 		_bigPrizeConfigData = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(firstKeyCount.Key);
-		_mainNode.bigPrizeIcon.icon = _bigPrizeConfigData.FullUrl;
+		_mainNode.bigPrizeIcon.icon = _bigPrizeConfigData.Url;
 		//团队奖励可能变成工作服碎片奖,所以是package奖励要显示成碎片
 		_mainNode.speedUpPropsNode.visible = false;
 		if (_bigPrizeConfigData.Type == "cowboyPackage")
@@ -196,7 +196,7 @@ public class FreeRewardsWindow : PopupWindow<FreeRewardsUI.FreeRewardsNode>
 			int rewardId = _adConfigData.AdRewards.RewardIds[watchCount];
 			ObjectKeyCount firstKeyCount = ConfigHandler<RewardDataHandler>.Instance.GetFirstReward(rewardId);
 			_littlePrizeConfigData = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(firstKeyCount.Key);
-			mainNode.littlePrizeIcon.icon = _littlePrizeConfigData.FullShowUrl;
+			mainNode.littlePrizeIcon.icon = _littlePrizeConfigData.ShowUrl;
 			mainNode.littlePrizeCount.text = string.Format("x{0}", firstKeyCount.Count.toMPString());
 		}
 		else
@@ -322,7 +322,7 @@ public class FreeRewardsWindow : PopupWindow<FreeRewardsUI.FreeRewardsNode>
 		showCheckInfoWindow(_littlePrizeConfigData, "FullUrl");
 	}
 
-	private void showCheckInfoWindow(ObjectConfig config, string type)
+	private void showCheckInfoWindow(ObjectData config, string type)
 	{
 		if (config == null)
 		{

@@ -48,7 +48,7 @@ public interface IEquipmentConfig
     /// <summary>
     /// 物品数据
     /// </summary>
-    ObjectConfig GetObjectData { get; }
+    ObjectData GetObjectData { get; }
 
     /// <summary>
     /// 技能配置

@@ -6,7 +6,7 @@ public interface IObject
     /// <summary>
     /// Config entry describing this object.
     /// </summary>
-    ObjectConfig GetObjectData { get; }
+    ObjectData GetObjectData { get; }
 }
 
 /// <summary>

@@ -7,6 +7,8 @@ public class NotificationManager : SingletonData<NotificationManager>
 {
 	private const int BountyUnlockId = 1;
 
+	private const int ChestUnlockId = 2;
+
 	/// <summary>
 	/// Replaces the bounty notification with one at the end of the bounty's cooldown, if it has one.
 	/// </summary>
@@ -17,6 +19,20 @@ public class NotificationManager : SingletonData<NotificationManager>
 		if (bounty != null && bounty.Status == BountyStatus.Cooldown)
 		{
 			LocalNotificationCenter.Schedule(BountyUnlockId, Common.LocalizedStringForKey("Your bounty chest is ready!"), bounty.remainingTime);
+		}
+	}
+
+	/// <summary>
+	/// Replaces the chest notification with one at the end of the unlocking chest's time, if a chest
+	/// is unlocking.
+	/// </summary>
+	public void ScheduleChestUnlock()
+	{
+		LocalNotificationCenter.Cancel(ChestUnlockId);
+		ChestSlotData slot = DataHandler<ChestDataHandler>.Instance.GetUnlockingSlotData();
+		if (slot != null && slot.UnlockRemainingTime > 0)
+		{
+			LocalNotificationCenter.Schedule(ChestUnlockId, Common.LocalizedStringForKey("Your chest is unlocked!"), slot.UnlockRemainingTime);
 		}
 	}
 }

@@ -103,11 +103,11 @@ public class OpenPackageAdWindow : PopupWindow<CowboyPackUI.OpenPackageAdNode> {
         var levelCow = _mainNode.levelNode as CommonUI.CowboyLevelNode;
         levelCow.title = ObjectConvert.toString(_foremanData.Level, null);
         _mainNode.cowboyNameLabel.text = Common.LocalizedStringForKey(_foremanData.GetObjectData.Title);
-        _mainNode.nowCowboyIcon.url = _foremanData.GetObjectData.FullUrl;
+        _mainNode.nowCowboyIcon.url = _foremanData.GetObjectData.Url;
         var nowStar = _mainNode.nowStarNode as CommonUI.StarGradeNode;
         nowStar.reload(_foremanData.Grade);
         _mainNode.nowLevelLabel.text = string.Format(Common.LocalizedStringForKey("LV.{0}"), _foremanData.Level);
-        _mainNode.targetCowboyIcon.url = _foremanData.GetObjectData.FullUrl;
+        _mainNode.targetCowboyIcon.url = _foremanData.GetObjectData.Url;
         var upgradeCowboyAdData = _adModuleData.GetUpgradeCowboyAdData(_foremanData.Config.DefaultGrade);
         _upgradeCowboyAdWeightConfig = upgradeCowboyAdData.GetWeightConfig();
         var buyBtn = _mainNode.costBtn as ButtonUI.OrangeButton17;
@@ -145,7 +145,7 @@ public class OpenPackageAdWindow : PopupWindow<CowboyPackUI.OpenPackageAdNode> {
         targetStar.reload(_upgradeGrade);
         var cost = ConfigHandler<CostDataHandler>.Instance.GetFirstCost(_upgradeCowboyAdWeightConfig.CostId);
         var objectConfig = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(cost.Key);
-        buyBtn.iconBg.url = objectConfig.FullUrl;
+        buyBtn.iconBg.url = objectConfig.Url;
         buyBtn.countLabel.text = ObjectConvert.toMPString(cost.Count);
         // The enough/lack page is only a display hint. costBtnEvent checks again with CheckEnough.
         var nowCount = DataHandler<ResourceDataHandler>.Instance.GetCacheData(2).ShowCount;

@@ -5,7 +5,7 @@ public class OreData : IObjectCount, IReloadData, IObject
 {
     private long _count;
 
-    private ObjectConfig _objectData;
+    private ObjectData _objectData;
 
     private long _increaseCount;
 
@@ -19,7 +19,7 @@ public class OreData : IObjectCount, IReloadData, IObject
 
     public long count => _count;
 
-    public ObjectConfig GetObjectData => _objectData;
+    public ObjectData GetObjectData => _objectData;
 
     public void ReloadData(Dictionary<string, object> data)
     {

@@ -110,7 +110,8 @@ public class PopupManager : SingletonData<PopupManager>
 
 	/// <summary>
 	/// An alert with the text of the error code (key "ServerErrorKey" + code); no error shows
-	/// nothing.
+	/// nothing. With a cost id it names each object of the cost the player lacks and how many, and
+	/// its ok retries once the player holds the cost.
 	/// </summary>
 	public static void ProcessErrorCode(ServerErrorCode errorCode, int costId = 0, AlertWindowOkEvent retryEvent = null)
 	{
@@ -118,12 +119,45 @@ public class PopupManager : SingletonData<PopupManager>
 		{
 			return;
 		}
-		string content = Common.LocalizedStringForKey(string.Format("ServerErrorKey{0}", (int)errorCode));
-		Instance.ShowWindow(new SimpleAlertWindow(string.Empty, content));
+		ObjectDataHandler objects = ConfigHandler<ObjectDataHandler>.Instance;
+		List<ObjectKeyCount> lackList = costId == 0 ? new List<ObjectKeyCount>() : objects.GetLackCountList(costId, true);
+		ShowLackAlert(errorCode, lackList, () => costId != 0 && objects.CheckEnough(costId) == ServerErrorCode.NO_ERROR, retryEvent);
 	}
 
+	/// <summary>
+	/// The alert of a resource shortage that needs count of the resource the code names: it names
+	/// the resource and how many the player lacks, and its ok retries once the player holds count.
+	/// </summary>
 	public static void ProcessErrorCodeForLackCount(ServerErrorCode errorCode, long count, AlertWindowOkEvent retryEvent = null)
 	{
+		ObjectDataHandler objects = ConfigHandler<ObjectDataHandler>.Instance;
+		foreach (string key in new[] { ResourceType.gold, ResourceType.dollar, ResourceType.exp })
+		{
+			List<ObjectKeyCount> cost = new List<ObjectKeyCount> { new ObjectKeyCount(key, count) };
+			if (errorCode != ServerErrorCode.NO_ERROR && objects.CheckEnough(cost) == errorCode)
+			{
+				long lack = objects.GetLackCount(cost[0]);
+				ShowLackAlert(errorCode, new List<ObjectKeyCount> { new ObjectKeyCount(key, lack) }, () => objects.CheckEnough(cost) == ServerErrorCode.NO_ERROR, retryEvent);
+				return;
+			}
+		}
 		ProcessErrorCode(errorCode, 0, retryEvent);
+	}
+
+	private static void ShowLackAlert(ServerErrorCode errorCode, List<ObjectKeyCount> lackList, Func<bool> enough, AlertWindowOkEvent retryEvent)
+	{
+		string content = Common.LocalizedStringForKey(string.Format("ServerErrorKey{0}", (int)errorCode));
+		foreach (ObjectKeyCount lack in lackList)
+		{
+			ObjectData data = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(lack.Key);
+			content += string.Format("\n{0} x{1}", Common.LocalizedStringForKey(data == null ? lack.Key : data.Title), lack.Count);
+		}
+		Instance.ShowWindow(new SimpleAlertWindow(string.Empty, content, () =>
+		{
+			if (retryEvent != null && enough())
+			{
+				retryEvent();
+			}
+		}));
 	}
 }

@@ -3,11 +3,11 @@ using GameLibCore;
 
 public class RewardPointData : IObjectCount, IObject
 {
-    private ObjectConfig _objectConfig;
+    private ObjectData _objectConfig;
 
     private long _count;
 
-    public ObjectConfig GetObjectData => _objectConfig;
+    public ObjectData GetObjectData => _objectConfig;
 
     public long count => _count;
 

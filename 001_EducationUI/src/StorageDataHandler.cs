@@ -145,9 +145,9 @@ internal sealed class StorageDataHandler : DataHandler<StorageDataHandler>
 		NotificationCenter.Default.Post( "StorageDataReload" );
 	}
 	#region Resource Get List API
-	public List<ObjectConfig> GetOreList()
+	public List<ObjectData> GetOreList()
 	{
-		List<ObjectConfig> list = new List<ObjectConfig>();
+		List<ObjectData> list = new List<ObjectData>();
 		ExtendDictionary<int, OreData> ores = DataHandler<OreDataHandler>.Instance.Ores;
 		foreach( OreData data in ores.ToValues )
 		{
@@ -156,9 +156,9 @@ internal sealed class StorageDataHandler : DataHandler<StorageDataHandler>
 		return list;
 	}
 	
-	public List<ObjectConfig> GetProductList()
+	public List<ObjectData> GetProductList()
 	{
-		List<ObjectConfig> list = new List<ObjectConfig>();
+		List<ObjectData> list = new List<ObjectData>();
 		ExtendDictionary<int, ComplexData> products = DataHandler<ComplexDataHandler>.Instance.Complexs;
 		ExtendDictionary<int, MaterialData> materials = DataHandler<MaterialDataHandler>.Instance.materialDatas;
 		foreach( ComplexData data in products.ToValues )

@@ -167,7 +167,7 @@ namespace EducationUI
 			Timers.inst.Remove(RefreshUsingTime);
 			Timers.inst.Remove(RefreshCooldownTime);
 			
-			_propsNode.Config = config.ObjectConfig;
+			_propsNode.Config = config.ObjectData;
 			if (!_propsData.Config.isUnlocked)
 			{
 				status.selectedIndex = _locked;

@@ -193,8 +193,8 @@ namespace EducationUI
 
 		private void Reload()
 		{
-			ObjectConfig objectConfig = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig("complex", _complexConfigData.Id);
-			complexNode.icon = objectConfig.FullUrl;
+			ObjectData objectConfig = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig("complex", _complexConfigData.Id);
+			complexNode.icon = objectConfig.Url;
 			GObject icon = complexNode.GetChild("icon");
 			if (!_isUnlocked)
 			{

@@ -140,7 +140,7 @@ namespace EducationUI
         {
             // 图标
             ProductLineConfig productLineConfig = DataHandler<ProductLineDataHandler>.Instance.GetConfigData(_mantoData.oreLine);
-            ObjectConfig objectConfig = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(productLineConfig.ObjectKey);
+            ObjectData objectConfig = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(productLineConfig.ObjectKey);
             OreConfig oreConfig = DataHandler<OreDataHandler>.Instance.GetConfigData(objectConfig.Fid);
             iconNode.icon = oreConfig.DropUrl;
 
@@ -150,8 +150,8 @@ namespace EducationUI
 
             // 花费
             _cost = ConfigHandler<CostDataHandler>.Instance.GetFirstCost(_mantoData.config.UnlockCostId);
-            ObjectConfig costResConfig = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(_cost.Key);
-            costNode.costIcon.url = costResConfig.FullUrl;
+            ObjectData costResConfig = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(_cost.Key);
+            costNode.costIcon.url = costResConfig.Url;
 
             ReloadStatus();
         }

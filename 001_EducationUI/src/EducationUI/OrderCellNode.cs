@@ -215,17 +215,17 @@ namespace EducationUI
             }
             foreach (var a in _orderData.MultiplyRewards)
             {
-                ObjectConfig c = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(a.Key);
+                ObjectData c = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(a.Key);
                 if (a.Key == "resourceExp")
                 {
-                    overRewardIcon.url = c.FullUrl;
+                    overRewardIcon.url = c.Url;
                     overRewardCount.text = ObjectConvert.toMPString(a.Count);
                 }
                 else
                 {
                     if (a.Key == "resourceGold")
                     {
-                        underRewardIcon.url = c.FullUrl;
+                        underRewardIcon.url = c.Url;
                         underRewardCount.text = ObjectConvert.toMPString(a.Count);
                     }
                     else
@@ -394,14 +394,14 @@ namespace EducationUI
             // and reward fly-outs start.
             Vector2 b = TransformPoint(new Vector2(500f, base.size.y / 2f), educationNode);
             Vector2 d = ((GObject)educationNode.statusNode.userAvatar.lvBackground).TransformPoint(Vector2.zero, educationNode);
-            ObjectConfig e = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig("resource", 3L);
+            ObjectData e = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig("resource", 3L);
             // Five experience icons fly to the avatar's level badge on every completion.
             educationNode.TradeRewardAnimation(b, d, e, 5);
             Vector2 startPos = TransformPoint(new Vector2(1000f, base.size.y / 2f), educationNode);
             if (originalObjectKey == "resourceGold")
             {
                 Vector2 g = ((GObject)educationNode.statusNode.gold).TransformPoint(Vector2.zero, educationNode);
-                ObjectConfig h = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(originalObjectKey);
+                ObjectData h = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(originalObjectKey);
                 educationNode.TradeRewardAnimation(startPos, g, h, 10);
                 return;
             }
@@ -413,7 +413,7 @@ namespace EducationUI
                 {
                     return;
                 }
-                ObjectConfig foodData = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(originalObjectKey);
+                ObjectData foodData = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(originalObjectKey);
                 // The entry list is dropped first and the bag position is measured in the
                 // callback, since the button is only placed once the list is open.
                 educationNode.entryComboxBox.dropEntryList(delegate
