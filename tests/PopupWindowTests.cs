@@ -104,4 +104,24 @@ public class PopupWindowTests : IDisposable
 		alert.ConfirmButton.onClick.Call();
 		Assert.Null(PopupManager.Instance.GetTopWindow());
 	}
+
+	[Fact]
+	public void CostErrorNamesWhatIsLackingAndOkRetriesOnlyOnceItIsHeld()
+	{
+		DataHandler<ResourceDataHandler>.Instance.SetSyncData(JsonParse.DeserializeObject<Dictionary<string, object>>("{\"main\": {\"1\": {\"id\": 1, \"count\": 1000}, \"2\": {\"id\": 2, \"count\": 3}}}"));
+		int retries = 0;
+
+		PopupManager.ProcessErrorCode(ServerErrorCode.DOLLAR_NOT_ENOUGH, 3, () => retries++);
+		var alert = Assert.IsType<SimpleAlertWindow>(PopupManager.Instance.GetTopWindow());
+		Assert.EndsWith("\nDollar x2", ((AlertPopupWindow)alert.MainNode).contentLabel.text);
+		alert.ConfirmButton.onClick.Call();
+		Assert.Equal(0, retries);
+
+		PopupManager.ProcessErrorCodeForLackCount(ServerErrorCode.DOLLAR_NOT_ENOUGH, 18, () => retries++);
+		alert = Assert.IsType<SimpleAlertWindow>(PopupManager.Instance.GetTopWindow());
+		Assert.EndsWith("\nDollar x15", ((AlertPopupWindow)alert.MainNode).contentLabel.text);
+		DataHandler<ResourceDataHandler>.Instance.SetCacheData(JsonParse.DeserializeObject<Dictionary<string, object>>("{\"main\": {\"2\": {\"count\": 20}}}"));
+		alert.ConfirmButton.onClick.Call();
+		Assert.Equal(1, retries);
+	}
 }

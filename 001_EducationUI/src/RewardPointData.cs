@@ -1,5 +1,4 @@
 using GameLib;
-using GameLibCore;
 
 public class RewardPointData : IObjectCount, IObject
 {
