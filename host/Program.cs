@@ -15,11 +15,13 @@ namespace Host
 		{
 			if (args.Length > 0)
 				GameServer.Server.Instance.Load(args[0]);
+			// The device has played before: it holds the player's saved user record, with which the
+			// start logs in.
+			DataHandler<UserDataHandler>.Instance.SetSyncData(GameServer.Server.Instance.PlayerTable("user"));
 			Engine.Boot(typeof(CommonConfig).Assembly);
-			// GameSetting's start adds the common packages and binds them; until it is in the build
-			// the host does that for CommonUI.
-			UIPackage.AddPackage("CommonUI");
-			CommonUI.CommonUIBinder.BindAll();
+			// Then the engine loads the first scene, the loading scene, and plays on while it logs in.
+			PopupManager.Instance.ReloadLoadingScene();
+			Engine.Tick(1f);
 			Console.WriteLine("booted");
 			string line;
 			while ((line = Console.ReadLine()) != null)

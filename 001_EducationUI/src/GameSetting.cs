@@ -70,55 +70,15 @@ public static class GameSetting
 		// Each binder must run before objects of its package are created, or they come back as
 		// plain components instead of these subclasses.
 		CommonUI.CommonUIBinder.BindAll();
-		Battle.BattleBinder.BindAll();
-		ButtonUI.ButtonUIBinder.BindAll();
         LoadingUI.LoadingUIBinder.BindAll();
 		EducationUI.EducationUIBinder.BindAll();
-		ForemanUI.ForemanUIBinder.BindAll();
-		StorageUI.StorageUIBinder.BindAll();
-		BackpackUI.BackpackUIBinder.BindAll();
-		BattleOverUI.BattleOverUIBinder.BindAll();
-		OfflineRewardUI.OfflineRewardUIBinder.BindAll();
-		VisitUI.VisitUIBinder.BindAll();
 		TestUI.TestUIBinder.BindAll();
-		GuideUI.GuideUIBinder.BindAll();
-		TransitionUI.TransitionUIBinder.BindAll();
-		CowboyPackUI.CowboyPackUIBinder.BindAll();
 		EmailUI.EmailUIBinder.BindAll();
-		QuestionnaireUI.QuestionnaireUIBinder.BindAll();
-		BoostUI.BoostUIBinder.BindAll();
-		FeedbackUI.FeedbackUIBinder.BindAll();
-		NotificationRegisterUI.NotificationRegisterUIBinder.BindAll();
 		ShopUI.ShopUIBinder.BindAll();
-		FriendInviteUI.FriendInviteUIBinder.BindAll();
-		GameSettingUI.GameSettingUIBinder.BindAll();
-		GameCreditsUI.GameCreditsUIBinder.BindAll();
-		MantoInfoUI.MantoInfoUIBinder.BindAll();
-		ChampionBoardUI.ChampionBoardUIBinder.BindAll();
-		LeagueUI.LeagueUIBinder.BindAll();
-		LevelUpUI.LevelUpUIBinder.BindAll();
-		NetworkLoadingUI.NetworkLoadingUIBinder.BindAll();
-		FacebookUI.FacebookUIBinder.BindAll();
-		FreeRewardsUI.FreeRewardsUIBinder.BindAll();
-		AllianceUI.AllianceUIBinder.BindAll();
-		SetDecorationUI.SetDecorationUIBinder.BindAll();
-		TrainOrdersUI.TrainOrdersUIBinder.BindAll();
-		PVEUI.PVEUIBinder.BindAll();
 		DailyUI.DailyUIBinder.BindAll();
-		EquipmentForgeUI.EquipmentForgeUIBinder.BindAll();
-		ChallengeUI.ChallengeUIBinder.BindAll();
-		CowboyPieceUI.CowboyPieceUIBinder.BindAll();
 		InviteRewardUI.InviteRewardUIBinder.BindAll();
 		ShareUI.ShareUIBinder.BindAll();
-		SpinRewardUI.SpinRewardUIBinder.BindAll();
-		VIPUI.VIPUIBinder.BindAll();
-		OrderChestUI.OrderChestUIBinder.BindAll();
-		TrialUI.TrialUIBinder.BindAll();
-		DailyQuestsUI.DailyQuestsUIBinder.BindAll();
-		RaidUI.RaidUIBinder.BindAll();
-		GetForemanUI.GetForemanUIBinder.BindAll();
-		CheckInfoUI.CheckInfoUIBinder.BindAll();
-		EducationAllianceUI.EducationAllianceUIBinder.BindAll();
+		GetCowboyUI.GetCowboyUIBinder.BindAll();
 
 		Common.PropertyTestLog("Profile FairyGUI Binder ");
 

@@ -4,11 +4,13 @@ using CommonUI;
 using FairyGUI;
 using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
+using GameHTTP;
 
 /// <summary>
 /// Shows the popup windows on the UI root, tells which one is on top, turns server error codes
 /// into alerts, and keeps the queue of popups (PopupNodeOption bits) that open one after another
-/// once no popup is shown.
+/// once no popup is shown. Scenes are not built: each Reload*Scene method does the scene's part, what
+/// leaves the stage and what the next scene holds.
 /// </summary>
 public class PopupManager : SingletonData<PopupManager>
 {
@@ -105,6 +107,35 @@ public class PopupManager : SingletonData<PopupManager>
 				ShowWindow((IPopupWindow)Activator.CreateInstance(windowType));
 				return;
 			}
+		}
+	}
+
+	/// <summary>
+	/// The loading scene: everything on the stage goes, the socket connects anew, which logs in,
+	/// and the login's user data brings the main screen.
+	/// </summary>
+	public void ReloadLoadingScene()
+	{
+		GRoot.inst.RemoveChildren(0, -1, true);
+		NotificationCenter.Default.Register(UserDataHandler.DataReload, this, msg =>
+		{
+			NotificationCenter.Default.RemoveRegister(UserDataHandler.DataReload, this);
+			ReloadTransitionScene(SceneName.Education);
+		});
+		WebSocketManager.Instance.Clean();
+		WebSocketManager.Instance.Connect();
+	}
+
+	/// <summary>
+	/// The way to the next scene: the stage is cleared and the scene's screen is shown, the main
+	/// screen for Education. The battle scene is not written yet.
+	/// </summary>
+	public void ReloadTransitionScene(SceneName sceneName)
+	{
+		GRoot.inst.RemoveChildren(0, -1, true);
+		if (sceneName == SceneName.Education)
+		{
+			GRoot.inst.AddChild(EducationUI.EducationNode.CreateInstance());
 		}
 	}
 

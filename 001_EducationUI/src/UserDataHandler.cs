@@ -4,8 +4,8 @@ using GameLib.NotificationCenter;
 
 /// <summary>
 /// The player's own record: the "user" table, {"main": {userId, hashId, userName, avatar,
-/// userLevel, cup}}, kept on the device so the next start knows who logs in. GameUserData is null
-/// until a record is held.
+/// userLevel, cup}}, kept on the device so the next start knows who logs in. Until a record is held
+/// GameUserData is empty: userId 0, a device that has not logged in.
 /// </summary>
 public class UserDataHandler : DataHandler<UserDataHandler>
 {
@@ -29,6 +29,7 @@ public class UserDataHandler : DataHandler<UserDataHandler>
 	protected override void OnInit()
 	{
 		_tableName = "user";
+		GameUserData = new GameUserData();
 	}
 
 	protected override void OnLoadUserData()

@@ -60,6 +60,12 @@ namespace GameServer
 			errors.Clear();
 		}
 
+		/// <summary>One of the player's tables, as the login answer hands it out.</summary>
+		public Dictionary<string, object> PlayerTable(string name)
+		{
+			return Table(tables, name);
+		}
+
 		/// <summary>The server's clock in seconds.</summary>
 		public int Time
 		{

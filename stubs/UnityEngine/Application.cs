@@ -1,7 +1,9 @@
 // Stand-in for UnityEngine.Application's paths. The data folder is the repo's Assets folder, found
-// upward from the running program, or the folder that the UNITY_DATA_PATH setting names.
+// upward from the running program, or the folder that the UNITY_DATA_PATH setting names. The version
+// is the running program's; a URL to open is written to the log, as no browser is here.
 using System;
 using System.IO;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -35,6 +37,20 @@ namespace UnityEngine
 				string setting = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
 				return string.IsNullOrEmpty(setting) ? Path.Combine(Path.GetTempPath(), "EducationUI") : setting;
 			}
+		}
+
+		public static string version
+		{
+			get
+			{
+				Assembly program = Assembly.GetEntryAssembly();
+				return program == null ? string.Empty : program.GetName().Version.ToString();
+			}
+		}
+
+		public static void OpenURL(string url)
+		{
+			Debug.Log("OpenURL " + url);
 		}
 	}
 }

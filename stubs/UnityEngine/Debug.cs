@@ -1,18 +1,25 @@
-// Stand-in for the engine's log: lines go to standard error.
+// Stand-in for the engine's log: lines go to standard error, as far as Debug.logger lets them.
 using System;
 
 namespace UnityEngine
 {
 	public static class Debug
 	{
+		public static ILogger logger = new Logger();
+
 		public static void Log(object message)
 		{
-			Console.Error.WriteLine(message);
+			logger.Log(LogType.Log, message);
+		}
+
+		public static void LogFormat(string format, params object[] args)
+		{
+			logger.Log(LogType.Log, string.Format(format, args));
 		}
 
 		public static void LogWarningFormat(string format, params object[] args)
 		{
-			Console.Error.WriteLine(format, args);
+			logger.Log(LogType.Warning, string.Format(format, args));
 		}
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.Object, GameObject, Component and MonoBehaviour: an object holds its
 // components, and an active MonoBehaviour gets Awake, Start and an Update each frame, called by
-// name as the engine does.
+// name as the engine does. Each object has its own instance id.
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -8,7 +8,16 @@ namespace UnityEngine
 {
 	public class Object
 	{
+		static int lastInstanceID;
+
+		readonly int instanceID = ++lastInstanceID;
+
 		public string name;
+
+		public int GetInstanceID()
+		{
+			return instanceID;
+		}
 	}
 
 	public class Component : Object

@@ -1,5 +1,4 @@
 using FairyGUI;
-using UnityEngine;
 using GameLib.NotificationCenter;
 
 namespace EducationUI

@@ -117,7 +117,10 @@ namespace GameHTTP
 			Connect();
 		}
 
-		private void Connect()
+		/// <summary>
+		/// Opens the socket unless it is open or opening; once open, the game is asked for its login.
+		/// </summary>
+		public void Connect()
 		{
 			if (_socket != null)
 			{

@@ -1,0 +1,18 @@
+/// <summary>
+/// Names shared across the game: the sound ids and the sound categories.
+/// </summary>
+public static class CommonDefine
+{
+	public const string ButtonSFX = "sfx_button";
+
+	public const string LevelUpSFX = "sfx_level_up";
+
+	/// <summary>
+	/// The sound categories, whose volumes are set apart.
+	/// </summary>
+	public enum SoundTypeName
+	{
+		Music,
+		SFX
+	}
+}

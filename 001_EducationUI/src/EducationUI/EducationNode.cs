@@ -1,0 +1,109 @@
+using DG.Tweening;
+using FairyGUI;
+using GameLib.MVC.Handler;
+using GameLib.NotificationCenter;
+
+namespace EducationUI
+{
+	/// <summary>
+	/// The main screen: the player's status bar, a tab page for each part of the game (manto, trade,
+	/// weapon, battle) chosen by the page controller, the side entries, the daily reward button and a
+	/// floating confirm line. Each page shows its own child, named after the page, whose list is the
+	/// current list. educationNode is the main screen on the stage, null off it.
+	/// </summary>
+	public class EducationNode : GComponent
+	{
+		public const string EducationTabChangeNotification = NotificationDefine.EducationTabChangeNotification;
+
+		public const string URL = "ui://i5c3g3lsedun0";
+
+		public static EducationNode educationNode;
+
+		public Controller page;
+		public StatusNode statusNode;
+		public GComponent tradeNode;
+		public GComponent weaponNode;
+		public GComponent entryComboxBox;
+		public GButton dailyRewardBtn;
+		public GTextField confirmLabel;
+
+		/// <summary>
+		/// The content list of the page shown.
+		/// </summary>
+		public GList currentList { get; private set; }
+
+		public override void ConstructFromResource()
+		{
+			base.ConstructFromResource();
+			Awake();
+		}
+
+		public override void Dispose()
+		{
+			if (educationNode == this)
+			{
+				educationNode = null;
+			}
+			base.Dispose();
+		}
+
+		private void Awake()
+		{
+			educationNode = this;
+			confirmLabel.visible = false;
+			page.onChanged.Add(PageChangedEvent);
+			ShowPage();
+		}
+
+		private void PageChangedEvent()
+		{
+			ShowPage();
+			NotificationCenter.Default.Post(EducationTabChangeNotification, this, page.selectedPage);
+		}
+
+		private void ShowPage()
+		{
+			for (int i = 0; i < page.pageCount; i++)
+			{
+				GComponent pageNode = (GComponent)GetChild(page.GetPageName(i));
+				pageNode.visible = i == page.selectedIndex;
+				if (pageNode.visible)
+				{
+					currentList = (GList)pageNode.GetChild("list");
+				}
+			}
+		}
+
+		/// <summary>
+		/// Shows the text at the given height; it floats up, fades and hides.
+		/// </summary>
+		public void PlayConfirmAni(string content, float posY)
+		{
+			DOTween.Kill(confirmLabel);
+			confirmLabel.text = content;
+			confirmLabel.y = posY;
+			confirmLabel.alpha = 1f;
+			confirmLabel.visible = true;
+			confirmLabel.TweenMoveY(posY - 100f, 1f);
+			confirmLabel.TweenFade(0f, 1f).OnComplete(() => confirmLabel.visible = false);
+		}
+
+		public static EducationNode CreateInstance()
+		{
+			return (EducationNode)UIPackage.CreateObject("EducationUI", "EducationNode");
+		}
+
+		public override void ConstructFromXML(FairyGUI.Utils.XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			page = GetController("page");
+			statusNode = (StatusNode)GetChild("statusNode");
+			tradeNode = (GComponent)GetChild("trade");
+			weaponNode = (GComponent)GetChild("weapon");
+			entryComboxBox = (GComponent)GetChild("entryComboxBox");
+			dailyRewardBtn = (GButton)GetChild("dailyRewardBtn");
+			confirmLabel = (GTextField)GetChild("confirmLabel");
+		}
+	}
+}

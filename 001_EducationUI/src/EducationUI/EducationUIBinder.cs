@@ -1,0 +1,33 @@
+using FairyGUI;
+
+namespace EducationUI
+{
+	public class EducationUIBinder
+	{
+		/// <summary>
+		/// Run before any EducationUI object is created, or objects come out as plain components and the
+		/// typed casts fail.
+		/// </summary>
+		public static void BindAll()
+		{
+			UIObjectFactory.SetPackageItemExtension(BuyPropButton.URL, typeof(BuyPropButton));
+			UIObjectFactory.SetPackageItemExtension(EducationNode.URL, typeof(EducationNode));
+			UIObjectFactory.SetPackageItemExtension(ExpProgressNode.URL, typeof(ExpProgressNode));
+			UIObjectFactory.SetPackageItemExtension(listBg.URL, typeof(listBg));
+			UIObjectFactory.SetPackageItemExtension(LoginFbButton.URL, typeof(LoginFbButton));
+			UIObjectFactory.SetPackageItemExtension(MantoUnlockedNode.URL, typeof(MantoUnlockedNode));
+			UIObjectFactory.SetPackageItemExtension(MinerProgressNode.URL, typeof(MinerProgressNode));
+			UIObjectFactory.SetPackageItemExtension(OrderCompleteCountSelectedBtn.URL, typeof(OrderCompleteCountSelectedBtn));
+			UIObjectFactory.SetPackageItemExtension(PropInfoNode.URL, typeof(PropInfoNode));
+			UIObjectFactory.SetPackageItemExtension(PropSelecteNode.URL, typeof(PropSelecteNode));
+			UIObjectFactory.SetPackageItemExtension(PropsShopButton.URL, typeof(PropsShopButton));
+			UIObjectFactory.SetPackageItemExtension(RemoveButton.URL, typeof(RemoveButton));
+			UIObjectFactory.SetPackageItemExtension(ResourceNode.URL, typeof(ResourceNode));
+			UIObjectFactory.SetPackageItemExtension(SearchBar.URL, typeof(SearchBar));
+			UIObjectFactory.SetPackageItemExtension(StatusNode.URL, typeof(StatusNode));
+			UIObjectFactory.SetPackageItemExtension(WeaponInfoNode.URL, typeof(WeaponInfoNode));
+			UIObjectFactory.SetPackageItemExtension(WeaponShopBtn.URL, typeof(WeaponShopBtn));
+			UIObjectFactory.SetPackageItemExtension(WeaponTab.URL, typeof(WeaponTab));
+		}
+	}
+}

@@ -1,0 +1,18 @@
+using FairyGUI;
+
+namespace EmailUI
+{
+	public class EmailUIBinder
+	{
+		/// <summary>
+		/// Run before any EmailUI object is created, or objects come out as plain components and the
+		/// typed casts fail.
+		/// </summary>
+		public static void BindAll()
+		{
+			UIObjectFactory.SetPackageItemExtension(EmailReward1.URL, typeof(EmailReward1));
+			UIObjectFactory.SetPackageItemExtension(EmailThankWindowNode.URL, typeof(EmailThankWindowNode));
+			UIObjectFactory.SetPackageItemExtension(EmailThanksNode.URL, typeof(EmailThanksNode));
+		}
+	}
+}

@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using FairyGUI;
+using Spine.Unity;
+using UnityEngine;
+
+/// <summary>
+/// The one object that lives through every scene, made on its own GameObject on first use. It adds
+/// the UI packages that every scene creates objects from, and holds the skeleton data of the effects
+/// that several screens play, so they are loaded once for the whole run.
+/// </summary>
+public class GlobalController : MonoBehaviour, ISingletonMonoBehaviour
+{
+	/// <summary>
+	/// The alerts and the main screen; the other packages come and go with their windows
+	/// (BaseUISource).
+	/// </summary>
+	private static readonly string[] CommonPackages = { "CommonUI", "EducationUI" };
+
+	private static readonly string[] CommonSkeletons = { "eft_ui_219", "eft_ui_221", "eft_ui_223", "eft_ui_224", "eft_buff_105" };
+
+	private static GlobalController _instance;
+
+	private readonly Dictionary<string, SkeletonDataAsset> _commonSkeletonDataAssets = new Dictionary<string, SkeletonDataAsset>();
+
+	public static GlobalController Instance
+	{
+		get
+		{
+			if (_instance == null)
+			{
+				_instance = new GameObject("GlobalController").AddComponent<GlobalController>();
+			}
+			return _instance;
+		}
+	}
+
+	public bool isSingletonObject
+	{
+		get { return _instance == this; }
+	}
+
+	public void AddCommonPackage()
+	{
+		foreach (string packageName in CommonPackages)
+		{
+			UIPackage.AddPackage(packageName);
+		}
+	}
+
+	public void AddCommonSkeletonDataAsset()
+	{
+		foreach (string skeletonName in CommonSkeletons)
+		{
+			_commonSkeletonDataAssets[skeletonName] = SkeletonAnimation_Static.getBundleSkeletonDataAsset(skeletonName, 1f);
+		}
+	}
+}
