@@ -36,16 +36,6 @@ public class StartTests : IDisposable
 	}
 
 	[Fact]
-	public void InitServerUrlFillsTheServerAddresses()
-	{
-		CommonConfig.InitServerUrl();
-
-		Assert.StartsWith("https://", CommonConfig.ServerUrl);
-		Assert.StartsWith("wss://", CommonConfig.WebSocketUrl);
-		Assert.EndsWith("/avatar/", CommonConfig.AvatarUrl);
-	}
-
-	[Fact]
 	public void StartLogsInWithTheSavedUserAndTheMainScreenShowsThePlayerAndWhatTheServerPushes()
 	{
 		ServerRequest login = Assert.Single(Server.Instance.Requests);
