@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// One foreman of a player: its grade (stars) and the config of its kind. Written so far for the
-/// teams shown in league rows.
+/// One foreman of a player: {id, configId, grade, mantoId: the manto it works on, effectTime: how
+/// long its ability works there}; the config of its kind.
 /// </summary>
-public class ForemanData : IReloadData
+public class ForemanData : IReloadData, IObject
 {
 	private readonly Dictionary<string, object> _data = new Dictionary<string, object>();
 
@@ -13,16 +13,30 @@ public class ForemanData : IReloadData
 		get { return _data; }
 	}
 
+	public int Id { get; private set; }
+
 	public int Grade { get; private set; }
 
+	public int MantoId { get; private set; }
+
+	public int EffectTime { get; private set; }
+
 	public ForemanConfig ConfigData { get; private set; }
+
+	public ObjectData GetObjectData
+	{
+		get { return ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig("foreman", Id); }
+	}
 
 	public void ReloadData(Dictionary<string, object> data)
 	{
 		if (data.isEmpty())
 			return;
 		_data.addEntriesFromDictionary(data);
+		Id = _data.intValue("id");
 		Grade = _data.intValue("grade");
+		MantoId = _data.intValue("mantoId");
+		EffectTime = _data.intValue("effectTime");
 		ConfigData = new ForemanConfig(_data.intValue("configId"));
 	}
 }

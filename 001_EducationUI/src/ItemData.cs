@@ -66,6 +66,14 @@ public class ItemData : IObjectCount, IReloadData, IObject
         }
     }
 
+    public long count
+    {
+        get
+        {
+            return _count;
+        }
+    }
+
     public ObjectData GetObjectData
     {
         get
@@ -103,6 +111,16 @@ public class ItemData : IObjectCount, IReloadData, IObject
     public bool CheckEnough(int cost)
     {
         return CheckEnoughCount(cost) <= 0;
+    }
+
+    public bool CheckEnough(long cost)
+    {
+        return GetLackCount(cost) <= 0;
+    }
+
+    public long GetLackCount(long cost)
+    {
+        return System.Math.Max(0L, cost - count);
     }
 
     public int CheckEnoughCount(int cost)

@@ -16,9 +16,9 @@ public class MantoConfig
 
 	public int OreLine { get; private set; }
 
-	public ProductLineConfig GoldLineConfig { get; private set; }
+	public ProductLineConfigData GoldLineConfig { get; private set; }
 
-	public ProductLineConfig OreLineConfig { get; private set; }
+	public ProductLineConfigData OreLineConfig { get; private set; }
 
 	public int UnlockUserLevel { get; private set; }
 

@@ -156,8 +156,6 @@ public class ObjectData
 		{
 			_inst = DataHandler<ResourceDataHandler>.Instance.GetCacheData(_fid);
 		}
-#if ORE_FOREMAN_ITEM_MATERIAL_HANDLERS
-		// These four handlers are not in the build yet (README): ore and item need MantoDataHandler.
 		else if (_type.Equals("ore"))
 		{
             _inst = DataHandler<OreDataHandler>.Instance.GetCacheData(_fid);
@@ -174,7 +172,6 @@ public class ObjectData
         {
 			_inst = DataHandler<MaterialDataHandler>.Instance.GetCacheData(_fid);
         }
-#endif
         else if (_type.Equals("chest"))
         {
             _inst = DataHandler<ChestDataHandler>.Instance.GetCacheData(_fid);

@@ -4,7 +4,6 @@ using UnityEngine;
 
 using GameHTTP;
 
-using LitJson;
 using GameLib.NotificationCenter;
 
 /// <summary>

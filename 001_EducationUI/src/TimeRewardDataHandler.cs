@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameLib.Utilities.Extensions;
 using GameLib.NotificationCenter;
 
 public class TimeRewardNotification
@@ -112,9 +111,9 @@ public sealed class TimeRewardDatahandler : DataHandler<TimeRewardDatahandler>
 
         TimeRewardData timeRewardData = null;
 
-        // The high tier is left only once the index goes past its count; after that the low tier
+        // The high tier is left once each of its rewards has been given; after that the low tier
         // is used until the next long absence.
-        if (_inHighReward && LastTimeRewardIndex > config.HighRewardIds.Count)
+        if (_inHighReward && LastTimeRewardIndex >= config.HighRewardIds.Count)
         {
             _inHighReward = false;
             LastTimeRewardIndex = 0;
@@ -132,7 +131,7 @@ public sealed class TimeRewardDatahandler : DataHandler<TimeRewardDatahandler>
         }
         else
         {
-            if (LastTimeRewardIndex > config.LowRewardIds.Count)
+            if (LastTimeRewardIndex >= config.LowRewardIds.Count)
             {
                 LastTimeRewardIndex = 0;
             }

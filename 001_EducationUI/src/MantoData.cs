@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// One manto (mining site): its config and the player's record of it {id, status}, status being a
+/// MantoStatus (Locked when the player has no record).
+/// </summary>
+public class MantoData : IReloadData
+{
+	private readonly Dictionary<string, object> _data = new Dictionary<string, object>();
+
+	public MantoConfig config { get; private set; }
+
+	public Dictionary<string, object> Data
+	{
+		get { return _data; }
+	}
+
+	public MantoStatus Status { get; private set; }
+
+	public int GoldLine
+	{
+		get { return config.GoldLine; }
+	}
+
+	public int OreLine
+	{
+		get { return config.OreLine; }
+	}
+
+	public void ReloadConfig(Dictionary<string, object> configData)
+	{
+		config = new MantoConfig();
+		config.ReloadConfig(configData);
+	}
+
+	public void ReloadData(Dictionary<string, object> data)
+	{
+		if (data.isEmpty())
+			return;
+		_data.addEntriesFromDictionary(data);
+		Status = (MantoStatus)_data.intValue("status");
+	}
+}

@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using GameLib.NotificationCenter;
+
+/// <summary>
+/// The systems of the game and their unlock conditions (unlockSystem.json): {"config": {system:
+/// UnlockSystemConfig}}; and the player's "unlockSystem" table: {"main": {system: {childId: true}}},
+/// a system being unlocked once the server lists it, and a child of it once listed under it. Each
+/// reload of the table is posted with UnlockSystemReloadData.
+/// </summary>
+public class UnlockSystemDataHandler : DataHandler<UnlockSystemDataHandler>
+{
+	public const string DataReload = "UnlockSystemReloadData";
+
+	private readonly Dictionary<string, UnlockSystemConfig> _systemConfigs = new Dictionary<string, UnlockSystemConfig>();
+
+	protected override void OnInit()
+	{
+		_configRelativeURL = "unlockSystem.json";
+		_tableName = "unlockSystem";
+	}
+
+	protected override void OnLoadConfig()
+	{
+		_systemConfigs.Clear();
+		foreach (KeyValuePair<string, object> kvp in _config.dictionaryValue("config"))
+		{
+			UnlockSystemConfig config = new UnlockSystemConfig();
+			config.ReloadConfig(kvp.Value.toDictionary());
+			_systemConfigs[kvp.Key] = config;
+		}
+	}
+
+	protected override void OnLoadUserData()
+	{
+		NotificationCenter.Default.Post(DataReload);
+	}
+
+	public UnlockSystemConfig GetUnlockSystemConfig(string system)
+	{
+		return _systemConfigs.objectValue(system);
+	}
+
+	public bool isSystemUnlocked(string system, string child = null)
+	{
+		Dictionary<string, object> unlocked = _userData.dictionaryValue("main").dictionaryValue(system);
+		return unlocked != null && (child == null || unlocked.ContainsKey(child));
+	}
+}
