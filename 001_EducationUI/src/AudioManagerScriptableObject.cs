@@ -1,5 +1,3 @@
-using System;
-
 /// <summary>
 /// Numeric values may be stored in serialized audio assets, so keep existing numbers stable.
 /// </summary>

@@ -1,4 +1,3 @@
-using FairyGUI;
 using LeagueRankUI;
 
 /// <summary>

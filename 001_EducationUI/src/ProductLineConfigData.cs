@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UnityEngine;
 
 /// <summary>
 /// Config for one production line: the object it yields and how many, a time and unit, and whether

@@ -1,4 +1,3 @@
-using UnityEngine;
 using System.Collections.Generic;
 /// <summary>
 /// Type is stored as the config gives it. The constants below name its known values.

@@ -1,5 +1,4 @@
 // Stand-in for the engine's log: lines go to standard error, as far as Debug.logger lets them.
-using System;
 
 namespace UnityEngine
 {
