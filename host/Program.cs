@@ -4,6 +4,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using FairyGUI;
 using UnityEngine;
 
@@ -169,7 +170,19 @@ namespace Host
 				return word;
 			if (type.IsPrimitive)
 				return Convert.ChangeType(word, type, CultureInfo.InvariantCulture);
-			return null;
+			return LookUp(word, type);
+		}
+
+		/// <summary>A data object given by id: what the handler's lookup by id (a method of one int
+		/// that gives that type) answers.</summary>
+		static object LookUp(string word, Type type)
+		{
+			var lookup = type.Assembly.GetTypes().SelectMany(t => t.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+				.FirstOrDefault(m => m.ReturnType == type && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType == typeof(int));
+			if (lookup == null)
+				return null;
+			object handler = lookup.DeclaringType.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).GetValue(null);
+			return lookup.Invoke(handler, new object[] { int.Parse(word, CultureInfo.InvariantCulture) });
 		}
 	}
 }

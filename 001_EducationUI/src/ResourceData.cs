@@ -27,6 +27,14 @@ public class ResourceData : IObjectCount
 		get { return ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig("resource", Id); }
 	}
 
+	/// <summary>
+	/// The resource's icon.
+	/// </summary>
+	public string Url
+	{
+		get { return GetObjectData.Url; }
+	}
+
 	public bool CheckEnough(long cost)
 	{
 		return GetLackCount(cost) <= 0;

@@ -104,10 +104,13 @@ namespace FairyGUI
 		public float pivotX { get; private set; }
 		public float pivotY { get; private set; }
 
+		public bool _pivotAsAnchor;
+
 		public void SetPivot(float px, float py, bool asAnchor = false)
 		{
 			pivotX = px;
 			pivotY = py;
+			_pivotAsAnchor = asAnchor;
 		}
 
 		public float alpha { get { return _alpha; } set { _alpha = value; } }

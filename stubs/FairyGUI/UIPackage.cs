@@ -65,6 +65,12 @@ namespace FairyGUI
 			return item == null ? null : item.owner.CreateObject(item);
 		}
 
+		/// <summary>The art at a URL: none is loaded, so a blank texture.</summary>
+		public static object GetItemAssetByURL(string url)
+		{
+			return new NTexture(new Texture2D());
+		}
+
 		public static string GetItemURL(string pkgName, string resName)
 		{
 			var pkg = GetByName(pkgName);

@@ -2,6 +2,7 @@ using DG.Tweening;
 using FairyGUI;
 using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
+using UnityEngine;
 
 namespace EducationUI
 {
@@ -72,6 +73,29 @@ namespace EducationUI
 					currentList = (GList)pageNode.GetChild("list");
 				}
 			}
+		}
+
+		/// <summary>
+		/// Where the status bar's dollar counter stands on the stage, for rewards that fly to it.
+		/// </summary>
+		public static Vector2 dollarPos
+		{
+			get
+			{
+				GObject dollar = educationNode.statusNode.dollar;
+				return dollar.parent.LocalToRoot(dollar.xy, GRoot.inst);
+			}
+		}
+
+		/// <summary>
+		/// The gold counter swells and settles, as a flying gold icon reaches it.
+		/// </summary>
+		public void PumpGoldResourceBar()
+		{
+			GObject gold = statusNode.gold;
+			DOTween.Kill(gold);
+			gold.scale = Vector2.one;
+			DOTween.Sequence().Append(gold.TweenScale(new Vector2(1.2f, 1.2f), 0.1f)).Append(gold.TweenScale(Vector2.one, 0.1f)).SetTarget(gold);
 		}
 
 		/// <summary>

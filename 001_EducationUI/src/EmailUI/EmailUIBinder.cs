@@ -13,6 +13,12 @@ namespace EmailUI
 			UIObjectFactory.SetPackageItemExtension(EmailReward1.URL, typeof(EmailReward1));
 			UIObjectFactory.SetPackageItemExtension(EmailThankWindowNode.URL, typeof(EmailThankWindowNode));
 			UIObjectFactory.SetPackageItemExtension(EmailThanksNode.URL, typeof(EmailThanksNode));
+			UIObjectFactory.SetPackageItemExtension(EmailDailyRewardsNode.URL, typeof(EmailDailyRewardsNode));
+			UIObjectFactory.SetPackageItemExtension(EmailDeleteFilesNode.URL, typeof(EmailDeleteFilesNode));
+			UIObjectFactory.SetPackageItemExtension(EmailDeleteFilesRewardNode.URL, typeof(EmailDeleteFilesRewardNode));
+			UIObjectFactory.SetPackageItemExtension(EmailFBRewardNode.URL, typeof(EmailFBRewardNode));
+			UIObjectFactory.SetPackageItemExtension(EmailRewardsAnimationNode.URL, typeof(EmailRewardsAnimationNode));
+			UIObjectFactory.SetPackageItemExtension(NameNode.URL, typeof(NameNode));
 		}
 	}
 }
