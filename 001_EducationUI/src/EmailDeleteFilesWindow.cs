@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using FairyGUI;
 using EmailUI;
 using GameLib.NotificationCenter;
 using DG.Tweening;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using FairyGUI;
 using EmailUI;
 using GameLib.NotificationCenter;
-using DG.Tweening;
 
 /// <summary>
 /// Popup for a thank-you mail listing the names kept under nameList in the mail's extra data.

@@ -1,6 +1,4 @@
-using System;
 using UnityEngine;
-using DG.Tweening;
 using Spine.Unity;
 using FairyGUI;
 using Spine;

@@ -2,7 +2,6 @@ namespace EmailUI
 {
     using FairyGUI;
     using FairyGUI.Utils;
-    using UnityEngine;
 
     /// <summary>
     /// Screen element for the EmailUI item of the same name. Its fields are filled only in

@@ -2,7 +2,6 @@ namespace EmailUI
 {
     using FairyGUI;
     using FairyGUI.Utils;
-    using UnityEngine;
 
     /// <summary>
     /// Same set of children as the delete-files reward node, but the content text sits before the

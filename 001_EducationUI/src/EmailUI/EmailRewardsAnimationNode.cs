@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using FairyGUI;
 using UnityEngine;
-using GameLib.NotificationCenter;
 using DG.Tweening;
-using Spine.Unity;
 
 namespace EmailUI
 {	
