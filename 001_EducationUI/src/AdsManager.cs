@@ -1,3 +1,5 @@
+using Ads;
+
 /// <summary>
 /// Lifecycle of an ad load, from Init through Request to Success or Failed; None is the default
 /// value of a fresh field.
@@ -28,3 +30,28 @@ public enum AdsPlayStatus
 /// The flag reports whether the ad play counts as successful for the caller.
 /// </summary>
 public delegate void OnPlayAdResultDelegate(bool result);
+
+/// <summary>
+/// The rewarded videos: whether one is ready, and showing one, whose outcome goes to
+/// OnPlayAdResult (true when the player watched it to the end).
+/// </summary>
+public class AdsManager : SingletonData<AdsManager>
+{
+    public OnPlayAdResultDelegate OnPlayAdResult;
+
+    public bool HasVideoAd
+    {
+        get { return VideoAd.IsReady; }
+    }
+
+    public void ShowVideoAd()
+    {
+        VideoAd.Show(rewarded =>
+        {
+            if (OnPlayAdResult != null)
+            {
+                OnPlayAdResult(rewarded);
+            }
+        });
+    }
+}

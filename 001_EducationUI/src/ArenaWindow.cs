@@ -1,10 +1,6 @@
-using BattlePrepareUI;
-using CustomTransition;
 using DG.Tweening;
-using FairyGUI;
 using UnityEngine;
 using EducationUI;
-using RankUI;
 using System.Collections.Generic;
 using CommonUI;
 using GameLib.NotificationCenter;
@@ -169,7 +165,7 @@ public class ArenaWindow :PopupWindow<BattlePrepareUI.ArenaNode>
 
     private void ShowWeaponTabUnlock()
     {
-        TabLockedWindow tabLocked = new TabLockedWindow("weaponTab");
+        WeaponLockedWindow tabLocked = new WeaponLockedWindow();
         SingletonData<PopupManager>.Instance.ShowWindow(tabLocked);
     }
 
@@ -188,7 +184,7 @@ public class ArenaWindow :PopupWindow<BattlePrepareUI.ArenaNode>
     {
         // The shop opens only if weaponTab is unlocked. Otherwise the arena stays open and the
         // locked-tab popup is shown.
-        var unlocked = DataHandler<UnlockSystemDataHandler>.Instance.IsSystemUnlocked("weaponTab");
+        var unlocked = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("weaponTab");
         if (unlocked)
         {
             // Navigates first, then closes the arena.
@@ -204,7 +200,7 @@ public class ArenaWindow :PopupWindow<BattlePrepareUI.ArenaNode>
 
     private void BuyWeaponWindowCallBack()
     {
-        var unlocked = DataHandler<UnlockSystemDataHandler>.Instance.IsSystemUnlocked("weaponTab");
+        var unlocked = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("weaponTab");
         if (unlocked)
         {
             EducationNode.educationNode.GotoWeaponShopWeaponEvent();

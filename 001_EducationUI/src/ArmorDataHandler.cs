@@ -23,6 +23,13 @@ public class ArmorDataHandler : DataHandler<ArmorDataHandler>
 		}
 	}
 
+	public ArmorData GetConfigData(int id)
+	{
+		ArmorData data;
+		_armorDatas.TryGetValue(id, out data);
+		return data;
+	}
+
 	public List<ArmorData> GetConfigDatasList()
 	{
 		return _armorDatas.getValuesList();

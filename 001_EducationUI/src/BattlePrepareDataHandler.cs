@@ -3,6 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// The battle being prepared and what the player takes into each battle mode, the "battlePrepare"
 /// table: {"main": {modeType: {"foreman": [foreman records], "props": [prop instance id, ...]}}}.
+/// What each mode takes is set in battlePrepare.json: {"config": {modeType: {"teamCount", "propCount"}}}.
 /// </summary>
 public class BattlePrepareDataHandler : DataHandler<BattlePrepareDataHandler>
 {
@@ -13,7 +14,41 @@ public class BattlePrepareDataHandler : DataHandler<BattlePrepareDataHandler>
 
 	protected override void OnInit()
 	{
+		_configRelativeURL = "battlePrepare.json";
 		_tableName = "battlePrepare";
+	}
+
+	/// <summary>
+	/// How many foremen the mode's team takes.
+	/// </summary>
+	public int GetBattleTeamCount(string modeType)
+	{
+		return _config.dictionaryValue("config").dictionaryValue(modeType).intValue("teamCount");
+	}
+
+	/// <summary>
+	/// True when the mode's team is short of foremen.
+	/// </summary>
+	public bool CheckTeamCount(string modeType)
+	{
+		return GetCurrentForemanToUsingTeam(modeType).Count < GetBattleTeamCount(modeType);
+	}
+
+	/// <summary>
+	/// The foremen of the mode's team that carry no weapon.
+	/// </summary>
+	public List<Dictionary<string, object>> GetNotEquipWeaponForeman(string modeType)
+	{
+		return GetCurrentForemanToUsingTeam(modeType).FindAll(x => x.intValue("weapon") == 0);
+	}
+
+	/// <summary>
+	/// True when the mode still has room for props.
+	/// </summary>
+	public bool CheckPropCount(string modeType)
+	{
+		List<object> props = _userData.dictionaryValue("main").dictionaryValue(modeType).listValue("props", new List<object>());
+		return props.Count < _config.dictionaryValue("config").dictionaryValue(modeType).intValue("propCount");
 	}
 
 	/// <summary>

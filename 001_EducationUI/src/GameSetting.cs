@@ -70,6 +70,7 @@ public static class GameSetting
 		// Each binder must run before objects of its package are created, or they come back as
 		// plain components instead of these subclasses.
 		CommonUI.CommonUIBinder.BindAll();
+		BattlePrepareUI.BattlePrepareUIBinder.BindAll();
         LoadingUI.LoadingUIBinder.BindAll();
 		EducationUI.EducationUIBinder.BindAll();
 		TestUI.TestUIBinder.BindAll();

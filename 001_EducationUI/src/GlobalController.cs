@@ -18,6 +18,8 @@ public class GlobalController : MonoBehaviour, ISingletonMonoBehaviour
 
 	private static readonly string[] CommonSkeletons = { "eft_ui_219", "eft_ui_221", "eft_ui_223", "eft_ui_224", "eft_buff_105" };
 
+	private const float FullScreenDesignHeight = 1920f;
+
 	private static GlobalController _instance;
 
 	private readonly Dictionary<string, SkeletonDataAsset> _commonSkeletonDataAssets = new Dictionary<string, SkeletonDataAsset>();
@@ -32,6 +34,15 @@ public class GlobalController : MonoBehaviour, ISingletonMonoBehaviour
 			}
 			return _instance;
 		}
+	}
+
+	/// <summary>
+	/// Full-screen effects are made for a stage FullScreenDesignHeight high; this scales them to the
+	/// stage's height.
+	/// </summary>
+	public float FullScreenSaScale
+	{
+		get { return GRoot.inst.height / FullScreenDesignHeight; }
 	}
 
 	public bool isSingletonObject

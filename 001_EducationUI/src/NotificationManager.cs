@@ -23,6 +23,14 @@ public class NotificationManager : SingletonData<NotificationManager>
 	}
 
 	/// <summary>
+	/// A chest has started to unlock: its notification is registered for the end of the unlock.
+	/// </summary>
+	public void ShowRegisterWhenChestUnlock()
+	{
+		ScheduleChestUnlock();
+	}
+
+	/// <summary>
 	/// Replaces the chest notification with one at the end of the unlocking chest's time, if a chest
 	/// is unlocking.
 	/// </summary>

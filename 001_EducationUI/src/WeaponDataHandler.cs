@@ -23,6 +23,13 @@ public class WeaponDataHandler : DataHandler<WeaponDataHandler>
 		}
 	}
 
+	public WeaponData GetConfigData(int id)
+	{
+		WeaponData data;
+		_weaponDatas.TryGetValue(id, out data);
+		return data;
+	}
+
 	public List<WeaponData> GetConfigDatasList()
 	{
 		return _weaponDatas.getValuesList();

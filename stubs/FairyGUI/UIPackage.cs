@@ -149,6 +149,14 @@ namespace FairyGUI
 				child.icon = icon;
 			if ((string)e.Attribute("visible") == "false")
 				child.visible = false;
+			// controller="name,page": the page this child's own controller starts on.
+			string controller = (string)e.Attribute("controller");
+			var childComponent = child as GComponent;
+			if (controller != null && childComponent != null)
+			{
+				var c = controller.Split(',');
+				childComponent.GetController(c[0]).selectedPage = c[1];
+			}
 			return child;
 		}
 

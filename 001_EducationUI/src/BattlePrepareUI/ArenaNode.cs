@@ -1,6 +1,5 @@
 using DG.Tweening;
 using FairyGUI;
-using FairyGUI.Utils;
 using GameHTTP;
 using GameLib.NotificationCenter;
 using System.Collections.Generic;

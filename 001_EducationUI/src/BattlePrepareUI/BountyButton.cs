@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using FairyGUI;
-using FairyGUI.Utils;
 using GameLib.NotificationCenter;
 
 namespace BattlePrepareUI
@@ -107,7 +106,6 @@ namespace BattlePrepareUI
             if (_bountyData.Status == BountyStatus.Achieve)
             {
                 status.selectedPage = "openable";
-                touchable = true;
             }
             else if (_bountyData.Status == BountyStatus.Cooldown)
             {
@@ -116,7 +114,6 @@ namespace BattlePrepareUI
                 Timers.inst.Add(1, 0, Update);
 
                 status.selectedPage = "cooldown";
-                touchable = false;
             }
             else
             {
@@ -124,7 +121,6 @@ namespace BattlePrepareUI
                 progressList.numItems = progressCount;
                 // Progress is shown against a fixed total of 10.
                 progressLabel.text = progressCount.ToString() + "/10";
-                touchable = false;
             }
         }
 

@@ -1,5 +1,3 @@
-using BattlePrepareUI;
-using ChestUI;
 using FairyGUI;
 using UnityEngine;
 

@@ -1,27 +1,12 @@
 using UnityEngine;
 using System.Collections.Generic;
 using FairyGUI;
-using FairyGUI.Utils;
 using GameLib.NotificationCenter;
 using CommonUI;
 using DG.Tweening;
 
 namespace BattlePrepareUI
 {
-    public enum ChestReduceTimeStatus
-    {
-        None = 0,
-        Loading = 1,
-        ReduceTime = 2
-    }
-
-    public enum ChestReduceType
-    {
-        None = 0,
-        VIP = 1,
-        ViewAd = 2,
-    }
-
     public class ChestRewardNode : GComponent
     {
         /// <summary>
@@ -445,10 +430,11 @@ namespace BattlePrepareUI
 
             if(ServerErrorCode.NO_ERROR != errorCode)
             {
-                // The price is the first unlock cost, or 0 when the list is empty. The error
-                // handler may retry this method.
+                // The price is the first cost of what was asked (the whole unlock for a chest not
+                // started, else the time left), or 0 when the list is empty. The error handler may
+                // retry this method.
                 int price = 0;
-                List<ObjectKeyCount> dataList = _slotData.UnlockCostDatas;
+                List<ObjectKeyCount> dataList = _slotData.UnlockTime == 0 ? _slotData.TotalUnlockCostData : _slotData.UnlockCostDatas;
                 if(dataList.Count > 0)
                 {
                     price = dataList.objectValue(0).count;

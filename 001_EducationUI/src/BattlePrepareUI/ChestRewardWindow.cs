@@ -1,8 +1,5 @@
-using BattlePrepareUI;
-using ChestUI;
 using EducationUI;
 using FairyGUI;
-using GamePurchasing;
 
 namespace BattlePrepareUI
 {

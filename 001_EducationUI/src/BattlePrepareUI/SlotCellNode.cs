@@ -1,5 +1,4 @@
 using FairyGUI;
-using System.Collections.Generic;
 
 namespace BattlePrepareUI
 {
@@ -117,7 +116,7 @@ namespace BattlePrepareUI
                 var chestType = ConfigHandler<ChestTypeDataHandler>.Instance.GetChestId ("silverChest", this._slotData.ChestLevel);
                 var window = new ChestRewardWindow(chestType, this.SlotData);
                 GRoot.inst.ShowPopup(window);
-            } else if (this._slotData.Status == ChestSlotStatus.Waiting) {
+            } else if (this._slotData.Status == ChestSlotStatus.Open) {
                 ServerErrorCode code = DataHandler<ChestDataHandler>.Instance.WebOpenChest (_slotData.Id);
                 if (code != ServerErrorCode.NO_ERROR) {
                     PopupManager.ProcessErrorCode (code);

@@ -31,7 +31,7 @@ namespace CommonUI
 			UIObjectFactory.SetPackageItemExtension(CupNode.URL, typeof(CupNode));
 			UIObjectFactory.SetPackageItemExtension(ForemanAvatarNode.URL, typeof(ForemanAvatarNode));
 			UIObjectFactory.SetPackageItemExtension(LeagueIconNode.URL, typeof(LeagueIconNode));
-			UIObjectFactory.SetPackageItemExtension(StarNode.URL, typeof(StarNode));
+			UIObjectFactory.SetPackageItemExtension(StarGradeNode.URL, typeof(StarGradeNode));
 		}
 	}
 }

@@ -8,7 +8,7 @@ namespace CommonUI
 	public class ForemanAvatarNode : GComponent
 	{
 		public GLoader avatarIcon;
-		public StarNode starNode;
+		public StarGradeNode starNode;
 		public const string URL = "ui://qplaitbvfmavnd1";
 
 		public static ForemanAvatarNode CreateInstance()
@@ -20,7 +20,7 @@ namespace CommonUI
 		{
 			base.ConstructFromXML(xml);
 			this.avatarIcon = (GLoader)this.GetChildAt(0);
-			this.starNode = (StarNode)this.GetChildAt(1);
+			this.starNode = (StarGradeNode)this.GetChildAt(1);
 		}
 	}
 }

@@ -88,6 +88,30 @@ namespace EducationUI
 			confirmLabel.TweenFade(0f, 1f).OnComplete(() => confirmLabel.visible = false);
 		}
 
+		/// <summary>
+		/// The battle tab, where the team for the arena is prepared.
+		/// </summary>
+		public void GotoBattlePrepareHeroEvent()
+		{
+			page.selectedPage = "battle";
+		}
+
+		/// <summary>
+		/// The weapon tab, where the props are sold.
+		/// </summary>
+		public void GotoWeaponPropShop()
+		{
+			page.selectedPage = "weapon";
+		}
+
+		/// <summary>
+		/// The weapon tab, where the weapons are sold.
+		/// </summary>
+		public void GotoWeaponShopWeaponEvent()
+		{
+			page.selectedPage = "weapon";
+		}
+
 		public static EducationNode CreateInstance()
 		{
 			return (EducationNode)UIPackage.CreateObject("EducationUI", "EducationNode");

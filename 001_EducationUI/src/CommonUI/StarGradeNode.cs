@@ -5,14 +5,14 @@ namespace CommonUI
 	/// <summary>
 	/// A row of stars, one list item a star.
 	/// </summary>
-	public class StarNode : GComponent
+	public class StarGradeNode : GComponent
 	{
 		public GList list;
 		public const string URL = "ui://qplaitbvstrnd1";
 
-		public static StarNode CreateInstance()
+		public static StarGradeNode CreateInstance()
 		{
-			return (StarNode)UIPackage.CreateObject("CommonUI", "StarNode");
+			return (StarGradeNode)UIPackage.CreateObject("CommonUI", "StarGradeNode");
 		}
 
 		public override void ConstructFromXML(FairyGUI.Utils.XML xml)

@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using GameLib.Service;
+
+/// <summary>
+/// The player's VIP state, the "vip" table: {"main": {id: {id, isVip}}}. An id the table lacks is
+/// no VIP.
+/// </summary>
+public class VipDataHandler : DataHandler<VipDataHandler>
+{
+	private readonly Dictionary<int, VipData> _vipDatas = new Dictionary<int, VipData>();
+
+	protected override void OnInit()
+	{
+		_tableName = "vip";
+	}
+
+	protected override void OnLoadUserData()
+	{
+		_vipDatas.Clear();
+		foreach (KeyValuePair<string, object> kvp in _userData.dictionaryValue(Key.Main, new Dictionary<string, object>()))
+		{
+			GetCacheData(kvp.Key.toInt()).ReloadData(kvp.Value.toDictionary());
+		}
+	}
+
+	public VipData GetCacheData(int id)
+	{
+		VipData data;
+		if (!_vipDatas.TryGetValue(id, out data))
+		{
+			data = new VipData();
+			data.ReloadData(null);
+			_vipDatas[id] = data;
+		}
+		return data;
+	}
+}
