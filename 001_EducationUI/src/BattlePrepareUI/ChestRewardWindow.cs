@@ -45,6 +45,16 @@ namespace BattlePrepareUI
                 DictionaryConvert.intValue(gradeRangeKeyCount, "propMaxGrade"));
         }
 
+        /// <summary>
+        /// The window closes as a popup (GRoot.HidePopup); once hidden it is disposed, so the
+        /// node's timers and listeners stop with it.
+        /// </summary>
+        protected override void CloseAndDispose()
+        {
+            HideImmediately();
+            Dispose();
+        }
+
         public override void Dispose()
         {
             base.Dispose();
