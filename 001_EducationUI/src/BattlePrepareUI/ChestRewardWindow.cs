@@ -1,8 +1,5 @@
-using BattlePrepareUI;
-using ChestUI;
 using EducationUI;
 using FairyGUI;
-using GamePurchasing;
 
 namespace BattlePrepareUI
 {
@@ -46,6 +43,16 @@ namespace BattlePrepareUI
                 DictionaryConvert.intValue(gradeRangeKeyCount, "armorMaxGrade"));
             _mainNode.propRange.Reload(DictionaryConvert.intValue(gradeRangeKeyCount, "propMinGrade"),
                 DictionaryConvert.intValue(gradeRangeKeyCount, "propMaxGrade"));
+        }
+
+        /// <summary>
+        /// The window closes as a popup (GRoot.HidePopup); once hidden it is disposed, so the
+        /// node's timers and listeners stop with it.
+        /// </summary>
+        protected override void CloseAndDispose()
+        {
+            HideImmediately();
+            Dispose();
         }
 
         public override void Dispose()
