@@ -1,9 +1,4 @@
 using CowboyPackUI;
-using EducationUI;
-using FairyGUI;
-using GamePurchasing;
-using CommonUI;
-using BattlePrepareUI;
 
 /// <summary>
 /// 牛仔包窗口

@@ -74,6 +74,7 @@ public static class GameSetting
         LoadingUI.LoadingUIBinder.BindAll();
 		EducationUI.EducationUIBinder.BindAll();
 		TestUI.TestUIBinder.BindAll();
+		CowboyPackUI.CowboyPackUIBinder.BindAll();
 		EmailUI.EmailUIBinder.BindAll();
 		ShopUI.ShopUIBinder.BindAll();
 		LeagueRankUI.LeagueRankUIBinder.BindAll();

@@ -61,14 +61,14 @@ namespace CowboyPackUI
         }
 
         /// <summary>
-        /// A count above 0 selects the "open" page, otherwise "buy". Unlike the junior node, this
-        /// Reload does not touch resourceCountLabel. That label changes only on a
-        /// ResourceDataReload notification.
+        /// A count above 0 selects the "open" page, otherwise "buy". The count reads as e.g. "X3".
+        /// The cost text is refreshed as well.
         /// </summary>
         private void Reload(){
             this._cowboyPackageData = DataHandler<CowboyPackageDataHandler>.Instance.GetCacheData (1);
             this.status.selectedPage = this._cowboyPackageData.count > 0 ? "open" : "buy";
             this.countLabel.text = string.Format("X{0}", this._cowboyPackageData.count);
+            this.ReloadResource ();
         }
 
         /// <summary>

@@ -12,6 +12,8 @@ namespace ShopUI
 		{
 			UIObjectFactory.SetPackageItemExtension(BuySeniorPackageBtn.URL, typeof(BuySeniorPackageBtn));
 			UIObjectFactory.SetPackageItemExtension(VipBtn.URL, typeof(VipBtn));
+			UIObjectFactory.SetPackageItemExtension(ShopWindowNode.URL, typeof(ShopWindowNode));
+			UIObjectFactory.SetPackageItemExtension(ShopListNodeBg.URL, typeof(ShopListNodeBg));
 		}
 	}
 }

@@ -2,7 +2,6 @@ namespace ShopUI
 {
     using FairyGUI;
     using FairyGUI.Utils;
-    using UnityEngine;
 
     /// <summary>
     /// Children 0 and 1 are left unbound. The close button is child 2 and the list background is
