@@ -1,8 +1,4 @@
-using BattleControl;
-using BattlePrepareUI;
 using BoostUI;
-using FairyGUI;
-using GamePurchasing;
 
 /// <summary>
 /// VIP boost purchase popup. Days left, daily dollars and price all come from VIP entry 1.

@@ -76,6 +76,7 @@ public static class GameSetting
 		TestUI.TestUIBinder.BindAll();
 		CowboyPackUI.CowboyPackUIBinder.BindAll();
 		EmailUI.EmailUIBinder.BindAll();
+		BoostUI.BoostUIBinder.BindAll();
 		ShopUI.ShopUIBinder.BindAll();
 		LeagueRankUI.LeagueRankUIBinder.BindAll();
 		DailyUI.DailyUIBinder.BindAll();

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using GameLib.Service;
 
 /// <summary>
-/// The player's VIP state, the "vip" table: {"main": {id: {id, isVip}}}. An id the table lacks is
-/// no VIP.
+/// The player's VIP state, the "vip" table: {"main": {id: {id, isVip, expireTime}}}, with the
+/// config vip.json. An id the table lacks is no VIP.
 /// </summary>
 public class VipDataHandler : DataHandler<VipDataHandler>
 {
@@ -11,6 +11,7 @@ public class VipDataHandler : DataHandler<VipDataHandler>
 
 	protected override void OnInit()
 	{
+		_configRelativeURL = "vip.json";
 		_tableName = "vip";
 	}
 
@@ -29,6 +30,7 @@ public class VipDataHandler : DataHandler<VipDataHandler>
 		if (!_vipDatas.TryGetValue(id, out data))
 		{
 			data = new VipData();
+			data.ReloadConfig(_config.dictionaryValue("config", new Dictionary<string, object>()).dictionaryValue(id.toString(), new Dictionary<string, object>()));
 			data.ReloadData(null);
 			_vipDatas[id] = data;
 		}
