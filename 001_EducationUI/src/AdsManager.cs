@@ -1,4 +1,6 @@
 using Ads;
+using FairyGUI;
+using GameLib.NotificationCenter;
 
 /// <summary>
 /// Lifecycle of an ad load, from Init through Request to Success or Failed; None is the default
@@ -32,11 +34,15 @@ public enum AdsPlayStatus
 public delegate void OnPlayAdResultDelegate(bool result);
 
 /// <summary>
-/// The rewarded videos: whether one is ready, and showing one, whose outcome goes to
-/// OnPlayAdResult (true when the player watched it to the end).
+/// The rewarded videos: whether one is ready, requesting one (RequestAdResult is posted with
+/// whether one is ready) and showing one, whose outcome goes to OnPlayAdResult and is posted as
+/// PlayAdResult (true when the player watched it to the end).
 /// </summary>
 public class AdsManager : SingletonData<AdsManager>
 {
+    public const string RequestAdResult = "RequestAdResult";
+    public const string PlayAdResult = "PlayAdResult";
+
     public OnPlayAdResultDelegate OnPlayAdResult;
 
     public bool HasVideoAd
@@ -44,14 +50,28 @@ public class AdsManager : SingletonData<AdsManager>
         get { return VideoAd.IsReady; }
     }
 
-    public void ShowVideoAd()
+    /// <summary>
+    /// Shows a ready video; false when none is ready.
+    /// </summary>
+    public bool ShowVideoAd()
     {
+        if (!HasVideoAd)
+        {
+            return false;
+        }
         VideoAd.Show(rewarded =>
         {
             if (OnPlayAdResult != null)
             {
                 OnPlayAdResult(rewarded);
             }
+            NotificationCenter.Default.Post(PlayAdResult, this, rewarded);
         });
+        return true;
+    }
+
+    public void ScheduleRequestVideoAd(float delay)
+    {
+        Timers.inst.Add(delay, 1, param => NotificationCenter.Default.Post(RequestAdResult, this, HasVideoAd));
     }
 }

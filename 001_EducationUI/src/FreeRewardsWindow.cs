@@ -1,12 +1,9 @@
-using System;
-using System.Collections.Generic;
 using FairyGUI;
 using GameLib.NotificationCenter;
 using CommonUI;
 using ButtonUI;
 using DG.Tweening;
 using UnityEngine;
-using Spine;
 using Spine.Unity;
 
 /// <summary>

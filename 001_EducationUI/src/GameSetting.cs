@@ -71,6 +71,7 @@ public static class GameSetting
 		// plain components instead of these subclasses.
 		CommonUI.CommonUIBinder.BindAll();
 		BattlePrepareUI.BattlePrepareUIBinder.BindAll();
+		ButtonUI.ButtonUIBinder.BindAll();
         LoadingUI.LoadingUIBinder.BindAll();
 		EducationUI.EducationUIBinder.BindAll();
 		TestUI.TestUIBinder.BindAll();
@@ -79,6 +80,7 @@ public static class GameSetting
 		BoostUI.BoostUIBinder.BindAll();
 		ShopUI.ShopUIBinder.BindAll();
 		LeagueRankUI.LeagueRankUIBinder.BindAll();
+		FreeRewardsUI.FreeRewardsUIBinder.BindAll();
 		DailyUI.DailyUIBinder.BindAll();
 		InviteRewardUI.InviteRewardUIBinder.BindAll();
 		ShareUI.ShareUIBinder.BindAll();

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using DG.Tweening;
 using FairyGUI;
 using Spine.Unity;
 using UnityEngine;
@@ -11,10 +12,10 @@ using UnityEngine;
 public class GlobalController : MonoBehaviour, ISingletonMonoBehaviour
 {
 	/// <summary>
-	/// The alerts and the main screen; the other packages come and go with their windows
-	/// (BaseUISource).
+	/// The alerts, the main screen and the buttons; the other packages come and go with their
+	/// windows (BaseUISource).
 	/// </summary>
-	private static readonly string[] CommonPackages = { "CommonUI", "EducationUI" };
+	private static readonly string[] CommonPackages = { "CommonUI", "EducationUI", "ButtonUI" };
 
 	private static readonly string[] CommonSkeletons = { "eft_ui_219", "eft_ui_221", "eft_ui_223", "eft_ui_224", "eft_buff_105" };
 
@@ -64,5 +65,21 @@ public class GlobalController : MonoBehaviour, ISingletonMonoBehaviour
 		{
 			_commonSkeletonDataAssets[skeletonName] = SkeletonAnimation_Static.getBundleSkeletonDataAsset(skeletonName, 1f);
 		}
+	}
+
+	/// <summary>
+	/// The icon of a collected object flies from a root position to the status bar's dollar
+	/// counter and is gone when it gets there.
+	/// </summary>
+	public void CollectObjectAnimation(ObjectKeyCount objectKeyCount, Vector2 from, Vector2 scale, bool topLayer)
+	{
+		ObjectData objectData = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(objectKeyCount.Key);
+		GLoader icon = new GLoader();
+		icon.url = objectData == null ? null : objectData.Url;
+		icon.xy = from;
+		icon.scale = scale;
+		icon.touchable = false;
+		GRoot.inst.AddChild(icon);
+		icon.TweenMove(EducationUI.EducationNode.dollarPos, 0.5f).OnComplete(() => icon.Dispose());
 	}
 }

@@ -9,6 +9,8 @@ public class VipDataHandler : DataHandler<VipDataHandler>
 {
 	private readonly Dictionary<int, VipData> _vipDatas = new Dictionary<int, VipData>();
 
+	private readonly VipScoreData _vipScoreData = new VipScoreData();
+
 	protected override void OnInit()
 	{
 		_configRelativeURL = "vip.json";
@@ -22,6 +24,11 @@ public class VipDataHandler : DataHandler<VipDataHandler>
 		{
 			GetCacheData(kvp.Key.toInt()).ReloadData(kvp.Value.toDictionary());
 		}
+	}
+
+	public VipScoreData GetVipScoreData()
+	{
+		return _vipScoreData;
 	}
 
 	public VipData GetCacheData(int id)

@@ -32,6 +32,8 @@ namespace CommonUI
 			UIObjectFactory.SetPackageItemExtension(ForemanAvatarNode.URL, typeof(ForemanAvatarNode));
 			UIObjectFactory.SetPackageItemExtension(LeagueIconNode.URL, typeof(LeagueIconNode));
 			UIObjectFactory.SetPackageItemExtension(StarGradeNode.URL, typeof(StarGradeNode));
+			UIObjectFactory.SetPackageItemExtension(PackageStarRangeNode.URL, typeof(PackageStarRangeNode));
+			UIObjectFactory.SetPackageItemExtension(SpeedUpPropsIconNode.URL, typeof(SpeedUpPropsIconNode));
 		}
 	}
 }
