@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using BoostUI;
+using CommonUI;
+using CowboyPackUI;
+using EducationUI;
+using FairyGUI;
+using FreeRewardsUI;
+using GameHTTP;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The character-pack shop, the VIP boost bought through the store and the free ad rewards, driven
+/// as the player would with the test player's 2500 gold and 40 dollars.
+/// </summary>
+public class ShopTests : IDisposable
+{
+	public ShopTests()
+	{
+		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		DataHandler<UserDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("user"));
+		Engine.Boot(typeof(CommonConfig).Assembly);
+		PopupManager.Instance.ReloadLoadingScene();
+		Engine.Tick(0.2f);
+	}
+
+	public void Dispose()
+	{
+		Billing.Store.SetPaysForTest(false);
+		DataHandler<VipDataHandler>.Instance.SetSyncData(new Dictionary<string, object>());
+		GRoot.inst.RemoveChildren(0, -1, true);
+		WebSocketManager.Instance.Clean();
+		typeof(SingletonData<WebSocketManager>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+	}
+
+	static T Popup<T>() where T : GObject
+	{
+		return GRoot.inst.GetChildren().OfType<T>().LastOrDefault();
+	}
+
+	static List<string> Requests()
+	{
+		return Server.Instance.Requests.Skip(1).Select(r => r.Module + "/" + r.Action + (r.Params.ContainsKey("cowboyPackageId") ? " " + r.Params["cowboyPackageId"] : "")).ToList();
+	}
+
+	static CowboyWindowNode OpenPackWindow()
+	{
+		PopupManager.Instance.ShowWindow(new CowboyPackageWindow());
+		Engine.Tick(0.1f);
+		return (CowboyWindowNode)Popup<CowboyPackageWindow>().MainNode;
+	}
+
+	[Fact]
+	public void PackWindowShowsThePacksAndTheBalances()
+	{
+		CowboyWindowNode node = OpenPackWindow();
+
+		Assert.Equal("2.5K", ((EducationUI.ResourceNode)node.goldNode).count.text);
+		Assert.Equal("40", ((EducationUI.ResourceNode)node.dollarNode).count.text);
+		var junior = (CowboyJuniorPackageNode)node.cowboyPackageListNode.GetChildAt(0);
+		var senior = (CowboySeniorPackageNode)node.cowboyPackageListNode.GetChildAt(1);
+		Assert.Equal("buy", junior.status.selectedPage);
+		Assert.Equal("X0", junior.countLabel.text);
+		Assert.Equal("30", junior.resourceCountLabel.text);
+		// 80 dollars are more than the player holds: the price is red.
+		Assert.Equal("buy", senior.status.selectedPage);
+		Assert.Equal("[color=#FF0000]80[/color]", senior.resourceCountLabel.text);
+	}
+
+	[Fact]
+	public void BuyingAPackWithEnoughDollarsSendsTheBuyAndItsAnswerOpensThePack()
+	{
+		CowboyWindowNode node = OpenPackWindow();
+		var junior = (CowboyJuniorPackageNode)node.cowboyPackageListNode.GetChildAt(0);
+
+		junior.onClick.Call();
+		Engine.Tick(0.1f);
+		var confirm = Popup<BuyPackageConfirmWindow>();
+		Assert.Empty(Requests());
+		((AlertPopupWindow)confirm.MainNode).confirmButton.onClick.Call();
+		Engine.Tick(0.5f);
+
+		// The buy's answer grants the pack and takes the dollars; the window then opens it.
+		Assert.Equal(new[] { "CowboyPackage/buy 2", "CowboyPackage/use 2" }, Requests());
+		Assert.Equal("10", ((EducationUI.ResourceNode)node.dollarNode).count.text);
+		Assert.Equal(0, DataHandler<CowboyPackageDataHandler>.Instance.GetCacheData(2).Count);
+		Assert.Equal("buy", junior.status.selectedPage);
+	}
+
+	[Fact]
+	public void APackHeldIsOpenedAndTooFewDollarsShowTheCostAlertAndSendNothing()
+	{
+		DataHandler<CowboyPackageDataHandler>.Instance.SetCacheData(new Dictionary<string, object> { { "main", new Dictionary<string, object> { { "2", new Dictionary<string, object> { { "id", 2 }, { "count", 1 } } } } } });
+		CowboyWindowNode node = OpenPackWindow();
+		var junior = (CowboyJuniorPackageNode)node.cowboyPackageListNode.GetChildAt(0);
+		var senior = (CowboySeniorPackageNode)node.cowboyPackageListNode.GetChildAt(1);
+		Assert.Equal("open", junior.status.selectedPage);
+		Assert.Equal("X1", junior.countLabel.text);
+
+		senior.onClick.Call();
+		Engine.Tick(0.5f);
+		Assert.Empty(Requests());
+		var alert = (AlertPopupWindow)Popup<SimpleAlertWindow>().MainNode;
+		Assert.Contains("Dollar x40", alert.contentLabel.text);
+		alert.confirmButton.onClick.Call();
+		Engine.Tick(0.5f);
+		Assert.Empty(Requests());
+		Assert.Null(Popup<BuyPackageConfirmWindow>());
+
+		junior.onClick.Call();
+		Engine.Tick(0.5f);
+		Assert.NotNull(Popup<OpenPackageWindow>());
+		Assert.Equal(new[] { "CowboyPackage/use 2" }, Requests());
+		Assert.Equal("buy", junior.status.selectedPage);
+	}
+
+	[Fact]
+	public void TheBoostBoughtThroughTheStoreIsRefusedUnpaidAndGrantsNothing()
+	{
+		PopupManager.Instance.ShowWindow(new BoostNodeWindow());
+		Engine.Tick(0.1f);
+		var node = (BoostNode)Popup<BoostNodeWindow>().MainNode;
+		Assert.Equal("$ 4.99", node.buyBtn.title);
+
+		node.buyBtn.onClick.Call();
+		Engine.Tick(0.5f);
+
+		Assert.Empty(Requests());
+		Assert.False(DataHandler<VipDataHandler>.Instance.GetCacheData(1).isVip);
+	}
+
+	[Fact]
+	public void APaidPurchaseSendsItsReceiptAndTheAnswerGrantsTheBoost()
+	{
+		Billing.Store.SetPaysForTest(true);
+		PopupManager.Instance.ShowWindow(new BoostNodeWindow());
+		Engine.Tick(0.1f);
+
+		((BoostNode)Popup<BoostNodeWindow>().MainNode).buyBtn.onClick.Call();
+		Engine.Tick(0.5f);
+
+		ServerRequest purchase = Server.Instance.Requests.Last();
+		Assert.Equal("Shop/purchase", purchase.Module + "/" + purchase.Action);
+		Assert.Equal("vip1", purchase.Params["productIdentifier"]);
+		Assert.StartsWith("vip1:", (string)purchase.Params["receipt"]);
+		Assert.True(DataHandler<VipDataHandler>.Instance.GetCacheData(1).isVip);
+	}
+
+	[Fact]
+	public void TheAdRewardWindowGrantsItsRewardAfterTheVideo()
+	{
+		PopupManager.Instance.ShowWindow(new FreeRewardsWindow());
+		Engine.Tick(0.1f);
+		var node = (FreeRewardsNode)Popup<FreeRewardsWindow>().MainNode;
+		Assert.Equal("getable", node.status.selectedPage);
+		Assert.Equal("x500", node.littlePrizeCount.text);
+
+		node.adBtn.onClick.Call();
+		Engine.Tick(0.5f);
+
+		Assert.Equal(new[] { "AdModule/getTradeAdRewards" }, Requests());
+		Assert.Equal("3K", EducationNode.educationNode.statusNode.gold.count.text);
+		Assert.Equal("Watch 3 ads, win big prizes!(1/3)", node.bigTipsLabel.text);
+		Assert.Equal("x20", node.littlePrizeCount.text);
+		Assert.True(node.touchable);
+	}
+}
