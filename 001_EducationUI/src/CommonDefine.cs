@@ -7,6 +7,8 @@ public static class CommonDefine
 
 	public const string LevelUpSFX = "sfx_level_up";
 
+	public const string BlowOpenMantoSFX = "sfx_blow_open_manto";
+
 	/// <summary>
 	/// The sound categories, whose volumes are set apart.
 	/// </summary>

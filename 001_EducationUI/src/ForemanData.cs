@@ -2,7 +2,8 @@ using System.Collections.Generic;
 
 /// <summary>
 /// One foreman of a player: {id, configId, grade, mantoId: the manto it works on, effectTime: how
-/// long its ability works there}; the config of its kind.
+/// long its ability works there, activeAbilitySkillCountInHour: what its working ability brings in
+/// an hour}; the config of its kind.
 /// </summary>
 public class ForemanData : IReloadData, IObject
 {
@@ -21,6 +22,8 @@ public class ForemanData : IReloadData, IObject
 
 	public int EffectTime { get; private set; }
 
+	public int ActiveAbilitySkillCountInHour { get; private set; }
+
 	public ForemanConfig ConfigData { get; private set; }
 
 	public ObjectData GetObjectData
@@ -37,6 +40,7 @@ public class ForemanData : IReloadData, IObject
 		Grade = _data.intValue("grade");
 		MantoId = _data.intValue("mantoId");
 		EffectTime = _data.intValue("effectTime");
+		ActiveAbilitySkillCountInHour = _data.intValue("activeAbilitySkillCountInHour");
 		ConfigData = new ForemanConfig(_data.intValue("configId"));
 	}
 }

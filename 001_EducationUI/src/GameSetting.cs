@@ -75,6 +75,7 @@ public static class GameSetting
 		EducationUI.EducationUIBinder.BindAll();
 		TestUI.TestUIBinder.BindAll();
 		EmailUI.EmailUIBinder.BindAll();
+		MantoRewardUI.MantoRewardUIBinder.BindAll();
 		ShopUI.ShopUIBinder.BindAll();
 		LeagueRankUI.LeagueRankUIBinder.BindAll();
 		DailyUI.DailyUIBinder.BindAll();

@@ -45,6 +45,14 @@ public class GlobalController : MonoBehaviour, ISingletonMonoBehaviour
 		get { return GRoot.inst.height / FullScreenDesignHeight; }
 	}
 
+	/// <summary>
+	/// The stage has a tablet's shape (3:4) rather than a phone's.
+	/// </summary>
+	public bool isIpad
+	{
+		get { return GRoot.inst.width / GRoot.inst.height > 0.7f; }
+	}
+
 	public bool isSingletonObject
 	{
 		get { return _instance == this; }

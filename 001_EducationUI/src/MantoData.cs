@@ -1,8 +1,9 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// One manto (mining site): its config and the player's record of it {id, status}, status being a
-/// MantoStatus (Locked when the player has no record).
+/// One manto (mining site): its config and the player's record of it {id, status, unlockTime: when
+/// an unlock under way ends, decorationId: the decoration set in it}, status being a MantoStatus
+/// (Locked when the player has no record).
 /// </summary>
 public class MantoData : IReloadData
 {
@@ -16,6 +17,21 @@ public class MantoData : IReloadData
 	}
 
 	public MantoStatus Status { get; private set; }
+
+	public int id
+	{
+		get { return config.Id; }
+	}
+
+	public int decorationId { get; private set; }
+
+	/// <summary>
+	/// Seconds until the unlock under way ends.
+	/// </summary>
+	public int UnlockRemainingTime
+	{
+		get { return _data.intValue("unlockTime") - NTPManger.Instance.time; }
+	}
 
 	public int GoldLine
 	{
@@ -39,5 +55,6 @@ public class MantoData : IReloadData
 			return;
 		_data.addEntriesFromDictionary(data);
 		Status = (MantoStatus)_data.intValue("status");
+		decorationId = _data.intValue("decorationId");
 	}
 }

@@ -1,13 +1,64 @@
 using System.Collections.Generic;
+using GameHTTP;
+using GameLib.NotificationCenter;
 
 /// <summary>
 /// The mantos (manto.json): {"collectInterval": seconds between the mantos' collects, "config": {id:
-/// MantoConfig}}; and the player's "manto" table: {"main": {id: {id, status}}}. One MantoData is
-/// kept for every configured manto.
+/// MantoConfig}}; and the player's "manto" table: {"main": {id: {id, status}}, "mileageReward": [{id,
+/// completed, claimed}]}. One MantoData is kept for every configured manto. Manto/unlock and
+/// Manto/activate send a manto on; their answers are posted as MantoUnlockResult and
+/// MantoActivateResult (source the request, info the answer).
 /// </summary>
 public class MantoDataHandler : DataHandler<MantoDataHandler>
 {
+	public const string WebSocketModuleManto = "Manto";
+
+	public const string WebSocketActionUnlock = "unlock";
+
+	public const string WebSocketActionActivate = "activate";
+
+	public const string UnlockResult = "MantoUnlockResult";
+
+	public const string ActivateResult = "MantoActivateResult";
+
 	private readonly Dictionary<int, MantoData> _mantoDatas = new Dictionary<int, MantoData>();
+
+	private readonly MileageRewardData _mileageRewardData = new MileageRewardData();
+
+	public MileageRewardData MileageRewardData
+	{
+		get { return _mileageRewardData; }
+	}
+
+	/// <summary>
+	/// Every manto's config, by id.
+	/// </summary>
+	public List<MantoConfig> MantoConfigs
+	{
+		get
+		{
+			return SortedMantoDatas().ConvertAll(x => x.config);
+		}
+	}
+
+	/// <summary>
+	/// The mantos the player sees, by id: those unlocked or under way and the first locked one,
+	/// the next to unlock.
+	/// </summary>
+	public List<MantoData> ShowMantoDatas
+	{
+		get
+		{
+			List<MantoData> sorted = SortedMantoDatas();
+			int locked = sorted.FindIndex(x => x.Status == MantoStatus.Locked);
+			return locked < 0 ? sorted : sorted.GetRange(0, locked + 1);
+		}
+	}
+
+	public int ActivateMantoCount
+	{
+		get { return SortedMantoDatas().FindAll(x => x.Status == MantoStatus.Activate).Count; }
+	}
 
 	public static float CollectInterval
 	{
@@ -57,6 +108,71 @@ public class MantoDataHandler : DataHandler<MantoDataHandler>
 			if (data != null)
 				data.ReloadData(kvp.Value.toDictionary());
 		}
+		_mileageRewardData.ReloadData(_userData.listValue("mileageReward"));
+	}
+
+	private List<MantoData> SortedMantoDatas()
+	{
+		List<MantoData> sorted = new List<MantoData>(_mantoDatas.Values);
+		sorted.Sort((a, b) => a.id.CompareTo(b.id));
+		return sorted;
+	}
+
+	/// <summary>
+	/// Asks the server to unlock a locked manto whose level the player has reached, once the player
+	/// holds its unlock cost; else the reason, and nothing is sent.
+	/// </summary>
+	public ServerErrorCode WebUnlock(int mantoId)
+	{
+		MantoData data = GetCacheData(mantoId);
+		if (data == null || data.Status != MantoStatus.Locked)
+		{
+			return ServerErrorCode.ILLEGAL_MANTO_ID;
+		}
+		if (!DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("manto", mantoId.toString()))
+		{
+			return ServerErrorCode.UNLOCK_LEVEL_NOT_ENOUGH;
+		}
+		ServerErrorCode code = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(data.config.UnlockCostId);
+		if (code != ServerErrorCode.NO_ERROR)
+		{
+			return code;
+		}
+		WebSocketRequest request = new WebSocketRequest(WebSocketModuleManto, WebSocketActionUnlock, (req, response) => OnWebResult(UnlockResult, req, response));
+		request.SetParams("mantoId", mantoId);
+		request.RequestStart();
+		return ServerErrorCode.NO_ERROR;
+	}
+
+	/// <summary>
+	/// Asks the server to activate a manto whose unlock has finished; else UNLOCK_NOT_FINISH, and
+	/// nothing is sent.
+	/// </summary>
+	public ServerErrorCode WebActivate(int mantoId)
+	{
+		MantoData data = GetCacheData(mantoId);
+		if (data == null)
+		{
+			return ServerErrorCode.ILLEGAL_MANTO_ID;
+		}
+		if (data.Status != MantoStatus.Unlocked)
+		{
+			return ServerErrorCode.UNLOCK_NOT_FINISH;
+		}
+		WebSocketRequest request = new WebSocketRequest(WebSocketModuleManto, WebSocketActionActivate, (req, response) => OnWebResult(ActivateResult, req, response));
+		request.SetParams("mantoId", mantoId);
+		request.RequestStart();
+		return ServerErrorCode.NO_ERROR;
+	}
+
+	private void OnWebResult(string notification, HTTPRequest request, HTTPMessage response)
+	{
+		if (response.ErrorCode == ServerErrorCode.NO_ERROR)
+		{
+			Dictionary<string, object> changeObject = response.Data.toDictionary().dictionaryValue("changeObject");
+			ConfigHandler<ModuleManager>.Instance.SetObjects(changeObject);
+		}
+		NotificationCenter.Default.Post(notification, request, response);
 	}
 
 	/// <summary>

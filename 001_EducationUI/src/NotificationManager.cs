@@ -9,6 +9,8 @@ public class NotificationManager : SingletonData<NotificationManager>
 
 	private const int ChestUnlockId = 2;
 
+	private const int MantoUnlockId = 3;
+
 	/// <summary>
 	/// Replaces the bounty notification with one at the end of the bounty's cooldown, if it has one.
 	/// </summary>
@@ -41,6 +43,19 @@ public class NotificationManager : SingletonData<NotificationManager>
 		if (slot != null && slot.UnlockRemainingTime > 0)
 		{
 			LocalNotificationCenter.Schedule(ChestUnlockId, Common.LocalizedStringForKey("Your chest is unlocked!"), slot.UnlockRemainingTime);
+		}
+	}
+
+	/// <summary>
+	/// A manto has started to unlock: the notification that its unlock is done replaces the last
+	/// one, if the unlock takes time.
+	/// </summary>
+	public void ShowRegisterWhenMantoUnlock(MantoData mantoData)
+	{
+		LocalNotificationCenter.Cancel(MantoUnlockId);
+		if (mantoData.Status == MantoStatus.Unlocking && mantoData.UnlockRemainingTime > 0)
+		{
+			LocalNotificationCenter.Schedule(MantoUnlockId, Common.LocalizedStringForKey("Your mine is unlocked!"), mantoData.UnlockRemainingTime);
 		}
 	}
 }

@@ -91,6 +91,11 @@ public class ObjectDataHandler : ConfigHandler<ObjectDataHandler>
 		return ServerErrorCode.NO_ERROR;
 	}
 
+	public ServerErrorCode CheckEnough(ObjectKeyCount cost)
+	{
+		return CheckEnough(new List<ObjectKeyCount> { cost });
+	}
+
 	/// <summary>
 	/// The cost as its raw list of {key, count} records.
 	/// </summary>

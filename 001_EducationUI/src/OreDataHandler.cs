@@ -1,17 +1,37 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The player's ores, the "ore" table: {"main": {id: {id, count}}}. An OreData is kept across
-/// reloads, so its shown count can follow the real one step by step.
+/// The ores (ore.json): {"config": {id: OreConfig}}; and the player's ores, the "ore" table: {"main":
+/// {id: {id, count}}}. An OreData is kept across reloads, so its shown count can follow the real one
+/// step by step.
 /// </summary>
 public class OreDataHandler : DataHandler<OreDataHandler>
 {
 	public ExtendDictionary<int, OreData> Ores { get; private set; }
 
+	private readonly Dictionary<int, OreConfig> _oreConfigs = new Dictionary<int, OreConfig>();
+
 	protected override void OnInit()
 	{
 		Ores = new ExtendDictionary<int, OreData>();
+		_configRelativeURL = "ore.json";
 		_tableName = "ore";
+	}
+
+	protected override void OnLoadConfig()
+	{
+		_oreConfigs.Clear();
+		foreach (KeyValuePair<string, object> kvp in _config.dictionaryValue("config"))
+		{
+			OreConfig config = new OreConfig();
+			config.ReloadConfig(kvp.Value.toDictionary());
+			_oreConfigs[kvp.Key.toInt()] = config;
+		}
+	}
+
+	public OreConfig GetConfigData(int oreId)
+	{
+		return _oreConfigs.objectValue(oreId);
 	}
 
 	protected override void OnLoadUserData()

@@ -118,7 +118,8 @@ public class PopupManager : SingletonData<PopupManager>
 		NotificationCenter.Default.Register(UserDataHandler.DataReload, this, msg =>
 		{
 			NotificationCenter.Default.RemoveRegister(UserDataHandler.DataReload, this);
-			ReloadTransitionScene(SceneName.Education);
+			// The login hands its tables out one by one, the user's first: the screen waits for the rest.
+			Timers.inst.CallLater(param => ReloadTransitionScene(SceneName.Education));
 		});
 		WebSocketManager.Instance.Clean();
 		WebSocketManager.Instance.Connect();

@@ -40,6 +40,14 @@ public class UnlockSystemDataHandler : DataHandler<UnlockSystemDataHandler>
 		return _systemConfigs.objectValue(system);
 	}
 
+	/// <summary>
+	/// What unlocks the system's child of that id, as its config states.
+	/// </summary>
+	public UnlockConditionConfig GetUnlockConditionConfig(string system, int childId)
+	{
+		return GetUnlockSystemConfig(system).GetChildSystemConfig(childId.toString()).UnlockConditionConfig;
+	}
+
 	public bool isSystemUnlocked(string system, string child = null)
 	{
 		Dictionary<string, object> unlocked = _userData.dictionaryValue("main").dictionaryValue(system);

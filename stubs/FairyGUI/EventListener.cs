@@ -33,6 +33,12 @@ namespace FairyGUI
 				callbacks.Add(callback);
 		}
 
+		/// <summary>Clicks here reach no other object first, so a capture callback is one more callback.</summary>
+		public void AddCapture(EventCallback1 callback)
+		{
+			Add(callback);
+		}
+
 		public void Remove(EventCallback0 callback)
 		{
 			callbacks.Remove(callback);

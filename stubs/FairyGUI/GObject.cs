@@ -36,6 +36,7 @@ namespace FairyGUI
 			onTouchEnd = new EventListener(this, "onTouchEnd");
 			onAddedToStage = new EventListener(this, "onAddedToStage");
 			onRemovedFromStage = new EventListener(this, "onRemovedFromStage");
+			displayObject = new DisplayObject(this);
 		}
 
 		public GComponent parent { get; internal set; }
@@ -45,6 +46,8 @@ namespace FairyGUI
 		public int sourceHeight;
 
 		public bool isDisposed { get; private set; }
+
+		public DisplayObject displayObject { get; private set; }
 
 		public float x { get { return _x; } set { _x = value; } }
 		public float y { get { return _y; } set { _y = value; } }

@@ -29,6 +29,13 @@ namespace EducationUI
 		public GTextField confirmLabel;
 
 		/// <summary>
+		/// A manto's unlock animation is playing.
+		/// </summary>
+		public bool isPlayUnlockMantoAni;
+
+		private int _disableTouchCount;
+
+		/// <summary>
 		/// The content list of the page shown.
 		/// </summary>
 		public GList currentList { get; private set; }
@@ -110,6 +117,39 @@ namespace EducationUI
 			confirmLabel.visible = true;
 			confirmLabel.TweenMoveY(posY - 100f, 1f);
 			confirmLabel.TweenFade(0f, 1f).OnComplete(() => confirmLabel.visible = false);
+		}
+
+		/// <summary>
+		/// The screen takes no touch while any animation that asked so still plays.
+		/// </summary>
+		public void increaseDisableTouch()
+		{
+			_disableTouchCount++;
+			touchable = false;
+		}
+
+		public void decreaseDisableTouch()
+		{
+			_disableTouchCount--;
+			touchable = _disableTouchCount <= 0;
+		}
+
+		/// <summary>
+		/// The main screen's part of a manto's unlock: its animations are not in the build yet.
+		/// </summary>
+		public void UnlockMantoAnimation()
+		{
+		}
+
+		public void GlobalFlashAnimation()
+		{
+		}
+
+		/// <summary>
+		/// The mark that a manto wants the player's attention: not on this screen yet.
+		/// </summary>
+		public void RefreshMantoAlertNode()
+		{
 		}
 
 		/// <summary>

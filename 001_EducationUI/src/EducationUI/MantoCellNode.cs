@@ -259,9 +259,9 @@ namespace EducationUI
         {
             if (this._mantoData != null)
             {
-                if (this._mantoData.oreLine != 0)
+                if (this._mantoData.OreLine != 0)
                 {
-                    int objectKey = DataHandler<ProductLineDataHandler>.Instance.GetConfigData(this._mantoData.oreLine).ObjectKey;
+                    string objectKey = DataHandler<ProductLineDataHandler>.Instance.GetConfigData(this._mantoData.OreLine).ObjectKey;
                     int fid = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(objectKey).Fid;
                     OreConfig configData = DataHandler<OreDataHandler>.Instance.GetConfigData(fid);
                     this.oreNode.oreIcon.url = configData.DropUrl;
@@ -334,12 +334,12 @@ namespace EducationUI
 
         public void ReloadTestUI()
         {
-            this.infoButton.alpha = !CommonConfig.TestShowUI ? 0f : 1f;
-            this.oreBuffNode.alpha = !CommonConfig.TestShowUI ? 0f : 1f;
+            this.infoButton.alpha = !this.mantoNode.TestShowUI ? 0f : 1f;
+            this.oreBuffNode.alpha = !this.mantoNode.TestShowUI ? 0f : 1f;
             IdleOreNode node = this.oreBuffNode as IdleOreNode;
             node.onHide();
-            this.activateNode.foremanNode.eduUpNode.visible = CommonConfig.TestShowUI;
-            this.activateNode.foremanNode.eduUpNode.alpha = !CommonConfig.TestShowUI ? 0f : 1f;
+            this.activateNode.foremanNode.eduUpNode.visible = this.mantoNode.TestShowUI;
+            this.activateNode.foremanNode.eduUpNode.alpha = !this.mantoNode.TestShowUI ? 0f : 1f;
         }
 
         private void ReloadUI()
@@ -400,7 +400,7 @@ namespace EducationUI
                 ServerErrorCode code = DataHandler<MantoDataHandler>.Instance.WebUnlock(this._mantoData.id);
                 if (code != ServerErrorCode.NO_ERROR)
                 {
-                    PopupManager.ProcessErrorCode(code, this._mantoData.unlockCostId, new AlertWindowOkEvent(this.UnlockBtnEvent));
+                    PopupManager.ProcessErrorCode(code, this._mantoData.config.UnlockCostId, new AlertWindowOkEvent(this.UnlockBtnEvent));
                 }
                 else
                 {

@@ -139,7 +139,7 @@ namespace EducationUI
         private void Reload()
         {
             // 图标
-            ProductLineConfigData productLineConfig = DataHandler<ProductLineDataHandler>.Instance.GetConfigData(_mantoData.oreLine);
+            ProductLineConfigData productLineConfig = DataHandler<ProductLineDataHandler>.Instance.GetConfigData(_mantoData.OreLine);
             ObjectData objectConfig = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(productLineConfig.ObjectKey);
             OreConfig oreConfig = DataHandler<OreDataHandler>.Instance.GetConfigData(objectConfig.Fid);
             iconNode.icon = oreConfig.DropUrl;

@@ -1,0 +1,14 @@
+namespace EducationUI
+{
+	/// <summary>
+	/// The steps of a manto cell's unlock animation, in order.
+	/// </summary>
+	public enum MantoAniStatus
+	{
+		None,
+		UnlockClick,
+		UnlockClickEnd,
+		UnlockReload,
+		UnlockReloadEnd
+	}
+}

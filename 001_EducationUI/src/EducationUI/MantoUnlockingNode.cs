@@ -1,0 +1,44 @@
+using FairyGUI;
+
+namespace EducationUI
+{
+	/// <summary>
+	/// A manto whose unlock is under way: the time left, counted down while reload is called.
+	/// </summary>
+	public class MantoUnlockingNode : GComponent
+	{
+		public const string URL = "ui://i5c3g3lsmunlk0";
+
+		public GTextField timeLabel;
+
+		public ReduceTimeStatus reduceTimeStatus;
+
+		private MantoData _mantoData;
+
+		public MantoData MantoData
+		{
+			get { return _mantoData; }
+			set
+			{
+				_mantoData = value;
+				if (_mantoData != null)
+				{
+					reload();
+				}
+			}
+		}
+
+		public void reload()
+		{
+			int remainTime = _mantoData.UnlockRemainingTime;
+			reduceTimeStatus = remainTime > 0 ? ReduceTimeStatus.CountDown : ReduceTimeStatus.NoCountDown;
+			timeLabel.text = DateTimeFormatter.Default.GetFormatString(remainTime > 0 ? remainTime : 0);
+		}
+
+		public override void ConstructFromXML(FairyGUI.Utils.XML xml)
+		{
+			base.ConstructFromXML(xml);
+			timeLabel = (GTextField)GetChild("timeLabel");
+		}
+	}
+}
