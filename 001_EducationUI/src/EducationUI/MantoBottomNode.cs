@@ -1,7 +1,6 @@
 namespace EducationUI
 {
     using FairyGUI;
-    using FairyGUI.Utils;
 
     /// <summary>
     /// Bottom strip of the floor list; its three loaders show consecutive background images chosen

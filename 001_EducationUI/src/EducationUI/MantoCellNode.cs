@@ -3,12 +3,10 @@ namespace EducationUI
     using CommonUI;
     using DG.Tweening;
     using FairyGUI;
-    using FairyGUI.Utils;
     using GameHTTP;
     using GameLib.NotificationCenter;
     using Spine;
     using Spine.Unity;
-    using UnityEngine;
 
     /// <summary>
     /// One floor tile; the status controller page follows MantoData.Status, and server results

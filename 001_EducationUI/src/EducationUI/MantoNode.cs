@@ -1,9 +1,5 @@
 using System.Collections.Generic;
-using UnityEngine;
 using FairyGUI;
-using FairyGUI.Utils;
-using GameLib.NotificationCenter;
-using DG.Tweening;
 
 namespace EducationUI
 {

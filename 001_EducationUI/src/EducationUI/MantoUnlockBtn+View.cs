@@ -2,7 +2,6 @@
 
 using FairyGUI;
 using FairyGUI.Utils;
-using Spine.Unity;
 
 namespace EducationUI
 {

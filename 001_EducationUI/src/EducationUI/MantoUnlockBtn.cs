@@ -1,6 +1,4 @@
-using UnityEngine;
 using FairyGUI;
-using FairyGUI.Utils;
 using GameLib.NotificationCenter;
 using Spine.Unity;
 

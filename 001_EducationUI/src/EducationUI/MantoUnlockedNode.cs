@@ -1,7 +1,4 @@
-using UnityEngine;
 using FairyGUI;
-using FairyGUI.Utils;
-using GameLib.NotificationCenter;
 
 
 namespace EducationUI

@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using CommonUI;
+using EducationUI;
+using FairyGUI;
+using GameHTTP;
+using GameLib.NotificationCenter;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The main screen's mine-shaft tab: the player's shafts in the list, unlocking a locked one and
+/// activating an unlocked one through the server, and what the handler refuses before sending.
+/// </summary>
+public class MantoTabTests : IDisposable
+{
+	readonly List<string> posted = new List<string>();
+
+	/// <summary>
+	/// Starts the game with the test player, whose shaft 2 is in that status (shaft 1 works).
+	/// </summary>
+	void Start(MantoStatus shaftTwo)
+	{
+		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		Server.Instance.PlayerTable("manto").dictionaryValue("main").dictionaryValue("2")["status"] = (long)shaftTwo;
+		DataHandler<UserDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("user"));
+		Engine.Boot(typeof(CommonConfig).Assembly);
+		PopupManager.Instance.ReloadLoadingScene();
+		Engine.Tick(0.2f);
+		Server.Instance.Requests.Clear();
+		foreach (string name in new[] { "MantoUnlockResult", "MantoActivateResult" })
+			NotificationCenter.Default.Register(name, this, msg => posted.Add(name + " " + ((HTTPRequest)msg.Source).Params["mantoId"] + " " + ((HTTPMessage)msg.UserInfo).ErrorCode));
+	}
+
+	public void Dispose()
+	{
+		NotificationCenter.Default.RemoveRegister(this);
+		GRoot.inst.RemoveChildren(0, -1, true);
+		WebSocketManager.Instance.Clean();
+		typeof(SingletonData<WebSocketManager>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+	}
+
+	static MantoNode Tab()
+	{
+		return (MantoNode)EducationNode.educationNode.GetChild("manto");
+	}
+
+	static string Requests()
+	{
+		return string.Join(", ", Server.Instance.Requests.Select(x => x.Module + "/" + x.Action + " " + x.Params["mantoId"]));
+	}
+
+	[Fact]
+	public void TheTabListsTheShaftsUpToTheNextToUnlockThenTheComingSoonOne()
+	{
+		Start(MantoStatus.Locked);
+
+		Assert.Equal(EducationNode.educationNode.currentList, Tab().list);
+		// The ground, shafts 1 and 2, the coming-soon shaft and the bottom.
+		Assert.Equal(5, Tab().list.numItems);
+		MantoCellNode first = Tab().GetMantoCellNode(1), second = Tab().GetMantoCellNode(2);
+		Assert.Equal("activate", first.status.selectedPage);
+		Assert.Equal("1", first.mantoLayerLabel.text);
+		Assert.Equal("locked", second.status.selectedPage);
+		Assert.Equal("normal", second.lockNode.status.selectedPage);
+		Assert.Equal("1K", second.lockNode.costNode.costLabel.text);
+		Assert.Equal("ui://CommonUI/gold", second.lockNode.costNode.costIcon.url);
+		Assert.Equal("ui://CommonUI/ore1", second.lockNode.iconNode.icon);
+		Assert.Equal("ui://MantoBgUI/MantoBg2", second.mantoBg.icon);
+		MantoCellNode comeSoon = (MantoCellNode)Tab().list.GetChildAt(3);
+		Assert.Null(comeSoon.MantoData);
+		Assert.Equal("comeSoon", comeSoon.status.selectedPage);
+		Assert.Equal("27", comeSoon.lockNode.mantoIdLabel.text);
+	}
+
+	[Fact]
+	public void UnlockingALockedShaftPaysAndTheAnswerShowsItsCountdown()
+	{
+		Start(MantoStatus.Locked);
+		MantoCellNode cell = Tab().GetMantoCellNode(2);
+
+		cell.lockNode.unlockBtn.onClick.Call();
+		Assert.False(cell.touchable);
+		Engine.Tick(0.1f);
+
+		Assert.Equal("Manto/unlock 2", Requests());
+		Assert.Equal(new[] { "MantoUnlockResult 2 NO_ERROR" }, posted);
+		Assert.True(cell.touchable);
+		Assert.Equal("unlocking", cell.status.selectedPage);
+		Assert.Equal(MantoStatus.Unlocking, DataHandler<MantoDataHandler>.Instance.GetCacheData(2).Status);
+		Assert.Equal("10m 0s", cell.unlockingNode.timeLabel.text);
+		Assert.Equal("1.5K", EducationNode.educationNode.statusNode.gold.count.text);
+	}
+
+	[Fact]
+	public void APlayerShortOfTheCostSeesItRedAndGetsTheLackAlertWithoutARequest()
+	{
+		Start(MantoStatus.Locked);
+		DataHandler<ResourceDataHandler>.Instance.SetSyncData(JsonParse.DeserializeObject<Dictionary<string, object>>("{\"main\": {\"1\": {\"id\": 1, \"count\": 600}, \"2\": {\"id\": 2, \"count\": 40}}}"));
+		MantoCellNode cell = Tab().GetMantoCellNode(2);
+		Assert.Equal("[color=#ff2a00]1K[/color]", cell.lockNode.costNode.costLabel.text);
+
+		cell.lockNode.unlockBtn.onClick.Call();
+		Engine.Tick(0.1f);
+
+		Assert.Empty(Server.Instance.Requests);
+		Assert.True(cell.touchable);
+		var alert = (AlertPopupWindow)PopupManager.Instance.GetTopWindow().MainNode;
+		Assert.EndsWith("Gold x400", alert.contentLabel.text);
+	}
+
+	[Fact]
+	public void ActivatingAnUnlockedShaftSendsItAndStartsItsUnlockAnimation()
+	{
+		Start(MantoStatus.Unlocked);
+		MantoCellNode cell = Tab().GetMantoCellNode(2);
+		Assert.Equal("unlocked", cell.status.selectedPage);
+
+		cell.unlockedNode.onClick.Call();
+		Engine.Tick(0.1f);
+
+		Assert.Equal("Manto/activate 2", Requests());
+		Assert.Equal(new[] { "MantoActivateResult 2 NO_ERROR" }, posted);
+		Assert.Equal(MantoStatus.Activate, DataHandler<MantoDataHandler>.Instance.GetCacheData(2).Status);
+		// The blast plays over the shaft and the screen takes no touch until it ends.
+		Assert.True(cell.tipsLabel.visible);
+		Assert.False(EducationNode.educationNode.touchable);
+	}
+
+	[Fact]
+	public void AnUnlockTheServerRefusesLeavesTheShaftLockedAndTouchable()
+	{
+		Start(MantoStatus.Locked);
+		Server.Instance.AnswerError("Manto", "unlock", (int)ServerErrorCode.UNLOCK_LEVEL_NOT_ENOUGH);
+		MantoCellNode cell = Tab().GetMantoCellNode(2);
+
+		cell.lockNode.unlockBtn.onClick.Call();
+		Engine.Tick(0.1f);
+
+		Assert.Equal(new[] { "MantoUnlockResult 2 UNLOCK_LEVEL_NOT_ENOUGH" }, posted);
+		Assert.True(cell.touchable);
+		Assert.Equal("locked", cell.status.selectedPage);
+		Assert.Equal(MantoStatus.Locked, DataHandler<MantoDataHandler>.Instance.GetCacheData(2).Status);
+	}
+
+	[Fact]
+	public void TheHandlerSendsNothingForAShaftNotInTheStateOrLevelTheActionNeeds()
+	{
+		Start(MantoStatus.Locked);
+		MantoDataHandler mantos = DataHandler<MantoDataHandler>.Instance;
+
+		Assert.Equal(ServerErrorCode.ILLEGAL_MANTO_ID, mantos.WebUnlock(1));
+		Assert.Equal(ServerErrorCode.UNLOCK_NOT_FINISH, mantos.WebActivate(2));
+		DataHandler<UnlockSystemDataHandler>.Instance.SetSyncData(JsonParse.DeserializeObject<Dictionary<string, object>>("{\"main\": {\"manto\": {\"1\": true}}}"));
+		Assert.Equal(ServerErrorCode.UNLOCK_LEVEL_NOT_ENOUGH, mantos.WebUnlock(2));
+		Engine.Tick(0.1f);
+
+		Assert.Empty(Server.Instance.Requests);
+		Assert.Equal("player Lv.3", Tab().GetMantoCellNode(2).lockNode.levelLabel.text);
+		Assert.Equal("locked", Tab().GetMantoCellNode(2).lockNode.status.selectedPage);
+	}
+}
