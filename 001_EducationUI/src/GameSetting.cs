@@ -78,6 +78,7 @@ public static class GameSetting
 		CowboyPackUI.CowboyPackUIBinder.BindAll();
 		EmailUI.EmailUIBinder.BindAll();
 		BoostUI.BoostUIBinder.BindAll();
+		MantoRewardUI.MantoRewardUIBinder.BindAll();
 		ShopUI.ShopUIBinder.BindAll();
 		LeagueRankUI.LeagueRankUIBinder.BindAll();
 		FreeRewardsUI.FreeRewardsUIBinder.BindAll();

@@ -20,12 +20,14 @@ public class PopupManager : SingletonData<PopupManager>
 
 	/// <summary>
 	/// The window class that each queued option opens. An option whose window the game lacks is
-	/// dropped from the queue (MantoUnlockReward's MantoRewardWindow is not in the build yet).
+	/// dropped from the queue.
 	/// </summary>
 	private static readonly Dictionary<PopupNodeOption, Type> _popupOptionWindows = new Dictionary<PopupNodeOption, Type>
 	{
 		{ PopupNodeOption.LeagueRankRewardNode, typeof(LeagueRankRewardWindow) },
 		{ PopupNodeOption.LeagueRankFriendNode, typeof(LeagueRankFriendWindow) },
+		{ PopupNodeOption.BoostNode, typeof(BoostNodeWindow) },
+		{ PopupNodeOption.MantoUnlockReward, typeof(MantoRewardWindow) },
 	};
 
 	private int _popupOptions;
@@ -118,7 +120,8 @@ public class PopupManager : SingletonData<PopupManager>
 		NotificationCenter.Default.Register(UserDataHandler.DataReload, this, msg =>
 		{
 			NotificationCenter.Default.RemoveRegister(UserDataHandler.DataReload, this);
-			ReloadTransitionScene(SceneName.Education);
+			// The login hands its tables out one by one, the user's first: the screen waits for the rest.
+			Timers.inst.CallLater(param => ReloadTransitionScene(SceneName.Education));
 		});
 		WebSocketManager.Instance.Clean();
 		WebSocketManager.Instance.Connect();

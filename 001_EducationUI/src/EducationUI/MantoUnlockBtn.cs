@@ -1,6 +1,4 @@
-using UnityEngine;
 using FairyGUI;
-using FairyGUI.Utils;
 using GameLib.NotificationCenter;
 using Spine.Unity;
 
@@ -139,7 +137,7 @@ namespace EducationUI
         private void Reload()
         {
             // 图标
-            ProductLineConfigData productLineConfig = DataHandler<ProductLineDataHandler>.Instance.GetConfigData(_mantoData.oreLine);
+            ProductLineConfigData productLineConfig = DataHandler<ProductLineDataHandler>.Instance.GetConfigData(_mantoData.OreLine);
             ObjectData objectConfig = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(productLineConfig.ObjectKey);
             OreConfig oreConfig = DataHandler<OreDataHandler>.Instance.GetConfigData(objectConfig.Fid);
             iconNode.icon = oreConfig.DropUrl;
