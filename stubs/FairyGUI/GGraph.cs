@@ -9,7 +9,7 @@ namespace FairyGUI
 		public Color color = Color.white;
 
 		/// <summary>The wrapper set by SetNativeObject, or null.</summary>
-		public GoWrapper displayObject { get; private set; }
+		public new GoWrapper displayObject { get; private set; }
 
 		/// <summary>Holds the wrapper; a wrapper it held before is disposed.</summary>
 		public void SetNativeObject(GoWrapper wrapper)
