@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using FairyGUI;
-using UnityEngine;
 
 /// <summary>
 /// Shows one FAQ topic either as a list of sub-entries or as a single picture, depending on the

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using FairyGUI;
-using UnityEngine;
 
 /// <summary>
 /// Top-level FAQ window listing every topic; clicking one opens its FAQHowToWindow on top.

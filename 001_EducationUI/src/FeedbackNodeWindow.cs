@@ -1,5 +1,3 @@
-using FairyGUI;
-
 /// <summary>
 /// Feedback panel showing app version and player hash id, with a button opening the community page.
 /// </summary>

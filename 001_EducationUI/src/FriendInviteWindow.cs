@@ -1,5 +1,4 @@
 using FriendInviteUI;
-using CommonUI;
 using GameLib.NotificationCenter;
 
 /// <summary>

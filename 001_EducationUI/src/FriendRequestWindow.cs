@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FairyGUI;
 using GameLib.NotificationCenter;
 using GameHTTP;
 using EducationUI;

@@ -78,7 +78,11 @@ public static class GameSetting
 		CowboyPackUI.CowboyPackUIBinder.BindAll();
 		EmailUI.EmailUIBinder.BindAll();
 		BoostUI.BoostUIBinder.BindAll();
+		FeedbackUI.FeedbackUIBinder.BindAll();
 		ShopUI.ShopUIBinder.BindAll();
+		FriendInviteUI.FriendInviteUIBinder.BindAll();
+		GameCreditsUI.GameCreditsUIBinder.BindAll();
+		FAQUI.FAQUIBinder.BindAll();
 		LeagueRankUI.LeagueRankUIBinder.BindAll();
 		FreeRewardsUI.FreeRewardsUIBinder.BindAll();
 		DailyUI.DailyUIBinder.BindAll();

@@ -1,6 +1,3 @@
-using System.Collections.Generic;
-using FairyGUI;
-
 /// <summary>
 /// Credits screen that closes on a click anywhere in the window.
 /// </summary>

@@ -26,6 +26,7 @@ public class PopupManager : SingletonData<PopupManager>
 	{
 		{ PopupNodeOption.LeagueRankRewardNode, typeof(LeagueRankRewardWindow) },
 		{ PopupNodeOption.LeagueRankFriendNode, typeof(LeagueRankFriendWindow) },
+		{ PopupNodeOption.FriendRequest, typeof(FriendRequestWindow) },
 	};
 
 	private int _popupOptions;

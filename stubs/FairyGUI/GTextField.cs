@@ -11,6 +11,13 @@ namespace FairyGUI
 		public int fontSize = 24;
 		public bool UBBEnabled;
 
+		/// <summary>A copy of the format; assigning one applies its size.</summary>
+		public TextFormat textFormat
+		{
+			get { return new TextFormat { size = fontSize }; }
+			set { fontSize = value.size; }
+		}
+
 		public override string text
 		{
 			get { return _text; }

@@ -13,11 +13,14 @@ namespace EducationUI
 			UIObjectFactory.SetPackageItemExtension(BuyPropButton.URL, typeof(BuyPropButton));
 			UIObjectFactory.SetPackageItemExtension(EducationNode.URL, typeof(EducationNode));
 			UIObjectFactory.SetPackageItemExtension(ExpProgressNode.URL, typeof(ExpProgressNode));
+			UIObjectFactory.SetPackageItemExtension(FaqBtn.URL, typeof(FaqBtn));
+			UIObjectFactory.SetPackageItemExtension(FriendRequestNode.URL, typeof(FriendRequestNode));
 			UIObjectFactory.SetPackageItemExtension(listBg.URL, typeof(listBg));
 			UIObjectFactory.SetPackageItemExtension(LoginFbButton.URL, typeof(LoginFbButton));
 			UIObjectFactory.SetPackageItemExtension(MantoUnlockedNode.URL, typeof(MantoUnlockedNode));
 			UIObjectFactory.SetPackageItemExtension(MinerProgressNode.URL, typeof(MinerProgressNode));
 			UIObjectFactory.SetPackageItemExtension(OrderCompleteCountSelectedBtn.URL, typeof(OrderCompleteCountSelectedBtn));
+			UIObjectFactory.SetPackageItemExtension(PlayerRequstCellNode.URL, typeof(PlayerRequstCellNode));
 			UIObjectFactory.SetPackageItemExtension(PropInfoNode.URL, typeof(PropInfoNode));
 			UIObjectFactory.SetPackageItemExtension(PropSelecteNode.URL, typeof(PropSelecteNode));
 			UIObjectFactory.SetPackageItemExtension(PropsShopButton.URL, typeof(PropsShopButton));

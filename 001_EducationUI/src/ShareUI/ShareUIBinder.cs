@@ -11,6 +11,7 @@ namespace ShareUI
 		public static void BindAll()
 		{
 			UIObjectFactory.SetPackageItemExtension(MantoInfoCellNode.URL, typeof(MantoInfoCellNode));
+			UIObjectFactory.SetPackageItemExtension(ShareNode.URL, typeof(ShareNode));
 		}
 	}
 }

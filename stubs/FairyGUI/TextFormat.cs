@@ -1,0 +1,8 @@
+// Stand-in for FairyGUI.TextFormat: a text's format; only its size is kept.
+namespace FairyGUI
+{
+	public class TextFormat
+	{
+		public int size;
+	}
+}
