@@ -79,7 +79,11 @@ public static class GameSetting
 		EmailUI.EmailUIBinder.BindAll();
 		BoostUI.BoostUIBinder.BindAll();
 		MantoRewardUI.MantoRewardUIBinder.BindAll();
+		FeedbackUI.FeedbackUIBinder.BindAll();
 		ShopUI.ShopUIBinder.BindAll();
+		FriendInviteUI.FriendInviteUIBinder.BindAll();
+		GameCreditsUI.GameCreditsUIBinder.BindAll();
+		FAQUI.FAQUIBinder.BindAll();
 		LeagueRankUI.LeagueRankUIBinder.BindAll();
 		FreeRewardsUI.FreeRewardsUIBinder.BindAll();
 		DailyUI.DailyUIBinder.BindAll();

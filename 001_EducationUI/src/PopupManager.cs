@@ -28,6 +28,7 @@ public class PopupManager : SingletonData<PopupManager>
 		{ PopupNodeOption.LeagueRankFriendNode, typeof(LeagueRankFriendWindow) },
 		{ PopupNodeOption.BoostNode, typeof(BoostNodeWindow) },
 		{ PopupNodeOption.MantoUnlockReward, typeof(MantoRewardWindow) },
+		{ PopupNodeOption.FriendRequest, typeof(FriendRequestWindow) },
 	};
 
 	private int _popupOptions;

@@ -14,6 +14,8 @@ namespace EducationUI
 			UIObjectFactory.SetPackageItemExtension(EducationNode.URL, typeof(EducationNode));
 			UIObjectFactory.SetPackageItemExtension(ExpProgressNode.URL, typeof(ExpProgressNode));
 			UIObjectFactory.SetPackageItemExtension(IdleOreNode.URL, typeof(IdleOreNode));
+			UIObjectFactory.SetPackageItemExtension(FaqBtn.URL, typeof(FaqBtn));
+			UIObjectFactory.SetPackageItemExtension(FriendRequestNode.URL, typeof(FriendRequestNode));
 			UIObjectFactory.SetPackageItemExtension(listBg.URL, typeof(listBg));
 			UIObjectFactory.SetPackageItemExtension(LoginFbButton.URL, typeof(LoginFbButton));
 			UIObjectFactory.SetPackageItemExtension(MantoActivateNode.URL, typeof(MantoActivateNode));
@@ -29,6 +31,7 @@ namespace EducationUI
 			UIObjectFactory.SetPackageItemExtension(MantoUnlockingNode.URL, typeof(MantoUnlockingNode));
 			UIObjectFactory.SetPackageItemExtension(MinerProgressNode.URL, typeof(MinerProgressNode));
 			UIObjectFactory.SetPackageItemExtension(OrderCompleteCountSelectedBtn.URL, typeof(OrderCompleteCountSelectedBtn));
+			UIObjectFactory.SetPackageItemExtension(PlayerRequstCellNode.URL, typeof(PlayerRequstCellNode));
 			UIObjectFactory.SetPackageItemExtension(PropInfoNode.URL, typeof(PropInfoNode));
 			UIObjectFactory.SetPackageItemExtension(PropsChangeCellNode.URL, typeof(PropsChangeCellNode));
 			UIObjectFactory.SetPackageItemExtension(PropSelecteNode.URL, typeof(PropSelecteNode));
