@@ -114,7 +114,7 @@ public class MantoTabTests : IDisposable
 	}
 
 	[Fact]
-	public void ActivatingAnUnlockedShaftSendsItAndStartsItsUnlockAnimation()
+	public void ActivatingAnUnlockedShaftSendsItAndItsUnlockAnimationEndsOnTheReward()
 	{
 		Start(MantoStatus.Unlocked);
 		MantoCellNode cell = Tab().GetMantoCellNode(2);
@@ -129,6 +129,10 @@ public class MantoTabTests : IDisposable
 		// The blast plays over the shaft and the screen takes no touch until it ends.
 		Assert.True(cell.tipsLabel.visible);
 		Assert.False(EducationNode.educationNode.touchable);
+
+		Engine.Tick(3f);
+		Assert.True(EducationNode.educationNode.touchable);
+		Assert.IsType<MantoRewardWindow>(PopupManager.Instance.GetTopWindow());
 	}
 
 	[Fact]

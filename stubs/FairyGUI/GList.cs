@@ -19,7 +19,9 @@ namespace FairyGUI
 		public bool foldInvisibleItems;
 		public bool scrollItemToViewOnClick = true;
 
-		readonly Dictionary<string, Queue<GObject>> pool = new Dictionary<string, Queue<GObject>>();
+		// The last item put back is the first taken, so a list that is shrunk and grown again in one go
+		// gets each item back at its own index, as a virtual list that refreshes once would.
+		readonly Dictionary<string, Stack<GObject>> pool = new Dictionary<string, Stack<GObject>>();
 		int _selectedIndex = -1;
 		bool _virtual;
 
@@ -75,10 +77,10 @@ namespace FairyGUI
 		public GObject GetFromPool(string url)
 		{
 			url = UIPackage.NormalizeURL(url ?? defaultItem);
-			Queue<GObject> q;
+			Stack<GObject> q;
 			if (url != null && pool.TryGetValue(url, out q) && q.Count > 0)
 			{
-				var o = q.Dequeue();
+				var o = q.Pop();
 				o.visible = true;
 				return o;
 			}
@@ -90,10 +92,10 @@ namespace FairyGUI
 			string url = obj.resourceURL;
 			if (url == null)
 				return;
-			Queue<GObject> q;
+			Stack<GObject> q;
 			if (!pool.TryGetValue(url, out q))
-				pool[url] = q = new Queue<GObject>();
-			q.Enqueue(obj);
+				pool[url] = q = new Stack<GObject>();
+			q.Push(obj);
 		}
 
 		public GObject AddItemFromPool()

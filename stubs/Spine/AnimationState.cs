@@ -1,7 +1,8 @@
 // Stand-in for Spine's AnimationState (the Spine runtime), not Spine: tracks of named animations.
-// There is no skeleton data, so any named animation plays for a placeholder duration on the
+// There is no skeleton art, so any named animation plays for a placeholder duration on the
 // frames (SkeletonAnimation.Update advances it): a looping one raises Complete each time round, another raises Complete
-// and End at its end and leaves its track to the next queued animation.
+// and End at its end and leaves its track to the next queued animation. The key events that the
+// skeleton's placeholder file gives an animation are raised when its time passes them.
 using System.Collections.Generic;
 
 namespace Spine
@@ -24,6 +25,17 @@ namespace Spine
 		public event TrackEntryDelegate End;
 		public event TrackEntryDelegate Complete;
 		public event TrackEntryEventDelegate Event;
+
+		readonly Spine.Unity.SkeletonDataAsset data;
+
+		public AnimationState()
+		{
+		}
+
+		public AnimationState(Spine.Unity.SkeletonDataAsset data)
+		{
+			this.data = data;
+		}
 
 		public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
 		{
@@ -106,7 +118,11 @@ namespace Spine
 					entry.Delay -= deltaTime * TimeScale * entry.TimeScale;
 					continue;
 				}
+				float from = entry.TrackTime;
 				entry.TrackTime += deltaTime * TimeScale * entry.TimeScale;
+				RaiseEvents(entry, from);
+				if (GetCurrent(pair.Key) != entry)
+					continue;
 				if (entry.TrackTime < entry.nextComplete)
 					continue;
 				entry.nextComplete += entry.Animation.Duration;
@@ -120,6 +136,24 @@ namespace Spine
 					Begin(pair.Key, q.Dequeue());
 				else
 					ClearTrack(pair.Key);
+			}
+		}
+
+		void RaiseEvents(TrackEntry entry, float from)
+		{
+			if (data == null)
+				return;
+			float cycle = entry.nextComplete - entry.Animation.Duration;
+			foreach (var key in data.EventsOf(entry.Animation.Name))
+			{
+				float at = cycle + key.Key;
+				if (at > from && at <= entry.TrackTime)
+				{
+					var e = new Event(new EventData(key.Value));
+					entry.RaiseEvent(e);
+					if (Event != null)
+						Event(entry, e);
+				}
 			}
 		}
 	}

@@ -1,5 +1,5 @@
-// Stand-in for Spine's Event (the Spine runtime): a key event of an animation. Without skeleton
-// data no animation has key events here.
+// Stand-in for Spine's Event (the Spine runtime): a key event of an animation, from the skeleton's
+// placeholder file.
 namespace Spine
 {
 	public class Event
@@ -12,6 +12,11 @@ namespace Spine
 		public Event(EventData data)
 		{
 			Data = data;
+		}
+
+		public override string ToString()
+		{
+			return Data.Name;
 		}
 	}
 }

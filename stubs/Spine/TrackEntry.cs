@@ -37,6 +37,12 @@ namespace Spine
 				End(this);
 		}
 
+		internal void RaiseEvent(Event e)
+		{
+			if (Event != null)
+				Event(this, e);
+		}
+
 		internal void RaiseComplete()
 		{
 			if (Complete != null)

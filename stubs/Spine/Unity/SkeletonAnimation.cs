@@ -41,7 +41,7 @@ namespace Spine.Unity
 		{
 			if (state != null && !overwrite)
 				return;
-			state = new AnimationState();
+			state = new AnimationState(skeletonDataAsset);
 			skeleton = new Skeleton();
 		}
 	}
