@@ -1,10 +1,7 @@
-using UnityEngine;
 using GameLib.NotificationCenter;
 
-using Tables;
 
 using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
-using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;
 
 /// <summary>
 /// Fires when a battle ends on the configured stage and the bag system is unlocked.

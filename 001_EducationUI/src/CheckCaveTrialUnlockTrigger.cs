@@ -1,10 +1,7 @@
-using UnityEngine;
 using GameLib.NotificationCenter;
 
-using Tables;
 
 using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
-using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;
 
 /// <summary>
 /// Fires when the education node exists, no popup is open and caveOfTrials is unlocked. It is

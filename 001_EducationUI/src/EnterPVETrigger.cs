@@ -1,6 +1,3 @@
-using UnityEngine;
-using GameLib.NotificationCenter;
-
 public class EnterPVETrigger: PopupWindowOnTrigger 
 {
 

@@ -11,6 +11,13 @@ using UnityEngine;
 /// </summary>
 public class GlobalController : MonoBehaviour, ISingletonMonoBehaviour
 {
+	public const string BackHomeGuideCheckNotification = GameLib.MVC.Handler.NotificationDefine.BackHomeGuideCheckNotification;
+
+	/// <summary>
+	/// Asks the newbie guides to check whether theirs may start (posted when a guide is complete).
+	/// </summary>
+	public const string GuideNewbieTriggerNotification = "GuideNewbieTriggerNotification";
+
 	/// <summary>
 	/// The alerts, the main screen and the buttons; the other packages come and go with their
 	/// windows (BaseUISource).
@@ -24,6 +31,8 @@ public class GlobalController : MonoBehaviour, ISingletonMonoBehaviour
 	private static GlobalController _instance;
 
 	private readonly Dictionary<string, SkeletonDataAsset> _commonSkeletonDataAssets = new Dictionary<string, SkeletonDataAsset>();
+
+	private GuideLayer _guideLayer;
 
 	public static GlobalController Instance
 	{
@@ -52,6 +61,29 @@ public class GlobalController : MonoBehaviour, ISingletonMonoBehaviour
 	public bool isIpad
 	{
 		get { return GRoot.inst.width / GRoot.inst.height > 0.7f; }
+	}
+
+	/// <summary>
+	/// The guide's layer, on the stage over what is there when it is first asked for in a scene.
+	/// </summary>
+	public GuideLayer GuideLayer
+	{
+		get
+		{
+			if (_guideLayer == null || _guideLayer.isDisposed)
+				_guideLayer = new GuideLayer();
+			if (_guideLayer.parent == null)
+				GRoot.inst.AddChild(_guideLayer);
+			return _guideLayer;
+		}
+	}
+
+	/// <summary>
+	/// The main screen is on the stage.
+	/// </summary>
+	public bool IsEduScene()
+	{
+		return EducationUI.EducationNode.educationNode != null && EducationUI.EducationNode.educationNode.onStage;
 	}
 
 	public bool isSingletonObject

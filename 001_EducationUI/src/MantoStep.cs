@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// Tutorial step that turns off drag scrolling on the node's list and turns it back on when the
 /// step completes or ends.

@@ -54,3 +54,90 @@ public enum NPCGuideStepMantoGesturesType
     TNT = 2,
     Manto = 3
 }
+
+/// <summary>
+/// A step of the running guide, made by GuideDataHandler by the class name of the step's record
+/// ({name, content, time}, StepConfig). StepPrepare and then StepProcess run it; StepComplete hands
+/// on to the guide's next step, StepEnd ends the guide without completing it. Either tears the step
+/// down (ClearGuideData) once. While the step runs, a touch on the guide layer completes it if
+/// CanTouchEvent; SetGestures points at an object whose touch completes it.
+/// </summary>
+public class NPCGuideStep
+{
+	public GuideConfig GuideConfig { get; set; }
+
+	public System.Collections.Generic.Dictionary<string, object> StepConfig { get; set; }
+
+	public GuideStepStatus Status { get; private set; }
+
+	protected bool _isDestroyed;
+
+	private FairyGUI.GObject _touchObject;
+
+	public virtual void StepPrepare()
+	{
+		Status = GuideStepStatus.Prepare;
+	}
+
+	public virtual void StepProcess()
+	{
+		Status = GuideStepStatus.Process;
+	}
+
+	public virtual void StepComplete()
+	{
+		if (_isDestroyed)
+			return;
+		ClearGuideData();
+		Status = GuideStepStatus.Complete;
+		DataHandler<GuideDataHandler>.Instance.StepComplete(this);
+	}
+
+	public virtual void StepEnd()
+	{
+		if (_isDestroyed)
+			return;
+		ClearGuideData();
+		DataHandler<GuideDataHandler>.Instance.StepEnd(this);
+	}
+
+	public virtual bool CanTouchEvent()
+	{
+		return true;
+	}
+
+	public virtual void ClearGuideData()
+	{
+		_isDestroyed = true;
+		if (_touchObject != null)
+			_touchObject.onClick.Remove(TouchEvent);
+		GlobalController.Instance.GuideLayer.gesture.visible = false;
+	}
+
+	/// <summary>
+	/// The guide's gesture points at the gesture object; a touch on the touch object completes the step.
+	/// </summary>
+	protected void SetGestures(FairyGUI.GObject touchObject, FairyGUI.GObject gestureObject)
+	{
+		_touchObject = touchObject;
+		touchObject.onClick.Add(TouchEvent);
+		FairyGUI.GGraph gesture = GlobalController.Instance.GuideLayer.gesture;
+		gesture.xy = gestureObject.LocalToRoot(UnityEngine.Vector2.zero, null);
+		gesture.visible = true;
+	}
+
+	private void TouchEvent()
+	{
+		StepComplete();
+	}
+
+	protected IPopupWindow GetTopWindow()
+	{
+		return SingletonData<PopupManager>.Instance.GetTopWindow();
+	}
+
+	protected bool CheckListHadScrollPane(FairyGUI.GList list)
+	{
+		return list != null && list.scrollPane != null;
+	}
+}

@@ -1,6 +1,3 @@
-using UnityEngine;
-using GameLib.NotificationCenter;
-
 public class NewbieGuide102Trigger : NewbieGuide101Trigger 
 {
 	public NewbieGuide102Trigger()

@@ -1,6 +1,3 @@
-using UnityEngine;
-using GameLib.NotificationCenter;
-
 public class NewbieGuide103Trigger : NewbieGuide101Trigger 
 {
 	public NewbieGuide103Trigger()

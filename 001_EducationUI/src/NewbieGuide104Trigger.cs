@@ -1,6 +1,3 @@
-using UnityEngine;
-using GameLib.NotificationCenter;
-
 public class NewbieGuide104Trigger : NewbieGuide101Trigger 
 {
 	public NewbieGuide104Trigger()

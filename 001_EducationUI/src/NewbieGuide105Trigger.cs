@@ -1,6 +1,3 @@
-using UnityEngine;
-using GameLib.NotificationCenter;
-
 public class NewbieGuide105Trigger : NewbieGuide101Trigger 
 {
 	public NewbieGuide105Trigger()

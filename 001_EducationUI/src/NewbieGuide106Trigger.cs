@@ -1,6 +1,3 @@
-using UnityEngine;
-using GameLib.NotificationCenter;
-
 public class NewbieGuide106Trigger : NewbieGuide105Trigger 
 {
 	public NewbieGuide106Trigger()

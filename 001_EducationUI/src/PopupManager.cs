@@ -129,7 +129,8 @@ public class PopupManager : SingletonData<PopupManager>
 
 	/// <summary>
 	/// The way to the next scene: the stage is cleared and the scene's screen is shown, the main
-	/// screen for Education. The battle scene is not written yet.
+	/// screen for Education, whose guides then check whether theirs may start. The battle scene is
+	/// not written yet.
 	/// </summary>
 	public void ReloadTransitionScene(SceneName sceneName)
 	{
@@ -137,6 +138,7 @@ public class PopupManager : SingletonData<PopupManager>
 		if (sceneName == SceneName.Education)
 		{
 			GRoot.inst.AddChild(EducationUI.EducationNode.CreateInstance());
+			NotificationCenter.Default.Post(GlobalController.BackHomeGuideCheckNotification);
 		}
 	}
 

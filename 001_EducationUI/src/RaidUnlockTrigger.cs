@@ -1,4 +1,3 @@
-using GameLib.Language;
 using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
 
