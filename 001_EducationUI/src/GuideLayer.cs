@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// The layer of the running guide over the whole stage: a dark background that covers the screen,
 /// the gesture that points at what to touch and the NPC's dialogue. A touch on it goes to the
-/// guide's step (GuideDataHandler.TouchGuideLayer).
+/// guide's step (GuideDataHandler.TouchGuideLayer). It shows while a guide runs.
 /// </summary>
 public class GuideLayer : GComponent
 {
@@ -17,6 +17,7 @@ public class GuideLayer : GComponent
 	public GuideLayer()
 	{
 		name = "GuideLayer";
+		visible = false;
 		SetSize(GRoot.inst.width, GRoot.inst.height);
 		background = new GGraph();
 		background.name = "background";

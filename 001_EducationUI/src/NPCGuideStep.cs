@@ -68,20 +68,16 @@ public class NPCGuideStep
 
 	public System.Collections.Generic.Dictionary<string, object> StepConfig { get; set; }
 
-	public GuideStepStatus Status { get; private set; }
-
 	protected bool _isDestroyed;
 
 	private FairyGUI.GObject _touchObject;
 
 	public virtual void StepPrepare()
 	{
-		Status = GuideStepStatus.Prepare;
 	}
 
 	public virtual void StepProcess()
 	{
-		Status = GuideStepStatus.Process;
 	}
 
 	public virtual void StepComplete()
@@ -89,7 +85,6 @@ public class NPCGuideStep
 		if (_isDestroyed)
 			return;
 		ClearGuideData();
-		Status = GuideStepStatus.Complete;
 		DataHandler<GuideDataHandler>.Instance.StepComplete(this);
 	}
 

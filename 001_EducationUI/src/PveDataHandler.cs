@@ -1,7 +1,7 @@
 using GameLib.Service;
 
 /// <summary>
-/// The player's PVE table "pve": {"main": {chapterId, stageId}}; stage 0 before the first one. So
+/// The player's PVE table "pve": {"main": {stageId}}; stage 0 before the first one. So
 /// far only what the guide triggers read.
 /// </summary>
 public class PveDataHandler : DataHandler<PveDataHandler>

@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using CommonUI;
+using EducationUI;
+using FairyGUI;
+using GameHTTP;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The guides as the game runs them: each login makes the configured guides' triggers, the one
+/// that fires runs its steps on the guide layer, and a guide whose steps are done is complete.
+/// </summary>
+public class GuideTests : IDisposable
+{
+	/// <summary>
+	/// Starts the game with the test player, who has completed the guides given.
+	/// </summary>
+	static void Start(params int[] completed)
+	{
+		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		DataHandler<UserDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("user"));
+		var main = new Dictionary<string, object>();
+		foreach (int id in completed)
+			main[id.ToString()] = true;
+		DataHandler<GuideDataHandler>.Instance.SetSyncData(new Dictionary<string, object> { { "main", main } });
+		Engine.Boot(typeof(CommonConfig).Assembly);
+		PopupManager.Instance.ReloadLoadingScene();
+		Engine.Tick(0.2f);
+	}
+
+	public void Dispose()
+	{
+		GRoot.inst.RemoveChildren(0, -1, true);
+		WebSocketManager.Instance.Clean();
+		typeof(SingletonData<WebSocketManager>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+	}
+
+	static int Guiding()
+	{
+		GuideData guide = DataHandler<GuideDataHandler>.Instance.CurrentGuideData;
+		return guide == null ? 0 : guide.GuideConfig.Id;
+	}
+
+	/// <summary>
+	/// The arena window, with the bounty table that its bounty button reads.
+	/// </summary>
+	static ArenaWindow Arena()
+	{
+		DataHandler<BountyDataHandler>.Instance.SetSyncData(JsonParse.DeserializeObject<Dictionary<string, object>>("{\"main\": {\"1\": {\"id\": 1}}}"));
+		ArenaWindow arena = new ArenaWindow("pvp", false);
+		PopupManager.Instance.ShowWindow(arena);
+		Engine.Tick(0.5f);
+		return arena;
+	}
+
+	static GuideLayer Layer()
+	{
+		return GlobalController.Instance.GuideLayer;
+	}
+
+	[Fact]
+	public void ANewPlayersMainScreenStartsGuide101WithItsDialogue()
+	{
+		Start();
+
+		Assert.Equal(101, Guiding());
+		Assert.Same(Layer(), GRoot.inst.GetChildAt(1));
+		Assert.True(Layer().visible && Layer().background.visible && Layer().dialogue.visible);
+		Assert.Equal("guide101", Layer().dialogue.text);
+	}
+
+	[Fact]
+	public void TheTouchThatEndsGuide101MarksItCompleteOnTheDeviceAndBrings102()
+	{
+		Start();
+		Assert.Equal(101, Guiding());
+		Assert.False(DataHandler<GuideDataHandler>.Instance.GetGuideComplete(102));
+
+		Server.Instance.Requests.Clear();
+		Layer().onClick.Call();
+
+		Assert.True(DataHandler<GuideDataHandler>.Instance.GetGuideComplete(101));
+		Assert.Equal(102, Guiding());
+		Assert.Equal("guide102", Layer().dialogue.text);
+		// The completion is no request: it stays in the device's guide table.
+		Assert.Empty(Server.Instance.Requests);
+		DataHandler<GuideDataHandler>.Instance.ReloadUserData();
+		Assert.True(DataHandler<GuideDataHandler>.Instance.GetGuideComplete(101));
+	}
+
+	[Fact]
+	public void TheArenaGuideStartsWhenTheArenaShowsAndItsWaitStepEndsItByTimeNotByTouch()
+	{
+		Start(101, 102);
+		Assert.Equal(0, Guiding());
+		Assert.False(Layer().visible);
+
+		Arena();
+		Assert.Equal(201, Guiding());
+		Assert.Equal("guide201", Layer().dialogue.text);
+
+		Layer().onClick.Call();
+		Assert.Equal(201, Guiding());
+		Assert.False(Layer().background.visible);
+		Layer().onClick.Call();
+		Assert.Equal(201, Guiding());
+
+		Engine.Tick(1.1f);
+		Assert.Equal(0, Guiding());
+		Assert.True(DataHandler<GuideDataHandler>.Instance.GetGuideComplete(201));
+	}
+
+	[Fact]
+	public void ANewbieGuideWaitsForItsTabAndForNoWindowOnTop()
+	{
+		Start(101, 102, 201);
+		EducationNode main = EducationNode.educationNode;
+		ArenaWindow arena = Arena();
+		Assert.Equal(0, Guiding());
+
+		// Guide 103 is for the trade tab: under the arena it doesn't start.
+		main.page.selectedPage = "trade";
+		Assert.Equal(0, Guiding());
+
+		arena.CloseBtnEvent();
+		Engine.Tick(1f);
+		main.page.selectedPage = "manto";
+		Assert.Equal(0, Guiding());
+		main.page.selectedPage = "trade";
+		Assert.Equal(103, Guiding());
+	}
+}
