@@ -1,14 +1,33 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// What starts a guide: {mantoId: the manto it is about}.
+/// What starts a guide: {name: the trigger's class, and what that trigger checks: tabName,
+/// resourceName, mantoId, stageId, cowboyPackageId, userLevel}.
 /// </summary>
 public class GuideTriggerConfig
 {
+	public string Name { get; private set; }
+
+	public string TabName { get; private set; }
+
+	public string ResourceName { get; private set; }
+
 	public int MantoId { get; private set; }
+
+	public int StageId { get; private set; }
+
+	public int CowboyPackageId { get; private set; }
+
+	public int UserLevel { get; private set; }
 
 	public void ReloadConfig(Dictionary<string, object> config)
 	{
+		Name = config.stringValue("name");
+		TabName = config.stringValue("tabName");
+		ResourceName = config.stringValue("resourceName");
 		MantoId = config.intValue("mantoId");
+		StageId = config.intValue("stageId");
+		CowboyPackageId = config.intValue("cowboyPackageId");
+		UserLevel = config.intValue("userLevel");
 	}
 }
