@@ -18,6 +18,8 @@ public class ForemanData : IReloadData, IObject
 
 	public int Grade { get; private set; }
 
+	public int Level { get; private set; }
+
 	public int MantoId { get; private set; }
 
 	public int EffectTime { get; private set; }
@@ -38,6 +40,7 @@ public class ForemanData : IReloadData, IObject
 		_data.addEntriesFromDictionary(data);
 		Id = _data.intValue("id");
 		Grade = _data.intValue("grade");
+		Level = _data.intValue("level");
 		MantoId = _data.intValue("mantoId");
 		EffectTime = _data.intValue("effectTime");
 		ActiveAbilitySkillCountInHour = _data.intValue("activeAbilitySkillCountInHour");

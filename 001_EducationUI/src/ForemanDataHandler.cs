@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 /// <summary>
@@ -42,5 +43,13 @@ public class ForemanDataHandler : DataHandler<ForemanDataHandler>
 				return data;
 		}
 		return null;
+	}
+
+	/// <summary>
+	/// The foremen that match.
+	/// </summary>
+	public List<ForemanData> GetForemanList(Predicate<ForemanData> match)
+	{
+		return new List<ForemanData>(_foremanDatas.Values).FindAll(match);
 	}
 }

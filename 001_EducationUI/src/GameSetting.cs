@@ -81,10 +81,12 @@ public static class GameSetting
 		MantoRewardUI.MantoRewardUIBinder.BindAll();
 		ShopUI.ShopUIBinder.BindAll();
 		LeagueRankUI.LeagueRankUIBinder.BindAll();
+		TradeUI.TradeUIBinder.BindAll();
 		FreeRewardsUI.FreeRewardsUIBinder.BindAll();
 		DailyUI.DailyUIBinder.BindAll();
 		InviteRewardUI.InviteRewardUIBinder.BindAll();
 		ShareUI.ShareUIBinder.BindAll();
+		OrderChestUI.OrderChestUIBinder.BindAll();
 		GetCowboyUI.GetCowboyUIBinder.BindAll();
 
 		Common.PropertyTestLog("Profile FairyGUI Binder ");

@@ -1,11 +1,4 @@
-using Coffee.UIExtensions;
-using GameLib;
-using GameLib.NotificationCenter;
-using GameLib.Scene;
-using GameLibCore;
 using System.Collections.Generic;
-using UnityEngine;
-using UnityEngine.Assertions;
 
 public class OrderData : IReloadData
 {
@@ -135,8 +128,7 @@ public class OrderData : IReloadData
 		_rewards.Clear();
 		_multiplyRewards.Clear();
 		UnitTradeRewardIdConfig oreRewardId = DataHandler<OrderDataHandler>.Instance.GetOreRewardId(OreId);
-		RewardConfig rewardConfig = ConfigHandler<RewardDataHandler>.Instance.GetRewardConfig(oreRewardId.RewardId);
-		foreach (ObjectKeyCount item in rewardConfig.List)
+		foreach (ObjectKeyCount item in ConfigHandler<RewardDataHandler>.Instance.GetRewardData(oreRewardId.RewardId))
 		{
 			_rewards.Add(new ObjectKeyCount(item.Key, item.Count * Count));
 		}

@@ -18,6 +18,13 @@ namespace FairyGUI
 
 		public ScrollPane scrollPane { get; internal set; }
 
+		Container _rootContainer;
+
+		public Container rootContainer
+		{
+			get { return _rootContainer ?? (_rootContainer = new Container(this)); }
+		}
+
 		public int numChildren
 		{
 			get { return children.Count; }

@@ -49,6 +49,8 @@ namespace FairyGUI
 
 		public DisplayObject displayObject { get; private set; }
 
+		public IFilter filter { get; set; }
+
 		public float x { get { return _x; } set { _x = value; } }
 		public float y { get { return _y; } set { _y = value; } }
 

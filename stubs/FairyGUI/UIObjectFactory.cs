@@ -41,5 +41,19 @@ namespace FairyGUI
 				default: return new GComponent();
 			}
 		}
+
+		public static GObject NewObject(ObjectType type)
+		{
+			switch (type)
+			{
+				case ObjectType.Image: return new GImage();
+				case ObjectType.Graph: return new GGraph();
+				case ObjectType.Text: return new GTextField();
+				case ObjectType.RichText: return new GRichTextField();
+				case ObjectType.Loader: return new GLoader();
+				case ObjectType.List: return new GList();
+				default: return new GComponent();
+			}
+		}
 	}
 }

@@ -34,6 +34,7 @@ namespace CommonUI
 			UIObjectFactory.SetPackageItemExtension(StarGradeNode.URL, typeof(StarGradeNode));
 			UIObjectFactory.SetPackageItemExtension(PackageStarRangeNode.URL, typeof(PackageStarRangeNode));
 			UIObjectFactory.SetPackageItemExtension(SpeedUpPropsIconNode.URL, typeof(SpeedUpPropsIconNode));
+			UIObjectFactory.SetPackageItemExtension(ObjectIconNode2.URL, typeof(ObjectIconNode2));
 		}
 	}
 }

@@ -6,7 +6,7 @@ namespace CommonUI
 	/// <summary>
 	/// The icon of a speed-up prop, drawn from its object config.
 	/// </summary>
-	public class SpeedUpPropsIconNode : GComponent
+	public class SpeedUpPropsIconNode : GLabel
 	{
 		public GLoader icon;
 		public const string URL = "ui://qplaitbvspic1";

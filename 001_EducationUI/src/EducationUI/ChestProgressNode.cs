@@ -204,7 +204,7 @@ namespace EducationUI
 
 		private void ChestBtnEvent()
 		{
-			PopupManager.Instance.ShowWindow<OrderChestWindow>();
+			PopupManager.Instance.ShowWindow<OrdersChestWindow>();
 		}
 
 		private void SpeedUpPropsInfoBtnEvent()

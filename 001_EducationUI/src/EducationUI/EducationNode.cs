@@ -22,9 +22,9 @@ namespace EducationUI
 
 		public Controller page;
 		public StatusNode statusNode;
-		public GComponent tradeNode;
+		public TradeNode tradeNode;
 		public GComponent weaponNode;
-		public GComponent entryComboxBox;
+		public EntryComboBox entryComboxBox;
 		public GButton dailyRewardBtn;
 		public GTextField confirmLabel;
 
@@ -103,6 +103,23 @@ namespace EducationUI
 			DOTween.Kill(gold);
 			gold.scale = Vector2.one;
 			DOTween.Sequence().Append(gold.TweenScale(new Vector2(1.2f, 1.2f), 0.1f)).Append(gold.TweenScale(Vector2.one, 0.1f)).SetTarget(gold);
+		}
+
+		/// <summary>
+		/// Count icons of the object fly, one after another, from one point of the screen to
+		/// another, and are gone.
+		/// </summary>
+		public void TradeRewardAnimation(Vector2 from, Vector2 to, ObjectData objectData, int count)
+		{
+			for (int i = 0; i < count; i++)
+			{
+				GLoader icon = new GLoader();
+				icon.url = objectData.Url;
+				icon.xy = from;
+				icon.touchable = false;
+				AddChild(icon);
+				DOTween.Sequence().AppendInterval(i * 0.05f).Append(icon.TweenMove(to, 0.5f)).OnComplete(() => icon.Dispose());
+			}
 		}
 
 		/// <summary>
@@ -187,9 +204,9 @@ namespace EducationUI
 
 			page = GetController("page");
 			statusNode = (StatusNode)GetChild("statusNode");
-			tradeNode = (GComponent)GetChild("trade");
+			tradeNode = (TradeNode)GetChild("trade");
 			weaponNode = (GComponent)GetChild("weapon");
-			entryComboxBox = (GComponent)GetChild("entryComboxBox");
+			entryComboxBox = (EntryComboBox)GetChild("entryComboxBox");
 			dailyRewardBtn = (GButton)GetChild("dailyRewardBtn");
 			confirmLabel = (GTextField)GetChild("confirmLabel");
 		}

@@ -11,8 +11,18 @@ namespace EducationUI
 		public static void BindAll()
 		{
 			UIObjectFactory.SetPackageItemExtension(BuyPropButton.URL, typeof(BuyPropButton));
+			UIObjectFactory.SetPackageItemExtension(ChestProgressNode.URL, typeof(ChestProgressNode));
+			UIObjectFactory.SetPackageItemExtension(ComplexItemNode.URL, typeof(ComplexItemNode));
 			UIObjectFactory.SetPackageItemExtension(EducationNode.URL, typeof(EducationNode));
+			UIObjectFactory.SetPackageItemExtension(EntryComboBox.URL, typeof(EntryComboBox));
+			UIObjectFactory.SetPackageItemExtension(EntryContentNode.URL, typeof(EntryContentNode));
+			UIObjectFactory.SetPackageItemExtension(ExchangeTradeRefreshTimeNode.URL, typeof(ExchangeTradeRefreshTimeNode));
 			UIObjectFactory.SetPackageItemExtension(ExpProgressNode.URL, typeof(ExpProgressNode));
+			UIObjectFactory.SetPackageItemExtension(FastSpeedUpPropListNode.URL, typeof(FastSpeedUpPropListNode));
+			UIObjectFactory.SetPackageItemExtension(FastSpeedUpPropsBtn.URL, typeof(FastSpeedUpPropsBtn));
+			UIObjectFactory.SetPackageItemExtension(FuseBtn.URL, typeof(FuseBtn));
+			UIObjectFactory.SetPackageItemExtension(FuseCellNode.URL, typeof(FuseCellNode));
+			UIObjectFactory.SetPackageItemExtension(FuseNeedCellNode.URL, typeof(FuseNeedCellNode));
 			UIObjectFactory.SetPackageItemExtension(IdleOreNode.URL, typeof(IdleOreNode));
 			UIObjectFactory.SetPackageItemExtension(listBg.URL, typeof(listBg));
 			UIObjectFactory.SetPackageItemExtension(LoginFbButton.URL, typeof(LoginFbButton));
@@ -28,7 +38,12 @@ namespace EducationUI
 			UIObjectFactory.SetPackageItemExtension(MantoUnlockedNode.URL, typeof(MantoUnlockedNode));
 			UIObjectFactory.SetPackageItemExtension(MantoUnlockingNode.URL, typeof(MantoUnlockingNode));
 			UIObjectFactory.SetPackageItemExtension(MinerProgressNode.URL, typeof(MinerProgressNode));
+			UIObjectFactory.SetPackageItemExtension(OrderCellNode.URL, typeof(OrderCellNode));
+			UIObjectFactory.SetPackageItemExtension(OrderCellSpeedLabel.URL, typeof(OrderCellSpeedLabel));
+			UIObjectFactory.SetPackageItemExtension(OrderChestBtn.URL, typeof(OrderChestBtn));
 			UIObjectFactory.SetPackageItemExtension(OrderCompleteCountSelectedBtn.URL, typeof(OrderCompleteCountSelectedBtn));
+			UIObjectFactory.SetPackageItemExtension(OrderCompleteCountSelectedNode.URL, typeof(OrderCompleteCountSelectedNode));
+			UIObjectFactory.SetPackageItemExtension(OrderRequestItem.URL, typeof(OrderRequestItem));
 			UIObjectFactory.SetPackageItemExtension(PropInfoNode.URL, typeof(PropInfoNode));
 			UIObjectFactory.SetPackageItemExtension(PropsChangeCellNode.URL, typeof(PropsChangeCellNode));
 			UIObjectFactory.SetPackageItemExtension(PropSelecteNode.URL, typeof(PropSelecteNode));
@@ -37,6 +52,11 @@ namespace EducationUI
 			UIObjectFactory.SetPackageItemExtension(ResourceNode.URL, typeof(ResourceNode));
 			UIObjectFactory.SetPackageItemExtension(SearchBar.URL, typeof(SearchBar));
 			UIObjectFactory.SetPackageItemExtension(StatusNode.URL, typeof(StatusNode));
+			UIObjectFactory.SetPackageItemExtension(TimeLabelNode.URL, typeof(TimeLabelNode));
+			UIObjectFactory.SetPackageItemExtension(TradeCellNode.URL, typeof(TradeCellNode));
+			UIObjectFactory.SetPackageItemExtension(TradeConfirmButton.URL, typeof(TradeConfirmButton));
+			UIObjectFactory.SetPackageItemExtension(TradeNode.URL, typeof(TradeNode));
+			UIObjectFactory.SetPackageItemExtension(UserAvatarNode.URL, typeof(UserAvatarNode));
 			UIObjectFactory.SetPackageItemExtension(WeaponInfoNode.URL, typeof(WeaponInfoNode));
 			UIObjectFactory.SetPackageItemExtension(WeaponShopBtn.URL, typeof(WeaponShopBtn));
 			UIObjectFactory.SetPackageItemExtension(WeaponTab.URL, typeof(WeaponTab));

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using CommonUI;
 using FairyGUI;
 using FairyGUI.Utils;
-using FairyGUIExt;
 using GameHTTP;
 using GameLib;
 using GameLib.NotificationCenter;

@@ -239,11 +239,11 @@ namespace EducationUI
 
 		private void ReloadUnlockSlotData()
 		{
-			// Picks the first slot still in Default status, which the full-slots prompt offers to
+			// Picks the first slot still in Locked status, which the full-slots prompt offers to
 			// unlock. The field is null when no such slot exists.
 			foreach (FuseSlotData data in _slotList)
 			{
-				if (data.Status == FuseSlotStatus.Default)
+				if (data.Status == FuseSlotStatus.Locked)
 				{
 					_fuseSlotData = data;
 					break;
@@ -265,7 +265,7 @@ namespace EducationUI
 			if (code != ServerErrorCode.NO_ERROR)
 			{
 				NotificationCenter.Default.Post("GuideStepInTouchFuseButtonNotification");
-				// The slot prompt offers unlocking when a Default slot exists, and otherwise
+				// The slot prompt offers unlocking when a Locked slot exists, and otherwise
 				// suggests speeding up or buying slots.
 				if (code == ServerErrorCode.FUSESlOT_INSUFFICIENT)
 				{

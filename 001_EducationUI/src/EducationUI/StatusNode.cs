@@ -12,6 +12,7 @@ namespace EducationUI
 		private int _level;
 
 		public GTextField userName;
+		public UserAvatarNode userAvatar;
 		public ExpProgressNode expNode;
 		public ResourceNode gold;
 		public ResourceNode dollar;
@@ -67,6 +68,7 @@ namespace EducationUI
 			base.ConstructFromXML(xml);
 
 			userName = (GTextField)GetChild("userName");
+			userAvatar = (UserAvatarNode)GetChild("userAvatar");
 			expNode = (ExpProgressNode)GetChild("expNode");
 			gold = (ResourceNode)GetChild("gold");
 			dollar = (ResourceNode)GetChild("dollar");

@@ -42,7 +42,7 @@ public class OrdersChestRewardCellNode : GComponent
 	{
 		var node = obj as CommonUI.ObjectIconNode2;
 		var config = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(_rewardList[index].Key);
-		int amount = _rewardList[index].Count;
+		long amount = _rewardList[index].Count;
 		node.reload(config, amount);
 	}
 

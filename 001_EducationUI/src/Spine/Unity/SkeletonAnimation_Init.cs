@@ -12,7 +12,7 @@ namespace Spine.Unity
 		/// The animation of the named skeleton, held by the given graph or, when it is null, by a
 		/// new graph that the caller adds to the tree. scale is the display scale of the skeleton.
 		/// </summary>
-		public static SkeletonAnimation getSkeletonAnimationGGraph(string name, float scale, GGraph graph)
+		public static SkeletonAnimation getSkeletonAnimationGGraph(string name, float scale, GGraph graph = null)
 		{
 			GameObject go = new GameObject(name);
 			SkeletonAnimation skeletonAnimation = go.AddComponent<SkeletonAnimation>();

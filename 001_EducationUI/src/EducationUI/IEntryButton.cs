@@ -1,0 +1,7 @@
+namespace EducationUI
+{
+	public interface IEntryButton
+	{
+		void Reload(EntryComboBox comboBox);
+	}
+}

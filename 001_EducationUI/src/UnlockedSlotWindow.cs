@@ -1,0 +1,19 @@
+using CommonUI;
+
+/// <summary>
+/// The tip that every fuse slot is busy, in the common alert: its title and text. Given the first
+/// slot still locked, it is the slot the tip offers to unlock.
+/// </summary>
+public class UnlockedSlotWindow : SimpleAlertWindow
+{
+	public readonly FuseSlotData SlotData;
+
+	public UnlockedSlotWindow(FuseSlotData slotData, string subTitle, string title) : base(subTitle, title)
+	{
+		SlotData = slotData;
+	}
+
+	public UnlockedSlotWindow(string subTitle, string title) : this(null, subTitle, title)
+	{
+	}
+}

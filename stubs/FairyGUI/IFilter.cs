@@ -1,0 +1,7 @@
+// Stand-in for FairyGUI.IFilter: a filter an object is drawn through.
+namespace FairyGUI
+{
+	public interface IFilter
+	{
+	}
+}
