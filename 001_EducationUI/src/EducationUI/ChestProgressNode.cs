@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using FairyGUI;
 using FairyGUI.Utils;
-using GameLib;
 using GameLib.NotificationCenter;
 using Object = System.Object;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DG.Tweening;
 using FairyGUI;
-using GameLib;
 using GameLib.NotificationCenter;
 using UnityEngine;
 

@@ -1,8 +1,5 @@
-using System;
-using System.Collections.Generic;
 using FairyGUI;
 using FairyGUI.Utils;
-using GameLib;
 using Object = System.Object;
 
 namespace EducationUI

@@ -1,13 +1,10 @@
 using System;
-using System.Collections.Generic;
 using CommonUI;
 using FairyGUI;
 using FairyGUI.Utils;
 using GameHTTP;
-using GameLib;
 using GameLib.NotificationCenter;
 using Object = System.Object;
-using Spine.Unity;
 
 namespace EducationUI
 {

@@ -1,10 +1,7 @@
-using System;
 using System.Collections.Generic;
 using FairyGUI;
 using FairyGUI.Utils;
-using GameLib;
 using GameLib.NotificationCenter;
-using Object = System.Object;
 using GameHTTP;
 using Spine.Unity;
 using Spine;

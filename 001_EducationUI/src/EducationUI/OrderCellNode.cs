@@ -1,9 +1,6 @@
 using FairyGUI;
 using FairyGUI.Utils;
 using Spine.Unity;
-using System;
-using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using GameLib.NotificationCenter;
 using GameHTTP;
 using DG.Tweening;

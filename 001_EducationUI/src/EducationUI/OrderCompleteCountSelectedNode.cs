@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using FairyGUI;
 using FairyGUI.Utils;
 using GameLib.NotificationCenter;

@@ -1,7 +1,5 @@
 using FairyGUI;
 using FairyGUI.Utils;
-using UnityEngine;
-using DG.Tweening;
 
 namespace OrderChestUI
 {

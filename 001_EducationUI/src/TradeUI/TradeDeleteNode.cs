@@ -1,4 +1,3 @@
-using System;
 using FairyGUI;
 using System.Collections.Generic;
 using GameLib.NotificationCenter;

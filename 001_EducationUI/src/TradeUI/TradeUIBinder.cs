@@ -1,6 +1,5 @@
 namespace TradeUI
 {
-    using EducationUI;
     using FairyGUI;
 
     public class TradeUIBinder
