@@ -85,10 +85,12 @@ public static class GameSetting
 		GameCreditsUI.GameCreditsUIBinder.BindAll();
 		FAQUI.FAQUIBinder.BindAll();
 		LeagueRankUI.LeagueRankUIBinder.BindAll();
+		TradeUI.TradeUIBinder.BindAll();
 		FreeRewardsUI.FreeRewardsUIBinder.BindAll();
 		DailyUI.DailyUIBinder.BindAll();
 		InviteRewardUI.InviteRewardUIBinder.BindAll();
 		ShareUI.ShareUIBinder.BindAll();
+		OrderChestUI.OrderChestUIBinder.BindAll();
 		GetCowboyUI.GetCowboyUIBinder.BindAll();
 
 		Common.PropertyTestLog("Profile FairyGUI Binder ");

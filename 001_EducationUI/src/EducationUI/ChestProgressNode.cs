@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using FairyGUI;
 using FairyGUI.Utils;
-using GameLib;
 using GameLib.NotificationCenter;
 using Object = System.Object;
 
@@ -204,7 +203,7 @@ namespace EducationUI
 
 		private void ChestBtnEvent()
 		{
-			PopupManager.Instance.ShowWindow<OrderChestWindow>();
+			PopupManager.Instance.ShowWindow<OrdersChestWindow>();
 		}
 
 		private void SpeedUpPropsInfoBtnEvent()
