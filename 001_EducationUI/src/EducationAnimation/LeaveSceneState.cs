@@ -1,6 +1,7 @@
 using UnityEngine;
 using DG.Tweening;
 using FairyGUI;
+using Spine.Unity;
 
 namespace EducationAnimation
 {
@@ -50,8 +51,8 @@ namespace EducationAnimation
 
         public override bool IsValidNextState(State nextState)
         {
-            // Idle is the only allowed next state, yet Update can also enter the guide state.
-            return nextState.type == StateTypeNpcIdle;
+            // Update hands over to idle, or to the guide state while a guide runs.
+            return nextState.type == StateTypeNpcIdle || nextState.type == StateTypeNpcGuide;
         }
 
         private float _currentDelay;

@@ -1,7 +1,4 @@
 using GameLib.NotificationCenter;
-using UnityEngine;
-using DG.Tweening;
-using FairyGUI;
 
 namespace EducationAnimation
 {

@@ -1,5 +1,4 @@
-using UnityEngine;
-using Spine;
+using Spine.Unity;
 
 namespace EducationAnimation
 {

@@ -1,7 +1,5 @@
-using DG.Tweening;
-using Spine;
+using Spine.Unity;
 using UnityEngine;
-using Event = Spine.Event;
 
 namespace EducationAnimation
 {

@@ -1,8 +1,3 @@
-using GameLib.NotificationCenter;
-using UnityEngine;
-using DG.Tweening;
-using FairyGUI;
-
 namespace EducationAnimation
 {
     /// <summary>

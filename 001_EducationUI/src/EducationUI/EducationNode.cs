@@ -1,7 +1,10 @@
+using System.Collections.Generic;
 using DG.Tweening;
+using EducationAnimation;
 using FairyGUI;
 using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
+using Spine.Unity;
 using UnityEngine;
 
 namespace EducationUI
@@ -27,6 +30,15 @@ namespace EducationUI
 		public EntryComboBox entryComboxBox;
 		public GButton dailyRewardBtn;
 		public GTextField confirmLabel;
+		public NpcButton npcButton;
+		public GGraph flash;
+		public GObject mantoAlertNode;
+
+		/// <summary>
+		/// The guide character: idle on the screen, its guide state while a guide runs, off and
+		/// back in on a tab change.
+		/// </summary>
+		private HumanData _npc;
 
 		/// <summary>
 		/// A manto's unlock animation is playing.
@@ -52,6 +64,7 @@ namespace EducationUI
 			{
 				educationNode = null;
 			}
+			_npc.Stop();
 			base.Dispose();
 		}
 
@@ -61,6 +74,30 @@ namespace EducationUI
 			confirmLabel.visible = false;
 			page.onChanged.Add(PageChangedEvent);
 			ShowPage();
+
+			_npc = new HumanData();
+			SkeletonAnimation sa = SkeletonAnimation_Init.getSkeletonAnimationGGraph("npc", 1f, npcButton.graph);
+			_npc.AddState(AnimateState.StateTypeNpcIdle, new NpcIdleState { sa = sa, machine = _npc });
+			_npc.AddState(AnimateState.StateTypeNpcGuide, new NpcGuideState { sa = sa, machine = _npc });
+			_npc.AddState(AnimateState.StateTypeLeaveScene, new LeaveSceneState { sa = sa, machine = _npc });
+			_npc.AddTrigger("tabChange", new TabChangeTrigger { machine = _npc });
+			_npc.AddTrigger("levelUp", new LevelUpTrigger());
+			_npc.AddTrigger("pvpVictory", new PVPVictoryTrigger());
+			_npc.Enter(AnimateState.StateTypeNpcIdle);
+		}
+
+		/// <summary>
+		/// The character goes to its guide state when a guide starts and back to idle when it ends.
+		/// </summary>
+		protected override void OnUpdate()
+		{
+			base.OnUpdate();
+			bool isGuiding = DataHandler<GuideDataHandler>.Instance.IsGuiding;
+			if (_npc.currentState.type == (isGuiding ? AnimateState.StateTypeNpcIdle : AnimateState.StateTypeNpcGuide))
+			{
+				_npc.Enter(isGuiding ? AnimateState.StateTypeNpcGuide : AnimateState.StateTypeNpcIdle);
+			}
+			_npc.Update(Time.deltaTime);
 		}
 
 		private void PageChangedEvent()
@@ -152,21 +189,39 @@ namespace EducationUI
 		}
 
 		/// <summary>
-		/// The main screen's part of a manto's unlock: its animations are not in the build yet.
+		/// The main screen's part of a manto's unlock blast: the manto page shakes and settles.
 		/// </summary>
 		public void UnlockMantoAnimation()
 		{
-		}
-
-		public void GlobalFlashAnimation()
-		{
+			GObject manto = GetChild("manto");
+			DOTween.Kill(manto, true);
+			Sequence sequence = DOTween.Sequence().SetTarget(manto);
+			for (int i = 0; i < 4; i++)
+			{
+				sequence.Append(manto.TweenMoveY(manto.y + (i % 2 == 0 ? 10f : -10f), 0.05f));
+			}
+			sequence.Append(manto.TweenMoveY(manto.y, 0.05f));
 		}
 
 		/// <summary>
-		/// The mark that a manto wants the player's attention: not on this screen yet.
+		/// A white flash over the whole screen that fades out.
+		/// </summary>
+		public void GlobalFlashAnimation()
+		{
+			DOTween.Kill(flash);
+			flash.alpha = 1f;
+			flash.visible = true;
+			flash.TweenFade(0f, 0.5f).OnComplete(() => flash.visible = false);
+		}
+
+		/// <summary>
+		/// The mark that a manto wants the player's attention shows while a shaft is unlocked and
+		/// waits to be activated.
 		/// </summary>
 		public void RefreshMantoAlertNode()
 		{
+			List<MantoData> mantoDatas = DataHandler<MantoDataHandler>.Instance.ShowMantoDatas;
+			mantoAlertNode.visible = mantoDatas.Exists(x => x.Status == MantoStatus.Unlocked);
 		}
 
 		/// <summary>
@@ -209,6 +264,9 @@ namespace EducationUI
 			entryComboxBox = (EntryComboBox)GetChild("entryComboxBox");
 			dailyRewardBtn = (GButton)GetChild("dailyRewardBtn");
 			confirmLabel = (GTextField)GetChild("confirmLabel");
+			npcButton = (NpcButton)GetChild("npcButton");
+			flash = (GGraph)GetChild("flash");
+			mantoAlertNode = GetChild("mantoAlertNode");
 		}
 	}
 }

@@ -40,6 +40,7 @@ namespace EducationUI
 			UIObjectFactory.SetPackageItemExtension(MantoUnlockedNode.URL, typeof(MantoUnlockedNode));
 			UIObjectFactory.SetPackageItemExtension(MantoUnlockingNode.URL, typeof(MantoUnlockingNode));
 			UIObjectFactory.SetPackageItemExtension(MinerProgressNode.URL, typeof(MinerProgressNode));
+			UIObjectFactory.SetPackageItemExtension(NpcButton.URL, typeof(NpcButton));
 			UIObjectFactory.SetPackageItemExtension(OrderCellNode.URL, typeof(OrderCellNode));
 			UIObjectFactory.SetPackageItemExtension(OrderCellSpeedLabel.URL, typeof(OrderCellSpeedLabel));
 			UIObjectFactory.SetPackageItemExtension(OrderChestBtn.URL, typeof(OrderChestBtn));
