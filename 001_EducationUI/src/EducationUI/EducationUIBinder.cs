@@ -14,6 +14,7 @@ namespace EducationUI
 			UIObjectFactory.SetPackageItemExtension(ChestProgressNode.URL, typeof(ChestProgressNode));
 			UIObjectFactory.SetPackageItemExtension(ComplexItemNode.URL, typeof(ComplexItemNode));
 			UIObjectFactory.SetPackageItemExtension(EducationNode.URL, typeof(EducationNode));
+			UIObjectFactory.SetPackageItemExtension(EffectPoolNode.URL, typeof(EffectPoolNode));
 			UIObjectFactory.SetPackageItemExtension(EntryComboBox.URL, typeof(EntryComboBox));
 			UIObjectFactory.SetPackageItemExtension(EntryContentNode.URL, typeof(EntryContentNode));
 			UIObjectFactory.SetPackageItemExtension(ExchangeTradeRefreshTimeNode.URL, typeof(ExchangeTradeRefreshTimeNode));
@@ -41,6 +42,7 @@ namespace EducationUI
 			UIObjectFactory.SetPackageItemExtension(MantoUnlockingNode.URL, typeof(MantoUnlockingNode));
 			UIObjectFactory.SetPackageItemExtension(MinerProgressNode.URL, typeof(MinerProgressNode));
 			UIObjectFactory.SetPackageItemExtension(NpcButton.URL, typeof(NpcButton));
+			UIObjectFactory.SetPackageItemExtension(ObjectLocusNode.URL, typeof(ObjectLocusNode));
 			UIObjectFactory.SetPackageItemExtension(OrderCellNode.URL, typeof(OrderCellNode));
 			UIObjectFactory.SetPackageItemExtension(OrderCellSpeedLabel.URL, typeof(OrderCellSpeedLabel));
 			UIObjectFactory.SetPackageItemExtension(OrderChestBtn.URL, typeof(OrderChestBtn));

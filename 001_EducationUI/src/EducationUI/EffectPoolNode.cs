@@ -1,6 +1,6 @@
 using FairyGUI;
 using FairyGUI.Utils;
-using UnityEngine;
+using Spine.Unity;
 
 namespace EducationUI
 {

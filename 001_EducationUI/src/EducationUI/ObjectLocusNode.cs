@@ -1,5 +1,6 @@
 using FairyGUI;
 using FairyGUI.Utils;
+using Spine.Unity;
 using UnityEngine;
 
 namespace EducationUI
