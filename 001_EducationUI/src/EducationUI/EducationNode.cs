@@ -189,10 +189,12 @@ namespace EducationUI
 		}
 
 		/// <summary>
-		/// The main screen's part of a manto's unlock blast: the manto page shakes and settles.
+		/// The main screen's part of a manto's unlock blast: the manto page shakes and settles, and
+		/// the alert mark no longer counts the shaft activated.
 		/// </summary>
 		public void UnlockMantoAnimation()
 		{
+			RefreshMantoAlertNode();
 			GObject manto = GetChild("manto");
 			DOTween.Kill(manto, true);
 			Sequence sequence = DOTween.Sequence().SetTarget(manto);

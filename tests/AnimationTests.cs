@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using EducationUI;
+using FairyGUI;
+using GameHTTP;
+using GameServer;
+using Xunit;
+
+/// <summary>
+/// The main screen's animations: the guide character that idles, follows the guide and leaves on a
+/// tab change, and the screen's part of a shaft's unlock.
+/// </summary>
+public class AnimationTests : IDisposable
+{
+	/// <summary>
+	/// Starts the game with the test player, whose shaft 2 is in that status and who has completed
+	/// the guides given.
+	/// </summary>
+	static EducationNode Start(MantoStatus shaftTwo, params int[] completed)
+	{
+		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		Server.Instance.PlayerTable("manto").dictionaryValue("main").dictionaryValue("2")["status"] = (long)shaftTwo;
+		DataHandler<UserDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("user"));
+		var main = new Dictionary<string, object>();
+		foreach (int id in completed)
+			main[id.ToString()] = true;
+		DataHandler<GuideDataHandler>.Instance.SetSyncData(new Dictionary<string, object> { { "main", main } });
+		Engine.Boot(typeof(CommonConfig).Assembly);
+		PopupManager.Instance.ReloadLoadingScene();
+		Engine.Tick(0.2f);
+		return EducationNode.educationNode;
+	}
+
+	public void Dispose()
+	{
+		GRoot.inst.RemoveChildren(0, -1, true);
+		WebSocketManager.Instance.Clean();
+		typeof(SingletonData<WebSocketManager>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+	}
+
+	/// <summary>
+	/// The line the character says when tapped, or null when the tap brings none.
+	/// </summary>
+	static string Tap(NpcButton npc)
+	{
+		npc.onClick.Call();
+		return npc.sayPopUpsNode.visible ? ((CommonUI.SayPopUpsNode)npc.sayPopUpsNode).titleLabel.text : null;
+	}
+
+	[Fact]
+	public void TheCharacterHoldsItsGuidePoseWhileAGuideRunsAndIdlesAgainAfter()
+	{
+		NpcButton npc = Start(MantoStatus.Locked).npcButton;
+		Assert.True(DataHandler<GuideDataHandler>.Instance.IsGuiding);
+		Engine.Tick(0.1f);
+		Assert.Null(Tap(npc));
+
+		// Guides 101 and 102 end on a touch each; 103 waits for the trade tab.
+		GlobalController.Instance.GuideLayer.onClick.Call();
+		GlobalController.Instance.GuideLayer.onClick.Call();
+		Assert.False(DataHandler<GuideDataHandler>.Instance.IsGuiding);
+		Engine.Tick(0.1f);
+		Assert.Equal("Yes, my lord.", Tap(npc));
+	}
+
+	[Fact]
+	public void OnATabChangeTheCharacterSlidesOffThatWayAndComesBackToTheMiddle()
+	{
+		EducationNode main = Start(MantoStatus.Locked, 101, 102, 103, 201);
+		NpcButton npc = main.npcButton;
+		Engine.Tick(0.1f);
+
+		main.page.selectedPage = "trade";
+		Engine.Tick(1f);
+		Assert.Equal(-2 * GRoot.inst.width, npc.x, 1);
+		Assert.Null(Tap(npc));
+
+		// After the pause it is back in the middle for its entrance, then idles.
+		Engine.Tick(0.5f);
+		Assert.Equal((GRoot.inst.width - npc.actualWidth) / 2f, npc.x, 1);
+		Engine.Tick(1.1f);
+		Assert.Equal("Yes, my lord.", Tap(npc));
+	}
+
+	[Fact]
+	public void AShaftDoneUnlockingShowsTheAlertMarkAndItsBlastFlashesTheScreenAndClearsIt()
+	{
+		EducationNode main = Start(MantoStatus.Unlocking);
+		MantoCellNode cell = ((MantoNode)main.GetChild("manto")).GetMantoCellNode(2);
+		Engine.Tick(1f);
+		Assert.False(main.mantoAlertNode.visible);
+
+		DataHandler<MantoDataHandler>.Instance.GetCacheData(2).ReloadData(new Dictionary<string, object> { { "status", (long)MantoStatus.Unlocked } });
+		Engine.Tick(1f);
+		Assert.True(main.mantoAlertNode.visible);
+
+		cell.unlockedNode.onClick.Call();
+		Engine.Tick(0.7f);
+		Assert.True(main.flash.visible);
+		Assert.False(main.mantoAlertNode.visible);
+		// The blast ends, with the screen on the stage.
+		Engine.Tick(2f);
+		Assert.False(main.flash.visible);
+	}
+}
