@@ -1,5 +1,4 @@
 using DG.Tweening;
-using UnityEngine;
 using EducationUI;
 using System.Collections.Generic;
 using CommonUI;

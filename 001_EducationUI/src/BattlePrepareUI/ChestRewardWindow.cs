@@ -1,4 +1,3 @@
-using EducationUI;
 using FairyGUI;
 
 namespace BattlePrepareUI

@@ -1,7 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
 using FairyGUI;
-using Spine.Unity;
 
 namespace EducationAnimation
 {

@@ -1,6 +1,5 @@
 using FairyGUI;
 using FairyGUI.Utils;
-using Spine.Unity;
 using UnityEngine;
 
 namespace EducationUI
