@@ -1,10 +1,7 @@
 using FairyGUI;
 using UnityEngine;
 using UsingCardUI;
-using DG.Tweening;
 using CommonUI;
-using EducationUI;
-using CardUI;
 using GameLib.NotificationCenter;
 
 /// <summary>
@@ -79,7 +76,7 @@ public class AlertConfirmWindow : PopupWindow<AlertConfirmNode>
 
     private void ConfirmBtnEvent()
     {
-        var code = DataHandler<ItemDataHandler>.Instance.WebUse(_itemData.Id, _mantoData.Id);
+        var code = DataHandler<ItemDataHandler>.Instance.WebUse(_itemData.Id, _mantoData.id);
         if (code != ServerErrorCode.NO_ERROR)
         {
             PopupManager.ProcessErrorCode(code);

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using UnityEngine;
 using GameLib.NotificationCenter;
 
-using Tables;
 
 using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
 using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;

@@ -1,7 +1,5 @@
-using UnityEngine;
 using GameLib.NotificationCenter;
 
-using Tables;
 
 using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
 using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;
@@ -62,7 +60,7 @@ public class CheckCanUnlockMantoTrigger : GuideTrigger
         ServerErrorCode error = ObjectDataHandler.Instance.CheckEnough(cost);
 
         if(error != ServerErrorCode.NO_ERROR) return;
-        if(data.Status != Manto.Status.OnGallows) return;
+        if(data.Status != MantoStatus.Locked) return;
 
         bool Condition1 = GuideDataHandler.Instance.GetGuideComplete(13);
         if(Condition1) return;

@@ -46,6 +46,14 @@ public class ForemanDataHandler : DataHandler<ForemanDataHandler>
 	}
 
 	/// <summary>
+	/// The foremen working on no manto.
+	/// </summary>
+	public List<ForemanData> GetFreeForemans()
+	{
+		return GetForemanList(x => x.MantoId == 0);
+	}
+
+	/// <summary>
 	/// The foremen that match.
 	/// </summary>
 	public List<ForemanData> GetForemanList(Predicate<ForemanData> match)

@@ -1,11 +1,7 @@
-using System.Collections.Generic;
 using FairyGUI;
 using GameLib.NotificationCenter;
 using ForemanUI;
 using ButtonUI;
-using UnityEngine;
-using Spine;
-using Spine.Unity;
 
 /// <summary>
 /// Manager-hiring panel; reports a newly hired foreman to the caller when hidden and nudges the
@@ -163,7 +159,7 @@ public class ForemanWindow : PopupWindow<ForemanNode>
 
 	private void GoToCowboyPackageWindowEvent()
 	{
-		SingletonData<PopupManager>.Instance.ShowWindow<CowboyWindow>();
+		SingletonData<PopupManager>.Instance.ShowWindow<CowboyPackageWindow>();
 	}
 
 	private void reloadHireBtnStatus()

@@ -74,6 +74,7 @@ public static class GameSetting
 		ButtonUI.ButtonUIBinder.BindAll();
         LoadingUI.LoadingUIBinder.BindAll();
 		EducationUI.EducationUIBinder.BindAll();
+		ForemanUI.ForemanUIBinder.BindAll();
 		TestUI.TestUIBinder.BindAll();
 		CowboyPackUI.CowboyPackUIBinder.BindAll();
 		EmailUI.EmailUIBinder.BindAll();
@@ -92,6 +93,7 @@ public static class GameSetting
 		ShareUI.ShareUIBinder.BindAll();
 		OrderChestUI.OrderChestUIBinder.BindAll();
 		GetCowboyUI.GetCowboyUIBinder.BindAll();
+		UsingCardUI.UsingCardUIBinder.BindAll();
 
 		Common.PropertyTestLog("Profile FairyGUI Binder ");
 

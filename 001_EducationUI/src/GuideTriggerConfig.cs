@@ -2,7 +2,8 @@ using System.Collections.Generic;
 
 /// <summary>
 /// What starts a guide: {name: the trigger's class, and what that trigger checks: tabName,
-/// resourceName, mantoId, stageId, cowboyPackageId, userLevel}.
+/// resourceName, mantoId, stageId, cowboyPackageId, userLevel, guideIds: the guides to complete first,
+/// oreCount}.
 /// </summary>
 public class GuideTriggerConfig
 {
@@ -20,6 +21,10 @@ public class GuideTriggerConfig
 
 	public int UserLevel { get; private set; }
 
+	public List<int> GuideIds { get; private set; }
+
+	public int OreCount { get; private set; }
+
 	public void ReloadConfig(Dictionary<string, object> config)
 	{
 		Name = config.stringValue("name");
@@ -29,5 +34,7 @@ public class GuideTriggerConfig
 		StageId = config.intValue("stageId");
 		CowboyPackageId = config.intValue("cowboyPackageId");
 		UserLevel = config.intValue("userLevel");
+		GuideIds = config.listValue("guideIds", new List<object>()).ConvertAll(x => x.toInt());
+		OreCount = config.intValue("oreCount");
 	}
 }

@@ -33,6 +33,19 @@ public class MantoData : IReloadData
 		get { return _data.intValue("unlockTime") - NTPManger.Instance.time; }
 	}
 
+	public int unlockCostId
+	{
+		get { return config.UnlockCostId; }
+	}
+
+	/// <summary>
+	/// The player's level has reached the manto's unlock level.
+	/// </summary>
+	public bool canUnlockByUserLevel
+	{
+		get { return DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("manto", id.toString()); }
+	}
+
 	public int GoldLine
 	{
 		get { return config.GoldLine; }

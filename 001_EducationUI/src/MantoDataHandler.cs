@@ -60,6 +60,14 @@ public class MantoDataHandler : DataHandler<MantoDataHandler>
 		get { return SortedMantoDatas().FindAll(x => x.Status == MantoStatus.Activate).Count; }
 	}
 
+	/// <summary>
+	/// The activated mantos, by id.
+	/// </summary>
+	public List<MantoData> ActivatedMantoDatas
+	{
+		get { return SortedMantoDatas().FindAll(x => x.Status == MantoStatus.Activate); }
+	}
+
 	public static float CollectInterval
 	{
 		get { return Instance._config.floatValue("collectInterval"); }
@@ -176,10 +184,31 @@ public class MantoDataHandler : DataHandler<MantoDataHandler>
 	}
 
 	/// <summary>
+	/// The locked manto of the lowest id, the next to unlock; null when none is locked.
+	/// </summary>
+	public MantoData GetLockedMantoData()
+	{
+		return SortedMantoDatas().Find(x => x.Status == MantoStatus.Locked);
+	}
+
+	/// <summary>
+	/// The activated manto of the lowest id that no foreman works on; null when each has one.
+	/// </summary>
+	public MantoData getFreeManto()
+	{
+		return ActivatedMantoDatas.Find(x => DataHandler<ForemanDataHandler>.Instance.GetForemanByMantoId(x.id) == null);
+	}
+
+	/// <summary>
 	/// The manto's data; null for an id not configured.
 	/// </summary>
 	public MantoData GetCacheData(int mantoId)
 	{
 		return _mantoDatas.objectValue(mantoId);
+	}
+
+	public MantoConfig GetCacheConfig(int mantoId)
+	{
+		return GetCacheData(mantoId).config;
 	}
 }

@@ -52,4 +52,15 @@ public class OreDataHandler : DataHandler<OreDataHandler>
 	{
 		return Ores.objectValue(oreId);
 	}
+
+	/// <summary>
+	/// All the ores' shown counts together.
+	/// </summary>
+	public long GetDisplayTotalCount()
+	{
+		long total = 0;
+		foreach (OreData data in Ores.Values)
+			total += data.count;
+		return total;
+	}
 }

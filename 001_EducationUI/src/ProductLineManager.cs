@@ -32,7 +32,3 @@ public enum ProductLineType
 /// </summary>
 public delegate void MantoDataCollectEvent(List<MantoAnimationData> mantoAniDatas,List<ProductAnimationData> productAniDatas,List<ObjectKeyCount> showProductLines,bool reachLimit,string storageType,bool automatic);
 
-/// <summary>
-/// Callback that takes the foreman whose idle gold animation plays.
-/// </summary>
-public delegate void MantoIdleGoldAniDelegate(ForemanData foremanData);

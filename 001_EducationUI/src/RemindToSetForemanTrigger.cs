@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using GameLib.NotificationCenter;
 using GameLib.MVC.Handler;
-using GameLib.Language;
 using FairyGUI;
-using Base;
 using EducationUI;
 
 public class RemindToSetForemanTrigger : GuideTrigger {

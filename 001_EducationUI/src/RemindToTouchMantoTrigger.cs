@@ -1,7 +1,5 @@
-using GameLib.Language;
 using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
-using EducationUI;
 
 /// <summary>
 /// Prompts unlocking the next mine while no activated mine has reached MantoId and its unlock is

@@ -48,7 +48,7 @@ public class SecondGuideOpenMantoTrigger : GuideTrigger
         var userLevel = DataHandler<UserDataHandler>.Instance.GameUserData.userLevel;
 
         // Takes the first order unlocked at exactly the user's level whose ore is not id 1.
-        var order = DataHandler<OrderDataHandler>.Instance.GetOrderDatas().Find(x => x.UnlockLevel == userLevel && x.OreId != 1);
+        var order = DataHandler<OrderDataHandler>.Instance.OrderDatas.Find(x => x.UnlockLevel == userLevel && x.OreId != 1);
         
         if(order == null)
             return;

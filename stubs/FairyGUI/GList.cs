@@ -12,6 +12,9 @@ namespace FairyGUI
 		public ListItemRenderer itemRenderer;
 		public ListItemProvider itemProvider;
 		public EventListener onClickItem;
+
+		// The item the last touch was on.
+		public GObject touchItem { get; private set; }
 		public int lineGap;
 		public int columnGap;
 		public int columnCount;
@@ -169,6 +172,7 @@ namespace FairyGUI
 		void OnClickItem(EventContext context)
 		{
 			_selectedIndex = GetChildIndex((GObject)context.sender);
+			touchItem = (GObject)context.sender;
 			onClickItem.Call(context.sender);
 		}
 	}

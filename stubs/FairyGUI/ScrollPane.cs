@@ -7,6 +7,9 @@ namespace FairyGUI
 	public class ScrollPane
 	{
 		readonly GComponent _owner;
+
+		// The pane a touch drags; nothing drags here.
+		public static ScrollPane draggingPane;
 		float _posX, _posY;
 
 		public EventListener onScroll;

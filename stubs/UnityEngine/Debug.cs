@@ -16,6 +16,11 @@ namespace UnityEngine
 			logger.Log(LogType.Log, string.Format(format, args));
 		}
 
+		public static void LogError(object message)
+		{
+			logger.Log(LogType.Error, message);
+		}
+
 		public static void LogWarningFormat(string format, params object[] args)
 		{
 			logger.Log(LogType.Warning, string.Format(format, args));

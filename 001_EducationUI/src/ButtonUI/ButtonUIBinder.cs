@@ -7,6 +7,7 @@ namespace ButtonUI
 		public static void BindAll()
 		{
 			UIObjectFactory.SetPackageItemExtension(AdBtn.URL, typeof(AdBtn));
+			UIObjectFactory.SetPackageItemExtension(OrangeButton9.URL, typeof(OrangeButton9));
 		}
 	}
 }

@@ -13,6 +13,7 @@ namespace CommonUI
 			UIObjectFactory.SetPackageItemExtension(AlertBuyPropNode.URL, typeof(AlertBuyPropNode));
 			UIObjectFactory.SetPackageItemExtension(AlertCancelButton.URL, typeof(AlertCancelButton));
 			UIObjectFactory.SetPackageItemExtension(AlertConfirmButton.URL, typeof(AlertConfirmButton));
+			UIObjectFactory.SetPackageItemExtension(AlertConfirmNode.URL, typeof(AlertConfirmNode));
 			UIObjectFactory.SetPackageItemExtension(AlertPopupWindow.URL, typeof(AlertPopupWindow));
 			UIObjectFactory.SetPackageItemExtension(AlertPopupWindow2.URL, typeof(AlertPopupWindow2));
 			UIObjectFactory.SetPackageItemExtension(BattleLockedNode.URL, typeof(BattleLockedNode));

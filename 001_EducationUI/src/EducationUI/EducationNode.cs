@@ -83,6 +83,14 @@ namespace EducationUI
 		}
 
 		/// <summary>
+		/// The page node of that tab ("manto", "trade", ...).
+		/// </summary>
+		public GObject GetChildByTabPage(string tabPage)
+		{
+			return GetChild(tabPage);
+		}
+
+		/// <summary>
 		/// Where the status bar's dollar counter stands on the stage, for rewards that fly to it.
 		/// </summary>
 		public static Vector2 dollarPos

@@ -1,7 +1,7 @@
 using FairyGUI;
 using FairyGUI.Utils;
 using DG.Tweening;
-using UnityEngine;
+using Spine.Unity;
 
 namespace EducationUI
 {
@@ -149,14 +149,14 @@ namespace EducationUI
                 return;
             }
             int count = _resourceData.Count;
-            int limit = _storageData.limit;
+            int limit = _storageData.Limit;
             if (count < limit)
             {
                 if (count < 10)
                 {
                     goldBoxNodeAnimeStatus = GoldBoxNodeAnimeStatus.Start;
                 }
-                else if (count > 10 && count < 20)
+                else if (count >= 10 && count < 20)
                 {
                     goldBoxNodeAnimeStatus = GoldBoxNodeAnimeStatus.Hold1;
                 }
@@ -182,14 +182,14 @@ namespace EducationUI
         void UpdateAnimation(object param)
         {
             int count = _resourceData.Count;
-            int limit = _storageData.limit;
+            int limit = _storageData.Limit;
             if (count < limit)
             {
                 if (count < 10)
                 {
                     goldBoxNodeAnimeStatus = GoldBoxNodeAnimeStatus.Start;
                 }
-                else if (count > 10 && count < 20)
+                else if (count >= 10 && count < 20)
                 {
                     goldBoxNodeAnimeStatus = GoldBoxNodeAnimeStatus.Hold1;
                 }

@@ -670,5 +670,12 @@ namespace EducationUI
                 this.Reload();
             }
         }
+
+        /// <summary>
+        /// The item card the cell is picked for, in the card's pick list (Mode "select").
+        /// </summary>
+        public ItemData ItemData { get; set; }
+
+        public string Mode { get; set; }
     }
 }

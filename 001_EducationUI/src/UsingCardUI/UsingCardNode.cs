@@ -1,8 +1,5 @@
 using FairyGUI;
 using UnityEngine;
-using Spine.Unity;
-using DG.Tweening;
-using Spine;
 using System.Collections.Generic;
 using EducationUI;
 
