@@ -87,6 +87,9 @@ namespace FairyGUI
 		{
 			_posY = Math.Max(0f, Math.Min(value, Math.Max(0f, contentHeight - viewHeight)));
 			onScroll.Call();
+			// An animated scroll ends at once here.
+			if (ani)
+				onScrollEnd.Call();
 		}
 
 		public void ScrollTop(bool ani = false)

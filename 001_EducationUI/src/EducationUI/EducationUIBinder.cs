@@ -30,6 +30,9 @@ namespace EducationUI
 			UIObjectFactory.SetPackageItemExtension(LoginFbButton.URL, typeof(LoginFbButton));
 			UIObjectFactory.SetPackageItemExtension(MantoActivateNode.URL, typeof(MantoActivateNode));
 			UIObjectFactory.SetPackageItemExtension(MantoBottomNode.URL, typeof(MantoBottomNode));
+			UIObjectFactory.SetPackageItemExtension(MantoGroundNode.URL, typeof(MantoGroundNode));
+			UIObjectFactory.SetPackageItemExtension(MantoTopBar.URL, typeof(MantoTopBar));
+			UIObjectFactory.SetPackageItemExtension(GoldBoxNode.URL, typeof(GoldBoxNode));
 			UIObjectFactory.SetPackageItemExtension(MantoCellNode.URL, typeof(MantoCellNode));
 			UIObjectFactory.SetPackageItemExtension(MantoForemanNode.URL, typeof(MantoForemanNode));
 			UIObjectFactory.SetPackageItemExtension(MantoListExtraNode.URL, typeof(MantoListExtraNode));
