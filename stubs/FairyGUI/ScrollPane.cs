@@ -7,6 +7,9 @@ namespace FairyGUI
 	public class ScrollPane
 	{
 		readonly GComponent _owner;
+
+		// The pane a touch drags; nothing drags here.
+		public static ScrollPane draggingPane;
 		float _posX, _posY;
 
 		public EventListener onScroll;
@@ -84,6 +87,9 @@ namespace FairyGUI
 		{
 			_posY = Math.Max(0f, Math.Min(value, Math.Max(0f, contentHeight - viewHeight)));
 			onScroll.Call();
+			// An animated scroll ends at once here.
+			if (ani)
+				onScrollEnd.Call();
 		}
 
 		public void ScrollTop(bool ani = false)
