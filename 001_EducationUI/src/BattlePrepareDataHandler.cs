@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using GameLib.NotificationCenter;
 
 /// <summary>
 /// The battle being prepared and what the player takes into each battle mode, the "battlePrepare"
@@ -52,6 +53,73 @@ public class BattlePrepareDataHandler : DataHandler<BattlePrepareDataHandler>
 	}
 
 	/// <summary>
+	/// The prop instance ids that the mode takes into battle, in the order they were taken.
+	/// </summary>
+	public List<int> GetCurrentPropInstanceIds(string modeType)
+	{
+		var ids = new List<int>();
+		List<object> props = _userData.dictionaryValue("main").dictionaryValue(modeType).listValue("props");
+		if (props != null)
+		{
+			foreach (object id in props)
+				ids.Add(id.toInt());
+		}
+		return ids;
+	}
+
+	public bool CheckContainsProp(int propInstanceId, string modeType)
+	{
+		return GetCurrentPropInstanceIds(modeType).Contains(propInstanceId);
+	}
+
+	/// <summary>
+	/// The mode takes the prop into battle. It takes one prop of a kind: a prop whose kind it
+	/// takes already is refused (false).
+	/// </summary>
+	public bool AddProp(int propInstanceId, string modeType, bool saveData)
+	{
+		PropInstanceData prop = DataHandler<PropDataHandler>.Instance.GetCacheData(propInstanceId);
+		foreach (int id in GetCurrentPropInstanceIds(modeType))
+		{
+			PropInstanceData carried = DataHandler<PropDataHandler>.Instance.GetCacheData(id);
+			if (carried != null && carried.configId == prop.configId)
+				return false;
+		}
+		GetModeProps(modeType).Add((long)propInstanceId);
+		if (saveData)
+			SaveUserData();
+		NotificationCenter.Default.Post("BattlePrepareAddPropNotification", null, propInstanceId);
+		return true;
+	}
+
+	public void RemoveProp(int propInstanceId, string modeType, bool saveData)
+	{
+		GetModeProps(modeType).RemoveAll(x => x.toInt() == propInstanceId);
+		if (saveData)
+			SaveUserData();
+		NotificationCenter.Default.Post("BattlePrepareRemovePropNotification", null, propInstanceId);
+	}
+
+	/// <summary>
+	/// The mode's list of props in the table, made where the table has none yet.
+	/// </summary>
+	private List<object> GetModeProps(string modeType)
+	{
+		if (_userData == null)
+			_userData = new Dictionary<string, object>();
+		Dictionary<string, object> main = _userData.dictionaryValue("main");
+		if (main == null)
+			_userData["main"] = main = new Dictionary<string, object>();
+		Dictionary<string, object> mode = main.dictionaryValue(modeType);
+		if (mode == null)
+			main[modeType] = mode = new Dictionary<string, object>();
+		List<object> props = mode.listValue("props");
+		if (props == null)
+			mode["props"] = props = new List<object>();
+		return props;
+	}
+
+	/// <summary>
 	/// The foremen of the team in use for the mode; empty when the mode has no team.
 	/// </summary>
 	public List<Dictionary<string, object>> GetCurrentForemanToUsingTeam(string modeType)
@@ -67,7 +135,8 @@ public class BattlePrepareDataHandler : DataHandler<BattlePrepareDataHandler>
 	}
 
 	/// <summary>
-	/// Every battle mode of the table takes each prop the player holds that it has not equipped yet.
+	/// Every battle mode of the table takes the props the player holds that it has room for and
+	/// whose kind it does not take yet.
 	/// </summary>
 	public void EquipPropInAllModeType()
 	{
@@ -75,16 +144,13 @@ public class BattlePrepareDataHandler : DataHandler<BattlePrepareDataHandler>
 		if (modes == null)
 			return;
 		PropInstanceData[] held = DataHandler<PropDataHandler>.Instance.GetInstanceDatas(x => true);
-		foreach (KeyValuePair<string, object> kvp in modes)
+		foreach (string modeType in new List<string>(modes.Keys))
 		{
-			Dictionary<string, object> mode = kvp.Value.toDictionary();
-			List<object> props = mode.listValue("props", new List<object>());
 			foreach (PropInstanceData prop in held)
 			{
-				if (!props.Exists(x => x.toInt() == prop.id))
-					props.Add((long)prop.id);
+				if (CheckPropCount(modeType) && !CheckContainsProp(prop.id, modeType))
+					AddProp(prop.id, modeType, false);
 			}
-			mode["props"] = props;
 		}
 		SaveUserData();
 	}

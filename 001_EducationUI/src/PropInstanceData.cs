@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// A prop the player holds, a record of the "prop" table: {id, configId, ...}.
+/// A prop the player holds, a record of the "prop" table: {id, configId, current: {modeType: count}}.
 /// </summary>
 public class PropInstanceData : IReloadData
 {
@@ -28,5 +28,13 @@ public class PropInstanceData : IReloadData
 		Data.addEntriesFromDictionary(data);
 		id = Data.intValue("id");
 		configId = Data.intValue("configId");
+	}
+
+	/// <summary>
+	/// How many of the prop the player has for battles of the mode.
+	/// </summary>
+	public int GetModeTypeCurrent(string modeType)
+	{
+		return Data.dictionaryValue("current").intValue(modeType);
 	}
 }

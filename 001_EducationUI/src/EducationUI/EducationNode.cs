@@ -23,7 +23,9 @@ namespace EducationUI
 		public Controller page;
 		public StatusNode statusNode;
 		public TradeNode tradeNode;
-		public GComponent weaponNode;
+		public WeaponNode weaponNode;
+		public SubTopBar subTopBar;
+		public GroundNode groundNode;
 		public EntryComboBox entryComboxBox;
 		public GButton dailyRewardBtn;
 		public GTextField confirmLabel;
@@ -80,6 +82,7 @@ namespace EducationUI
 					currentList = (GList)pageNode.GetChild("list");
 				}
 			}
+			subTopBar.visible = groundNode.visible = page.selectedPage == "weapon";
 		}
 
 		/// <summary>
@@ -183,6 +186,8 @@ namespace EducationUI
 		public void GotoWeaponPropShop()
 		{
 			page.selectedPage = "weapon";
+			subTopBar.weaponBar.status.selectedPage = "prop";
+			weaponNode.Tab = WeaponNodeTab.Prop;
 		}
 
 		/// <summary>
@@ -191,6 +196,22 @@ namespace EducationUI
 		public void GotoWeaponShopWeaponEvent()
 		{
 			page.selectedPage = "weapon";
+			subTopBar.weaponBar.status.selectedPage = "weapon";
+			subTopBar.weaponBar.weaponTab.skillType.selectedPage = "weapon";
+			weaponNode.Tab = WeaponNodeTab.Weapon;
+		}
+
+		/// <summary>
+		/// The icon of what was bought rises from where it was bought and fades.
+		/// </summary>
+		public void BuyObjectAnimation(GObject from, ObjectData objectData)
+		{
+			GLoader icon = new GLoader();
+			icon.url = objectData.Url;
+			icon.xy = from.parent.LocalToRoot(from.xy, GRoot.inst);
+			icon.touchable = false;
+			AddChild(icon);
+			DOTween.Sequence().Append(icon.TweenMoveY(icon.y - 150f, 0.5f)).Join(icon.TweenFade(0f, 0.5f)).OnComplete(() => icon.Dispose());
 		}
 
 		public static EducationNode CreateInstance()
@@ -205,7 +226,9 @@ namespace EducationUI
 			page = GetController("page");
 			statusNode = (StatusNode)GetChild("statusNode");
 			tradeNode = (TradeNode)GetChild("trade");
-			weaponNode = (GComponent)GetChild("weapon");
+			weaponNode = (WeaponNode)GetChild("weapon");
+			subTopBar = (SubTopBar)GetChild("subTopBar");
+			groundNode = (GroundNode)GetChild("groundNode");
 			entryComboxBox = (EntryComboBox)GetChild("entryComboxBox");
 			dailyRewardBtn = (GButton)GetChild("dailyRewardBtn");
 			confirmLabel = (GTextField)GetChild("confirmLabel");

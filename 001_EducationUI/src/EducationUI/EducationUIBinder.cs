@@ -10,7 +10,9 @@ namespace EducationUI
 		/// </summary>
 		public static void BindAll()
 		{
+			UIObjectFactory.SetPackageItemExtension(AttributeNode.URL, typeof(AttributeNode));
 			UIObjectFactory.SetPackageItemExtension(BuyPropButton.URL, typeof(BuyPropButton));
+			UIObjectFactory.SetPackageItemExtension(BuyWeaponButton.URL, typeof(BuyWeaponButton));
 			UIObjectFactory.SetPackageItemExtension(ChestProgressNode.URL, typeof(ChestProgressNode));
 			UIObjectFactory.SetPackageItemExtension(ComplexItemNode.URL, typeof(ComplexItemNode));
 			UIObjectFactory.SetPackageItemExtension(EducationNode.URL, typeof(EducationNode));
@@ -23,6 +25,7 @@ namespace EducationUI
 			UIObjectFactory.SetPackageItemExtension(FuseBtn.URL, typeof(FuseBtn));
 			UIObjectFactory.SetPackageItemExtension(FuseCellNode.URL, typeof(FuseCellNode));
 			UIObjectFactory.SetPackageItemExtension(FuseNeedCellNode.URL, typeof(FuseNeedCellNode));
+			UIObjectFactory.SetPackageItemExtension(GroundNode.URL, typeof(GroundNode));
 			UIObjectFactory.SetPackageItemExtension(IdleOreNode.URL, typeof(IdleOreNode));
 			UIObjectFactory.SetPackageItemExtension(FaqBtn.URL, typeof(FaqBtn));
 			UIObjectFactory.SetPackageItemExtension(FriendRequestNode.URL, typeof(FriendRequestNode));
@@ -47,20 +50,30 @@ namespace EducationUI
 			UIObjectFactory.SetPackageItemExtension(OrderCompleteCountSelectedNode.URL, typeof(OrderCompleteCountSelectedNode));
 			UIObjectFactory.SetPackageItemExtension(OrderRequestItem.URL, typeof(OrderRequestItem));
 			UIObjectFactory.SetPackageItemExtension(PlayerRequstCellNode.URL, typeof(PlayerRequstCellNode));
+			UIObjectFactory.SetPackageItemExtension(PlayPropCellNode.URL, typeof(PlayPropCellNode));
+			UIObjectFactory.SetPackageItemExtension(PlayPropsNode.URL, typeof(PlayPropsNode));
+			UIObjectFactory.SetPackageItemExtension(PropCellNode.URL, typeof(PropCellNode));
 			UIObjectFactory.SetPackageItemExtension(PropInfoNode.URL, typeof(PropInfoNode));
+			UIObjectFactory.SetPackageItemExtension(PropsCellNode.URL, typeof(PropsCellNode));
 			UIObjectFactory.SetPackageItemExtension(PropsChangeCellNode.URL, typeof(PropsChangeCellNode));
+			UIObjectFactory.SetPackageItemExtension(PropSelectButton.URL, typeof(PropSelectButton));
 			UIObjectFactory.SetPackageItemExtension(PropSelecteNode.URL, typeof(PropSelecteNode));
 			UIObjectFactory.SetPackageItemExtension(PropsShopButton.URL, typeof(PropsShopButton));
 			UIObjectFactory.SetPackageItemExtension(RemoveButton.URL, typeof(RemoveButton));
 			UIObjectFactory.SetPackageItemExtension(ResourceNode.URL, typeof(ResourceNode));
 			UIObjectFactory.SetPackageItemExtension(SearchBar.URL, typeof(SearchBar));
 			UIObjectFactory.SetPackageItemExtension(StatusNode.URL, typeof(StatusNode));
+			UIObjectFactory.SetPackageItemExtension(SubTopBar.URL, typeof(SubTopBar));
 			UIObjectFactory.SetPackageItemExtension(TimeLabelNode.URL, typeof(TimeLabelNode));
 			UIObjectFactory.SetPackageItemExtension(TradeCellNode.URL, typeof(TradeCellNode));
 			UIObjectFactory.SetPackageItemExtension(TradeConfirmButton.URL, typeof(TradeConfirmButton));
 			UIObjectFactory.SetPackageItemExtension(TradeNode.URL, typeof(TradeNode));
 			UIObjectFactory.SetPackageItemExtension(UserAvatarNode.URL, typeof(UserAvatarNode));
+			UIObjectFactory.SetPackageItemExtension(WeaponBar.URL, typeof(WeaponBar));
+			UIObjectFactory.SetPackageItemExtension(WeaponCellNode.URL, typeof(WeaponCellNode));
+			UIObjectFactory.SetPackageItemExtension(WeaponGroundNode.URL, typeof(WeaponGroundNode));
 			UIObjectFactory.SetPackageItemExtension(WeaponInfoNode.URL, typeof(WeaponInfoNode));
+			UIObjectFactory.SetPackageItemExtension(WeaponNode.URL, typeof(WeaponNode));
 			UIObjectFactory.SetPackageItemExtension(WeaponShopBtn.URL, typeof(WeaponShopBtn));
 			UIObjectFactory.SetPackageItemExtension(WeaponTab.URL, typeof(WeaponTab));
 		}
