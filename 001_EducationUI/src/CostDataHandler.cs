@@ -32,12 +32,13 @@ public class CostDataHandler : ConfigHandler<CostDataHandler>
 	}
 
 	/// <summary>
-	/// The cost's amounts; null for an unknown id.
+	/// The cost's amounts as its config holds them now (the battle shop writes its price into the
+	/// config's first entry); null for an unknown id.
 	/// </summary>
 	public List<ObjectKeyCount> GetCostList(int costId)
 	{
-		CostData data = _costDatas.objectValue(costId);
-		return data == null ? null : data.List;
+		List<object> list = GetCostConfig(costId);
+		return list == null ? null : list.ConvertAll(x => new ObjectKeyCount(x.toDictionary()));
 	}
 
 	public ObjectKeyCount GetFirstCost(int costId)

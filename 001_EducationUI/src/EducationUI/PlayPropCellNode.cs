@@ -1,7 +1,5 @@
 using FairyGUI;
 using FairyGUI.Utils;
-using System.Collections.Generic;
-using UnityEngine;
 
 namespace EducationUI
 {

@@ -1,6 +1,5 @@
 using FairyGUI;
 using FairyGUI.Utils;
-using UnityEngine;
 
 namespace EducationUI
 {

@@ -1,6 +1,5 @@
 using FairyGUI;
 using FairyGUI.Utils;
-using System.Collections.Generic;
 
 namespace EducationUI
 {

@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using FairyGUI;
-using UnityEngine;
 using GameLib.NotificationCenter;
 using CommonUI;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using FairyGUI;
-using UnityEngine;
 using GameLib.NotificationCenter;
 using GameHTTP;
 using CommonUI;
