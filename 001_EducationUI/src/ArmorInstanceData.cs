@@ -1,6 +1,4 @@
-using UnityEngine;
 using System.Collections.Generic;
-using NewFantasyCore;
 
 public class ArmorInstanceData : EquipmentInstanceData, IReloadData
 {

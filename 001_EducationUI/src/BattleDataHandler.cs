@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using GameLib.Service;
 using GameLib.NotificationCenter;
 using GameHTTP;
@@ -5,6 +6,8 @@ using GameHTTP;
 /// <summary>
 /// The player's battles: the start request of an arena battle, and the cups the last battle won or
 /// lost (ResultCup), which the arena shows as a league rank-up until the player taps it away.
+/// The start's answer names the battle: {"battle": {modeType (BattleModeType), "self" and "enemy":
+/// {"user": player record, "foreman": [foreman records]}}}.
 /// </summary>
 public class BattleDataHandler : DataHandler<BattleDataHandler>
 {
@@ -13,6 +16,8 @@ public class BattleDataHandler : DataHandler<BattleDataHandler>
 	public const string BattleBeginResult = "BattleBeginResult";
 
 	public int ResultCup { get; set; }
+
+	public Dictionary<string, object> BattleData { get; private set; }
 
 	/// <summary>
 	/// Asks the server to start a battle of the mode being prepared; the answer posts
@@ -31,6 +36,7 @@ public class BattleDataHandler : DataHandler<BattleDataHandler>
 		{
 			var data = response.Data.toDictionary();
 			ModuleManager.Instance.SetObjects(DictionaryConvert.dictionaryValue<string, object>(data, Key.ChangeObject));
+			BattleData = data.dictionaryValue("battle");
 		}
 
 		NotificationCenter.Default.Post(BattleBeginResult, request, response);

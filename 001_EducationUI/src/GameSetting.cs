@@ -70,12 +70,15 @@ public static class GameSetting
 		// Each binder must run before objects of its package are created, or they come back as
 		// plain components instead of these subclasses.
 		CommonUI.CommonUIBinder.BindAll();
+		Battle.BattleBinder.BindAll();
 		BattlePrepareUI.BattlePrepareUIBinder.BindAll();
 		ButtonUI.ButtonUIBinder.BindAll();
         LoadingUI.LoadingUIBinder.BindAll();
 		EducationUI.EducationUIBinder.BindAll();
 		ForemanUI.ForemanUIBinder.BindAll();
+		BattleOverUI.BattleOverUIBinder.BindAll();
 		TestUI.TestUIBinder.BindAll();
+		TransitionUI.TransitionUIBinder.BindAll();
 		CowboyPackUI.CowboyPackUIBinder.BindAll();
 		EmailUI.EmailUIBinder.BindAll();
 		BoostUI.BoostUIBinder.BindAll();

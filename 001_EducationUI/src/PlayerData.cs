@@ -18,6 +18,16 @@ public class PlayerData
 
 	public Dictionary<string, object> usingTeam { get; private set; }
 
+	public bool isMySelf
+	{
+		get { return userId == DataHandler<UserDataHandler>.Instance.GameUserData.userId; }
+	}
+
+	public bool isFriend
+	{
+		get { return DataHandler<FriendDataHandler>.Instance.GetCacheData(userId) != null; }
+	}
+
 	public virtual void ReloadData(Dictionary<string, object> data)
 	{
 		if (data.isEmpty())

@@ -130,8 +130,8 @@ public class PopupManager : SingletonData<PopupManager>
 
 	/// <summary>
 	/// The way to the next scene: the stage is cleared and the scene's screen is shown, the main
-	/// screen for Education, whose guides then check whether theirs may start. The battle scene is
-	/// not written yet.
+	/// screen for Education, whose guides then check whether theirs may start; for Battle the
+	/// battle's screen with the pre-fight card of each team (its fight is not in the slice).
 	/// </summary>
 	public void ReloadTransitionScene(SceneName sceneName)
 	{
@@ -140,6 +140,12 @@ public class PopupManager : SingletonData<PopupManager>
 		{
 			GRoot.inst.AddChild(EducationUI.EducationNode.CreateInstance());
 			NotificationCenter.Default.Post(GlobalController.BackHomeGuideCheckNotification);
+		}
+		else if (sceneName == SceneName.Battle)
+		{
+			UIPackage.AddPackage("Battle");
+			UIPackage.AddPackage("TransitionUI");
+			GRoot.inst.AddChild(new Battle.BattleNode());
 		}
 	}
 

@@ -1,8 +1,9 @@
 using GameLib.Service;
 
 /// <summary>
-/// The player's PVE table "pve": {"main": {stageId}}; stage 0 before the first one. So
-/// far only what the guide triggers read.
+/// The player's PVE table "pve": {"main": {stageId}}; stage 0 before the first one; and the
+/// stages of pve.json, {"stage": {id: {id, name}}}. So far only what the guide triggers and the
+/// pre-fight card read.
 /// </summary>
 public class PveDataHandler : DataHandler<PveDataHandler>
 {
@@ -11,7 +12,13 @@ public class PveDataHandler : DataHandler<PveDataHandler>
 	protected override void OnInit()
 	{
 		_tableName = "pve";
+		_configRelativeURL = "pve.json";
 		PveUserData = new PveData();
+	}
+
+	public PveStageData getStageData(int stageId)
+	{
+		return new PveStageData(_config.dictionaryValue("stage").dictionaryValue(stageId.ToString()));
 	}
 
 	protected override void OnLoadUserData()

@@ -58,6 +58,20 @@ public class SpeedUpPropsDataHandler : DataHandler<SpeedUpPropsDataHandler>
 	}
 
 	/// <summary>
+	/// The props whose stock refills that the player holds, by id.
+	/// </summary>
+	public List<SpeedUpPropsData> GetRecoverDataListWithCount()
+	{
+		List<SpeedUpPropsData> list = new List<SpeedUpPropsData>();
+		foreach (SpeedUpPropsConfig config in GetRecoverConfigList())
+		{
+			if (GetCacheData(config.Id).TotalCount > 0)
+				list.Add(GetCacheData(config.Id));
+		}
+		return list;
+	}
+
+	/// <summary>
 	/// The props whose stock refills, by id.
 	/// </summary>
 	public List<SpeedUpPropsConfig> GetRecoverConfigList()

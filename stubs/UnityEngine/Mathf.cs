@@ -33,6 +33,12 @@ namespace UnityEngine
 			return a + (b - a) * Clamp01(t);
 		}
 
+		/// <summary>The nearest whole number; a half goes to the even one.</summary>
+		public static int RoundToInt(float f)
+		{
+			return (int)Math.Round(f);
+		}
+
 		public static int CeilToInt(float f)
 		{
 			return (int)Math.Ceiling(f);

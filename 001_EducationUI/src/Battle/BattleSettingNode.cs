@@ -1,5 +1,4 @@
 using FairyGUI;
-using GameLib.NotificationCenter;
 
 namespace Battle
 {
@@ -58,6 +57,29 @@ namespace Battle
 
 		private void onInitSlider()
 		{
+			_speedObj = initSlider(speedSlider, speedLabel, speedMinLabel, speedMaxLabel, MinSpeed, MaxSpeed, Speed);
+			_bulletObj = initSlider(bulletSlider, bulletLabel, bulletMinLabel, bulletMaxLabel, MinBullet, MaxBullet, Bullet);
+			_healthObj = initSlider(healthSlider, healthLabel, healthMinLabel, healthMaxLabel, MinHealth, MaxHealth, Health);
+		}
+
+		/// <summary>
+		/// The slider starts at the value in use and shows it beside its range; a move keeps it.
+		/// </summary>
+		private SliderObject initSlider(GSlider slider, GTextField label, GTextField minLabel, GTextField maxLabel, float min, float max, float cur)
+		{
+			SliderObject obj = new SliderObject { min = min, max = max, cur = cur, label = label, minLabel = minLabel, maxLabel = maxLabel };
+			slider.min = min;
+			slider.max = max;
+			slider.value = cur;
+			minLabel.text = min.ToString();
+			maxLabel.text = max.ToString();
+			label.text = cur.ToString();
+			slider.onChanged.Add(() =>
+			{
+				obj.cur = (float)slider.value;
+				label.text = obj.cur.ToString();
+			});
+			return obj;
 		}
 
 		/// <summary>

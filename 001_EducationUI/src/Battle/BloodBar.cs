@@ -1,8 +1,6 @@
-using DG.Tweening;
 using FairyGUI;
 using FairyGUI.Utils;
 using System.Collections.Generic;
-using UnityEngine;
 
 namespace Battle
 {

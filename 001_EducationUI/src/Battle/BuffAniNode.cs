@@ -1,8 +1,6 @@
 using DG.Tweening;
 using FairyGUI;
 using FairyGUI.Utils;
-using UnityEngine;
-using UnityEngine.UI;
 
 namespace Battle
 {

@@ -1,8 +1,6 @@
 using FairyGUI;
-using Spine;
 using Spine.Unity;
 using UnityEngine;
-using Robot;
 using System.Collections.Generic;
 using DG.Tweening;
 namespace Battle

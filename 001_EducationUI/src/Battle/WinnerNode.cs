@@ -1,6 +1,5 @@
 using FairyGUI;
 using FairyGUI.Utils;
-using DG.Tweening;
 using UnityEngine;
 
 namespace Battle

@@ -1,5 +1,4 @@
 using FairyGUI;
-using GameLib.NotificationCenter;
 
 namespace BattleOverUI
 {

@@ -18,6 +18,11 @@ namespace CommonUI
 			avatarIcon.url = SingletonData<FileUtils>.Instance.GetFullPath(string.Format("Avatar{0}.png", avatar));
 		}
 
+		public void Reload(PlayerData player)
+		{
+			Reload(player.userId, ObjectConvert.toInt(player.avatar, 0));
+		}
+
 		public static AvatarNode CreateInstance()
 		{
 			return (AvatarNode)UIPackage.CreateObject("CommonUI", "AvatarNode");

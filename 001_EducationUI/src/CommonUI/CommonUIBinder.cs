@@ -36,6 +36,7 @@ namespace CommonUI
 			UIObjectFactory.SetPackageItemExtension(PackageStarRangeNode.URL, typeof(PackageStarRangeNode));
 			UIObjectFactory.SetPackageItemExtension(SpeedUpPropsIconNode.URL, typeof(SpeedUpPropsIconNode));
 			UIObjectFactory.SetPackageItemExtension(ObjectIconNode2.URL, typeof(ObjectIconNode2));
+			UIObjectFactory.SetPackageItemExtension(CommonNameNode.URL, typeof(CommonNameNode));
 		}
 	}
 }

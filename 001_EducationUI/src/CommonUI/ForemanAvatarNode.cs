@@ -9,6 +9,7 @@ namespace CommonUI
 	{
 		public GLoader avatarIcon;
 		public StarGradeNode starNode;
+		public GTextField levelNode;
 		public const string URL = "ui://qplaitbvfmavnd1";
 
 		public static ForemanAvatarNode CreateInstance()
@@ -21,6 +22,7 @@ namespace CommonUI
 			base.ConstructFromXML(xml);
 			this.avatarIcon = (GLoader)this.GetChildAt(0);
 			this.starNode = (StarGradeNode)this.GetChildAt(1);
+			this.levelNode = (GTextField)this.GetChildAt(2);
 		}
 	}
 }

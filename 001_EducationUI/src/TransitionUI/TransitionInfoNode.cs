@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using FairyGUI;
 using FairyGUI.Utils;
-using UnityEngine;
-using DG.Tweening;
 using CommonUI;
 
 namespace TransitionUI
