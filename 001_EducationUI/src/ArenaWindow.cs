@@ -85,11 +85,14 @@ public class ArenaWindow :PopupWindow<BattlePrepareUI.ArenaNode>
         _mainNode.leagueRankNode.leagueRankBtn.onClick.Add(leagueButtonEvent);
         _mainNode.touchable = false;
   
-        // The reply to the request sent by DoBattleBegin. It starts the battle and loads the
-        // battle scene.
+        // The reply to the request sent by DoBattleBegin. A battle begun starts and loads the
+        // battle scene; a refused one leaves the arena open.
         NotificationCenter.Default.Register("BattleBeginResult", this, (NotificationMessage msg) =>
         {
-            BattleBeginResult();
+            if (((GameHTTP.HTTPMessage)msg.UserInfo).ErrorCode == ServerErrorCode.NO_ERROR)
+            {
+                BattleBeginResult();
+            }
         });
     }
 
