@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The player's cowboy pieces, the "cowboyPiece" table: {"main": {id: {id, count, composeCount: the
-/// pieces a cowboy is composed of}}}. So far only what the main screen's side entries ask.
+/// The player's cowboy pieces, the "cowboyPiece" table: {"main": {id: CowboyPieceData record}}. So
+/// far only what the main screen's side entries and the piece guide ask.
 /// </summary>
 public class CowboyPieceDataHandler : DataHandler<CowboyPieceDataHandler>
 {
@@ -18,10 +18,20 @@ public class CowboyPieceDataHandler : DataHandler<CowboyPieceDataHandler>
 	{
 		foreach (KeyValuePair<string, object> kvp in _userData.dictionaryValue("main") ?? new Dictionary<string, object>())
 		{
-			Dictionary<string, object> piece = kvp.Value.toDictionary();
-			if (piece.intValue("composeCount") > 0 && piece.longValue("count") >= piece.intValue("composeCount"))
+			if (new CowboyPieceData(kvp.Value.toDictionary()).CanCompose)
 				return true;
 		}
 		return false;
+	}
+
+	/// <summary>
+	/// The player's pieces in the table's order.
+	/// </summary>
+	public List<CowboyPieceData> getCowboyPieceDatas()
+	{
+		List<CowboyPieceData> pieces = new List<CowboyPieceData>();
+		foreach (KeyValuePair<string, object> kvp in _userData.dictionaryValue("main") ?? new Dictionary<string, object>())
+			pieces.Add(new CowboyPieceData(kvp.Value.toDictionary()));
+		return pieces;
 	}
 }

@@ -75,6 +75,8 @@ public static class GameSetting
         LoadingUI.LoadingUIBinder.BindAll();
 		EducationUI.EducationUIBinder.BindAll();
 		ForemanUI.ForemanUIBinder.BindAll();
+		BackpackUI.BackpackUIBinder.BindAll();
+		OfflineRewardUI.OfflineRewardUIBinder.BindAll();
 		TestUI.TestUIBinder.BindAll();
 		CowboyPackUI.CowboyPackUIBinder.BindAll();
 		EmailUI.EmailUIBinder.BindAll();

@@ -1,4 +1,3 @@
-using FairyGUI;
 using GameLib.NotificationCenter;
 
 public class SecondGuideOpenCowboyPieceTrigger : GuideTrigger

@@ -33,6 +33,7 @@ namespace CommonUI
 			UIObjectFactory.SetPackageItemExtension(ForemanAvatarNode.URL, typeof(ForemanAvatarNode));
 			UIObjectFactory.SetPackageItemExtension(LeagueIconNode.URL, typeof(LeagueIconNode));
 			UIObjectFactory.SetPackageItemExtension(StarGradeNode.URL, typeof(StarGradeNode));
+			UIObjectFactory.SetPackageItemExtension(ItemIconNode.URL, typeof(ItemIconNode));
 			UIObjectFactory.SetPackageItemExtension(PackageStarRangeNode.URL, typeof(PackageStarRangeNode));
 			UIObjectFactory.SetPackageItemExtension(SpeedUpPropsIconNode.URL, typeof(SpeedUpPropsIconNode));
 			UIObjectFactory.SetPackageItemExtension(ObjectIconNode2.URL, typeof(ObjectIconNode2));

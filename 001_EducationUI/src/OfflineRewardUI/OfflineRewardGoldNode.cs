@@ -2,7 +2,6 @@ using FairyGUI;
 using UnityEngine;
 using Spine.Unity;
 using DG.Tweening;
-using Spine;
 
 namespace OfflineRewardUI
 {
