@@ -76,6 +76,8 @@ public static class GameSetting
         LoadingUI.LoadingUIBinder.BindAll();
 		EducationUI.EducationUIBinder.BindAll();
 		ForemanUI.ForemanUIBinder.BindAll();
+		BackpackUI.BackpackUIBinder.BindAll();
+		OfflineRewardUI.OfflineRewardUIBinder.BindAll();
 		BattleOverUI.BattleOverUIBinder.BindAll();
 		TestUI.TestUIBinder.BindAll();
 		TransitionUI.TransitionUIBinder.BindAll();
