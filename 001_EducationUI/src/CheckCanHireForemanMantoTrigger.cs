@@ -3,7 +3,6 @@ using GameLib.NotificationCenter;
 
 
 using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
-using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;
 
 /// <summary>
 /// Fires once every prerequisite guide is complete, a free foreman and a free manto both exist, and

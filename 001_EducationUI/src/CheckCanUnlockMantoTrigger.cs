@@ -2,7 +2,6 @@ using GameLib.NotificationCenter;
 
 
 using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
-using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;
 
 
 /// <summary>

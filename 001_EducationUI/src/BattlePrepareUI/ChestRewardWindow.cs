@@ -1,5 +1,3 @@
-using FairyGUI;
-
 namespace BattlePrepareUI
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using FairyGUI;
 using FairyGUI.Utils;
 using DG.Tweening;
-using Spine.Unity;
 
 namespace EducationUI
 {
