@@ -77,8 +77,8 @@ public static class GameSetting
 		EducationUI.EducationUIBinder.BindAll();
 		ForemanUI.ForemanUIBinder.BindAll();
 		BackpackUI.BackpackUIBinder.BindAll();
-		OfflineRewardUI.OfflineRewardUIBinder.BindAll();
 		BattleOverUI.BattleOverUIBinder.BindAll();
+		OfflineRewardUI.OfflineRewardUIBinder.BindAll();
 		TestUI.TestUIBinder.BindAll();
 		TransitionUI.TransitionUIBinder.BindAll();
 		CowboyPackUI.CowboyPackUIBinder.BindAll();

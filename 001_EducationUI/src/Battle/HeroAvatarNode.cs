@@ -29,7 +29,7 @@ namespace Battle
 				// These setters assume iconNode is a ForemanAvatarNode; otherwise the cast yields
 				// null and the next line throws.
 				ForemanAvatarNode foremanAvatarNode = iconNode as ForemanAvatarNode;
-				foremanAvatarNode.starNode.list.numItems = _grade;
+				foremanAvatarNode.starNode.reload (_grade);
 			}
 		}
 

@@ -107,7 +107,7 @@ namespace BattlePrepareUI
 
         /// <summary>
         /// Locked, Unlocking and Free open the reward popup for the "silverChest" type at this
-        /// slot's level. Waiting sends the open request and disables touch only on success, until
+        /// slot's level. Open sends the open request and disables touch only on success, until
         /// OpenChestResult arrives. Any other status ignores the click.
         /// </summary>
         void ChestBtnEvent(){

@@ -20,5 +20,13 @@ namespace CommonUI
 			base.ConstructFromXML(xml);
 			this.list = (GList)this.GetChildAt(0);
 		}
+
+		/// <summary>
+		/// Shows one star a grade.
+		/// </summary>
+		public void reload(int grade)
+		{
+			list.numItems = grade;
+		}
 	}
 }

@@ -398,7 +398,7 @@ namespace EducationUI
                 ServerErrorCode code = DataHandler<MantoDataHandler>.Instance.WebUnlock(this._mantoData.id);
                 if (code != ServerErrorCode.NO_ERROR)
                 {
-                    PopupManager.ProcessErrorCode(code, this._mantoData.config.UnlockCostId, new AlertWindowOkEvent(this.UnlockBtnEvent));
+                    PopupManager.ProcessErrorCode(code, this._mantoData.unlockCostId, new AlertWindowOkEvent(this.UnlockBtnEvent));
                 }
                 else
                 {

@@ -99,7 +99,7 @@ namespace EducationUI
        
             ServerErrorCode code = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(_list);
             buyButton.text = count.toMPString();
-            // Any code other than Ok shows the notEnough state.
+            // Any code other than NO_ERROR shows the notEnough state.
             buyButton.resourceEnough.selectedPage = (code == ServerErrorCode.NO_ERROR) ? "enough" : "notEnough";
         }
 
