@@ -10,12 +10,6 @@ namespace DG.Tweening
 			return t;
 		}
 
-		public static T SetId<T>(this T t, object id) where T : Tween
-		{
-			t.id = id;
-			return t;
-		}
-
 		public static T SetEase<T>(this T t, Ease ease) where T : Tween
 		{
 			t.ease = ease;
@@ -26,12 +20,6 @@ namespace DG.Tweening
 		public static T SetEase<T>(this T t, EaseFunction customEase) where T : Tween
 		{
 			t.easeFunction = customEase;
-			return t;
-		}
-
-		public static T SetDelay<T>(this T t, float delay) where T : Tween
-		{
-			t.delay = delay;
 			return t;
 		}
 
@@ -58,12 +46,6 @@ namespace DG.Tweening
 			return t;
 		}
 
-		public static T OnKill<T>(this T t, TweenCallback action) where T : Tween
-		{
-			t.onKill = action;
-			return t;
-		}
-
 		public static Sequence Append(this Sequence s, Tween t)
 		{
 			return s.Append(t);
@@ -74,11 +56,6 @@ namespace DG.Tweening
 			return s.Join(t);
 		}
 
-		public static Sequence Insert(this Sequence s, float atPosition, Tween t)
-		{
-			return s.Insert(atPosition, t);
-		}
-
 		public static Sequence AppendInterval(this Sequence s, float interval)
 		{
 			return s.AppendInterval(interval);
@@ -87,11 +64,6 @@ namespace DG.Tweening
 		public static Sequence AppendCallback(this Sequence s, TweenCallback callback)
 		{
 			return s.Insert(s.duration, callback);
-		}
-
-		public static Sequence InsertCallback(this Sequence s, float atPosition, TweenCallback callback)
-		{
-			return s.Insert(atPosition, callback);
 		}
 	}
 }

@@ -58,11 +58,6 @@ namespace FairyGUI
 			get { return previous; }
 		}
 
-		public string previousPage
-		{
-			get { return previous < 0 || previous >= pageNames.Count ? null : pageNames[previous]; }
-		}
-
 		/// <summary>Selects the page without calling onChanged.</summary>
 		public void SetSelectedIndex(int value)
 		{

@@ -9,23 +9,9 @@ namespace FairyGUI
 		internal bool stopped;
 		internal bool defaultPrevented;
 
-		public bool isDefaultPrevented
-		{
-			get { return defaultPrevented; }
-		}
-
 		public void StopPropagation()
 		{
 			stopped = true;
-		}
-
-		public void PreventDefault()
-		{
-			defaultPrevented = true;
-		}
-
-		public void CaptureTouch()
-		{
 		}
 	}
 }

@@ -7,8 +7,6 @@ namespace FairyGUI
 	public class GButton : GComponent
 	{
 		public ButtonMode mode;
-		public Controller relatedController;
-		public string relatedPageId;
 		public bool changeStateOnClick = true;
 		public AudioClip sound;
 		public EventListener onChanged;

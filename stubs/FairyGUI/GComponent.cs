@@ -148,10 +148,6 @@ namespace FairyGUI
 			return transitions[index];
 		}
 
-		public void EnsureBoundsCorrect()
-		{
-		}
-
 		/// <summary>Builds controllers, children and transitions from the package item, then calls
 		/// ConstructFromXML with the item's description.</summary>
 		public override void ConstructFromResource()

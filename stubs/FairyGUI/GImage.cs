@@ -6,7 +6,6 @@ namespace FairyGUI
 	public class GImage : GObject
 	{
 		public Color color = Color.white;
-		public float fillAmount = 1f;
 		public NTexture texture;
 	}
 }

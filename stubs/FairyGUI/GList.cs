@@ -16,17 +16,12 @@ namespace FairyGUI
 		// The item the last touch was on.
 		public GObject touchItem { get; private set; }
 		public int lineGap;
-		public int columnGap;
-		public int columnCount;
-		public int lineCount;
-		public bool foldInvisibleItems;
 		public bool scrollItemToViewOnClick = true;
 
 		// The last item put back is the first taken, so a list that is shrunk and grown again in one go
 		// gets each item back at its own index, as a virtual list that refreshes once would.
 		readonly Dictionary<string, Stack<GObject>> pool = new Dictionary<string, Stack<GObject>>();
 		int _selectedIndex = -1;
-		bool _virtual;
 
 		public GList()
 		{
@@ -34,19 +29,8 @@ namespace FairyGUI
 			scrollPane = new ScrollPane(this);
 		}
 
-		public bool isVirtual
-		{
-			get { return _virtual; }
-		}
-
 		public void SetVirtual()
 		{
-			_virtual = true;
-		}
-
-		public void SetVirtualAndLoop()
-		{
-			_virtual = true;
 		}
 
 		public int numItems
@@ -70,11 +54,6 @@ namespace FairyGUI
 		{
 			get { return _selectedIndex; }
 			set { _selectedIndex = value; }
-		}
-
-		public void RefreshVirtualList()
-		{
-			numItems = numChildren;
 		}
 
 		public GObject GetFromPool(string url)
@@ -112,36 +91,9 @@ namespace FairyGUI
 			return obj == null ? null : AddChild(obj);
 		}
 
-		public void RemoveChildToPool(GObject child)
-		{
-			RemoveChild(child);
-			ReturnToPool(child);
-		}
-
 		public void RemoveChildToPoolAt(int index)
 		{
 			ReturnToPool(RemoveChildAt(index));
-		}
-
-		public void RemoveChildrenToPool()
-		{
-			while (numChildren > 0)
-				RemoveChildToPoolAt(numChildren - 1);
-		}
-
-		public int ItemIndexToChildIndex(int index)
-		{
-			return index;
-		}
-
-		public int ChildIndexToItemIndex(int index)
-		{
-			return index;
-		}
-
-		public int GetFirstChildInView()
-		{
-			return numChildren > 0 ? 0 : -1;
 		}
 
 		public void ScrollToView(int index, bool ani = false, bool setFirst = false)

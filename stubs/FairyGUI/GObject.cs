@@ -12,7 +12,6 @@ namespace FairyGUI
 		public string name = string.Empty;
 		public object data;
 		public PackageItem packageItem;
-		public int sortingOrder;
 		public bool grayed;
 		public bool draggable;
 
@@ -172,11 +171,7 @@ namespace FairyGUI
 		}
 
 		public GComponent asCom { get { return this as GComponent; } }
-		public GButton asButton { get { return this as GButton; } }
-		public GLabel asLabel { get { return this as GLabel; } }
 		public GList asList { get { return this as GList; } }
-		public GTextField asTextField { get { return this as GTextField; } }
-		public GLoader asLoader { get { return this as GLoader; } }
 		public GImage asImage { get { return this as GImage; } }
 		public GGraph asGraph { get { return this as GGraph; } }
 
@@ -205,11 +200,6 @@ namespace FairyGUI
 		public Vector2 TransformPoint(Vector2 pt, GObject targetSpace)
 		{
 			return targetSpace.RootToLocal(LocalToRoot(pt, null), null);
-		}
-
-		public Vector2 LocalToGlobal(Vector2 pt)
-		{
-			return LocalToRoot(pt, null);
 		}
 
 		public Vector2 GlobalToLocal(Vector2 pt)
@@ -285,11 +275,6 @@ namespace FairyGUI
 		public Tweener TweenResize(Vector2 endValue, float duration)
 		{
 			return DOTween.To(() => size, v => size = v, endValue, duration).SetTarget(this);
-		}
-
-		public Tweener TweenRotate(float endValue, float duration)
-		{
-			return DOTween.To(() => rotation, v => rotation = v, endValue, duration).SetTarget(this);
 		}
 	}
 }

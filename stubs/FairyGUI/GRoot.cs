@@ -30,19 +30,9 @@ namespace FairyGUI
 			SetSize(1080, 1920);
 		}
 
-		public bool hasAnyPopup
-		{
-			get { return popups.Count > 0; }
-		}
-
 		public void ShowWindow(Window win)
 		{
 			AddChild(win);
-		}
-
-		public void HideWindow(Window win)
-		{
-			win.Hide();
 		}
 
 		public void HideWindowImmediately(Window win)

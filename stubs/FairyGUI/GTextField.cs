@@ -9,7 +9,6 @@ namespace FairyGUI
 
 		public Color color = Color.black;
 		public int fontSize = 24;
-		public bool UBBEnabled;
 
 		/// <summary>A copy of the format; assigning one applies its size.</summary>
 		public TextFormat textFormat

@@ -3,8 +3,6 @@ namespace FairyGUI
 {
 	public class GTextInput : GTextField
 	{
-		public string promptText;
-		public int maxLength;
 		public bool editable = true;
 		public EventListener onChanged;
 		public EventListener onSubmit;

@@ -10,11 +10,10 @@ namespace FairyGUI
 
 		// The pane a touch drags; nothing drags here.
 		public static ScrollPane draggingPane;
-		float _posX, _posY;
+		float _posY;
 
 		public EventListener onScroll;
 		public EventListener onScrollEnd;
-		public bool bouncebackEffect = true;
 		public bool touchEffect = true;
 
 		internal ScrollPane(GComponent owner)
@@ -54,33 +53,10 @@ namespace FairyGUI
 			}
 		}
 
-		public float posX
-		{
-			get { return _posX; }
-			set { SetPosX(value, false); }
-		}
-
 		public float posY
 		{
 			get { return _posY; }
 			set { SetPosY(value, false); }
-		}
-
-		public float percY
-		{
-			get { float m = Math.Max(0f, contentHeight - viewHeight); return m == 0f ? 0f : _posY / m; }
-			set { SetPosY(value * Math.Max(0f, contentHeight - viewHeight), false); }
-		}
-
-		public bool isBottomMost
-		{
-			get { return _posY >= Math.Max(0f, contentHeight - viewHeight); }
-		}
-
-		public void SetPosX(float value, bool ani)
-		{
-			_posX = Math.Max(0f, Math.Min(value, Math.Max(0f, contentWidth - viewWidth)));
-			onScroll.Call();
 		}
 
 		public void SetPosY(float value, bool ani, bool setFirst = false)

@@ -48,11 +48,6 @@ namespace FairyGUI
 			return packages.FirstOrDefault(p => p.name == packageName);
 		}
 
-		public static UIPackage GetById(string packageId)
-		{
-			return packages.FirstOrDefault(p => p.id == packageId);
-		}
-
 		public static GObject CreateObject(string pkgName, string resName)
 		{
 			var pkg = GetByName(pkgName);

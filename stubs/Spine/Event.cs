@@ -5,7 +5,6 @@ namespace Spine
 	public class Event
 	{
 		public EventData Data { get; private set; }
-		public int Int;
 		public float Float;
 		public string String;
 

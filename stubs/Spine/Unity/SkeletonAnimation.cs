@@ -8,7 +8,6 @@ namespace Spine.Unity
 	public class SkeletonAnimation : MonoBehaviour
 	{
 		public SkeletonDataAsset skeletonDataAsset;
-		public string AnimationName;
 		public bool loop;
 		public float timeScale = 1f;
 		public GGraph graph;
