@@ -10,14 +10,6 @@ public static class IntConvert
 	/// <summary>
 	/// A random index in [0, count).
 	/// </summary>
-	public static int toWDRandomIndex(this int count)
-	{
-		return count <= 0 ? 0 : Random.Next(count);
-	}
-
-	/// <summary>
-	/// A random index in [0, count).
-	/// </summary>
 	public static int toCCRandomIndex(this int count)
 	{
 		return count <= 0 ? 0 : Random.Next(count);

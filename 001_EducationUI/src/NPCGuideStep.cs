@@ -60,7 +60,7 @@ public enum NPCGuideStepMantoGesturesType
 /// ({name, content, time}, StepConfig). StepPrepare and then StepProcess run it; StepComplete hands
 /// on to the guide's next step, StepEnd ends the guide without completing it. Either tears the step
 /// down (ClearGuideData) once. While the step runs, a touch on the guide layer completes it if
-/// CanTouchEvent; SetGestures points at an object whose touch completes it.
+/// CanTouchEvent.
 /// </summary>
 public class NPCGuideStep
 {
@@ -69,8 +69,6 @@ public class NPCGuideStep
 	public System.Collections.Generic.Dictionary<string, object> StepConfig { get; set; }
 
 	protected bool _isDestroyed;
-
-	private FairyGUI.GObject _touchObject;
 
 	public virtual void StepPrepare()
 	{
@@ -104,31 +102,6 @@ public class NPCGuideStep
 	public virtual void ClearGuideData()
 	{
 		_isDestroyed = true;
-		if (_touchObject != null)
-			_touchObject.onClick.Remove(TouchEvent);
-		GlobalController.Instance.GuideLayer.gesture.visible = false;
-	}
-
-	/// <summary>
-	/// The guide's gesture points at the gesture object; a touch on the touch object completes the step.
-	/// </summary>
-	protected void SetGestures(FairyGUI.GObject touchObject, FairyGUI.GObject gestureObject)
-	{
-		_touchObject = touchObject;
-		touchObject.onClick.Add(TouchEvent);
-		FairyGUI.GGraph gesture = GlobalController.Instance.GuideLayer.gesture;
-		gesture.xy = gestureObject.LocalToRoot(UnityEngine.Vector2.zero, null);
-		gesture.visible = true;
-	}
-
-	private void TouchEvent()
-	{
-		StepComplete();
-	}
-
-	protected IPopupWindow GetTopWindow()
-	{
-		return SingletonData<PopupManager>.Instance.GetTopWindow();
 	}
 
 	protected bool CheckListHadScrollPane(FairyGUI.GList list)

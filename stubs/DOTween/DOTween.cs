@@ -62,11 +62,6 @@ namespace DG.Tweening
 			return found.Count;
 		}
 
-		public static List<Tween> TweensByTarget(object target, bool playingOnly = false)
-		{
-			return playing.FindAll(t => Equals(t.target, target) && (!playingOnly || t.IsPlaying()));
-		}
-
 		static T Add<T>(T tween) where T : Tween
 		{
 			playing.Add(tween);

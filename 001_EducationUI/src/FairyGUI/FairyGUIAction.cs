@@ -25,20 +25,6 @@ namespace FairyGUI
 			DOTween.Kill(target, complete);
 		}
 
-		/// <summary>
-		/// Kills the tweens tied to the object whose id is the tag.
-		/// </summary>
-		public static void stopActionByTag(GObject target, int tag)
-		{
-			foreach (Tween tween in DOTween.TweensByTarget(target))
-			{
-				if (Equals(tween.id, tag))
-				{
-					tween.Kill();
-				}
-			}
-		}
-
 		public static Tweener runAlphaAction(this GObject target, float alpha, float duration)
 		{
 			return target.TweenFade(alpha, duration);
