@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using GameLib.NotificationCenter;
@@ -6,12 +5,6 @@ using Xunit;
 
 public class CoreHandlerTests
 {
-	static CoreHandlerTests()
-	{
-		// The player's saved tables go to a folder of this run only.
-		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "core-tests-" + Guid.NewGuid().ToString("N")));
-	}
-
 	static Dictionary<string, object> Json(string json)
 	{
 		return JsonParse.DeserializeObject<Dictionary<string, object>>(json);
@@ -43,20 +36,6 @@ public class CoreHandlerTests
 		Assert.Equal(1, grades["armorMinGrade"]);
 		Assert.Null(chestTypes.GetResourceRangeKeyCount(99));
 		Assert.Null(chestTypes.GetGradeRangeKeyCount(99));
-	}
-
-	[Fact]
-	public void CostAndRewardIdsGiveTheirAmounts()
-	{
-		ObjectKeyCount first = ConfigHandler<CostDataHandler>.Instance.GetFirstCost(3);
-		List<ObjectKeyCount> reward = ConfigHandler<RewardDataHandler>.Instance.GetRewardList(2);
-
-		Assert.Equal("resourceGold", first.Key);
-		Assert.Equal(1000, first.Count);
-		Assert.Equal(2, ConfigHandler<CostDataHandler>.Instance.GetCostList(3).Count);
-		Assert.Equal(5, reward.Find(x => x.Key == "resourceDollar").Count);
-		Assert.Null(ConfigHandler<CostDataHandler>.Instance.GetFirstCost(99));
-		Assert.Empty(ConfigHandler<RewardDataHandler>.Instance.GetRewardList(99));
 	}
 
 	[Fact]

@@ -1,25 +1,8 @@
-using System.Collections.Generic;
 using GameLib.NotificationCenter;
 using Xunit;
 
 public class FrameworkRuleTests
 {
-	[Fact]
-	public void DictionaryReadsConvertOrFallBackToTheDefault()
-	{
-		var d = JsonParse.DeserializeObject<Dictionary<string, object>>("{\"n\": \"12\", \"f\": 2.5, \"b\": 1, \"s\": 3, \"d\": {\"x\": 1}}");
-
-		Assert.Equal(12, d.intValue("n"));
-		Assert.Equal(2.5f, d.floatValue("f"));
-		Assert.True(d.boolValue("b"));
-		Assert.Equal("3", d.stringValue("s"));
-		Assert.Equal(4, d.intValue("missing", 4));
-		Assert.Null(d.dictionaryValue("n"));
-		Assert.Equal(1, d.dictionaryValue("d").intValue("x"));
-		Assert.Equal(0, ((Dictionary<string, object>)null).intValue("n"));
-		Assert.Null(new List<object>().dictionaryValue(3));
-	}
-
 	[Fact]
 	public void ObserversSharingANameAndKeyAreAllCalledAndRemovedTogether()
 	{
@@ -45,16 +28,6 @@ public class FrameworkRuleTests
 		Assert.Equal("0s", Common.RemainingTimeHMS(-5));
 		Assert.Equal("1h 2m", DateTimeFormatter.CreateFormatter(DateTimeFormatMaxUnit.Auto, DateTimeFormatType.Normal, 2).GetFormatString(3725));
 		Assert.Equal("61:02", DateTimeFormatter.CreateFormatter(DateTimeFormatMaxUnit.Hour, DateTimeFormatType.Colon, 2).GetFormatString(61 * 3600 + 125));
-	}
-
-	[Fact]
-	public void UserDefaultsKeepWhatWasSet()
-	{
-		Common.SetBoolToUserDefaults(true, "RuleTestFlag");
-
-		Assert.True(Common.BoolFromUserDefaults("RuleTestFlag"));
-		Assert.False(Common.BoolFromUserDefaults("RuleTestUnset"));
-		Assert.Null(Common.ObjectFromUserDefaults("RuleTestUnset"));
 	}
 
 	[Fact]

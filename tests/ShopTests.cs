@@ -24,6 +24,8 @@ public class ShopTests : IDisposable
 	{
 		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
 		DataHandler<UserDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("user"));
+		// The arena's chest keeps its ad handler on the one AdsManager after its test.
+		SingletonData<AdsManager>.Instance.OnPlayAdResult = null;
 		Engine.Boot(typeof(CommonConfig).Assembly);
 		PopupManager.Instance.ReloadLoadingScene();
 		Engine.Tick(0.2f);

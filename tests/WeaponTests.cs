@@ -29,11 +29,15 @@ public class WeaponTests : IDisposable
 		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
 		PlayerPrefs.DeleteAll();
 		DataHandler<UserDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("user"));
+		// The login merges into the tables held, so other tests' props and carried sets are dropped first.
+		DataHandler<PropDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("prop"));
+		DataHandler<BattlePrepareDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("battlePrepare"));
+		// The page's carried slots are filled for this mode when the main screen is made.
+		DataHandler<BattlePrepareDataHandler>.Instance.BattleModeType = "pvp";
 		Engine.Boot(typeof(CommonConfig).Assembly);
 		PopupManager.Instance.ReloadLoadingScene();
 		Engine.Tick(0.2f);
 		Server.Instance.Requests.Clear();
-		DataHandler<BattlePrepareDataHandler>.Instance.BattleModeType = "pvp";
 		EducationNode.educationNode.page.selectedPage = "weapon";
 		foreach (string name in new[] { "BuyWeaponResult", "BuyPropResult" })
 			NotificationCenter.Default.Register(name, this, msg => posted.Add(name + " " + ((HTTPMessage)msg.UserInfo).ErrorCode));
