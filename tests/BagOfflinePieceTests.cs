@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using BackpackUI;
 using FairyGUI;
-using GameHTTP;
 using GameLib.NotificationCenter;
 using GameServer;
 using OfflineRewardUI;
@@ -22,19 +20,14 @@ public class BagOfflinePieceTests : IDisposable
 	static void Start()
 	{
 		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
-		DataHandler<UserDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("user"));
 		DataHandler<GuideDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"101\": true, \"102\": true, \"103\": true, \"104\": true, \"105\": true, \"106\": true, \"201\": true}}"));
-		Engine.Boot(typeof(CommonConfig).Assembly);
-		PopupManager.Instance.ReloadLoadingScene();
-		Engine.Tick(0.2f);
+		TestGame.Boot();
 		Server.Instance.Requests.Clear();
 	}
 
 	public void Dispose()
 	{
-		GRoot.inst.RemoveChildren(0, -1, true);
-		WebSocketManager.Instance.Clean();
-		typeof(SingletonData<WebSocketManager>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		TestGame.Stop();
 	}
 
 	static Dictionary<string, object> Json(string json)

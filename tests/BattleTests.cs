@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using Battle;
 using BattleOverUI;
 using FairyGUI;
-using GameHTTP;
 using GameServer;
 using TransitionUI;
 using UnityEngine;
@@ -23,10 +21,7 @@ public class BattleTests : IDisposable
 	{
 		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
 		PlayerPrefs.DeleteAll();
-		DataHandler<UserDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("user"));
-		Engine.Boot(typeof(CommonConfig).Assembly);
-		PopupManager.Instance.ReloadLoadingScene();
-		Engine.Tick(0.2f);
+		TestGame.Boot();
 		Server.Instance.Requests.Clear();
 		UIPackage.AddPackage("Battle");
 	}
@@ -35,9 +30,7 @@ public class BattleTests : IDisposable
 	{
 		DataHandler<BattlePrepareDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("battlePrepare"));
 		BattleSettingNode.Speed = 1f;
-		GRoot.inst.RemoveChildren(0, -1, true);
-		WebSocketManager.Instance.Clean();
-		typeof(SingletonData<WebSocketManager>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		TestGame.Stop();
 	}
 
 	static Dictionary<string, object> Json(string json)

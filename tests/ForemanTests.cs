@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using CommonUI;
 using CowboyPackUI;
 using EducationUI;
 using FairyGUI;
 using ForemanUI;
-using GameHTTP;
 using GameLib.NotificationCenter;
 using GameServer;
 using UnityEngine;
@@ -32,11 +30,8 @@ public class ForemanTests : IDisposable
 		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
 		if (cowboyUnlocked)
 			Server.Instance.PlayerTable("unlockSystem").dictionaryValue("main")["cowboy"] = new Dictionary<string, object>();
-		DataHandler<UserDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("user"));
 		DataHandler<GuideDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"101\": true, \"102\": true, \"103\": true, \"104\": true, \"105\": true, \"106\": true, \"201\": true}}"));
-		Engine.Boot(typeof(CommonConfig).Assembly);
-		PopupManager.Instance.ReloadLoadingScene();
-		Engine.Tick(0.2f);
+		TestGame.Boot();
 		DataHandler<UnlockSystemDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("unlockSystem"));
 		DataHandler<ForemanDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"7\": {\"id\": 7, \"configId\": 3, \"level\": 4, \"effectTime\": 60, \"mantoId\": " + foremanManto + "}}}"));
 		DataHandler<ItemDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"1\": {\"id\": 1, \"count\": " + items + "}}}"));
@@ -48,9 +43,7 @@ public class ForemanTests : IDisposable
 	public void Dispose()
 	{
 		NotificationCenter.Default.RemoveRegister(this);
-		GRoot.inst.RemoveChildren(0, -1, true);
-		WebSocketManager.Instance.Clean();
-		typeof(SingletonData<WebSocketManager>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		TestGame.Stop();
 	}
 
 	static Dictionary<string, object> Json(string json)

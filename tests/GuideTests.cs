@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
-using CommonUI;
 using EducationUI;
 using FairyGUI;
-using GameHTTP;
 using GameServer;
 using UnityEngine;
 using Xunit;
@@ -22,21 +19,16 @@ public class GuideTests : IDisposable
 	static void Start(params int[] completed)
 	{
 		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
-		DataHandler<UserDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("user"));
 		var main = new Dictionary<string, object>();
 		foreach (int id in completed)
 			main[id.ToString()] = true;
 		DataHandler<GuideDataHandler>.Instance.SetSyncData(new Dictionary<string, object> { { "main", main } });
-		Engine.Boot(typeof(CommonConfig).Assembly);
-		PopupManager.Instance.ReloadLoadingScene();
-		Engine.Tick(0.2f);
+		TestGame.Boot();
 	}
 
 	public void Dispose()
 	{
-		GRoot.inst.RemoveChildren(0, -1, true);
-		WebSocketManager.Instance.Clean();
-		typeof(SingletonData<WebSocketManager>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		TestGame.Stop();
 	}
 
 	static int Guiding()

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using EducationUI;
 using EmailUI;
-using FairyGUI;
 using GameHTTP;
 using GameLib.NotificationCenter;
 using GameServer;
@@ -23,10 +21,7 @@ public class MailTests : IDisposable
 	public MailTests()
 	{
 		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
-		DataHandler<UserDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("user"));
-		Engine.Boot(typeof(CommonConfig).Assembly);
-		PopupManager.Instance.ReloadLoadingScene();
-		Engine.Tick(0.2f);
+		TestGame.Boot();
 		foreach (string name in new[] { "EmailDataGetMailRewardNotification", "EmailDataDelNotification" })
 			NotificationCenter.Default.Register(name, this, msg => posted.Add(name + " " + ((HTTPRequest)msg.Source).Params["mailId"]));
 	}
@@ -34,9 +29,7 @@ public class MailTests : IDisposable
 	public void Dispose()
 	{
 		NotificationCenter.Default.RemoveRegister(this);
-		GRoot.inst.RemoveChildren(0, -1, true);
-		WebSocketManager.Instance.Clean();
-		typeof(SingletonData<WebSocketManager>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		TestGame.Stop();
 	}
 
 	static string LastRequest()

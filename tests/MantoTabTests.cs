@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using CommonUI;
 using EducationUI;
-using FairyGUI;
 using GameHTTP;
 using GameLib.NotificationCenter;
 using GameServer;
@@ -27,10 +25,7 @@ public class MantoTabTests : IDisposable
 	{
 		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
 		Server.Instance.PlayerTable("manto").dictionaryValue("main").dictionaryValue("2")["status"] = (long)shaftTwo;
-		DataHandler<UserDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("user"));
-		Engine.Boot(typeof(CommonConfig).Assembly);
-		PopupManager.Instance.ReloadLoadingScene();
-		Engine.Tick(0.2f);
+		TestGame.Boot();
 		Server.Instance.Requests.Clear();
 		foreach (string name in new[] { "MantoUnlockResult", "MantoActivateResult" })
 			NotificationCenter.Default.Register(name, this, msg => posted.Add(name + " " + ((HTTPRequest)msg.Source).Params["mantoId"] + " " + ((HTTPMessage)msg.UserInfo).ErrorCode));
@@ -39,9 +34,7 @@ public class MantoTabTests : IDisposable
 	public void Dispose()
 	{
 		NotificationCenter.Default.RemoveRegister(this);
-		GRoot.inst.RemoveChildren(0, -1, true);
-		WebSocketManager.Instance.Clean();
-		typeof(SingletonData<WebSocketManager>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		TestGame.Stop();
 	}
 
 	static MantoNode Tab()

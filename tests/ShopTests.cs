@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using BoostUI;
 using CommonUI;
 using CowboyPackUI;
 using EducationUI;
 using FairyGUI;
 using FreeRewardsUI;
-using GameHTTP;
 using GameServer;
 using UnityEngine;
 using Xunit;
@@ -23,21 +21,16 @@ public class ShopTests : IDisposable
 	public ShopTests()
 	{
 		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
-		DataHandler<UserDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("user"));
 		// The arena's chest keeps its ad handler on the one AdsManager after its test.
 		SingletonData<AdsManager>.Instance.OnPlayAdResult = null;
-		Engine.Boot(typeof(CommonConfig).Assembly);
-		PopupManager.Instance.ReloadLoadingScene();
-		Engine.Tick(0.2f);
+		TestGame.Boot();
 	}
 
 	public void Dispose()
 	{
 		Billing.Store.SetPaysForTest(false);
 		DataHandler<VipDataHandler>.Instance.SetSyncData(new Dictionary<string, object>());
-		GRoot.inst.RemoveChildren(0, -1, true);
-		WebSocketManager.Instance.Clean();
-		typeof(SingletonData<WebSocketManager>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		TestGame.Stop();
 	}
 
 	static T Popup<T>() where T : GObject

@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using CommonUI;
 using EducationUI;
 using FAQUI;
 using FairyGUI;
 using FriendInviteUI;
-using GameHTTP;
 using GameServer;
 using ShareUI;
 using UnityEngine;
@@ -24,18 +22,13 @@ public class SocialTests : IDisposable
 	public SocialTests()
 	{
 		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
-		DataHandler<UserDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("user"));
-		Engine.Boot(typeof(CommonConfig).Assembly);
-		PopupManager.Instance.ReloadLoadingScene();
-		Engine.Tick(0.2f);
+		TestGame.Boot();
 	}
 
 	public void Dispose()
 	{
 		DataHandler<FriendDataHandler>.Instance.isShowFriendWindow = false;
-		GRoot.inst.RemoveChildren(0, -1, true);
-		WebSocketManager.Instance.Clean();
-		typeof(SingletonData<WebSocketManager>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		TestGame.Stop();
 	}
 
 	static T Top<T>() where T : GObject

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using CommonUI;
 using EducationUI;
 using FairyGUI;
@@ -33,10 +32,7 @@ public class TradeTests : IDisposable
 		// The shown ore count only climbs step by step: start from no ore held.
 		DataHandler<OreDataHandler>.Instance.Ores.Clear();
 		ConfigHandler<ObjectDataHandler>.Instance.CleanDataByType("ore");
-		DataHandler<UserDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("user"));
-		Engine.Boot(typeof(CommonConfig).Assembly);
-		PopupManager.Instance.ReloadLoadingScene();
-		Engine.Tick(0.2f);
+		TestGame.Boot();
 		Server.Instance.Requests.Clear();
 		EducationNode.educationNode.page.selectedPage = "trade";
 		foreach (string name in new[] { "CompleteOrderResult", "SpeedUpPropsUseResult", "AddComplexResult" })
@@ -46,9 +42,7 @@ public class TradeTests : IDisposable
 	public void Dispose()
 	{
 		NotificationCenter.Default.RemoveRegister(this);
-		GRoot.inst.RemoveChildren(0, -1, true);
-		WebSocketManager.Instance.Clean();
-		typeof(SingletonData<WebSocketManager>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		TestGame.Stop();
 	}
 
 	static TradeNode Page()

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using CommonUI;
 using EducationUI;
 using FairyGUI;
@@ -28,15 +27,12 @@ public class WeaponTests : IDisposable
 	{
 		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
 		PlayerPrefs.DeleteAll();
-		DataHandler<UserDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("user"));
 		// The login merges into the tables held, so other tests' props and carried sets are dropped first.
 		DataHandler<PropDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("prop"));
 		DataHandler<BattlePrepareDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("battlePrepare"));
 		// The page's carried slots are filled for this mode when the main screen is made.
 		DataHandler<BattlePrepareDataHandler>.Instance.BattleModeType = "pvp";
-		Engine.Boot(typeof(CommonConfig).Assembly);
-		PopupManager.Instance.ReloadLoadingScene();
-		Engine.Tick(0.2f);
+		TestGame.Boot();
 		Server.Instance.Requests.Clear();
 		EducationNode.educationNode.page.selectedPage = "weapon";
 		foreach (string name in new[] { "BuyWeaponResult", "BuyPropResult" })
@@ -46,9 +42,7 @@ public class WeaponTests : IDisposable
 	public void Dispose()
 	{
 		NotificationCenter.Default.RemoveRegister(this);
-		GRoot.inst.RemoveChildren(0, -1, true);
-		WebSocketManager.Instance.Clean();
-		typeof(SingletonData<WebSocketManager>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		TestGame.Stop();
 	}
 
 	static WeaponNode Page()
