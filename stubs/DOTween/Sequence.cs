@@ -81,7 +81,7 @@ namespace DG.Tweening
 					e.done = true;
 					continue;
 				}
-				float local = time - e.position - e.tween.delay;
+				float local = time - e.position;
 				if (local < 0f)
 					continue;
 				e.tween.Goto(Math.Min(local, e.tween.duration));

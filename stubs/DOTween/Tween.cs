@@ -1,4 +1,4 @@
-// Stand-in for DOTween's Tween (DG.Tweening): a timed change with a delay, an ease and callbacks.
+// Stand-in for DOTween's Tween (DG.Tweening): a timed change with an ease and callbacks.
 // Update is driven by DOTween's frame hook, or by the Sequence that holds it.
 using System;
 
@@ -11,7 +11,6 @@ namespace DG.Tweening
 		public float timeScale = 1f;
 
 		internal float duration;
-		internal float delay;
 		internal float elapsed;
 		internal bool active = true;
 		internal bool playing = true;
@@ -20,13 +19,12 @@ namespace DG.Tweening
 		internal EaseFunction easeFunction;
 		internal TweenCallback onComplete;
 		internal TweenCallback onUpdate;
-		internal TweenCallback onKill;
 		internal Sequence sequence;
 
-		/// <summary>Length inside a sequence: the delay and the run.</summary>
+		/// <summary>Length inside a sequence.</summary>
 		internal float FullDuration
 		{
-			get { return delay + duration; }
+			get { return duration; }
 		}
 
 		/// <summary>Advances by the frame's time; true once the end is reached.</summary>
@@ -35,11 +33,8 @@ namespace DG.Tweening
 			if (!playing)
 				return false;
 			elapsed += deltaTime * timeScale;
-			if (elapsed < delay)
-				return false;
-			float time = elapsed - delay;
-			Goto(Math.Min(time, duration));
-			return time >= duration;
+			Goto(Math.Min(elapsed, duration));
+			return elapsed >= duration;
 		}
 
 		/// <summary>Puts the tween at the given time of its run.</summary>
@@ -92,8 +87,6 @@ namespace DG.Tweening
 			}
 			active = false;
 			DOTween.Remove(this);
-			if (onKill != null)
-				onKill();
 		}
 	}
 }

@@ -42,7 +42,7 @@ namespace DG.Tweening
 
 		public static float Elapsed(this Tween t, bool includeLoops = true)
 		{
-			return System.Math.Max(0f, t.elapsed - t.delay);
+			return t.elapsed;
 		}
 	}
 }

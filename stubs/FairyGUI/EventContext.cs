@@ -7,7 +7,6 @@ namespace FairyGUI
 		public string type;
 		public object data;
 		internal bool stopped;
-		internal bool defaultPrevented;
 
 		public void StopPropagation()
 		{

@@ -66,12 +66,12 @@ namespace FairyGUI
 			callbacks.Clear();
 		}
 
-		public bool Call()
+		public void Call()
 		{
-			return Call(null);
+			Call(null);
 		}
 
-		public bool Call(object data)
+		public void Call(object data)
 		{
 			var context = new EventContext { sender = owner, type = type, data = data };
 			foreach (var d in callbacks.ToArray())
@@ -84,7 +84,6 @@ namespace FairyGUI
 				if (context.stopped)
 					break;
 			}
-			return context.defaultPrevented;
 		}
 	}
 }
