@@ -29,4 +29,18 @@ public class EquipmentData : IObject
     {
         
     }
+
+    /// <summary>
+    /// One row of the weapon or armor config: {id, costId, grade, durability}.
+    /// </summary>
+    public void ReloadConfig(Dictionary<string, object> config, EquipmentType type)
+    {
+        this.config = config;
+        id = config.intValue("id");
+        costId = config.intValue("costId");
+        grade = config.intValue("grade");
+        durability = config.intValue("durability");
+        this.type = type;
+        _objectData = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(type == EquipmentType.Weapon ? "weapon" : "armor", id);
+    }
 }

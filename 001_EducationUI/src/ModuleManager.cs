@@ -42,7 +42,7 @@ public class ModuleManager : ConfigHandler<ModuleManager>
 		_handlersMade = true;
 		foreach (Type type in typeof(ModuleManager).Assembly.GetTypes())
 		{
-			for (Type b = type.BaseType; b != null && !type.IsAbstract; b = b.BaseType)
+			for (Type b = type.BaseType; b != null && !type.IsAbstract && !type.ContainsGenericParameters; b = b.BaseType)
 			{
 				if (b.IsGenericType && b.GetGenericTypeDefinition() == typeof(DataHandler<>))
 				{
