@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using EducationUI;
 using FairyGUI;
@@ -19,7 +18,7 @@ public class AnimationTests : IDisposable
 	/// </summary>
 	static EducationNode Start(MantoStatus shaftTwo, params int[] completed)
 	{
-		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		TestGame.LoadPlayer();
 		Server.Instance.PlayerTable("manto").dictionaryValue("main").dictionaryValue("2")["status"] = (long)shaftTwo;
 		var main = new Dictionary<string, object>();
 		foreach (int id in completed)

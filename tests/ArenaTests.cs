@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using BattlePrepareUI;
 using CommonUI;
@@ -11,6 +10,7 @@ using GameLib.NotificationCenter;
 using GameServer;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// The arena as a player meets it from the main screen: its chest slots, each slot's chest window
@@ -30,7 +30,7 @@ public class ArenaTests : IDisposable
 		BattlePrepareUIBinder.BindAll();
 		EducationUIBinder.BindAll();
 		CommonConfig.InitServerUrl();
-		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		TestGame.LoadPlayer();
 		WebSocketManager.Instance.Clean();
 		DataHandler<UserDataHandler>.Instance.WebLogin(new Dictionary<string, object> { { "userId", 20002 } }, false);
 		Engine.Tick(0.1f);
@@ -49,11 +49,6 @@ public class ArenaTests : IDisposable
 		GRoot.inst.HidePopup();
 		GRoot.inst.RemoveChildren(0, -1, true);
 		WebSocketManager.Instance.Clean();
-	}
-
-	static Dictionary<string, object> Json(string json)
-	{
-		return JsonParse.DeserializeObject<Dictionary<string, object>>(json);
 	}
 
 	/// <summary>

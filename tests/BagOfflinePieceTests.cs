@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using BackpackUI;
@@ -10,6 +9,7 @@ using OfflineRewardUI;
 using UsingCardUI;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// The bag's cells (a boost card used through the item card's pick list, a prop with its count),
@@ -19,7 +19,7 @@ public class BagOfflinePieceTests : IDisposable
 {
 	static void Start()
 	{
-		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		TestGame.LoadPlayer();
 		DataHandler<GuideDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"101\": true, \"102\": true, \"103\": true, \"104\": true, \"105\": true, \"106\": true, \"201\": true}}"));
 		TestGame.Boot();
 		Server.Instance.Requests.Clear();
@@ -28,11 +28,6 @@ public class BagOfflinePieceTests : IDisposable
 	public void Dispose()
 	{
 		TestGame.Stop();
-	}
-
-	static Dictionary<string, object> Json(string json)
-	{
-		return JsonParse.DeserializeObject<Dictionary<string, object>>(json);
 	}
 
 	static T Create<T>(string package, string name) where T : GObject

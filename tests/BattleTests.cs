@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Battle;
 using BattleOverUI;
@@ -9,6 +8,7 @@ using GameServer;
 using TransitionUI;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// The battle as far as the slice holds it: the way from the arena to the battle's pre-fight
@@ -19,7 +19,7 @@ public class BattleTests : IDisposable
 {
 	public BattleTests()
 	{
-		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		TestGame.LoadPlayer();
 		PlayerPrefs.DeleteAll();
 		TestGame.Boot();
 		Server.Instance.Requests.Clear();
@@ -31,11 +31,6 @@ public class BattleTests : IDisposable
 		DataHandler<BattlePrepareDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("battlePrepare"));
 		BattleSettingNode.Speed = 1f;
 		TestGame.Stop();
-	}
-
-	static Dictionary<string, object> Json(string json)
-	{
-		return JsonParse.DeserializeObject<Dictionary<string, object>>(json);
 	}
 
 	/// <summary>

@@ -2,13 +2,10 @@ using System.Collections.Generic;
 using System.IO;
 using GameLib.NotificationCenter;
 using Xunit;
+using static TestGame;
 
 public class CoreHandlerTests
 {
-	static Dictionary<string, object> Json(string json)
-	{
-		return JsonParse.DeserializeObject<Dictionary<string, object>>(json);
-	}
 
 	[Fact]
 	public void ChestIdIsTheRowOfThatTypeWhoseLevelRangeHoldsTheLevel()

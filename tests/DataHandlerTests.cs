@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using GameHTTP;
 using GameLib.NotificationCenter;
 using GameServer;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// The battle shop, the cost checks, the chest slots and the prop purchase, through their handlers
@@ -18,7 +18,7 @@ public class DataHandlerTests : IDisposable
 	public DataHandlerTests()
 	{
 		CommonConfig.InitServerUrl();
-		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		TestGame.LoadPlayer();
 		WebSocketManager.Instance.Clean();
 		DataHandler<UserDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"userId\": 20002, \"userLevel\": 3}}"));
 		Resources(1000, 50);
@@ -32,11 +32,6 @@ public class DataHandlerTests : IDisposable
 	{
 		NotificationCenter.Default.RemoveRegister(this);
 		WebSocketManager.Instance.Clean();
-	}
-
-	static Dictionary<string, object> Json(string json)
-	{
-		return JsonParse.DeserializeObject<Dictionary<string, object>>(json);
 	}
 
 	static void Resources(int gold, int dollar)

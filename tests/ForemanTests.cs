@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using CommonUI;
 using CowboyPackUI;
@@ -12,6 +11,7 @@ using GameServer;
 using UnityEngine;
 using UsingCardUI;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// A shaft's foreman window and its hire path, an item card used on a shaft, the mine cart and a
@@ -27,7 +27,7 @@ public class ForemanTests : IDisposable
 	/// </summary>
 	void Start(int foremanManto, int items, bool cowboyUnlocked = true)
 	{
-		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		TestGame.LoadPlayer();
 		if (cowboyUnlocked)
 			Server.Instance.PlayerTable("unlockSystem").dictionaryValue("main")["cowboy"] = new Dictionary<string, object>();
 		DataHandler<GuideDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"101\": true, \"102\": true, \"103\": true, \"104\": true, \"105\": true, \"106\": true, \"201\": true}}"));
@@ -44,11 +44,6 @@ public class ForemanTests : IDisposable
 	{
 		NotificationCenter.Default.RemoveRegister(this);
 		TestGame.Stop();
-	}
-
-	static Dictionary<string, object> Json(string json)
-	{
-		return JsonParse.DeserializeObject<Dictionary<string, object>>(json);
 	}
 
 	static T Popup<T>() where T : GObject

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using EducationUI;
 using FairyGUI;
 using GameServer;
@@ -18,7 +17,7 @@ public class GuideTests : IDisposable
 	/// </summary>
 	static void Start(params int[] completed)
 	{
-		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		TestGame.LoadPlayer();
 		var main = new Dictionary<string, object>();
 		foreach (int id in completed)
 			main[id.ToString()] = true;

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using GameHTTP;
 using GameLib.NotificationCenter;
 using GameServer;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 public class HandlerRequestTests : IDisposable
 {
@@ -14,7 +14,7 @@ public class HandlerRequestTests : IDisposable
 	public HandlerRequestTests()
 	{
 		CommonConfig.InitServerUrl();
-		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		TestGame.LoadPlayer();
 		WebSocketManager.Instance.Clean();
 		DataHandler<QuestionnaireDataHandler>.Instance.SetSyncData(Json("{\"main\": {}}"));
 		DataHandler<StealDataHandler>.Instance.SetSyncData(Json("{\"main\": {}}"));
@@ -28,11 +28,6 @@ public class HandlerRequestTests : IDisposable
 	{
 		NotificationCenter.Default.RemoveRegister(this);
 		WebSocketManager.Instance.Clean();
-	}
-
-	static Dictionary<string, object> Json(string json)
-	{
-		return JsonParse.DeserializeObject<Dictionary<string, object>>(json);
 	}
 
 	[Fact]

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using GameHTTP;
 using GameLib.NotificationCenter;
 using GameServer;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// The league standings: the get and sync requests through the stand-in server, and the rules the
@@ -24,7 +24,7 @@ public class LeagueRankTests : IDisposable
 	public LeagueRankTests()
 	{
 		CommonConfig.InitServerUrl();
-		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		TestGame.LoadPlayer();
 		WebSocketManager.Instance.Clean();
 		NTPManger.Instance.SetServerTime(Server.Instance.Time);
 		DataHandler<UserDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"userId\": 20002, \"userName\": \"Tester\", \"userLevel\": 3, \"cup\": 120}}"));
@@ -39,11 +39,6 @@ public class LeagueRankTests : IDisposable
 	{
 		NotificationCenter.Default.RemoveRegister(this);
 		WebSocketManager.Instance.Clean();
-	}
-
-	static Dictionary<string, object> Json(string json)
-	{
-		return JsonParse.DeserializeObject<Dictionary<string, object>>(json);
 	}
 
 	static LeagueRankUserData Player(int userId, int cup)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using CommonUI;
 using FairyGUI;
@@ -25,7 +24,7 @@ public class LeagueRankWindowTests : IDisposable
 		while (GRoot.inst.numChildren > 0)
 			GRoot.inst.RemoveChildAt(0, true);
 		CommonConfig.InitServerUrl();
-		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		TestGame.LoadPlayer();
 		WebSocketManager.Instance.Clean();
 		DataHandler<LeagueRankDataHandler>.Instance.LeagueRankUserDatas.Clear();
 		DataHandler<UserDataHandler>.Instance.WebLogin(new Dictionary<string, object> { { "userId", 20002 } }, false);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using EducationUI;
 using EmailUI;
@@ -20,7 +19,7 @@ public class MailTests : IDisposable
 
 	public MailTests()
 	{
-		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		TestGame.LoadPlayer();
 		TestGame.Boot();
 		foreach (string name in new[] { "EmailDataGetMailRewardNotification", "EmailDataDelNotification" })
 			NotificationCenter.Default.Register(name, this, msg => posted.Add(name + " " + ((HTTPRequest)msg.Source).Params["mailId"]));

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using GameHTTP;
 using GameLib.NotificationCenter;
 using GameServer;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// Items used on a manto, storage upgrades and time rewards: each request through its handler, then
@@ -18,7 +18,7 @@ public class MantoHandlerTests : IDisposable
 	public MantoHandlerTests()
 	{
 		CommonConfig.InitServerUrl();
-		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		TestGame.LoadPlayer();
 		WebSocketManager.Instance.Clean();
 		// Manto 1 works with a foreman whose ability is on; manto 2 is still locked.
 		DataHandler<MantoDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"1\": {\"id\": 1, \"status\": 2}, \"2\": {\"id\": 2, \"status\": 0}}}"));
@@ -39,11 +39,6 @@ public class MantoHandlerTests : IDisposable
 	{
 		NotificationCenter.Default.RemoveRegister(this);
 		WebSocketManager.Instance.Clean();
-	}
-
-	static Dictionary<string, object> Json(string json)
-	{
-		return JsonParse.DeserializeObject<Dictionary<string, object>>(json);
 	}
 
 	string Sent(int index)

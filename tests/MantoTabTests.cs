@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using CommonUI;
 using EducationUI;
@@ -23,7 +22,7 @@ public class MantoTabTests : IDisposable
 	/// </summary>
 	void Start(MantoStatus shaftTwo)
 	{
-		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		TestGame.LoadPlayer();
 		Server.Instance.PlayerTable("manto").dictionaryValue("main").dictionaryValue("2")["status"] = (long)shaftTwo;
 		TestGame.Boot();
 		Server.Instance.Requests.Clear();

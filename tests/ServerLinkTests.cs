@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using GameHTTP;
 using GameServer;
 using UnityEngine;
@@ -11,7 +10,7 @@ public class ServerLinkTests : IDisposable
 	public ServerLinkTests()
 	{
 		CommonConfig.InitServerUrl();
-		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		TestGame.LoadPlayer();
 		WebSocketManager.Instance.Clean();
 	}
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using BoostUI;
 using CommonUI;
@@ -20,7 +19,7 @@ public class ShopTests : IDisposable
 {
 	public ShopTests()
 	{
-		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		TestGame.LoadPlayer();
 		// The arena's chest keeps its ad handler on the one AdsManager after its test.
 		SingletonData<AdsManager>.Instance.OnPlayAdResult = null;
 		TestGame.Boot();

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using CommonUI;
 using EducationUI;
@@ -21,7 +20,7 @@ public class SocialTests : IDisposable
 {
 	public SocialTests()
 	{
-		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		TestGame.LoadPlayer();
 		TestGame.Boot();
 	}
 

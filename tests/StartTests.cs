@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using CommonUI;
 using EducationUI;
 using FairyGUI;
@@ -18,7 +17,7 @@ public class StartTests : IDisposable
 {
 	public StartTests()
 	{
-		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		TestGame.LoadPlayer();
 		TestGame.Boot();
 	}
 

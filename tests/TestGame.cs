@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using FairyGUI;
 using GameHTTP;
@@ -11,6 +14,19 @@ using UnityEngine;
 /// </summary>
 static class TestGame
 {
+	/// <summary>
+	/// The server stand-in serves the test player, tests/TestPlayer.json.
+	/// </summary>
+	public static void LoadPlayer()
+	{
+		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+	}
+
+	public static Dictionary<string, object> Json(string json)
+	{
+		return JsonParse.DeserializeObject<Dictionary<string, object>>(json);
+	}
+
 	public static void Boot()
 	{
 		DataHandler<UserDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("user"));

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using CommonUI;
 using EducationUI;
@@ -25,7 +24,7 @@ public class TradeTests : IDisposable
 	/// </summary>
 	void Start(Action<Server> change = null)
 	{
-		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		TestGame.LoadPlayer();
 		if (change != null)
 			change(Server.Instance);
 		PlayerPrefs.DeleteAll();

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using CommonUI;
 using EducationUI;
@@ -25,7 +24,7 @@ public class WeaponTests : IDisposable
 	/// </summary>
 	public WeaponTests()
 	{
-		Server.Instance.Load(Path.Combine(AppContext.BaseDirectory, "TestPlayer.json"));
+		TestGame.LoadPlayer();
 		PlayerPrefs.DeleteAll();
 		// The login merges into the tables held, so other tests' props and carried sets are dropped first.
 		DataHandler<PropDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("prop"));
