@@ -5,11 +5,14 @@ using GameLib.NotificationCenter;
 /// The systems of the game and their unlock conditions (unlockSystem.json): {"config": {system:
 /// UnlockSystemConfig}}; and the player's "unlockSystem" table: {"main": {system: {childId: true}}},
 /// a system being unlocked once the server lists it, and a child of it once listed under it. Each
-/// reload of the table is posted with UnlockSystemReloadData.
+/// reload of the table is posted with UnlockSystemReloadData, and the systems that a change newly
+/// unlocks with UnlockSystemReloadList ({system: true}).
 /// </summary>
 public class UnlockSystemDataHandler : DataHandler<UnlockSystemDataHandler>
 {
 	public const string DataReload = "UnlockSystemReloadData";
+
+	public const string ReloadList = "UnlockSystemReloadList";
 
 	private readonly Dictionary<string, UnlockSystemConfig> _systemConfigs = new Dictionary<string, UnlockSystemConfig>();
 
@@ -33,6 +36,19 @@ public class UnlockSystemDataHandler : DataHandler<UnlockSystemDataHandler>
 	protected override void OnLoadUserData()
 	{
 		NotificationCenter.Default.Post(DataReload);
+	}
+
+	public override void SetCacheData(object userData, bool saveData = true)
+	{
+		Dictionary<string, object> unlocked = new Dictionary<string, object>();
+		foreach (string system in userData.toDictionary().dictionaryValue("main", new Dictionary<string, object>()).Keys)
+		{
+			if (!isSystemUnlocked(system))
+				unlocked[system] = true;
+		}
+		base.SetCacheData(userData, saveData);
+		if (unlocked.Count > 0)
+			NotificationCenter.Default.Post(ReloadList, this, unlocked);
 	}
 
 	public UnlockSystemConfig GetUnlockSystemConfig(string system)

@@ -11,9 +11,10 @@ namespace EducationUI
 {
 	/// <summary>
 	/// The main screen: the player's status bar, a tab page for each part of the game (manto, trade,
-	/// weapon, battle) chosen by the page controller, the side entries, the daily reward button and a
-	/// floating confirm line. Each page shows its own child, named after the page, whose list is the
-	/// current list. educationNode is the main screen on the stage, null off it.
+	/// weapon, battle) chosen by the page controller through its tab button (page + "Tab"), the side
+	/// entries, the top bar's buttons, the daily reward button and a floating confirm line. Each page
+	/// shows its own child, named after the page, whose list is the current list. educationNode is
+	/// the main screen on the stage, null off it.
 	/// </summary>
 	public class EducationNode : GComponent
 	{
@@ -67,6 +68,7 @@ namespace EducationUI
 				educationNode = null;
 			}
 			_npc.Stop();
+			NotificationCenter.Default.RemoveRegister(UnlockSystemDataHandler.ReloadList, this);
 			base.Dispose();
 		}
 
@@ -76,6 +78,14 @@ namespace EducationUI
 			confirmLabel.visible = false;
 			page.onChanged.Add(PageChangedEvent);
 			ShowPage();
+			for (int i = 0; i < page.pageCount; i++)
+			{
+				string tabPage = page.GetPageName(i);
+				GetChild(tabPage + "Tab").onClick.Add(() => TabClickEvent(tabPage));
+			}
+			RefreshMantoAlertNode();
+			// The side entries among the systems newly unlocked pop in with the panel's unlock animation.
+			NotificationCenter.Default.Register(UnlockSystemDataHandler.ReloadList, this, msg => entryComboxBox.unlockSystem((Dictionary<string, object>)msg.UserInfo));
 
 			_npc = new HumanData();
 			SkeletonAnimation sa = SkeletonAnimation_Init.getSkeletonAnimationGGraph("npc", 1f, npcButton.graph);
@@ -100,6 +110,27 @@ namespace EducationUI
 				_npc.Enter(isGuiding ? AnimateState.StateTypeNpcGuide : AnimateState.StateTypeNpcIdle);
 			}
 			_npc.Update(Time.deltaTime);
+		}
+
+		/// <summary>
+		/// A tab selects its page; the trade, weapon and battle tabs, while their system (tradeTab, ...)
+		/// is locked, show its locked notice instead and the page stays.
+		/// </summary>
+		private void TabClickEvent(string tabPage)
+		{
+			if (tabPage == "manto" || DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked(tabPage + "Tab"))
+			{
+				page.selectedPage = tabPage;
+				return;
+			}
+			IPopupWindow notice;
+			if (tabPage == "trade")
+				notice = new TradeLockedWindow();
+			else if (tabPage == "weapon")
+				notice = new WeaponLockedWindow();
+			else
+				notice = new BattleLockedWindow();
+			SingletonData<PopupManager>.Instance.ShowWindow(notice);
 		}
 
 		private void PageChangedEvent()

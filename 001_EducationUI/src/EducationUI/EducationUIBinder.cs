@@ -11,10 +11,14 @@ namespace EducationUI
 		public static void BindAll()
 		{
 			UIObjectFactory.SetPackageItemExtension(AttributeNode.URL, typeof(AttributeNode));
+			UIObjectFactory.SetPackageItemExtension(BagBtn.URL, typeof(BagBtn));
 			UIObjectFactory.SetPackageItemExtension(BuyPropButton.URL, typeof(BuyPropButton));
 			UIObjectFactory.SetPackageItemExtension(BuyWeaponButton.URL, typeof(BuyWeaponButton));
+			UIObjectFactory.SetPackageItemExtension(ChallengeBtn.URL, typeof(ChallengeBtn));
 			UIObjectFactory.SetPackageItemExtension(ChestProgressNode.URL, typeof(ChestProgressNode));
 			UIObjectFactory.SetPackageItemExtension(ComplexItemNode.URL, typeof(ComplexItemNode));
+			UIObjectFactory.SetPackageItemExtension(CowboyBtn.URL, typeof(CowboyBtn));
+			UIObjectFactory.SetPackageItemExtension(DailyQuestsBtn.URL, typeof(DailyQuestsBtn));
 			UIObjectFactory.SetPackageItemExtension(EducationNode.URL, typeof(EducationNode));
 			UIObjectFactory.SetPackageItemExtension(EffectPoolNode.URL, typeof(EffectPoolNode));
 			UIObjectFactory.SetPackageItemExtension(EntryComboBox.URL, typeof(EntryComboBox));
@@ -65,6 +69,7 @@ namespace EducationUI
 			UIObjectFactory.SetPackageItemExtension(PropSelectButton.URL, typeof(PropSelectButton));
 			UIObjectFactory.SetPackageItemExtension(PropSelecteNode.URL, typeof(PropSelecteNode));
 			UIObjectFactory.SetPackageItemExtension(PropsShopButton.URL, typeof(PropsShopButton));
+			UIObjectFactory.SetPackageItemExtension(RaidBtn.URL, typeof(RaidBtn));
 			UIObjectFactory.SetPackageItemExtension(RemoveButton.URL, typeof(RemoveButton));
 			UIObjectFactory.SetPackageItemExtension(ResourceNode.URL, typeof(ResourceNode));
 			UIObjectFactory.SetPackageItemExtension(SearchBar.URL, typeof(SearchBar));

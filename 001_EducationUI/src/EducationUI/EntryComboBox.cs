@@ -66,6 +66,7 @@ namespace EducationUI
 			state = BoxState.hidden;
 			bools = new Dictionary<string, bool>();
 			reload();
+			ReloadDropBtn();
 			controlBtn.onClick.Add(controlBtnEvent);
 			
 			NotificationCenter.Default.Register("MantoActivateResult", this, msg =>
