@@ -20,20 +20,23 @@ public class WeaponTests : IDisposable
 
 	/// <summary>
 	/// Starts the game with the test player (level 3, 2500 gold; props 1 and 3 of one kind, 2 and 4
-	/// of two others; the arena's mode carries prop 2) on the weapon page, for the arena's mode.
+	/// of two others; the arena's mode carries prop 2), its weapon tab unlocked and clicked once the
+	/// arena has set its mode.
 	/// </summary>
 	public WeaponTests()
 	{
 		TestGame.LoadPlayer();
+		Server.Instance.PlayerTable("unlockSystem").dictionaryValue("main")["weaponTab"] = new Dictionary<string, object>();
 		PlayerPrefs.DeleteAll();
 		// The login merges into the tables held, so other tests' props and carried sets are dropped first.
 		DataHandler<PropDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("prop"));
 		DataHandler<BattlePrepareDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("battlePrepare"));
-		// The page's carried slots are filled for this mode when the main screen is made.
-		DataHandler<BattlePrepareDataHandler>.Instance.BattleModeType = "pvp";
+		// Before the arena opens there is no mode; it sets one once the main screen is up.
+		DataHandler<BattlePrepareDataHandler>.Instance.BattleModeType = null;
 		TestGame.Boot();
 		Server.Instance.Requests.Clear();
-		EducationNode.educationNode.page.selectedPage = "weapon";
+		DataHandler<BattlePrepareDataHandler>.Instance.BattleModeType = "pvp";
+		EducationNode.educationNode.GetChild("weaponTab").onClick.Call();
 		foreach (string name in new[] { "BuyWeaponResult", "BuyPropResult" })
 			NotificationCenter.Default.Register(name, this, msg => posted.Add(name + " " + ((HTTPMessage)msg.UserInfo).ErrorCode));
 	}
@@ -109,7 +112,7 @@ public class WeaponTests : IDisposable
 		Assert.Equal("30", ((AttributeNode)cell.damageNode).valueLabel.text);
 
 		// Off the weapon page its bar and ground are gone.
-		EducationNode.educationNode.page.selectedPage = "manto";
+		EducationNode.educationNode.GetChild("mantoTab").onClick.Call();
 		Assert.False(EducationNode.educationNode.subTopBar.visible);
 	}
 

@@ -56,6 +56,11 @@ namespace EducationUI
 		public void Reload()
 		{
 			playPropsNode.visible = _tab == WeaponNodeTab.Prop;
+			if (playPropsNode.visible)
+			{
+				// The slots show the props of the mode that the arena has set since the screen was made.
+				playPropsNode.ReloadData();
+			}
 			_equipmentDatas = new EquipmentData[0];
 			_propInstanceDatas = new PropInstanceData[0];
 			_propDatas = new PropData[0];
