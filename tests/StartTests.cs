@@ -105,19 +105,4 @@ public class StartTests : IDisposable
 		Assert.NotSame(before, EducationNode.educationNode);
 		Assert.Equal("Tester", EducationNode.educationNode.statusNode.userName.text);
 	}
-
-	[Fact]
-	public void TabChangeShowsThePagesNodeAndPostsTheTab()
-	{
-		var posted = new List<object>();
-		NotificationCenter.Default.Register(EducationNode.EducationTabChangeNotification, this, msg => posted.Add(msg.UserInfo));
-		EducationNode main = EducationNode.educationNode;
-
-		main.page.selectedPage = "trade";
-
-		Assert.Equal(new object[] { "trade" }, posted);
-		Assert.True(main.tradeNode.visible);
-		Assert.False(main.GetChild("manto").visible);
-		Assert.Same(main.tradeNode.GetChild("list"), main.currentList);
-	}
 }

@@ -20,11 +20,13 @@ public class TradeTests : IDisposable
 
 	/// <summary>
 	/// Starts the game with the test player (25 copper ore; orders for ores 1 and 2, ore 2 locked;
-	/// two speed-up props, the first unlocked; one recipe and an empty fuse slot) on the trade page.
+	/// two speed-up props, the first unlocked; one recipe and an empty fuse slot), its trade tab
+	/// unlocked and clicked.
 	/// </summary>
 	void Start(Action<Server> change = null)
 	{
 		TestGame.LoadPlayer();
+		Server.Instance.PlayerTable("unlockSystem").dictionaryValue("main")["tradeTab"] = new Dictionary<string, object>();
 		if (change != null)
 			change(Server.Instance);
 		PlayerPrefs.DeleteAll();
@@ -33,7 +35,7 @@ public class TradeTests : IDisposable
 		ConfigHandler<ObjectDataHandler>.Instance.CleanDataByType("ore");
 		TestGame.Boot();
 		Server.Instance.Requests.Clear();
-		EducationNode.educationNode.page.selectedPage = "trade";
+		EducationNode.educationNode.GetChild("tradeTab").onClick.Call();
 		foreach (string name in new[] { "CompleteOrderResult", "SpeedUpPropsUseResult", "AddComplexResult" })
 			NotificationCenter.Default.Register(name, this, msg => posted.Add(name + " " + Params(((HTTPRequest)msg.Source).Params) + " " + ((HTTPMessage)msg.UserInfo).ErrorCode));
 	}
