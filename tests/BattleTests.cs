@@ -152,11 +152,11 @@ public class BattleTests : IDisposable
 	}
 
 	[Fact]
-	public void SettingsOkKeepsTheSlidersAndStartsTheBattleOver()
+	public void SettingsButtonOpensTheSettingsWhoseOkKeepsTheSlidersForTheBattleStartedOver()
 	{
 		var battle = StartBattle();
-		var window = new BattleSettingWindow { battleNode = battle };
-		PopupManager.Instance.ShowWindow(window);
+		battle.settingButton.onClick.Call();
+		var window = (BattleSettingWindow)PopupManager.Instance.GetTopWindow();
 		var node = (BattleSettingNode)window.MainNode;
 		Assert.Equal("1", node.speedLabel.text);
 		node.speedSlider.value = 3;
@@ -165,7 +165,10 @@ public class BattleTests : IDisposable
 
 		Assert.Equal(3f, BattleSettingNode.Speed);
 		Assert.Null(window.parent);
-		Assert.NotSame(battle, GRoot.inst.GetChildren().OfType<BattleNode>().Single());
+		var restarted = GRoot.inst.GetChildren().OfType<BattleNode>().Single();
+		Assert.NotSame(battle, restarted);
+		restarted.settingButton.onClick.Call();
+		Assert.Equal("3", ((BattleSettingNode)PopupManager.Instance.GetTopWindow().MainNode).speedLabel.text);
 	}
 
 	[Fact]

@@ -7,11 +7,14 @@ namespace Battle
 {
 	/// <summary>
 	/// The battle's screen, which the way to the battle scene shows: the pre-fight card of each
-	/// team, the player's over the enemy's, from the battle that BattleDataHandler began. The
-	/// fight itself is not in the slice.
+	/// team, the player's over the enemy's, from the battle that BattleDataHandler began, and the
+	/// settings button, which opens the battle settings for this battle. The fight itself is not in
+	/// the slice.
 	/// </summary>
 	public class BattleNode : GComponent
 	{
+		public GButton settingButton;
+
 		public BattleNode()
 		{
 			name = "BattleNode";
@@ -27,6 +30,9 @@ namespace Battle
 				card.xy = new Vector2(0, height / 2 * i);
 				AddChild(card);
 			}
+			settingButton = (GButton)UIPackage.CreateObject("Battle", "SettingButton");
+			settingButton.onClick.Add(() => SingletonData<PopupManager>.Instance.ShowWindow(new BattleSettingWindow { battleNode = this }));
+			AddChild(settingButton);
 		}
 
 		/// <summary>
