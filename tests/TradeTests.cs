@@ -151,7 +151,7 @@ public class TradeTests : IDisposable
 	{
 		Start();
 		GList row = Page().chestProgressNode.propsNode.propsList;
-		Assert.Equal(4, row.numItems);
+		Assert.Equal(5, row.numItems);
 		FastSpeedUpPropsBtn copperRush = (FastSpeedUpPropsBtn)row.GetChildAt(1), oreRush = (FastSpeedUpPropsBtn)row.GetChildAt(2);
 		Assert.Equal("none", copperRush.status.selectedPage);
 		Assert.Equal("2", copperRush.countLabel.text);
@@ -175,7 +175,26 @@ public class TradeTests : IDisposable
 	}
 
 	[Fact]
-	public void CraftingSendsTheRecipeAndAFullSlotRowOffersTheLockedSlot()
+	public void TheMineRushAsksBeforeItIsUsed()
+	{
+		Start(server =>
+		{
+			server.PlayerTable("unlockSystem").dictionaryValue("main").dictionaryValue("speedupPropsItem")["6"] = true;
+			server.PlayerTable("speedUpProps").dictionaryValue("main")["6"] = TestGame.Json("{\"id\": 6, \"count\": 1}");
+		});
+		FastSpeedUpPropsBtn mineRush = (FastSpeedUpPropsBtn)Page().chestProgressNode.propsNode.propsList.GetChildAt(3);
+		Assert.Equal("none", mineRush.status.selectedPage);
+
+		mineRush.onClick.Call();
+		Assert.Empty(Server.Instance.Requests);
+		SpeedUpPropsUseWindow ask = Assert.IsType<SpeedUpPropsUseWindow>(PopupManager.Instance.GetTopWindow());
+		ask.ConfirmButton.onClick.Call();
+		Engine.Tick(0.2f);
+		Assert.Equal("SpeedUpProps/use 6", Requests());
+	}
+
+	[Fact]
+	public void CraftingSendsTheRecipeAndAFullSlotRowOffersTheLockedSlotWhoseOkUnlocksIt()
 	{
 		Start();
 		FuseCellNode recipe = (FuseCellNode)Page().list.GetChildAt(2);
@@ -194,5 +213,12 @@ public class TradeTests : IDisposable
 		Assert.Single(Server.Instance.Requests);
 		UnlockedSlotWindow full = Assert.IsType<UnlockedSlotWindow>(PopupManager.Instance.GetTopWindow());
 		Assert.Equal(2, full.SlotData.Id);
+
+		full.ConfirmButton.onClick.Call();
+		Engine.Tick(0.2f);
+		Assert.Equal(FuseSlotStatus.Empty, full.SlotData.Status);
+		recipe.fuseBtn.onClick.Call();
+		Assert.Equal("FuseSlot/addComplex 1, FuseSlot/unlock 2, FuseSlot/addComplex 1", Requests());
+		Assert.Equal(ServerErrorCode.FUSESlOT_IS_UNLOCK, DataHandler<FuseSlotDataHandler>.Instance.WebUnlock(2));
 	}
 }

@@ -5,7 +5,8 @@ using GameLib.NotificationCenter;
 /// <summary>
 /// The player's fuse slots, the "fuseSlot" table: {"main": {id: {id, status}}}. FuseSlot/addComplex
 /// starts a complex in an empty slot; its answer is posted as AddComplexResult (source the request,
-/// info the answer).
+/// info the answer). FuseSlot/unlock unlocks a locked slot; its answer is posted as
+/// UnlockFuseSlotResult.
 /// </summary>
 public class FuseSlotDataHandler : DataHandler<FuseSlotDataHandler>
 {
@@ -14,6 +15,10 @@ public class FuseSlotDataHandler : DataHandler<FuseSlotDataHandler>
 	public const string WebSocketActionAddComplex = "addComplex";
 
 	public const string AddComplexResult = "AddComplexResult";
+
+	public const string WebSocketActionUnlock = "unlock";
+
+	public const string UnlockResult = "UnlockFuseSlotResult";
 
 	public Dictionary<int, FuseSlotData> fuseSlotDatas { get; private set; }
 
@@ -70,18 +75,38 @@ public class FuseSlotDataHandler : DataHandler<FuseSlotDataHandler>
 		{
 			return ServerErrorCode.FUSESlOT_INSUFFICIENT;
 		}
-		WebSocketRequest request = new WebSocketRequest(WebSocketModuleFuseSlot, WebSocketActionAddComplex, OnAddComplexResult);
+		WebSocketRequest request = new WebSocketRequest(WebSocketModuleFuseSlot, WebSocketActionAddComplex, (req, response) => OnWebResult(AddComplexResult, req, response));
 		request.SetParams("complexId", complexId);
 		request.RequestStart();
 		return ServerErrorCode.NO_ERROR;
 	}
 
-	private void OnAddComplexResult(HTTPRequest request, HTTPMessage response)
+	/// <summary>
+	/// Asks the server to unlock the slot, once it is locked; else the reason, and nothing is sent.
+	/// </summary>
+	public ServerErrorCode WebUnlock(int slotId)
+	{
+		FuseSlotData data = fuseSlotDatas.objectValue(slotId);
+		if (data == null)
+		{
+			return ServerErrorCode.ILLEGAL_FUSESlOT_ID;
+		}
+		if (data.Status != FuseSlotStatus.Locked)
+		{
+			return ServerErrorCode.FUSESlOT_IS_UNLOCK;
+		}
+		WebSocketRequest request = new WebSocketRequest(WebSocketModuleFuseSlot, WebSocketActionUnlock, (req, response) => OnWebResult(UnlockResult, req, response));
+		request.SetParams("fuseSlotId", slotId);
+		request.RequestStart();
+		return ServerErrorCode.NO_ERROR;
+	}
+
+	private void OnWebResult(string notification, HTTPRequest request, HTTPMessage response)
 	{
 		if (response.ErrorCode == ServerErrorCode.NO_ERROR)
 		{
 			ConfigHandler<ModuleManager>.Instance.SetObjects(response.Data.toDictionary().dictionaryValue("changeObject"));
 		}
-		NotificationCenter.Default.Post(AddComplexResult, request, response);
+		NotificationCenter.Default.Post(notification, request, response);
 	}
 }
