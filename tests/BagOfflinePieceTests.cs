@@ -13,7 +13,8 @@ using static TestGame;
 
 /// <summary>
 /// The bag's cells (a boost card used through the item card's pick list, a prop with its count),
-/// the offline reward's rows and their multiply, and the guide over a composable cowboy piece.
+/// the offline reward's rows and their multiply, the guide over a composable cowboy piece and the
+/// daily reward node made from its package.
 /// </summary>
 public class BagOfflinePieceTests : IDisposable
 {
@@ -125,5 +126,14 @@ public class BagOfflinePieceTests : IDisposable
 		{
 			trigger.Stop();
 		}
+	}
+
+	[Fact]
+	public void TheDailyRewardsNodeIsMadeFromItsPackage()
+	{
+		Start();
+		var node = Create<DailyUI.DailyRwardsNode>("DailyUI", "DailyRwardsNode");
+		Assert.Equal("titleLabel infoButton bgImage grabButton closeButton list", string.Join(" ",
+			new GObject[] { node.titleLabel, node.infoButton, node.bgImage, node.grabButton, node.closeButton, node.list }.Select(x => x.name)));
 	}
 }
