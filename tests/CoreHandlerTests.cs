@@ -66,6 +66,17 @@ public class CoreHandlerTests
 		Assert.Equal(9, UserDataHandler.Instance.GameUserData.userId);
 		Assert.Equal(12, UserDataHandler.Instance.GameUserData.userLevel);
 	}
+
+	[Fact]
+	public void UserDefaultsAreTheMainRecordsOfTheUserDefaultsTableSavedOnTheDevice()
+	{
+		ModuleManager.Instance.SetObjects(Json("{\"userDefaults\": {\"main\": {\"music\": true}}}"));
+		Common.SetBoolToUserDefaults(true, "ShowFriendRequest");
+
+		Assert.True(Common.BoolFromUserDefaults("music"));
+		string saved = File.ReadAllText(Path.Combine(UnityEngine.Application.persistentDataPath, "db", "userDefaults.json"));
+		Assert.Equal(true, Json(saved).dictionaryValue("main")["ShowFriendRequest"]);
+	}
 }
 
 public class StatisticTests

@@ -6,13 +6,11 @@ using UnityEngine;
 
 /// <summary>
 /// Shared helpers: the log, the texts shown in the player's language, remaining-time texts and
-/// the user defaults (kept in PlayerPrefs as JSON).
+/// the user defaults (the "main" records of UserDefaultsData's table, saved on the device).
 /// </summary>
 public static class Common
 {
 	private const string LanguageTableName = "config/language.json";
-
-	private const string UserDefaultsPrefix = "userDefaults.";
 
 	private static readonly DateTime StartTime = DateTime.Now;
 
@@ -106,8 +104,7 @@ public static class Common
 
 	private static void SetObjectToUserDefaults(object value, string key)
 	{
-		PlayerPrefs.SetString(UserDefaultsPrefix + key, JsonParse.SerializeObject(value));
-		PlayerPrefs.Save();
+		DataHandler<UserDefaultsData>.Instance.SetCacheData(new Dictionary<string, object> { { "main", new Dictionary<string, object> { { key, value } } } });
 	}
 
 	/// <summary>
@@ -115,8 +112,7 @@ public static class Common
 	/// </summary>
 	public static object ObjectFromUserDefaults(string key)
 	{
-		string json = PlayerPrefs.GetString(UserDefaultsPrefix + key, null);
-		return string.IsNullOrEmpty(json) ? null : JsonParse.DeserializeObject<object>(json);
+		return DataHandler<UserDefaultsData>.Instance.ObjectForKey(key);
 	}
 
 	/// <summary>

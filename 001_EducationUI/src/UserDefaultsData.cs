@@ -14,4 +14,12 @@ internal sealed class UserDefaultsData : DataHandler<UserDefaultsData> {
         LoadConfig ();
         ReloadUserData();
     }
+
+	/// <summary>
+	/// The table's "main" record under the key; null when there is none.
+	/// </summary>
+	public object ObjectForKey(string key)
+	{
+		return _userData.dictionaryValue("main").objectValue(key);
+	}
 }
