@@ -13,13 +13,15 @@ using Xunit;
 public class AnimationTests : IDisposable
 {
 	/// <summary>
-	/// Starts the game with the test player, whose shaft 2 is in that status and who has completed
-	/// the guides given.
+	/// Starts the game with the test player, whose shaft 2 is in that status (an unlock under way
+	/// ends two seconds after the start) and who has completed the guides given.
 	/// </summary>
 	static EducationNode Start(MantoStatus shaftTwo, params int[] completed)
 	{
 		TestGame.LoadPlayer();
-		Server.Instance.PlayerTable("manto").dictionaryValue("main").dictionaryValue("2")["status"] = (long)shaftTwo;
+		Dictionary<string, object> shaft = Server.Instance.PlayerTable("manto").dictionaryValue("main").dictionaryValue("2");
+		shaft["status"] = (long)shaftTwo;
+		shaft["unlockTime"] = 1000002L;
 		var main = new Dictionary<string, object>();
 		foreach (int id in completed)
 			main[id.ToString()] = true;
@@ -85,8 +87,7 @@ public class AnimationTests : IDisposable
 		Engine.Tick(1f);
 		Assert.False(main.mantoAlertNode.visible);
 
-		DataHandler<MantoDataHandler>.Instance.GetCacheData(2).ReloadData(new Dictionary<string, object> { { "status", (long)MantoStatus.Unlocked } });
-		Engine.Tick(1f);
+		Engine.Tick(2f);
 		Assert.True(main.mantoAlertNode.visible);
 
 		cell.unlockedNode.onClick.Call();

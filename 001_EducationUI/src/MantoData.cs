@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// One manto (mining site): its config and the player's record of it {id, status, unlockTime: when
 /// an unlock under way ends, decorationId: the decoration set in it}, status being a MantoStatus
-/// (Locked when the player has no record).
+/// (Locked when the player has no record; an unlock under way is Unlocked once its time has passed).
 /// </summary>
 public class MantoData : IReloadData
 {
@@ -16,7 +16,12 @@ public class MantoData : IReloadData
 		get { return _data; }
 	}
 
-	public MantoStatus Status { get; private set; }
+	private MantoStatus _status;
+
+	public MantoStatus Status
+	{
+		get { return _status == MantoStatus.Unlocking && UnlockRemainingTime <= 0 ? MantoStatus.Unlocked : _status; }
+	}
 
 	public int id
 	{
@@ -67,7 +72,7 @@ public class MantoData : IReloadData
 		if (data.isEmpty())
 			return;
 		_data.addEntriesFromDictionary(data);
-		Status = (MantoStatus)_data.intValue("status");
+		_status = (MantoStatus)_data.intValue("status");
 		decorationId = _data.intValue("decorationId");
 	}
 }

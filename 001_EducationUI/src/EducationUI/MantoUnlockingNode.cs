@@ -11,7 +11,13 @@ namespace EducationUI
 
 		public GTextField timeLabel;
 
-		public ReduceTimeStatus reduceTimeStatus;
+		/// <summary>
+		/// NoCountDown once the unlock's time has run out.
+		/// </summary>
+		public ReduceTimeStatus reduceTimeStatus
+		{
+			get { return _mantoData != null && _mantoData.UnlockRemainingTime > 0 ? ReduceTimeStatus.CountDown : ReduceTimeStatus.NoCountDown; }
+		}
 
 		private MantoData _mantoData;
 
@@ -31,7 +37,6 @@ namespace EducationUI
 		public void reload()
 		{
 			int remainTime = _mantoData.UnlockRemainingTime;
-			reduceTimeStatus = remainTime > 0 ? ReduceTimeStatus.CountDown : ReduceTimeStatus.NoCountDown;
 			timeLabel.text = DateTimeFormatter.Default.GetFormatString(remainTime > 0 ? remainTime : 0);
 		}
 
