@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using CommonUI;
 using EducationUI;
+using FairyGUI;
 using GameHTTP;
 using GameLib.NotificationCenter;
 using GameServer;
@@ -10,23 +11,28 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The main screen's mine-shaft tab: the player's shafts in the list, unlocking a locked one and
-/// activating an unlocked one through the server, and what the handler refuses before sending.
+/// The main screen's mine-shaft tab: the player's shafts in the list, unlocking a locked one,
+/// activating an unlocked one and collecting working ones through the server, the mileage rewards,
+/// and what the handler refuses before sending.
 /// </summary>
 public class MantoTabTests : IDisposable
 {
 	readonly List<string> posted = new List<string>();
 
 	/// <summary>
-	/// Starts the game with the test player, whose shaft 2 is in that status (shaft 1 works).
+	/// Starts the game with the test player, whose shaft 2 is in that status (shaft 1 works), its
+	/// manto table changed as the test asks.
 	/// </summary>
-	void Start(MantoStatus shaftTwo)
+	void Start(MantoStatus shaftTwo, Action<Dictionary<string, object>> change = null)
 	{
 		TestGame.LoadPlayer();
-		Server.Instance.PlayerTable("manto").dictionaryValue("main").dictionaryValue("2")["status"] = (long)shaftTwo;
+		Dictionary<string, object> manto = Server.Instance.PlayerTable("manto");
+		manto.dictionaryValue("main").dictionaryValue("2")["status"] = (long)shaftTwo;
+		if (change != null)
+			change(manto);
 		TestGame.Boot();
 		Server.Instance.Requests.Clear();
-		foreach (string name in new[] { "MantoUnlockResult", "MantoActivateResult" })
+		foreach (string name in new[] { "MantoUnlockResult", "MantoActivateResult", "MantoCollectResult" })
 			NotificationCenter.Default.Register(name, this, msg => posted.Add(name + " " + ((HTTPRequest)msg.Source).Params["mantoId"] + " " + ((HTTPMessage)msg.UserInfo).ErrorCode));
 	}
 
@@ -125,6 +131,87 @@ public class MantoTabTests : IDisposable
 		Engine.Tick(3f);
 		Assert.True(EducationNode.educationNode.touchable);
 		Assert.IsType<MantoRewardWindow>(PopupManager.Instance.GetTopWindow());
+	}
+
+	[Fact]
+	public void AnUnlockingShaftTurnsUnlockedOnceItsTimeHasPassedAndATapActivatesIt()
+	{
+		Start(MantoStatus.Unlocking, manto => manto.dictionaryValue("main").dictionaryValue("2")["unlockTime"] = 1000003L);
+		MantoCellNode cell = Tab().GetMantoCellNode(2);
+		Assert.Equal("unlocking", cell.status.selectedPage);
+
+		Engine.Tick(4f);
+		Assert.Equal("unlocked", cell.status.selectedPage);
+
+		cell.unlockedNode.onClick.Call();
+		Engine.Tick(3f);
+		Assert.Equal("Manto/activate 2", Requests());
+		Assert.Equal(MantoStatus.Activate, DataHandler<MantoDataHandler>.Instance.GetCacheData(2).Status);
+	}
+
+	[Fact]
+	public void CollectingTwoWorkingShaftsSendsACollectEachAndTheAnswerReachesTheStatusBarOreAndStorage()
+	{
+		Start(MantoStatus.Activate);
+
+		Tab().GetMantoCellNode(1).activateNode.collectBtn.onClick.Call();
+		Tab().GetMantoCellNode(2).activateNode.collectBtn.onClick.Call();
+		Engine.Tick(0.1f);
+
+		Assert.Equal("Manto/collect 1, Manto/collect 2", Requests());
+		Assert.Equal(new[] { "MantoCollectResult 1 NO_ERROR", "MantoCollectResult 2 NO_ERROR" }, posted);
+		Assert.Equal("3.2K", EducationNode.educationNode.statusNode.gold.count.text);
+		Assert.Equal(40, DataHandler<OreDataHandler>.Instance.GetCacheData(1).realCount);
+		Assert.Equal(15, DataHandler<StorageDataHandler>.Instance.GetCacheData(1).RealCurrent);
+	}
+
+	[Fact]
+	public void TheMileageWindowAfterAnActivationShowsEachStepsGoldAndRewardAndClaimsAReachedStep()
+	{
+		Start(MantoStatus.Unlocked, manto => manto["mileageReward"] = TestGame.Json("{\"list\": [{\"id\": 3, \"completed\": true}, {\"id\": 4}]}")["list"]);
+		Tab().GetMantoCellNode(2).unlockedNode.onClick.Call();
+		Engine.Tick(3f);
+		GList list = ((MantoRewardWindow)PopupManager.Instance.GetTopWindow()).mainNode.mainNode.list;
+		var reached = (MantoRewardUI.MantoRewardCellNode)list.GetChildAt(0);
+		var next = (MantoRewardUI.MantoRewardCellNode)list.GetChildAt(1);
+		Assert.Equal(new[] { "claim", "10K", "500" }, new[] { reached.status.selectedPage, reached.goldLabel.text, ((ObjectIconNode2)reached.rewardList.GetChildAt(0)).countLabel.text });
+		Assert.Equal(new[] { "locked", "20K", "1.5K", "10" }, new[] { next.status.selectedPage, next.goldLabel.text,
+			((ObjectIconNode2)next.rewardList.GetChildAt(0)).countLabel.text, ((ObjectIconNode2)next.rewardList.GetChildAt(1)).countLabel.text });
+
+		reached.claimBtn.onClick.Call();
+		Engine.Tick(0.1f);
+
+		ServerRequest claim = Server.Instance.Requests.Last();
+		Assert.Equal("Manto/claimMileageReward 3", claim.Module + "/" + claim.Action + " " + claim.Params["mileageRewardId"]);
+		Assert.Equal("claimed", reached.status.selectedPage);
+		Assert.Equal("3K", EducationNode.educationNode.statusNode.gold.count.text);
+	}
+
+	[Fact]
+	public void ARefusedCollectOrClaimShowsTheErrorAlertAndChangesNothingAndAStepNotReachedSendsNoClaim()
+	{
+		Start(MantoStatus.Locked, manto => manto["mileageReward"] = TestGame.Json("{\"list\": [{\"id\": 1, \"completed\": true}, {\"id\": 2}]}")["list"]);
+		Server.Instance.AnswerError("Manto", "collect", (int)ServerErrorCode.UNLOCK_NOT_FINISH);
+		Server.Instance.AnswerError("Manto", "claimMileageReward", (int)ServerErrorCode.MILEAGE_REWARD_HAS_CLAIM);
+		PopupManager.Instance.ShowWindow(new MantoRewardWindow());
+		GList list = ((MantoRewardWindow)PopupManager.Instance.GetTopWindow()).mainNode.mainNode.list;
+		var reached = (MantoRewardUI.MantoRewardCellNode)list.GetChildAt(0);
+		Func<string> alert = () => ((AlertPopupWindow)PopupManager.Instance.GetTopWindow().MainNode).contentLabel.text;
+
+		Tab().GetMantoCellNode(1).activateNode.collectBtn.onClick.Call();
+		Engine.Tick(0.1f);
+		Assert.Equal("ServerErrorKey-1402", alert());
+		reached.claimBtn.onClick.Call();
+		Engine.Tick(0.1f);
+		Assert.Equal("ServerErrorKey-1407", alert());
+		((MantoRewardUI.MantoRewardCellNode)list.GetChildAt(1)).claimBtn.onClick.Call();
+		Engine.Tick(0.1f);
+		Assert.Equal("ServerErrorKey-1408", alert());
+
+		Assert.Equal(new[] { "Manto/collect", "Manto/claimMileageReward" }, Server.Instance.Requests.Select(x => x.Module + "/" + x.Action));
+		Assert.Equal("claim", reached.status.selectedPage);
+		Assert.Equal("2.5K", EducationNode.educationNode.statusNode.gold.count.text);
+		Assert.Equal(25, DataHandler<OreDataHandler>.Instance.GetCacheData(1).realCount);
 	}
 
 	[Fact]

@@ -4,10 +4,13 @@ using GameLib.NotificationCenter;
 
 /// <summary>
 /// The mantos (manto.json): {"collectInterval": seconds between the mantos' collects, "config": {id:
-/// MantoConfig}}; and the player's "manto" table: {"main": {id: {id, status}}, "mileageReward": [{id,
-/// completed, claimed}]}. One MantoData is kept for every configured manto. Manto/unlock and
-/// Manto/activate send a manto on; their answers are posted as MantoUnlockResult and
-/// MantoActivateResult (source the request, info the answer).
+/// MantoConfig}, "mileageReward": {mantoId: MantoMileageRewardConfig}}; and the player's "manto"
+/// table: {"main": {id: {id, status}}, "mileageReward": [{id, completed, claimed}]}, the mileage
+/// rewards of the last activated manto. One MantoData is kept for every configured manto.
+/// Manto/unlock, Manto/activate and Manto/collect send a manto on, Manto/claimMileageReward claims a
+/// mileage reward; their answers are posted as MantoUnlockResult, MantoActivateResult,
+/// MantoCollectResult and MantoClaimMileageRewardResult (source the request, info the answer). A
+/// reload of the mileage rewards posts MantoMileageReload.
 /// </summary>
 public class MantoDataHandler : DataHandler<MantoDataHandler>
 {
@@ -17,11 +20,23 @@ public class MantoDataHandler : DataHandler<MantoDataHandler>
 
 	public const string WebSocketActionActivate = "activate";
 
+	public const string WebSocketActionCollect = "collect";
+
+	public const string WebSocketActionClaimMileageReward = "claimMileageReward";
+
 	public const string UnlockResult = "MantoUnlockResult";
 
 	public const string ActivateResult = "MantoActivateResult";
 
+	public const string CollectResult = "MantoCollectResult";
+
+	public const string ClaimMileageRewardResult = "MantoClaimMileageRewardResult";
+
+	public const string MileageReload = "MantoMileageReload";
+
 	private readonly Dictionary<int, MantoData> _mantoDatas = new Dictionary<int, MantoData>();
+
+	private readonly Dictionary<int, MantoMileageRewardConfig> _mileageRewardConfigs = new Dictionary<int, MantoMileageRewardConfig>();
 
 	private readonly MileageRewardData _mileageRewardData = new MileageRewardData();
 
@@ -106,6 +121,14 @@ public class MantoDataHandler : DataHandler<MantoDataHandler>
 			data.ReloadConfig(kvp.Value.toDictionary());
 			_mantoDatas[kvp.Key.toInt()] = data;
 		}
+		_mileageRewardConfigs.Clear();
+		foreach (KeyValuePair<string, object> kvp in _config.dictionaryValue("mileageReward"))
+		{
+			MantoMileageRewardConfig config = new MantoMileageRewardConfig();
+			config.MantoId = kvp.Key.toInt();
+			config.ReloadConfig(kvp.Value.toDictionary());
+			_mileageRewardConfigs[config.MantoId] = config;
+		}
 	}
 
 	protected override void OnLoadUserData()
@@ -117,6 +140,7 @@ public class MantoDataHandler : DataHandler<MantoDataHandler>
 				data.ReloadData(kvp.Value.toDictionary());
 		}
 		_mileageRewardData.ReloadData(_userData.listValue("mileageReward"));
+		NotificationCenter.Default.Post(MileageReload);
 	}
 
 	private List<MantoData> SortedMantoDatas()
@@ -173,6 +197,37 @@ public class MantoDataHandler : DataHandler<MantoDataHandler>
 		return ServerErrorCode.NO_ERROR;
 	}
 
+	/// <summary>
+	/// Asks the server to collect what an activated manto has mined.
+	/// </summary>
+	public void WebCollect(int mantoId)
+	{
+		WebSocketRequest request = new WebSocketRequest(WebSocketModuleManto, WebSocketActionCollect, (req, response) => OnWebResult(CollectResult, req, response));
+		request.SetParams("mantoId", mantoId);
+		request.RequestStart();
+	}
+
+	/// <summary>
+	/// Asks the server for a mileage reward whose mileage is reached and that is not claimed yet;
+	/// else the reason, and nothing is sent.
+	/// </summary>
+	public ServerErrorCode WebClaimMileageReward(int mileageRewardId)
+	{
+		MileageRewardClaimData data = _mileageRewardData.ClaimDatas.Find(x => x.Id == mileageRewardId);
+		if (data == null || data.Claimed)
+		{
+			return ServerErrorCode.MILEAGE_REWARD_HAS_CLAIM;
+		}
+		if (!data.Completed)
+		{
+			return ServerErrorCode.MILEAGE_REWARD_GOLD_NOT_UP_TO_MARK;
+		}
+		WebSocketRequest request = new WebSocketRequest(WebSocketModuleManto, WebSocketActionClaimMileageReward, (req, response) => OnWebResult(ClaimMileageRewardResult, req, response));
+		request.SetParams("mileageRewardId", mileageRewardId);
+		request.RequestStart();
+		return ServerErrorCode.NO_ERROR;
+	}
+
 	private void OnWebResult(string notification, HTTPRequest request, HTTPMessage response)
 	{
 		if (response.ErrorCode == ServerErrorCode.NO_ERROR)
@@ -205,6 +260,14 @@ public class MantoDataHandler : DataHandler<MantoDataHandler>
 	public MantoData GetCacheData(int mantoId)
 	{
 		return _mantoDatas.objectValue(mantoId);
+	}
+
+	/// <summary>
+	/// A step of the last activated manto's mileage rewards: the gold it needs and its reward.
+	/// </summary>
+	public MileageRewardConfig GetMileageRewardConfig(int mileageRewardId)
+	{
+		return _mileageRewardConfigs.objectValue(LastActivateMantoData.id).GetRewardConfig(mileageRewardId);
 	}
 
 	public MantoConfig GetCacheConfig(int mantoId)

@@ -11,6 +11,7 @@ public class MantoRewardWindow : PopupWindow<MantoRewardUI.MantoRewardMainNode> 
         ResourceName = "MantoRewardMainNode";
     }
     public override void Dispose() {
+        GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister(MantoDataHandler.MileageReload, this);
         _uiSource.RemovePackage();
         base.Dispose();
     }
@@ -23,6 +24,8 @@ public class MantoRewardWindow : PopupWindow<MantoRewardUI.MantoRewardMainNode> 
         _claimDatas = DataHandler<MantoDataHandler>.Instance.MileageRewardData.ClaimDatas;
         // Set after itemRenderer and _claimDatas, because setting numItems renders cells.
         _mainNode.mainNode.list.numItems = _claimDatas.Count;
+        // A claim's answer reloads the claim list.
+        GameLib.NotificationCenter.NotificationCenter.Default.Register(MantoDataHandler.MileageReload, this, msg => _mainNode.mainNode.list.numItems = _claimDatas.Count);
     }
     void ItemRenderEvent(int index, FairyGUI.GObject obj) {
         var cell = obj as MantoRewardUI.MantoRewardCellNode;

@@ -3,8 +3,8 @@ using FairyGUI;
 namespace EducationUI
 {
 	/// <summary>
-	/// An activated manto: its foreman and the collect button. Its products and their animations
-	/// (MantoProductLineManager) are not in the build yet.
+	/// An activated manto: its foreman and the collect button. Its falling products
+	/// (MantoProductLineManager) are not in the build yet; the collect does not wait on them.
 	/// </summary>
 	public class MantoActivateNode : GComponent
 	{
@@ -21,10 +21,14 @@ namespace EducationUI
 		public MantoData MantoData;
 
 		/// <summary>
-		/// The collect of the manto's products, which comes with the products.
+		/// Collects what the manto has mined; the node holds a manto only while it is activated.
 		/// </summary>
 		public void MantoCollectBtnEvent(EventContext context)
 		{
+			if (MantoData != null)
+			{
+				DataHandler<MantoDataHandler>.Instance.WebCollect(MantoData.id);
+			}
 		}
 
 		public override void ConstructFromXML(FairyGUI.Utils.XML xml)
