@@ -67,6 +67,21 @@ public class CoreHandlerTests
 		Assert.Equal(12, UserDataHandler.Instance.GameUserData.userLevel);
 	}
 
+	/// <summary>
+	/// A second start on the same device: the chest handler is made with its saved table, whose
+	/// slots ask the handler for its config while it is being made.
+	/// </summary>
+	[Fact]
+	public void AHandlerMadeOnADeviceThatSavedItsTableReadsItBack()
+	{
+		string path = Path.Combine(UnityEngine.Application.persistentDataPath, "db", "chest.json");
+		Directory.CreateDirectory(Path.GetDirectoryName(path));
+		File.WriteAllText(path, "{\"main\": {\"1\": {\"id\": 1}, \"2\": {\"id\": 2}}}");
+		typeof(ConfigHandler<ChestDataHandler>).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+
+		Assert.Equal(2, ChestDataHandler.Instance.ChestSlotDatas.Count);
+	}
+
 	[Fact]
 	public void UserDefaultsAreTheMainRecordsOfTheUserDefaultsTableSavedOnTheDevice()
 	{

@@ -29,8 +29,7 @@ public class ConfigHandler<T> : IConfigHandler where T : ConfigHandler<T>, new()
 			if (_instance == null)
 			{
 				_instance = new T();
-				if (!_instance.configLoaded)
-					_instance.LoadConfig();
+				_instance.OnCreated();
 			}
 			return _instance;
 		}
@@ -71,6 +70,15 @@ public class ConfigHandler<T> : IConfigHandler where T : ConfigHandler<T>, new()
 
 	protected virtual void OnInit()
 	{
+	}
+
+	/// <summary>
+	/// Runs once the handler is Instance: loads the config unless its constructor did.
+	/// </summary>
+	protected virtual void OnCreated()
+	{
+		if (!configLoaded)
+			LoadConfig();
 	}
 
 	/// <summary>

@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// A config handler that also holds the player's table _tableName: records under "main", kept in
 /// memory, in PlayerPrefs or in a file of the device's data folder as _dataSaveType says. The table
-/// is loaded from where it was saved once the config is loaded; the server's data arrives through
+/// is loaded from where it was saved once the handler is made; the server's data arrives through
 /// ModuleManager.SetObjects: a table the handler doesn't hold yet replaces it (SetSyncData), later
 /// changes are merged in (SetCacheData).
 /// </summary>
@@ -29,6 +29,14 @@ public class DataHandler<T> : ConfigHandler<T>, IDataHandler where T : DataHandl
 		base.LoadConfig();
 		if (!string.IsNullOrEmpty(_tableName))
 			ModuleManager.RegisterTable(_tableName, SetTable);
+	}
+
+	/// <summary>
+	/// The saved table is loaded once the handler is Instance, as its records may ask for it.
+	/// </summary>
+	protected override void OnCreated()
+	{
+		base.OnCreated();
 		LoadUserData();
 	}
 
