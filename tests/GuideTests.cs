@@ -84,6 +84,21 @@ public class GuideTests : IDisposable
 	}
 
 	[Fact]
+	public void AnAnswerThatRaisesTheLevelLeavesGuide101ToTheTouchThatCompletesIt()
+	{
+		Start();
+		Assert.Equal(101, Guiding());
+
+		ModuleManager.Instance.SetObjects(TestGame.Json("{\"user\": {\"main\": {\"userLevel\": 4}}}"));
+		Assert.Equal(4, DataHandler<UserDataHandler>.Instance.GameUserData.userLevel);
+		Assert.Equal(101, Guiding());
+		Assert.True(Layer().visible && Layer().dialogue.visible);
+
+		Layer().onClick.Call();
+		Assert.True(DataHandler<GuideDataHandler>.Instance.GetGuideComplete(101));
+	}
+
+	[Fact]
 	public void TheArenaGuideStartsWhenTheArenaShowsAndItsWaitStepEndsItByTimeNotByTouch()
 	{
 		Start(101, 102);

@@ -33,7 +33,6 @@ public class GuideDataHandler : DataHandler<GuideDataHandler>
 	{
 		_configRelativeURL = "guide.json";
 		_tableName = "guide";
-		NotificationCenter.Default.Register(UserDataHandler.DataReload, this, msg => ReloadTriggers());
 	}
 
 	protected override void OnLoadConfig()
@@ -46,9 +45,9 @@ public class GuideDataHandler : DataHandler<GuideDataHandler>
 	}
 
 	/// <summary>
-	/// A guide that runs stops; each guide gets a new trigger, made by its class name.
+	/// At login: a guide that runs stops; each guide gets a new trigger, made by its class name.
 	/// </summary>
-	private void ReloadTriggers()
+	public void ReloadTriggers()
 	{
 		if (_currentStep != null)
 			_currentStep.ClearGuideData();

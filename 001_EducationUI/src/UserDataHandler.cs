@@ -41,7 +41,8 @@ public class UserDataHandler : DataHandler<UserDataHandler>
 
 	/// <summary>
 	/// Logs in with the given params; the answer's changeObject holds every table of the player,
-	/// which ModuleManager hands to each handler. The busy indicator shows only when asked.
+	/// which ModuleManager hands to each handler; then the guides' triggers are made. The busy
+	/// indicator shows only when asked.
 	/// </summary>
 	public void WebLogin(Dictionary<string, object> loginParams, bool showIndicator)
 	{
@@ -58,6 +59,7 @@ public class UserDataHandler : DataHandler<UserDataHandler>
 		if (response.ErrorCode != ServerErrorCode.NO_ERROR)
 			return;
 		ModuleManager.Instance.SetObjects(response.Data.toDictionary().dictionaryValue("changeObject"));
+		DataHandler<GuideDataHandler>.Instance.ReloadTriggers();
 		DataHandler<LeagueRankDataHandler>.Instance.HandlerLeagueRank(response.Data.toDictionary().dictionaryValue("changeObject"));
 		if (GameUserData != null)
 			DataHandler<StatisticDataHandler>.Instance.LogLoginEvent(request.Params.stringValue("platformId"), GameUserData.userId);
