@@ -101,13 +101,18 @@ public class GuideTests : IDisposable
 	[Fact]
 	public void TheArenaGuideStartsWhenTheArenaShowsAndItsWaitStepEndsItByTimeNotByTouch()
 	{
-		Start(101, 102);
+		// Guides 101 and 102 end on a touch each, which leaves the layer on the stage.
+		Start();
+		Layer().onClick.Call();
+		Layer().onClick.Call();
 		Assert.Equal(0, Guiding());
 		Assert.False(Layer().visible);
 
 		Arena();
 		Assert.Equal(201, Guiding());
 		Assert.Equal("guide201", Layer().dialogue.text);
+		// The layer lies over the arena: a touch reaches the guide.
+		Assert.Same(Layer(), GRoot.inst.GetChildAt(GRoot.inst.numChildren - 1));
 
 		Layer().onClick.Call();
 		Assert.Equal(201, Guiding());

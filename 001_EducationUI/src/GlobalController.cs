@@ -64,7 +64,8 @@ public class GlobalController : MonoBehaviour, ISingletonMonoBehaviour
 	}
 
 	/// <summary>
-	/// The guide's layer, on the stage over what is there when it is first asked for in a scene.
+	/// The guide's layer, on the stage from when it is first asked for in a scene, over the screen
+	/// and the windows, those shown later too.
 	/// </summary>
 	public GuideLayer GuideLayer
 	{

@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// The layer of the running guide over the whole stage: a dark background that covers the screen
 /// and the NPC's dialogue. A touch on it goes to the guide's step (GuideDataHandler.TouchGuideLayer).
-/// It shows while a guide runs.
+/// It shows while a guide runs, over the screen and every window (its sorting order).
 /// </summary>
 public class GuideLayer : GComponent
 {
@@ -16,6 +16,7 @@ public class GuideLayer : GComponent
 	{
 		name = "GuideLayer";
 		visible = false;
+		sortingOrder = int.MaxValue;
 		SetSize(GRoot.inst.width, GRoot.inst.height);
 		background = new GGraph();
 		background.name = "background";

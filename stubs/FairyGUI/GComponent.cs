@@ -63,7 +63,7 @@ namespace FairyGUI
 				return child;
 			}
 			child.RemoveFromParent();
-			children.Insert(System.Math.Min(index, children.Count), child);
+			children.Insert(System.Math.Min(index, HighestIndex(child)), child);
 			child.parent = this;
 			if (onStage)
 				child.AddedToStage();
@@ -125,7 +125,15 @@ namespace FairyGUI
 			if (old < 0)
 				return;
 			children.RemoveAt(old);
-			children.Insert(System.Math.Max(0, System.Math.Min(index, children.Count)), child);
+			children.Insert(System.Math.Max(0, System.Math.Min(index, HighestIndex(child))), child);
+		}
+
+		/// <summary>The highest place the child, not among the children, may take: under the
+		/// first child of a higher sorting order.</summary>
+		int HighestIndex(GObject child)
+		{
+			int i = children.FindIndex(c => c.sortingOrder > child.sortingOrder);
+			return i < 0 ? children.Count : i;
 		}
 
 		public Controller GetController(string controllerName)

@@ -14,6 +14,9 @@ namespace FairyGUI
 		public PackageItem packageItem;
 		public bool grayed;
 		public bool draggable;
+		/// <summary>Its parent keeps it over the children of a lower sorting order, whenever
+		/// they are added or moved.</summary>
+		public int sortingOrder;
 
 		public EventListener onClick;
 		public EventListener onTouchBegin;
