@@ -75,6 +75,8 @@ public class GuideTests : IDisposable
 		Layer().onClick.Call();
 
 		Assert.True(DataHandler<GuideDataHandler>.Instance.GetGuideComplete(101));
+		// Its step is reported complete, flagged on the device as reported.
+		Assert.Equal(1, PlayerPrefs.GetInt("guideLogType_101_1"));
 		Assert.Equal(102, Guiding());
 		Assert.Equal("guide102", Layer().dialogue.text);
 		// The completion is no request: it stays in the device's guide table.

@@ -6,8 +6,9 @@ using GameLib.NotificationCenter;
 /// The guides (guide.json): {"config": {id: {id, trigger: {name: the trigger's class, ...},
 /// relevanceIds, steps: [{name: the step's class, ...}]}}}; and the player's "guide" table: {"main":
 /// {id: true}}, the guides the player has completed. Each login makes a trigger of every guide;
-/// the first to fire starts its guide, whose steps run one after the other. When the last is
-/// complete the guide is marked complete in the table and the newbie guides check again.
+/// the first to fire starts its guide, whose steps run one after the other, each complete one
+/// reported (StatisticDataHandler). When the last is complete the guide is marked complete in the
+/// table and the newbie guides check again.
 /// </summary>
 public class GuideDataHandler : DataHandler<GuideDataHandler>
 {
@@ -111,6 +112,8 @@ public class GuideDataHandler : DataHandler<GuideDataHandler>
 	{
 		if (step != _currentStep)
 			return;
+		// Steps are reported by their number in the guide, from 1.
+		DataHandler<StatisticDataHandler>.Instance.LogTutorialCompleteEvent(CurrentGuideData.GuideConfig.Id, _stepIndex + 1);
 		_stepIndex++;
 		RunStep();
 	}
