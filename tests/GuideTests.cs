@@ -75,6 +75,8 @@ public class GuideTests : IDisposable
 		Layer().onClick.Call();
 
 		Assert.True(DataHandler<GuideDataHandler>.Instance.GetGuideComplete(101));
+		// Its step is reported complete, flagged on the device as reported.
+		Assert.Equal(1, PlayerPrefs.GetInt("guideLogType_101_1"));
 		Assert.Equal(102, Guiding());
 		Assert.Equal("guide102", Layer().dialogue.text);
 		// The completion is no request: it stays in the device's guide table.
@@ -84,15 +86,35 @@ public class GuideTests : IDisposable
 	}
 
 	[Fact]
+	public void AnAnswerThatRaisesTheLevelLeavesGuide101ToTheTouchThatCompletesIt()
+	{
+		Start();
+		Assert.Equal(101, Guiding());
+
+		ModuleManager.Instance.SetObjects(TestGame.Json("{\"user\": {\"main\": {\"userLevel\": 4}}}"));
+		Assert.Equal(4, DataHandler<UserDataHandler>.Instance.GameUserData.userLevel);
+		Assert.Equal(101, Guiding());
+		Assert.True(Layer().visible && Layer().dialogue.visible);
+
+		Layer().onClick.Call();
+		Assert.True(DataHandler<GuideDataHandler>.Instance.GetGuideComplete(101));
+	}
+
+	[Fact]
 	public void TheArenaGuideStartsWhenTheArenaShowsAndItsWaitStepEndsItByTimeNotByTouch()
 	{
-		Start(101, 102);
+		// Guides 101 and 102 end on a touch each, which leaves the layer on the stage.
+		Start();
+		Layer().onClick.Call();
+		Layer().onClick.Call();
 		Assert.Equal(0, Guiding());
 		Assert.False(Layer().visible);
 
 		Arena();
 		Assert.Equal(201, Guiding());
 		Assert.Equal("guide201", Layer().dialogue.text);
+		// The layer lies over the arena: a touch reaches the guide.
+		Assert.Same(Layer(), GRoot.inst.GetChildAt(GRoot.inst.numChildren - 1));
 
 		Layer().onClick.Call();
 		Assert.Equal(201, Guiding());
