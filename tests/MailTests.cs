@@ -28,6 +28,7 @@ public class MailTests : IDisposable
 	public void Dispose()
 	{
 		NotificationCenter.Default.RemoveRegister(this);
+		DataHandler<EmailDataHandler>.Instance.SetSyncData(new Dictionary<string, object>());
 		TestGame.Stop();
 	}
 
@@ -37,9 +38,9 @@ public class MailTests : IDisposable
 		return last.Module + "/" + last.Action + " " + last.Params["mailId"];
 	}
 
-	EmailDailyRewardsNode OpenDailyReward()
+	EmailDailyRewardsNode OpenDailyReward(int mailId = 1)
 	{
-		var window = new EmailDailyRewardsWindow(DataHandler<EmailDataHandler>.Instance.GetEmailData(1));
+		var window = new EmailDailyRewardsWindow(DataHandler<EmailDataHandler>.Instance.GetEmailData(mailId));
 		PopupManager.Instance.ShowWindow(window);
 		Engine.Tick(0.1f);
 		return (EmailDailyRewardsNode)window.MainNode;
@@ -107,5 +108,19 @@ public class MailTests : IDisposable
 		Assert.Equal("reward", node.status.selectedPage);
 		Assert.True(DataHandler<EmailDataHandler>.Instance.GetEmailData(1).rewardStatus);
 		Assert.Equal("40", EducationNode.educationNode.statusNode.dollar.count.text);
+	}
+
+	[Fact]
+	public void ADailyMailClosedByItsDeleteHearsNoMoreOfTheMailsOpenedAfter()
+	{
+		DataHandler<EmailDataHandler>.Instance.SetCacheData(TestGame.Json("{\"main\": {\"3\": {\"mailId\": 3, \"mailType\": 1, \"isNew\": true, \"rewardList\": []}, \"4\": {\"mailId\": 4, \"mailType\": 1, \"isNew\": true, \"rewardList\": []}}}"));
+		OpenDailyReward().deleteButton.onClick.Call();
+		Engine.Tick(0.1f);
+		Assert.Null(PopupManager.Instance.GetTopWindow());
+
+		OpenDailyReward(3);
+		OpenDailyReward(4);
+
+		Assert.Equal("Mail/checkMail 4", LastRequest());
 	}
 }

@@ -125,8 +125,12 @@ public class PopupWindow<T> : Window, IPopupWindow where T : GComponent
 		}
 	}
 
+	/// <summary>
+	/// A disposed window hears no more notifications.
+	/// </summary>
 	public override void Dispose()
 	{
+		NotificationCenter.Default.RemoveRegister(this);
 		base.Dispose();
 		foreach (BaseUISource uiSource in _uiSources)
 		{
