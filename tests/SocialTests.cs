@@ -222,4 +222,14 @@ public class SocialTests : IDisposable
 		Engine.Tick(0.2f);
 		Assert.Null(Top<ShareWindow>());
 	}
+
+	[Fact]
+	public void TheOpenRequestListFollowsTheFriendTable()
+	{
+		FriendRequestNode node = OpenRequests();
+
+		DataHandler<FriendDataHandler>.Instance.SetCacheData(TestGame.Json("{\"requestList\": [{\"userId\": 30011, \"userName\": \"Old\", \"time\": 900}]}"));
+
+		Assert.Equal(new[] { "Old" }, node.friendList.GetChildren().Select(x => ((PlayerRequstCellNode)x).nameLabel.text));
+	}
 }

@@ -7,7 +7,7 @@ using GameLib.NotificationCenter;
 /// "friendList": [players with time], "requestList": [players asking, with time]}. New requests
 /// queue the friend request popup once a run. Marking the requests seen and accepting them go to
 /// the server's Friend module; the answer's changeObject is applied and ConfirmFriendResult is
-/// posted with the request and the answer.
+/// posted with the request and the answer. PlayerSummaryResult is posted when the table changes.
 /// </summary>
 public class FriendDataHandler : DataHandler<FriendDataHandler>
 {
@@ -16,6 +16,7 @@ public class FriendDataHandler : DataHandler<FriendDataHandler>
 	public const string WebSocketActionConfirmFriend = "confirmFriend";
 
 	public const string ConfirmFriendResult = "ConfirmFriendResult";
+	public const string PlayerSummaryResult = "PlayerSummaryResult";
 
 	public FriendConfig FriendConfig { get; private set; }
 
@@ -54,6 +55,7 @@ public class FriendDataHandler : DataHandler<FriendDataHandler>
 		{
 			SingletonData<PopupManager>.Instance.AddPopupOption(PopupNodeOption.FriendRequest);
 		}
+		NotificationCenter.Default.Post(PlayerSummaryResult);
 	}
 
 	private static List<FriendData> ToFriendDatas(List<object> records)
