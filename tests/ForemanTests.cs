@@ -102,6 +102,20 @@ public class ForemanTests : IDisposable
 		Assert.Equal(2, posted.Count(x => x == "GuideStepCheckForemanWindowHireNotification"));
 	}
 
+	[Fact]
+	public void TheHireRedPointShowsForAComposablePieceThatArrivesWhileTheWindowIsOpen()
+	{
+		Start(1, 0);
+		DataHandler<CowboyPieceDataHandler>.Instance.SetSyncData(Json("{}"));
+		var hire = (ButtonUI.OrangeButton9)OpenForemanWindow(1).hireButton;
+		Assert.False(hire.redPoint.visible);
+
+		Server.Instance.Push("CowboyPiece", "change", Json("{\"changeObject\": {\"cowboyPiece\": {\"main\": {\"5\": {\"id\": 5, \"count\": 10, \"composeCount\": 10}}}}}"));
+		Engine.Tick(0.1f);
+
+		Assert.True(hire.redPoint.visible);
+	}
+
 	UsingCardNode PickList()
 	{
 		UIPackage.AddPackage("UsingCardUI");

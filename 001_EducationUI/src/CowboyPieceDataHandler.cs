@@ -1,14 +1,23 @@
 using System.Collections.Generic;
+using GameLib.NotificationCenter;
 
 /// <summary>
 /// The player's cowboy pieces, the "cowboyPiece" table: {"main": {id: CowboyPieceData record}}. So
-/// far only what the main screen's side entries and the piece guide ask.
+/// far only what the main screen's side entries and the piece guide ask. DataReload is posted when
+/// the table loads.
 /// </summary>
 public class CowboyPieceDataHandler : DataHandler<CowboyPieceDataHandler>
 {
+	public const string DataReload = "CowboyPieceDataReload";
+
 	protected override void OnInit()
 	{
 		_tableName = "cowboyPiece";
+	}
+
+	protected override void OnLoadUserData()
+	{
+		NotificationCenter.Default.Post(DataReload);
 	}
 
 	/// <summary>
