@@ -163,4 +163,19 @@ public class ShopTests : IDisposable
 		Assert.Equal("x20", node.littlePrizeCount.text);
 		Assert.True(node.touchable);
 	}
+
+	[Fact]
+	public void ARefusedAdRewardLeavesTheWindowTouchable()
+	{
+		Server.Instance.AnswerError("AdModule", "getTradeAdRewards", (int)ServerErrorCode.OBJECT_NOT_ENOUGH);
+		PopupManager.Instance.ShowWindow(new FreeRewardsWindow());
+		Engine.Tick(0.1f);
+		var node = (FreeRewardsNode)Popup<FreeRewardsWindow>().MainNode;
+
+		node.adBtn.onClick.Call();
+		Engine.Tick(0.5f);
+
+		Assert.Equal(new[] { "AdModule/getTradeAdRewards" }, Requests());
+		Assert.True(node.touchable);
+	}
 }
