@@ -232,4 +232,23 @@ public class SocialTests : IDisposable
 
 		Assert.Equal(new[] { "Old" }, node.friendList.GetChildren().Select(x => ((PlayerRequstCellNode)x).nameLabel.text));
 	}
+
+	[Fact]
+	public void TheCloseButtonOfAnFaqWindowClosesEveryFaqWindow()
+	{
+		PopupManager.Instance.ShowWindow(new FAQWindow());
+		Engine.Tick(0.1f);
+		((FAQMainNode)Top<FAQWindow>().MainNode).list.GetChildAt(0).onClick.Call();
+		Engine.Tick(0.1f);
+
+		((FAQHowToMainNode)Top<FAQHowToWindow>().MainNode).closeButton.onClick.Call();
+		Engine.Tick(0.1f);
+		Assert.Null(PopupManager.Instance.GetTopWindow());
+
+		PopupManager.Instance.ShowWindow(new FAQWindow());
+		Engine.Tick(0.1f);
+		((FAQMainNode)Top<FAQWindow>().MainNode).closeButton.onClick.Call();
+		Engine.Tick(0.1f);
+		Assert.Null(PopupManager.Instance.GetTopWindow());
+	}
 }

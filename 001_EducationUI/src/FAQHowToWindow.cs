@@ -52,6 +52,7 @@ public class FAQHowToWindow : PopupWindow<FAQUI.FAQHowToMainNode>
         }
 
         FAQWindowsController.addWindowCloseEvent(CloseBtnEvent);
+        _mainNode.closeButton.onClick.Add(FAQWindowsController.closeWindows);
 	}
 
 	public override void Dispose()

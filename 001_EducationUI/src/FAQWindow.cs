@@ -66,6 +66,7 @@ public class FAQWindow : PopupWindow<FAQUI.FAQMainNode>
         _mainNode.list.numItems = _superclassList.Count;
 
         FAQWindowsController.addWindowCloseEvent(CloseBtnEvent);
+        _mainNode.closeButton.onClick.Add(FAQWindowsController.closeWindows);
 
 	}
 

@@ -1,5 +1,5 @@
 /// <summary>
-/// The close events of the FAQ windows that are open.
+/// The close events of the FAQ windows that are open; the close button of each runs them all.
 /// </summary>
 public static class FAQWindowsController
 {
@@ -13,5 +13,13 @@ public static class FAQWindowsController
 	public static void removeWindowCloseEvent(FAQWindowDelegate closeEvent)
 	{
 		_windowCloseEvent -= closeEvent;
+	}
+
+	public static void closeWindows()
+	{
+		if (_windowCloseEvent != null)
+		{
+			_windowCloseEvent();
+		}
 	}
 }

@@ -10,6 +10,7 @@ namespace FAQUI
 	{
 		public FAQTipsLabel tipsLabel;
 		public GList list;
+		public GButton closeButton;
 		public const string URL = "ui://faq0uipkfaqmn";
 
 		public override void ConstructFromXML(XML xml)
@@ -17,6 +18,7 @@ namespace FAQUI
 			base.ConstructFromXML(xml);
 			tipsLabel = (FAQTipsLabel)GetChildAt(0);
 			list = (GList)GetChildAt(1);
+			closeButton = (GButton)GetChildAt(2);
 		}
 	}
 }
