@@ -46,6 +46,7 @@ public class ArenaTests : IDisposable
 	public void Dispose()
 	{
 		NotificationCenter.Default.RemoveRegister(this);
+		DataHandler<VipDataHandler>.Instance.SetSyncData(new Dictionary<string, object>());
 		GRoot.inst.HidePopup();
 		GRoot.inst.RemoveChildren(0, -1, true);
 		WebSocketManager.Instance.Clean();
@@ -249,6 +250,23 @@ public class ArenaTests : IDisposable
 		Assert.Equal("Chest/speedUpChestUnlockByType slotId=1,speedUpType=isViewAd", LastRequest());
 		Assert.Equal(10, DataHandler<UserDataHandler>.Instance.ChestAdSpeedUpCount);
 		Assert.Equal("unlockingNoAds", node.status.selectedPage);
+	}
+
+	[Fact]
+	public void VipSpeedUpShowsTheOpenNowPriceOfTheTimeLeft()
+	{
+		Slots("1:3:" + (now + 3600));
+		DataHandler<VipDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"1\": {\"id\": 1, \"isVip\": true, \"expireTime\": " + (now + 3600) + "}}}"));
+		var arena = OpenArena();
+		Click(SlotButton(arena, 0));
+		var node = (ChestRewardNode)Popup<ChestRewardWindow>().MainNode;
+		Assert.Equal("6", node.unlockChestButton.dollarLabel.text);
+
+		Click(node.adsButton);
+		Engine.Tick(0.5f);
+
+		Assert.Equal("Chest/speedUpChestUnlockByType slotId=1,speedUpType=isVipEffect", LastRequest());
+		Assert.Equal("1", node.unlockChestButton.dollarLabel.text);
 	}
 
 	[Fact]

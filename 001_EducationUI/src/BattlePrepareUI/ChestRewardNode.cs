@@ -284,7 +284,7 @@ namespace BattlePrepareUI
             NotificationCenter.Default.Register("SpeedUpUnlockResult", this, (NotificationMessage msg) =>
                 {
                     // Only non-VIP users see the reduce-time animation. VIP users return straight
-                    // to idle.
+                    // to idle and redraw, as the reload of the slot was skipped while loading.
                     if(!DataHandler<VipDataHandler>.Instance.GetCacheData(1).isVip)
                     {
                         this.chestReduceTimeStatus = ChestReduceTimeStatus.ReduceTime;
@@ -292,6 +292,7 @@ namespace BattlePrepareUI
                     else
                     {
                         this.chestReduceTimeStatus = ChestReduceTimeStatus.None;
+                        this.Reload();
                     }
 
                     this.chestReduceType = ChestReduceType.None;
