@@ -33,9 +33,7 @@ public class LeagueRankWindowTests : IDisposable
 
 	public void Dispose()
 	{
-		while (GRoot.inst.numChildren > 0)
-			GRoot.inst.RemoveChildAt(0, true);
-		WebSocketManager.Instance.Clean();
+		TestGame.Stop();
 	}
 
 	static string Row(GObject row)
@@ -95,5 +93,26 @@ public class LeagueRankWindowTests : IDisposable
 		Assert.True(friendNode.titleNode.visible);
 		Assert.True(friendNode.list.visible);
 		Assert.Equal(new[] { "Tester", "Friend" }, friendNode.list.GetChildren().Select(x => ((LeagueRankFriendCellNode)x).nameNode.nameLabel.text));
+	}
+
+	[Fact]
+	public void ASeasonThatEndsWhileTheGameRunsIsSyncedOnceAndTheOpenStandingsFollow()
+	{
+		Server.Instance.PlayerTable("leagueRank")["finalTime"] = (long)Server.Instance.Time + 2;
+		TestGame.Boot();
+		var window = new LeagueRankWindow();
+		PopupManager.Instance.ShowWindow(window);
+		Func<string> myLeague = () =>
+		{
+			var title = ((LeagueRankMainNode)window.MainNode).list.GetChildren().OfType<LeagueRankInfoNode>().Single(x => x.status.selectedPage == "normal");
+			return Row(title) + " " + title.timeNode.text;
+		};
+		Engine.Tick(3f);
+		Assert.Equal("SILVER LEAGUE 100+ normal 00:00:00", myLeague());
+
+		Engine.Tick(3f);
+
+		Assert.Single(Server.Instance.Requests, r => r.Action == "syncLeagueRankByUserId");
+		Assert.Equal("BRONZE LEAGUE 0+ normal 1w 0d 23h", myLeague());
 	}
 }

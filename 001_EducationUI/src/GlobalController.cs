@@ -86,6 +86,19 @@ public class GlobalController : MonoBehaviour, ISingletonMonoBehaviour
 		return EducationUI.EducationNode.educationNode != null && EducationUI.EducationNode.educationNode.onStage;
 	}
 
+	/// <summary>
+	/// While the game runs, the league season's end is checked once a second.
+	/// </summary>
+	private void Start()
+	{
+		Timers.inst.Add(1f, 0, UpdateFinalTime);
+	}
+
+	private void UpdateFinalTime(object param)
+	{
+		DataHandler<LeagueRankDataHandler>.Instance.UpdateFinalTime();
+	}
+
 	public bool isSingletonObject
 	{
 		get { return _instance == this; }

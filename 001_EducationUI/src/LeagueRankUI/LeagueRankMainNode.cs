@@ -35,6 +35,9 @@ namespace LeagueRankUI
 
         private void ReloadList ()
         {
+            // A row keeps the item it was made with, so a reload whose rows change type (a new
+            // season) makes them again.
+            list.numItems = 0;
             list.numItems = _listDatas.Count;
         }
 
