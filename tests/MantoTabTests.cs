@@ -161,8 +161,13 @@ public class MantoTabTests : IDisposable
 		Assert.Equal("Manto/collect 1, Manto/collect 2", Requests());
 		Assert.Equal(new[] { "MantoCollectResult 1 NO_ERROR", "MantoCollectResult 2 NO_ERROR" }, posted);
 		Assert.Equal("3.2K", EducationNode.educationNode.statusNode.gold.count.text);
-		Assert.Equal(40, DataHandler<OreDataHandler>.Instance.GetCacheData(1).realCount);
 		Assert.Equal(15, DataHandler<StorageDataHandler>.Instance.GetCacheData(1).RealCurrent);
+		// The ore held shows the 40 collected step by step, once a second.
+		OreData ore = DataHandler<OreDataHandler>.Instance.GetCacheData(1);
+		Assert.Equal(40, ore.realCount);
+		Assert.True(ore.count < 40);
+		Engine.Tick(10f);
+		Assert.Equal(40, ore.count);
 	}
 
 	[Fact]

@@ -88,7 +88,8 @@ public class GlobalController : MonoBehaviour, ISingletonMonoBehaviour
 	}
 
 	/// <summary>
-	/// While the game runs, the league season's end is checked once a second.
+	/// While the game runs, the league season's end is checked and the ores' shown counts step
+	/// towards the real ones once a second.
 	/// </summary>
 	private void Start()
 	{
@@ -98,6 +99,8 @@ public class GlobalController : MonoBehaviour, ISingletonMonoBehaviour
 	private void UpdateFinalTime(object param)
 	{
 		DataHandler<LeagueRankDataHandler>.Instance.UpdateFinalTime();
+		foreach (OreData ore in DataHandler<OreDataHandler>.Instance.Ores.Values)
+			ore.UpdateOreData();
 	}
 
 	public bool isSingletonObject
