@@ -39,9 +39,9 @@ public sealed class InviteFriendsItemData
             if (Count >= Config.Limit) return InviteFriendsItemRewardStatus.Got;
             // Item 1 is claimable only while claims stay below the invite count, e.g. 2 claimed
             // with 3 invites gives CanGet.
-            if (Config.Id == 1 && Count >= DataHandler<InviteFriendsDataHandler>.Instance.InviteCount)
+            if (Config.Id == 1 && Count >= DataHandler<UserInviteDataHandler>.Instance.inviteCount)
                 return InviteFriendsItemRewardStatus.CanNotGet;
-            if (DataHandler<InviteFriendsDataHandler>.Instance.InviteCount >= Config.Count)
+            if (DataHandler<UserInviteDataHandler>.Instance.inviteCount >= Config.Count)
                 return InviteFriendsItemRewardStatus.CanGet;
             return InviteFriendsItemRewardStatus.CanNotGet;
         }

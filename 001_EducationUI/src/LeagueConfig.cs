@@ -144,7 +144,7 @@ public class LeagueConfig
         {
             // Compares against the handler's current first id, so the result can change if league
             // config is reloaded.
-            return LeagueId == ConfigHandler<LeagueDataHandler>.Instance.FirstLeagueId;
+            return LeagueId == ConfigHandler<LeagueRankDataHandler>.Instance.FirstLeagueId;
         }
     }
 
@@ -156,7 +156,7 @@ public class LeagueConfig
     {
         get
         {
-            return LeagueId == ConfigHandler<LeagueDataHandler>.Instance.LastLeagueId;
+            return LeagueId == ConfigHandler<LeagueRankDataHandler>.Instance.LastLeagueId;
         }
     }
 

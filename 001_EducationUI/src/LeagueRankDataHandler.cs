@@ -151,6 +151,26 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
     }
 
     /// <summary>
+    /// The lowest league's id and the highest league's id of the config.
+    /// </summary>
+    public int FirstLeagueId
+    {
+        get { return SortedLeagueIds()[0]; }
+    }
+
+    public int LastLeagueId
+    {
+        get { List<int> ids = SortedLeagueIds(); return ids[ids.Count - 1]; }
+    }
+
+    private List<int> SortedLeagueIds()
+    {
+        List<int> ids = LeagueRankDatas.getValuesList().ConvertAll(x => x.LeagueRankId);
+        ids.Sort();
+        return ids;
+    }
+
+    /// <summary>
     /// 取得要顯示的資料包含Gap和Title
     /// </summary>
     public List<Dictionary<string, object>> GetLeagueRankShowList()

@@ -1,9 +1,4 @@
 using System.Collections.Generic;
-using BDFramework;
-using BDFramework.Sound;
-using DG.Tweening;
-using Framework.BDLog;
-using UnityEngine;
 
 /// <summary>
 /// None, value 0, is the unset default. Activate has the highest value.
@@ -32,3 +27,7 @@ public enum ProductLineType
 /// </summary>
 public delegate void MantoDataCollectEvent(List<MantoAnimationData> mantoAniDatas,List<ProductAnimationData> productAniDatas,List<ObjectKeyCount> showProductLines,bool reachLimit,string storageType,bool automatic);
 
+/// <summary>
+/// Callback that takes the foreman whose idle gold animation plays.
+/// </summary>
+public delegate void MantoIdleGoldAniDelegate(ForemanData foremanData);
