@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using BoostUI;
+using ButtonUI;
 using CommonUI;
 using CowboyPackUI;
 using EducationUI;
@@ -162,5 +163,61 @@ public class ShopTests : IDisposable
 		Assert.Equal("Watch 3 ads, win big prizes!(1/3)", node.bigTipsLabel.text);
 		Assert.Equal("x20", node.littlePrizeCount.text);
 		Assert.True(node.touchable);
+	}
+
+	static OpenPackageAdNode OpenHeldPack()
+	{
+		DataHandler<CowboyPackageDataHandler>.Instance.SetCacheData(TestGame.Json("{\"main\": {\"2\": {\"id\": 2, \"count\": 1}}}"));
+		OpenPackWindow().cowboyPackageListNode.GetChildAt(0).onClick.Call();
+		Engine.Tick(0.5f);
+		GComponent pack = Popup<OpenPackageWindow>().MainNode;
+		Assert.Equal("Rattler", pack.GetChild("cowboyNameLabel").text);
+		Assert.Equal("LV.1", pack.GetChild("levelLabel").text);
+		return (OpenPackageAdNode)Popup<OpenPackageAdWindow>().MainNode;
+	}
+
+	[Fact]
+	public void OpeningAPackShowsTheDrawnCowboyAndItsAdUpgradeAsksTheServerAfterTheVideo()
+	{
+		OpenPackageAdNode offer = OpenHeldPack();
+		Assert.Equal("60", ((OrangeButton17)offer.costBtn).countLabel.text);
+		Assert.Equal("lack", ((OrangeButton17)offer.costBtn).status.selectedPage);
+
+		offer.adButton.onClick.Call();
+		Engine.Tick(0.5f);
+
+		ServerRequest upgrade = Server.Instance.Requests.Last();
+		Assert.Equal("AdModule/upgradeCowboyAd", upgrade.Module + "/" + upgrade.Action);
+		Assert.Equal(9L, upgrade.Params["foremanId"]);
+		Assert.Equal("ad", upgrade.Params["type"]);
+		Assert.Contains(upgrade.Params["weightId"], new object[] { 1L, 2L });
+		// The answer closes the offer and the pack shows the upgraded cowboy.
+		Assert.Null(Popup<OpenPackageAdWindow>());
+		Assert.Equal(2, ((StarGradeNode)Popup<OpenPackageWindow>().MainNode.GetChild("starNode")).list.numItems);
+	}
+
+	[Fact]
+	public void AVipSkipsTheVideoACostShortShowsTheLackAndTurningTheOfferDownKeepsTheCowboy()
+	{
+		OpenPackageAdNode offer = OpenHeldPack();
+		offer.costBtn.onClick.Call();
+		Engine.Tick(0.5f);
+		Assert.Contains("Dollar x20", ((AlertPopupWindow)Popup<SimpleAlertWindow>().MainNode).contentLabel.text);
+		Assert.Equal("CowboyPackage/use 2", Requests().Last());
+
+		offer.frame.GetChild("closeButton").onClick.Call();
+		Engine.Tick(0.5f);
+		Assert.Equal("CowboyPackage/use 2", Requests().Last());
+		Assert.Equal(1, ((StarGradeNode)Popup<OpenPackageWindow>().MainNode.GetChild("starNode")).list.numItems);
+		Assert.NotEqual(0, PlayerPrefs.GetInt("UpgradeCowboyAdRejectTime1"));
+
+		DataHandler<VipDataHandler>.Instance.SetSyncData(TestGame.Json("{\"main\": {\"1\": {\"id\": 1, \"isVip\": true}}}"));
+		Popup<OpenPackageWindow>().CloseBtnEvent();
+		offer = OpenHeldPack();
+		Assert.Equal("vip", ((OpenPackgeAdButton)offer.adButton).playerStatus.selectedPage);
+		offer.adButton.onClick.Call();
+		Engine.Tick(0.5f);
+		Assert.Equal("AdModule/upgradeCowboyAd", Requests().Last());
+		Assert.Null(Popup<OpenPackageAdWindow>());
 	}
 }

@@ -30,7 +30,7 @@ public class ForemanData : IReloadData, IObject
 
 	public ObjectData GetObjectData
 	{
-		get { return ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig("foreman", Id); }
+		get { return ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig("foreman", ConfigData.Id); }
 	}
 
 	public void ReloadData(Dictionary<string, object> data)

@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// The player's foremen, the "foreman" table: {"main": {id: ForemanData record}}.
+/// The player's foremen, the "foreman" table: {"main": {id: ForemanData record}}; the kinds'
+/// configs, foreman.json: {"config": {configId: ForemanConfig}}.
 /// </summary>
 public class ForemanDataHandler : DataHandler<ForemanDataHandler>
 {
@@ -10,12 +11,27 @@ public class ForemanDataHandler : DataHandler<ForemanDataHandler>
 
 	protected override void OnInit()
 	{
+		_configRelativeURL = "foreman.json";
 		_tableName = "foreman";
 	}
 
+	public Dictionary<string, object> GetConfigData(int configId)
+	{
+		return _config.dictionaryValue("config").dictionaryValue(configId.toString());
+	}
+
+	/// <summary>
+	/// A foreman that the table no longer holds is dropped; the others take their record's changes.
+	/// </summary>
 	protected override void OnLoadUserData()
 	{
-		foreach (KeyValuePair<string, object> kvp in _userData.dictionaryValue("main") ?? new Dictionary<string, object>())
+		Dictionary<string, object> main = _userData.dictionaryValue("main") ?? new Dictionary<string, object>();
+		foreach (int foremanId in new List<int>(_foremanDatas.Keys))
+		{
+			if (!main.ContainsKey(foremanId.toString()))
+				_foremanDatas.Remove(foremanId);
+		}
+		foreach (KeyValuePair<string, object> kvp in main)
 		{
 			ForemanData data = GetCacheData(kvp.Key.toInt());
 			if (data == null)

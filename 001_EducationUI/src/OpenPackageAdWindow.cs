@@ -91,7 +91,7 @@ public class OpenPackageAdWindow : PopupWindow<CowboyPackUI.OpenPackageAdNode> {
             } else {
                 // Keyed by DefaultGrade, as in reload(), so the rejection time is saved on the
                 // same ad data whose offer was shown.
-                var data = _adModuleData.GetUpgradeCowboyAdData(_foremanData.Config.DefaultGrade);
+                var data = _adModuleData.GetUpgradeCowboyAdData(_foremanData.ConfigData.DefaultGrade);
                 data.SaveRejectTime();
                 _openPackageOnShowEvent(-1);
             }
@@ -108,7 +108,7 @@ public class OpenPackageAdWindow : PopupWindow<CowboyPackUI.OpenPackageAdNode> {
         nowStar.reload(_foremanData.Grade);
         _mainNode.nowLevelLabel.text = string.Format(Common.LocalizedStringForKey("LV.{0}"), _foremanData.Level);
         _mainNode.targetCowboyIcon.url = _foremanData.GetObjectData.Url;
-        var upgradeCowboyAdData = _adModuleData.GetUpgradeCowboyAdData(_foremanData.Config.DefaultGrade);
+        var upgradeCowboyAdData = _adModuleData.GetUpgradeCowboyAdData(_foremanData.ConfigData.DefaultGrade);
         _upgradeCowboyAdWeightConfig = upgradeCowboyAdData.GetWeightConfig();
         var buyBtn = _mainNode.costBtn as ButtonUI.OrangeButton17;
         var targetLevelStr = string.Format(Common.LocalizedStringForKey("LV.{0}"), _upgradeCowboyAdWeightConfig.Level);

@@ -26,6 +26,25 @@ public static class SkeletonAnimation_Extension
 		return skeletonAnimation.setAnimationForTrack(trackIndex, animationName, loop, delay).Animation.Duration;
 	}
 
+	/// <summary>
+	/// Plays the animations one after another; the last one loops.
+	/// </summary>
+	public static void runSeriesAnimation(this SkeletonAnimation skeletonAnimation, string[] animationNames)
+	{
+		for (int i = 0; i < animationNames.Length; i++)
+		{
+			bool loop = i == animationNames.Length - 1;
+			if (i == 0)
+			{
+				skeletonAnimation.state.SetAnimation(0, animationNames[i], loop);
+			}
+			else
+			{
+				skeletonAnimation.state.AddAnimation(0, animationNames[i], loop, 0f);
+			}
+		}
+	}
+
 	public static void clearTracks(this SkeletonAnimation skeletonAnimation)
 	{
 		skeletonAnimation.state.ClearTracks();

@@ -1,5 +1,5 @@
 // Stand-in for the rewarded-video ad SDK behind the game's AdsManager: not an SDK. A video is
-// always ready, and showing one reports it as watched to the end.
+// always ready, and showing one reports it, on the next frame, as watched to the end.
 using System;
 
 namespace Ads
@@ -14,7 +14,13 @@ namespace Ads
 		public static void Show(Action<bool> onFinished)
 		{
 			UnityEngine.Debug.Log("VideoAd: shown, watched to the end");
-			onFinished(true);
+			Action<float> end = null;
+			end = deltaTime =>
+			{
+				UnityEngine.Engine.OnFrame -= end;
+				onFinished(true);
+			};
+			UnityEngine.Engine.OnFrame += end;
 		}
 	}
 }

@@ -51,6 +51,8 @@ namespace FairyGUI
 			}
 		}
 
+		public int titleFontSize { get; set; }
+
 		public Color titleColor
 		{
 			get { var t = _titleObject as GTextField; return t != null ? t.color : Color.black; }

@@ -1,6 +1,7 @@
-// Stand-in for FairyGUI.Window: a component shown on the root with a content pane. The first show
-// calls OnInit; each show plays DoShowAnimation (which calls OnShown), each hide plays
-// DoHideAnimation (which hides at once); OnHide runs when it leaves the stage.
+// Stand-in for FairyGUI.Window: a component shown on the root with a content pane, which the close
+// button of the pane's frame hides. The first show calls OnInit; each show plays DoShowAnimation
+// (which calls OnShown), each hide plays DoHideAnimation (which hides at once); OnHide runs when it
+// leaves the stage.
 namespace FairyGUI
 {
 	public class Window : GComponent
@@ -29,6 +30,10 @@ namespace FairyGUI
 				{
 					AddChild(_contentPane);
 					SetSize(_contentPane.width, _contentPane.height);
+					var frame = _contentPane.GetChild("frame") as GComponent;
+					var closeButton = frame == null ? null : frame.GetChild("closeButton");
+					if (closeButton != null)
+						closeButton.onClick.Add(Hide);
 				}
 			}
 		}

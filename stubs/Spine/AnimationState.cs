@@ -1,7 +1,7 @@
 // Stand-in for Spine's AnimationState (the Spine runtime), not Spine: tracks of named animations.
 // There is no skeleton art, so any named animation plays for a placeholder duration on the
 // frames (SkeletonAnimation.Update advances it): a looping one raises Complete each time round, another raises Complete
-// and End at its end and leaves its track. The key events that the
+// and End at its end and leaves its track to the next queued animation. The key events that the
 // skeleton's placeholder file gives an animation are raised when its time passes them.
 using System.Collections.Generic;
 
@@ -17,6 +17,7 @@ namespace Spine
 		public const float PlaceholderDuration = 1f;
 
 		readonly Dictionary<int, TrackEntry> current = new Dictionary<int, TrackEntry>();
+		readonly Dictionary<int, Queue<TrackEntry>> queued = new Dictionary<int, Queue<TrackEntry>>();
 
 		public float TimeScale = 1f;
 
@@ -38,8 +39,27 @@ namespace Spine
 
 		public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
 		{
+			Queue<TrackEntry> q;
+			if (queued.TryGetValue(trackIndex, out q))
+				q.Clear();
 			var entry = new TrackEntry(trackIndex, animationName, loop, 0f);
 			Begin(trackIndex, entry);
+			return entry;
+		}
+
+		public TrackEntry AddAnimation(int trackIndex, string animationName, bool loop, float delay)
+		{
+			if (!current.ContainsKey(trackIndex))
+			{
+				var first = new TrackEntry(trackIndex, animationName, loop, delay);
+				Begin(trackIndex, first);
+				return first;
+			}
+			Queue<TrackEntry> q;
+			if (!queued.TryGetValue(trackIndex, out q))
+				queued[trackIndex] = q = new Queue<TrackEntry>();
+			var entry = new TrackEntry(trackIndex, animationName, loop, delay);
+			q.Enqueue(entry);
 			return entry;
 		}
 
@@ -51,6 +71,9 @@ namespace Spine
 
 		public void ClearTrack(int trackIndex)
 		{
+			Queue<TrackEntry> q;
+			if (queued.TryGetValue(trackIndex, out q))
+				q.Clear();
 			TrackEntry old;
 			if (current.TryGetValue(trackIndex, out old))
 			{
@@ -108,7 +131,11 @@ namespace Spine
 					Complete(entry);
 				if (entry.Loop || GetCurrent(pair.Key) != entry)
 					continue;
-				ClearTrack(pair.Key);
+				Queue<TrackEntry> q;
+				if (queued.TryGetValue(pair.Key, out q) && q.Count > 0)
+					Begin(pair.Key, q.Dequeue());
+				else
+					ClearTrack(pair.Key);
 			}
 		}
 

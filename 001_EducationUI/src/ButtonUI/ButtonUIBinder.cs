@@ -8,6 +8,8 @@ namespace ButtonUI
 		{
 			UIObjectFactory.SetPackageItemExtension(AdBtn.URL, typeof(AdBtn));
 			UIObjectFactory.SetPackageItemExtension(OrangeButton9.URL, typeof(OrangeButton9));
+			UIObjectFactory.SetPackageItemExtension(OrangeButton17.URL, typeof(OrangeButton17));
+			UIObjectFactory.SetPackageItemExtension(OpenPackgeAdButton.URL, typeof(OpenPackgeAdButton));
 		}
 	}
 }

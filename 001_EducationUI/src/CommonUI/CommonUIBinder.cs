@@ -20,6 +20,7 @@ namespace CommonUI
 			UIObjectFactory.SetPackageItemExtension(BuyPopupNode.URL, typeof(BuyPopupNode));
 			UIObjectFactory.SetPackageItemExtension(BuyPropButton.URL, typeof(BuyPropButton));
 			UIObjectFactory.SetPackageItemExtension(ConfirmButton.URL, typeof(ConfirmButton));
+			UIObjectFactory.SetPackageItemExtension(CowboyLevelNode.URL, typeof(CowboyLevelNode));
 			UIObjectFactory.SetPackageItemExtension(DurabilityNode.URL, typeof(DurabilityNode));
 			UIObjectFactory.SetPackageItemExtension(MatesLockedNode.URL, typeof(MatesLockedNode));
 			UIObjectFactory.SetPackageItemExtension(MinerProgressBar.URL, typeof(MinerProgressBar));

@@ -11,6 +11,7 @@ namespace CowboyPackUI
 			UIObjectFactory.SetPackageItemExtension(CowboyPackageListNode.URL, typeof(CowboyPackageListNode));
 			UIObjectFactory.SetPackageItemExtension(CowboyJuniorPackageNode.URL, typeof(CowboyJuniorPackageNode));
 			UIObjectFactory.SetPackageItemExtension(CowboySeniorPackageNode.URL, typeof(CowboySeniorPackageNode));
+			UIObjectFactory.SetPackageItemExtension(OpenPackageAdNode.URL, typeof(OpenPackageAdNode));
 		}
 	}
 }
