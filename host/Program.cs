@@ -2,6 +2,7 @@
 // (the [RuntimeInitializeOnLoadMethod] methods), then reads commands from standard input, one a
 // line, and prints what each did.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -170,6 +171,8 @@ namespace Host
 				return word;
 			if (type.IsPrimitive)
 				return Convert.ChangeType(word, type, CultureInfo.InvariantCulture);
+			if (type == typeof(List<int>))
+				return word.Split(',').Select(int.Parse).ToList();
 			return LookUp(word, type);
 		}
 

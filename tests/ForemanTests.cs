@@ -102,6 +102,28 @@ public class ForemanTests : IDisposable
 		Assert.Equal(2, posted.Count(x => x == "GuideStepCheckForemanWindowHireNotification"));
 	}
 
+	[Fact]
+	public void TheTeamsUpgradeListShowsTheTeamFirstWithTheRedPointsOfAnUpgradeHeldAndABetterPiece()
+	{
+		Start(0, 0);
+		DataHandler<WeaponDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"1\": {\"configId\": 1}, \"2\": {\"configId\": 2}, \"3\": {\"configId\": 2}}}"));
+		DataHandler<ForemanDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"1\": {\"id\": 1, \"configId\": 1, \"level\": 1, \"weapon\": 1}, " +
+			"\"2\": {\"id\": 2, \"configId\": 4, \"level\": 2, \"weapon\": 3}, \"3\": {\"id\": 3, \"configId\": 3, \"grade\": 2, \"weapon\": 2}, " +
+			"\"4\": {\"id\": 4, \"configId\": 2, \"grade\": 3}}}"));
+		PopupManager.Instance.ShowWindow(new BattleCowboysUpgradeWindow(new List<int> { 2, 1 }));
+		Engine.Tick(0.1f);
+		GList list = ((BattleUpgradeNode)Popup<BattleCowboysUpgradeWindow>().MainNode).cowboyList;
+		Func<string> rows = () => string.Join(" ", list.GetChildren().Cast<BattlePrepareHeroCellNode>().Select(x =>
+			x.ForemanData.Id + ":" + x.heroIconNode.teamStatic.selectedPage + x.heroIconNode.teamLabel.text + x.equipmentButton.redpoint.selectedPage + x.upgradeButton.redpoint.selectedPage));
+
+		// Foreman 2 wears the best weapon at its last level; foreman 1 can pay its level's 200 gold
+		// and the better weapon 2 is worn outside the team.
+		Assert.Equal("2:yes1nono 1:yes2yesyes 4:nonono 3:nonono", rows());
+		DataHandler<ResourceDataHandler>.Instance.SetCacheData(Json("{\"main\": {\"1\": {\"id\": 1, \"count\": 100}}}"));
+		DataHandler<ForemanDataHandler>.Instance.SetCacheData(Json("{\"main\": {\"3\": {\"weapon\": 0}}}"));
+		Assert.Equal("2:yes1nono 1:yes2yesno 4:nonono 3:nonono", rows());
+	}
+
 	UsingCardNode PickList()
 	{
 		UIPackage.AddPackage("UsingCardUI");

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using GameLib.NotificationCenter;
 
@@ -153,5 +154,28 @@ public class BattlePrepareDataHandler : DataHandler<BattlePrepareDataHandler>
 			}
 		}
 		SaveUserData();
+	}
+
+	/// <summary>
+	/// For each kind of equipment, a piece held better than the foreman's own: isChange when no
+	/// foreman wears it, isInPrepare when a foreman outside the team does.
+	/// </summary>
+	public void CheckForemanHighEquipment(List<int> battlePrepareIds, int foremanId, ref bool isChange, ref bool isInPrepare)
+	{
+		ForemanData foreman = DataHandler<ForemanDataHandler>.Instance.GetCacheData(foremanId);
+		CheckHighEquipment(DataHandler<WeaponDataHandler>.Instance, x => x.WeaponInstanceId, foreman, battlePrepareIds, ref isChange, ref isInPrepare);
+		CheckHighEquipment(DataHandler<ArmorDataHandler>.Instance, x => x.ArmorInstanceId, foreman, battlePrepareIds, ref isChange, ref isInPrepare);
+	}
+
+	private static void CheckHighEquipment<T>(EquipmentDataHandler<T> handler, Func<ForemanData, int> worn, ForemanData foreman, List<int> battlePrepareIds, ref bool isChange, ref bool isInPrepare) where T : EquipmentDataHandler<T>, new()
+	{
+		foreach (int instanceId in handler.GetBetterInstanceIds(worn(foreman)))
+		{
+			List<ForemanData> wearers = DataHandler<ForemanDataHandler>.Instance.GetForemanList(x => worn(x) == instanceId);
+			if (wearers.Count == 0)
+				isChange = true;
+			else if (!battlePrepareIds.Contains(wearers[0].Id))
+				isInPrepare = true;
+		}
 	}
 }

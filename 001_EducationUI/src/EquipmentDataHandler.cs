@@ -5,7 +5,10 @@ using GameLib.NotificationCenter;
 /// <summary>
 /// The equipment of one kind sold in the battle shop, config {"config": {id: {id, costId, grade,
 /// durability}}}, and its purchase: at the battle shop's price for its grade, a player who can't
-/// pay gets the shortage's code and nothing is sent; the answer posts the kind's result.
+/// pay gets the shortage's code and nothing is sent; the answer posts the kind's result. The pieces
+/// of the kind that the player holds are the kind's table (the module's name in lower case):
+/// {"main": {instanceId: {id, configId}}}; its change posts the module's name +
+/// "DataReloadListNotification".
 /// </summary>
 public class EquipmentDataHandler<T> : DataHandler<T> where T : EquipmentDataHandler<T>, new()
 {
@@ -24,6 +27,7 @@ public class EquipmentDataHandler<T> : DataHandler<T> where T : EquipmentDataHan
 	protected void SetKind(string configRelativeURL, EquipmentType type, BattleShopType shopType, string module)
 	{
 		_configRelativeURL = configRelativeURL;
+		_tableName = module.ToLower();
 		_type = type;
 		_shopType = shopType;
 		_module = module;
@@ -40,6 +44,11 @@ public class EquipmentDataHandler<T> : DataHandler<T> where T : EquipmentDataHan
 		}
 	}
 
+	protected override void OnLoadUserData()
+	{
+		NotificationCenter.Default.Post(_module + "DataReloadListNotification");
+	}
+
 	public EquipmentData GetConfigData(int id)
 	{
 		EquipmentData data;
@@ -50,6 +59,23 @@ public class EquipmentDataHandler<T> : DataHandler<T> where T : EquipmentDataHan
 	public List<EquipmentData> GetConfigDatasList()
 	{
 		return _equipmentDatas.getValuesList();
+	}
+
+	/// <summary>
+	/// The pieces held that are better (of a higher grade) than the one of that instance id (0:
+	/// none).
+	/// </summary>
+	public List<int> GetBetterInstanceIds(int instanceId)
+	{
+		int grade = GetInstanceGrade(instanceId);
+		List<int> ids = new List<string>(_userData.dictionaryValue("main", new Dictionary<string, object>()).Keys).ConvertAll(x => x.toInt());
+		return ids.FindAll(x => GetInstanceGrade(x) > grade);
+	}
+
+	private int GetInstanceGrade(int instanceId)
+	{
+		EquipmentData data = GetConfigData(_userData.dictionaryValue("main").dictionaryValue(instanceId.toString()).intValue("configId"));
+		return data == null ? 0 : data.grade;
 	}
 
 	protected ServerErrorCode WebBuy(int id)

@@ -1,9 +1,9 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// One foreman of a player: {id, configId, grade, mantoId: the manto it works on, effectTime: how
-/// long its ability works there, activeAbilitySkillCountInHour: what its working ability brings in
-/// an hour}; the config of its kind.
+/// One foreman of a player: {id, configId, grade, level, mantoId: the manto it works on, effectTime:
+/// how long its ability works there, activeAbilitySkillCountInHour: what its working ability brings
+/// in an hour, weapon and armor: the instance ids of the pieces it wears}; the config of its kind.
 /// </summary>
 public class ForemanData : IReloadData, IObject
 {
@@ -26,6 +26,10 @@ public class ForemanData : IReloadData, IObject
 
 	public int ActiveAbilitySkillCountInHour { get; private set; }
 
+	public int WeaponInstanceId { get; private set; }
+
+	public int ArmorInstanceId { get; private set; }
+
 	public ForemanConfig ConfigData { get; private set; }
 
 	public ObjectData GetObjectData
@@ -44,6 +48,8 @@ public class ForemanData : IReloadData, IObject
 		MantoId = _data.intValue("mantoId");
 		EffectTime = _data.intValue("effectTime");
 		ActiveAbilitySkillCountInHour = _data.intValue("activeAbilitySkillCountInHour");
+		WeaponInstanceId = _data.intValue("weapon");
+		ArmorInstanceId = _data.intValue("armor");
 		ConfigData = new ForemanConfig(_data.intValue("configId"));
 	}
 }

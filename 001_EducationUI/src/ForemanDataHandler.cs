@@ -1,12 +1,16 @@
 using System;
 using System.Collections.Generic;
+using GameLib.NotificationCenter;
 
 /// <summary>
 /// The player's foremen, the "foreman" table: {"main": {id: ForemanData record}}; the kinds'
-/// configs, foreman.json: {"config": {configId: ForemanConfig}}.
+/// configs, foreman.json: {"config": {configId: ForemanConfig}}. ForemanDataReloadList is posted
+/// when the table changes.
 /// </summary>
 public class ForemanDataHandler : DataHandler<ForemanDataHandler>
 {
+	public const string DataReloadList = "ForemanDataReloadList";
+
 	private readonly Dictionary<int, ForemanData> _foremanDatas = new Dictionary<int, ForemanData>();
 
 	protected override void OnInit()
@@ -41,6 +45,7 @@ public class ForemanDataHandler : DataHandler<ForemanDataHandler>
 			}
 			data.ReloadData(kvp.Value.toDictionary());
 		}
+		NotificationCenter.Default.Post(DataReloadList);
 	}
 
 	public ForemanData GetCacheData(int foremanId)
@@ -75,5 +80,29 @@ public class ForemanDataHandler : DataHandler<ForemanDataHandler>
 	public List<ForemanData> GetForemanList(Predicate<ForemanData> match)
 	{
 		return new List<ForemanData>(_foremanDatas.Values).FindAll(match);
+	}
+
+	/// <summary>
+	/// The team's foremen in the team's order, then the others, the higher grade and then the
+	/// higher level first.
+	/// </summary>
+	public List<ForemanData> GetBattleTypeSortForemans(List<int> battlePrepareIds)
+	{
+		List<ForemanData> others = GetForemanList(x => !battlePrepareIds.Contains(x.Id));
+		others.Sort((x, y) => x.Grade != y.Grade ? y.Grade.CompareTo(x.Grade) : y.Level.CompareTo(x.Level));
+		List<ForemanData> sorted = battlePrepareIds.ConvertAll(GetCacheData).FindAll(x => x != null);
+		sorted.AddRange(others);
+		return sorted;
+	}
+
+	/// <summary>
+	/// The foreman can level up: its level has a step up (the last has none), whose cost the player
+	/// holds.
+	/// </summary>
+	public bool CheckInBattleCanUpgradeId(int foremanId)
+	{
+		ForemanData data = GetCacheData(foremanId);
+		int costId = data.ConfigData.GetLevelCostId(data.Level);
+		return costId != 0 && ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(costId) == ServerErrorCode.NO_ERROR;
 	}
 }

@@ -11,6 +11,8 @@ namespace EducationUI
 		public static void BindAll()
 		{
 			UIObjectFactory.SetPackageItemExtension(AttributeNode.URL, typeof(AttributeNode));
+			UIObjectFactory.SetPackageItemExtension(BattlePrepareHeroCellNode.URL, typeof(BattlePrepareHeroCellNode));
+			UIObjectFactory.SetPackageItemExtension(BattleUpgradeNode.URL, typeof(BattleUpgradeNode));
 			UIObjectFactory.SetPackageItemExtension(BuyPropButton.URL, typeof(BuyPropButton));
 			UIObjectFactory.SetPackageItemExtension(BuyWeaponButton.URL, typeof(BuyWeaponButton));
 			UIObjectFactory.SetPackageItemExtension(ChestProgressNode.URL, typeof(ChestProgressNode));
@@ -27,6 +29,7 @@ namespace EducationUI
 			UIObjectFactory.SetPackageItemExtension(FuseCellNode.URL, typeof(FuseCellNode));
 			UIObjectFactory.SetPackageItemExtension(FuseNeedCellNode.URL, typeof(FuseNeedCellNode));
 			UIObjectFactory.SetPackageItemExtension(GroundNode.URL, typeof(GroundNode));
+			UIObjectFactory.SetPackageItemExtension(HeroIconNode.URL, typeof(HeroIconNode));
 			UIObjectFactory.SetPackageItemExtension(IdleOreNode.URL, typeof(IdleOreNode));
 			UIObjectFactory.SetPackageItemExtension(FaqBtn.URL, typeof(FaqBtn));
 			UIObjectFactory.SetPackageItemExtension(FriendRequestNode.URL, typeof(FriendRequestNode));
@@ -65,6 +68,7 @@ namespace EducationUI
 			UIObjectFactory.SetPackageItemExtension(PropSelectButton.URL, typeof(PropSelectButton));
 			UIObjectFactory.SetPackageItemExtension(PropSelecteNode.URL, typeof(PropSelecteNode));
 			UIObjectFactory.SetPackageItemExtension(PropsShopButton.URL, typeof(PropsShopButton));
+			UIObjectFactory.SetPackageItemExtension(RedPointButton.URL, typeof(RedPointButton));
 			UIObjectFactory.SetPackageItemExtension(RemoveButton.URL, typeof(RemoveButton));
 			UIObjectFactory.SetPackageItemExtension(ResourceNode.URL, typeof(ResourceNode));
 			UIObjectFactory.SetPackageItemExtension(SearchBar.URL, typeof(SearchBar));
