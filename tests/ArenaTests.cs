@@ -114,7 +114,7 @@ public class ArenaTests : IDisposable
 		Assert.Equal(new[] { "unlocking", "locked", "empty", "open" },
 			Enumerable.Range(0, 4).Select(i => SlotButton(arena, i).status.selectedPage));
 		Assert.Equal("6", SlotButton(arena, 0).costDollar.text);
-		Assert.Equal("40", ((ResourceNode)arena.dollarNode).count.text);
+		Assert.Equal("40", ((EducationUI.ResourceNode)arena.dollarNode).count.text);
 		Assert.Equal("120", ((CupNode)arena.leagueRankNode.cupNode).countLabel.text);
 		Assert.True(arena.touchable);
 		Assert.Equal(new[] { "LeagueRankUpAnimationEndNotification" }, posted);

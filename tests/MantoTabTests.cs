@@ -33,6 +33,9 @@ public class MantoTabTests : IDisposable
 	public void Dispose()
 	{
 		NotificationCenter.Default.RemoveRegister(this);
+		// Shafts 3-6 and the guides as the test player has them, for the tests that follow.
+		DataHandler<MantoDataHandler>.Instance.SetCacheData(TestGame.Json("{\"main\": {\"3\": {\"status\": 0}, \"4\": {\"status\": 0}, \"5\": {\"status\": 0}, \"6\": {\"status\": 0}}}"));
+		DataHandler<GuideDataHandler>.Instance.SetSyncData(new Dictionary<string, object>());
 		TestGame.Stop();
 	}
 
@@ -125,6 +128,27 @@ public class MantoTabTests : IDisposable
 		Engine.Tick(3f);
 		Assert.True(EducationNode.educationNode.touchable);
 		Assert.IsType<MantoRewardWindow>(PopupManager.Instance.GetTopWindow());
+	}
+
+	[Fact]
+	public void ActivatingTheSixthShaftOffersTheStarterPack()
+	{
+		TestGame.LoadPlayer();
+		Dictionary<string, object> shafts = Server.Instance.PlayerTable("manto").dictionaryValue("main");
+		for (int id = 2; id <= 6; id++)
+			shafts[id.ToString()] = TestGame.Json("{\"id\": " + id + ", \"status\": " + (id == 6 ? 3 : 2) + "}");
+		DataHandler<GuideDataHandler>.Instance.SetSyncData(TestGame.Json("{\"main\": {\"101\": true, \"102\": true, \"103\": true}}"));
+		TestGame.Boot();
+		Server.Instance.Requests.Clear();
+
+		Tab().GetMantoCellNode(6).unlockedNode.onClick.Call();
+		Engine.Tick(0.1f);
+
+		Assert.Equal("Manto/activate 6", Requests());
+		var starter = (FairyGUI.GComponent)((FairyGUI.GComponent)PopupManager.Instance.GetTopWindow().MainNode.GetChild("list")).GetChildAt(0);
+		Assert.Equal("STARTER PACK", starter.GetChild("nameLabel").text);
+		// The unlock blast plays to its end.
+		Engine.Tick(3f);
 	}
 
 	[Fact]

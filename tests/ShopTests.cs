@@ -220,4 +220,35 @@ public class ShopTests : IDisposable
 		Assert.Equal("AdModule/upgradeCowboyAd", Requests().Last());
 		Assert.Null(Popup<OpenPackageAdWindow>());
 	}
+
+	static List<string> OpenEventPacks()
+	{
+		EducationNode.educationNode.GetChild("eventPackBtn").onClick.Call();
+		Engine.Tick(0.1f);
+		return ((GComponent)Popup<EventPackWindow>().MainNode.GetChild("list")).GetChildren().Cast<GComponent>()
+			.Select(x => x.GetChild("nameLabel").text + " " + x.GetChild("buyButton").text).ToList();
+	}
+
+	[Fact]
+	public void TheMainScreensEventPackButtonOpensThePacksOnOfferWhoseBuyEndsUnpaid()
+	{
+		var button = (EventPackBtn)EducationNode.educationNode.GetChild("eventPackBtn");
+		Assert.True(button.timeLabel.visible);
+		Assert.Equal(new[] { "STARTER PACK $ 0.99", "THANKSGIVING COWBOY PACK $ 9.99" }, OpenEventPacks());
+
+		var thanksgiving = (GComponent)((GComponent)Popup<EventPackWindow>().MainNode.GetChild("list")).GetChildAt(1);
+		thanksgiving.GetChild("buyButton").onClick.Call();
+		Engine.Tick(0.5f);
+		Assert.Empty(Requests());
+		Billing.Store.SetPaysForTest(true);
+		thanksgiving.GetChild("buyButton").onClick.Call();
+		Engine.Tick(0.5f);
+		Assert.Equal("thanksgivingCowboyPack", Server.Instance.Requests.Last().Params["productIdentifier"]);
+		Assert.Null(Popup<EventPackWindow>());
+
+		// A pack bought up to its limit is no longer offered.
+		DataHandler<GiftPackDataHandler>.Instance.SetSyncData(TestGame.Json("{\"main\": {\"13101\": {\"buyCount\": 1}}}"));
+		Assert.Equal(new[] { "THANKSGIVING COWBOY PACK $ 9.99" }, OpenEventPacks());
+		DataHandler<GiftPackDataHandler>.Instance.SetSyncData(new Dictionary<string, object>());
+	}
 }

@@ -222,4 +222,18 @@ public class SocialTests : IDisposable
 		Engine.Tick(0.2f);
 		Assert.Null(Top<ShareWindow>());
 	}
+
+	[Fact]
+	public void TheMainScreensShareButtonShowsAWaitingRewardAndOpensTheWantedShare()
+	{
+		var button = (FbShareRewardBtn)EducationNode.educationNode.GetChild("fbShareRewardBtn");
+		Assert.False(button.redPoint.visible);
+		DataHandler<ShareDataHandler>.Instance.SetSyncData(TestGame.Json("{\"main\": {\"isShareWantedReward\": true}}"));
+		Assert.True(button.redPoint.visible);
+
+		button.onClick.Call();
+		Engine.Tick(0.1f);
+		Assert.Equal("none", Top<ShareCriminalWindow>().MainNode.GetController("status").selectedPage);
+		DataHandler<ShareDataHandler>.Instance.SetSyncData(new Dictionary<string, object>());
+	}
 }

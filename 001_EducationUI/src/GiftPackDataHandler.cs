@@ -1,9 +1,10 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The gift packs (giftPack.json): {"starterPackId": the starter pack's id, "config": {id:
-/// GiftPackConfig}}; and the player's "giftPack" table: {"main": {id: {id, buyCount}}}. So far only
-/// what a manto's activation asks: the starter pack.
+/// The gift packs (giftPack.json): {"starterPackId": the starter pack's id, "thanksgivingPackId":
+/// the thanksgiving cowboy pack's, "config": {id: GiftPackConfig}}; and the player's "giftPack"
+/// table: {"main": {id: {id, buyCount}}}. The packs on offer are those the player may still buy
+/// whose offer has not ended.
 /// </summary>
 public class GiftPackDataHandler : DataHandler<GiftPackDataHandler>
 {
@@ -31,7 +32,34 @@ public class GiftPackDataHandler : DataHandler<GiftPackDataHandler>
 	/// </summary>
 	public GiftPackData GetStarterPack()
 	{
-		int packId = _config.intValue("starterPackId");
+		return GetPack(_config.intValue("starterPackId"));
+	}
+
+	/// <summary>
+	/// The thanksgiving cowboy pack while it is on offer; null otherwise.
+	/// </summary>
+	public GiftPackData GetThanksgivingCowboyPack()
+	{
+		return GetOfferPacks().Find(x => x.Config.Id == _config.intValue("thanksgivingPackId"));
+	}
+
+	public GiftPackConfig GetCacheConfig(int packId)
+	{
+		return _packConfigs.objectValue(packId);
+	}
+
+	/// <summary>
+	/// The packs on offer, by id.
+	/// </summary>
+	public List<GiftPackData> GetOfferPacks()
+	{
+		List<int> ids = new List<int>(_packConfigs.Keys);
+		ids.Sort();
+		return ids.ConvertAll(GetPack).FindAll(x => x.BuyCount < x.Config.BuyLimit && (x.Config.EndTime == 0 || x.Config.EndTime > NTPManger.Instance.time));
+	}
+
+	private GiftPackData GetPack(int packId)
+	{
 		GiftPackConfig config = _packConfigs.objectValue(packId);
 		if (config == null)
 		{

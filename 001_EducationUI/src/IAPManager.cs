@@ -1,14 +1,17 @@
 using GameHTTP;
+using GameLib.NotificationCenter;
 
 /// <summary>
 /// In-app purchases: a product is bought from the store by its store identifier; only a paid
 /// purchase's receipt goes to the server (Shop/purchase), whose answer's changeObject grants what
-/// was bought. An unpaid purchase grants nothing.
+/// was bought, and BuyProductResult is posted with the product's config. An unpaid purchase grants
+/// nothing.
 /// </summary>
 public class IAPManager : SingletonData<IAPManager>
 {
 	public const string WebSocketModuleShop = "Shop";
 	public const string WebSocketActionPurchase = "purchase";
+	public const string BuyProductResult = "BuyProductResult";
 
 	public void PurchaseProduct(string productIdentifier)
 	{
@@ -33,6 +36,8 @@ public class IAPManager : SingletonData<IAPManager>
 		if (response.ErrorCode == ServerErrorCode.NO_ERROR)
 		{
 			ModuleManager.Instance.SetObjects(response.Data.toDictionary().dictionaryValue("changeObject"));
+			ShopProductConfig product = DataHandler<ShopDataHandler>.Instance.GetProductConfig(request.Params.stringValue("productIdentifier"));
+			NotificationCenter.Default.Post(BuyProductResult, request, product);
 		}
 	}
 }

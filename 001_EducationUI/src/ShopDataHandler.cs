@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 public class ShopDataHandler : DataHandler<ShopDataHandler>
 {
-	private readonly Dictionary<int, ShopData> _shopDatas = new Dictionary<int, ShopData>();
+	private readonly Dictionary<int, ShopProductConfig> _shopDatas = new Dictionary<int, ShopProductConfig>();
 
 	protected override void OnInit()
 	{
@@ -16,14 +16,22 @@ public class ShopDataHandler : DataHandler<ShopDataHandler>
 	{
 		foreach (KeyValuePair<string, object> kvp in _config.dictionaryValue("config") ?? new Dictionary<string, object>())
 		{
-			ShopData data = new ShopData();
+			ShopProductConfig data = new ShopProductConfig();
 			data.ReloadConfig(kvp.Value.toDictionary());
 			_shopDatas[data.id] = data;
 		}
 	}
 
-	public ShopData GetCacheData(int id)
+	public ShopProductConfig GetCacheData(int id)
 	{
 		return _shopDatas.objectValue(id);
+	}
+
+	/// <summary>
+	/// The product of that store identifier; null when the config has none.
+	/// </summary>
+	public ShopProductConfig GetProductConfig(string productIdentifier)
+	{
+		return _shopDatas.getValuesList().Find(x => x.productIdentifier == productIdentifier);
 	}
 }

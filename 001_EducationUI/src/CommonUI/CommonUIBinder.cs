@@ -26,6 +26,7 @@ namespace CommonUI
 			UIObjectFactory.SetPackageItemExtension(MinerProgressBar.URL, typeof(MinerProgressBar));
 			UIObjectFactory.SetPackageItemExtension(NetworkLoadingNode.URL, typeof(NetworkLoadingNode));
 			UIObjectFactory.SetPackageItemExtension(ProgressBar.URL, typeof(ProgressBar));
+			UIObjectFactory.SetPackageItemExtension(ResourceNode.URL, typeof(ResourceNode));
 			UIObjectFactory.SetPackageItemExtension(SayPopUpsNode.URL, typeof(SayPopUpsNode));
 			UIObjectFactory.SetPackageItemExtension(TradeLockedNode.URL, typeof(TradeLockedNode));
 			UIObjectFactory.SetPackageItemExtension(WeaponLockedNode.URL, typeof(WeaponLockedNode));

@@ -21,10 +21,12 @@ namespace EducationUI
 			UIObjectFactory.SetPackageItemExtension(EffectPoolNode.URL, typeof(EffectPoolNode));
 			UIObjectFactory.SetPackageItemExtension(EntryComboBox.URL, typeof(EntryComboBox));
 			UIObjectFactory.SetPackageItemExtension(EntryContentNode.URL, typeof(EntryContentNode));
+			UIObjectFactory.SetPackageItemExtension(EventPackBtn.URL, typeof(EventPackBtn));
 			UIObjectFactory.SetPackageItemExtension(ExchangeTradeRefreshTimeNode.URL, typeof(ExchangeTradeRefreshTimeNode));
 			UIObjectFactory.SetPackageItemExtension(ExpProgressNode.URL, typeof(ExpProgressNode));
 			UIObjectFactory.SetPackageItemExtension(FastSpeedUpPropListNode.URL, typeof(FastSpeedUpPropListNode));
 			UIObjectFactory.SetPackageItemExtension(FastSpeedUpPropsBtn.URL, typeof(FastSpeedUpPropsBtn));
+			UIObjectFactory.SetPackageItemExtension(FbShareRewardBtn.URL, typeof(FbShareRewardBtn));
 			UIObjectFactory.SetPackageItemExtension(FuseBtn.URL, typeof(FuseBtn));
 			UIObjectFactory.SetPackageItemExtension(FuseCellNode.URL, typeof(FuseCellNode));
 			UIObjectFactory.SetPackageItemExtension(FuseNeedCellNode.URL, typeof(FuseNeedCellNode));

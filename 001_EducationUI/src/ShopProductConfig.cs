@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// One store product of the shop config: {id, price, productIdentifier}, the price shown and the
 /// store's identifier of the product.
 /// </summary>
-public class ShopData
+public class ShopProductConfig
 {
 	public int id { get; private set; }
 
