@@ -82,6 +82,7 @@ public class ShopTests : IDisposable
 
 		// The buy's answer grants the pack and takes the dollars; the window then opens it.
 		Assert.Equal(new[] { "CowboyPackage/buy 2", "CowboyPackage/use 2" }, Requests());
+		Assert.Equal("Rattler", Popup<OpenPackageWindow>().MainNode.GetChild("cowboyNameLabel").text);
 		Assert.Equal("10", ((EducationUI.ResourceNode)node.dollarNode).count.text);
 		Assert.Equal(0, DataHandler<CowboyPackageDataHandler>.Instance.GetCacheData(2).Count);
 		Assert.Equal("buy", junior.status.selectedPage);

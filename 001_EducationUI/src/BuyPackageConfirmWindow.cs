@@ -16,9 +16,16 @@ public class BuyPackageConfirmWindow : CommonUI.AlertWindow
 		return string.Format(Common.LocalizedStringForKey("BUY THIS PACK FOR {0} {1}?"), cost.Count.toMPString(), Common.LocalizedStringForKey(costObject == null ? cost.Key : costObject.Title));
 	}
 
+	/// <summary>
+	/// A pack bought to be opened shows its opening while the buy and the use go to the server.
+	/// </summary>
 	private static void Buy(int cowboyPackageId, bool use)
 	{
 		ServerErrorCode code = DataHandler<CowboyPackageDataHandler>.Instance.WebBuy(cowboyPackageId, use);
+		if (code == ServerErrorCode.NO_ERROR && use)
+		{
+			SingletonData<PopupManager>.Instance.ShowWindow(new OpenPackageWindow(cowboyPackageId));
+		}
 		PopupManager.ProcessErrorCode(code, DataHandler<CowboyPackageDataHandler>.Instance.GetCacheData(cowboyPackageId).costId);
 	}
 }
