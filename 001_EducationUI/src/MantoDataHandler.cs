@@ -263,11 +263,17 @@ public class MantoDataHandler : DataHandler<MantoDataHandler>
 	}
 
 	/// <summary>
-	/// A step of the last activated manto's mileage rewards: the gold it needs and its reward.
+	/// A step of the mantos' mileage rewards (step ids run on across the mantos): the gold it needs
+	/// and its reward.
 	/// </summary>
 	public MileageRewardConfig GetMileageRewardConfig(int mileageRewardId)
 	{
-		return _mileageRewardConfigs.objectValue(LastActivateMantoData.id).GetRewardConfig(mileageRewardId);
+		foreach (MantoMileageRewardConfig config in _mileageRewardConfigs.Values)
+		{
+			if (config.GetRewardConfig(mileageRewardId) != null)
+				return config.GetRewardConfig(mileageRewardId);
+		}
+		return null;
 	}
 
 	public MantoConfig GetCacheConfig(int mantoId)

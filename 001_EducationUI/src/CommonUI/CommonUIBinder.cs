@@ -20,11 +20,13 @@ namespace CommonUI
 			UIObjectFactory.SetPackageItemExtension(BuyPopupNode.URL, typeof(BuyPopupNode));
 			UIObjectFactory.SetPackageItemExtension(BuyPropButton.URL, typeof(BuyPropButton));
 			UIObjectFactory.SetPackageItemExtension(ConfirmButton.URL, typeof(ConfirmButton));
+			UIObjectFactory.SetPackageItemExtension(CowboyLevelNode.URL, typeof(CowboyLevelNode));
 			UIObjectFactory.SetPackageItemExtension(DurabilityNode.URL, typeof(DurabilityNode));
 			UIObjectFactory.SetPackageItemExtension(MatesLockedNode.URL, typeof(MatesLockedNode));
 			UIObjectFactory.SetPackageItemExtension(MinerProgressBar.URL, typeof(MinerProgressBar));
 			UIObjectFactory.SetPackageItemExtension(NetworkLoadingNode.URL, typeof(NetworkLoadingNode));
 			UIObjectFactory.SetPackageItemExtension(ProgressBar.URL, typeof(ProgressBar));
+			UIObjectFactory.SetPackageItemExtension(ResourceNode.URL, typeof(ResourceNode));
 			UIObjectFactory.SetPackageItemExtension(SayPopUpsNode.URL, typeof(SayPopUpsNode));
 			UIObjectFactory.SetPackageItemExtension(TradeLockedNode.URL, typeof(TradeLockedNode));
 			UIObjectFactory.SetPackageItemExtension(WeaponLockedNode.URL, typeof(WeaponLockedNode));

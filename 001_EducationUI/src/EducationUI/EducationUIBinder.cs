@@ -12,6 +12,8 @@ namespace EducationUI
 		{
 			UIObjectFactory.SetPackageItemExtension(AttributeNode.URL, typeof(AttributeNode));
 			UIObjectFactory.SetPackageItemExtension(BagBtn.URL, typeof(BagBtn));
+			UIObjectFactory.SetPackageItemExtension(BattlePrepareHeroCellNode.URL, typeof(BattlePrepareHeroCellNode));
+			UIObjectFactory.SetPackageItemExtension(BattleUpgradeNode.URL, typeof(BattleUpgradeNode));
 			UIObjectFactory.SetPackageItemExtension(BuyPropButton.URL, typeof(BuyPropButton));
 			UIObjectFactory.SetPackageItemExtension(BuyWeaponButton.URL, typeof(BuyWeaponButton));
 			UIObjectFactory.SetPackageItemExtension(ChallengeBtn.URL, typeof(ChallengeBtn));
@@ -23,14 +25,17 @@ namespace EducationUI
 			UIObjectFactory.SetPackageItemExtension(EffectPoolNode.URL, typeof(EffectPoolNode));
 			UIObjectFactory.SetPackageItemExtension(EntryComboBox.URL, typeof(EntryComboBox));
 			UIObjectFactory.SetPackageItemExtension(EntryContentNode.URL, typeof(EntryContentNode));
+			UIObjectFactory.SetPackageItemExtension(EventPackBtn.URL, typeof(EventPackBtn));
 			UIObjectFactory.SetPackageItemExtension(ExchangeTradeRefreshTimeNode.URL, typeof(ExchangeTradeRefreshTimeNode));
 			UIObjectFactory.SetPackageItemExtension(ExpProgressNode.URL, typeof(ExpProgressNode));
 			UIObjectFactory.SetPackageItemExtension(FastSpeedUpPropListNode.URL, typeof(FastSpeedUpPropListNode));
 			UIObjectFactory.SetPackageItemExtension(FastSpeedUpPropsBtn.URL, typeof(FastSpeedUpPropsBtn));
+			UIObjectFactory.SetPackageItemExtension(FbShareRewardBtn.URL, typeof(FbShareRewardBtn));
 			UIObjectFactory.SetPackageItemExtension(FuseBtn.URL, typeof(FuseBtn));
 			UIObjectFactory.SetPackageItemExtension(FuseCellNode.URL, typeof(FuseCellNode));
 			UIObjectFactory.SetPackageItemExtension(FuseNeedCellNode.URL, typeof(FuseNeedCellNode));
 			UIObjectFactory.SetPackageItemExtension(GroundNode.URL, typeof(GroundNode));
+			UIObjectFactory.SetPackageItemExtension(HeroIconNode.URL, typeof(HeroIconNode));
 			UIObjectFactory.SetPackageItemExtension(IdleOreNode.URL, typeof(IdleOreNode));
 			UIObjectFactory.SetPackageItemExtension(FaqBtn.URL, typeof(FaqBtn));
 			UIObjectFactory.SetPackageItemExtension(FriendRequestNode.URL, typeof(FriendRequestNode));
@@ -70,6 +75,7 @@ namespace EducationUI
 			UIObjectFactory.SetPackageItemExtension(PropSelecteNode.URL, typeof(PropSelecteNode));
 			UIObjectFactory.SetPackageItemExtension(PropsShopButton.URL, typeof(PropsShopButton));
 			UIObjectFactory.SetPackageItemExtension(RaidBtn.URL, typeof(RaidBtn));
+			UIObjectFactory.SetPackageItemExtension(RedPointButton.URL, typeof(RedPointButton));
 			UIObjectFactory.SetPackageItemExtension(RemoveButton.URL, typeof(RemoveButton));
 			UIObjectFactory.SetPackageItemExtension(ResourceNode.URL, typeof(ResourceNode));
 			UIObjectFactory.SetPackageItemExtension(SearchBar.URL, typeof(SearchBar));
