@@ -1,7 +1,5 @@
-using UnityEngine;
 using GameLib.NotificationCenter;
 
-using Tables;
 
 using NotificationMessage = GameLib.NotificationCenter.NotificationMessage;
 using NotificationDelegate = GameLib.NotificationCenter.NotificationDelegate;

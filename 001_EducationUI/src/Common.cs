@@ -22,6 +22,14 @@ public static class Common
 	}
 
 	/// <summary>
+	/// The display object is drawn in that sorting layer, over or under the others.
+	/// </summary>
+	public static void ChangeGraphicsLayer(FairyGUI.DisplayObject displayObject, string sortingLayerName)
+	{
+		displayObject.sortingLayerName = sortingLayerName;
+	}
+
+	/// <summary>
 	/// A profiling line: the message with the seconds since the program started.
 	/// </summary>
 	public static void PropertyTestLog(string message)

@@ -3,7 +3,8 @@ using System.Collections.Generic;
 /// <summary>
 /// One foreman of a player: {id, configId, grade, level, mantoId: the manto it works on, effectTime:
 /// how long its ability works there, activeAbilitySkillCountInHour: what its working ability brings
-/// in an hour, weapon and armor: the instance ids of the pieces it wears}; the config of its kind.
+/// in an hour, cooldownTime: when its skill may be used again, weapon and armor: the instance ids of
+/// the pieces it wears}; the config of its kind.
 /// </summary>
 public class ForemanData : IReloadData, IObject
 {
@@ -31,6 +32,22 @@ public class ForemanData : IReloadData, IObject
 	public int ArmorInstanceId { get; private set; }
 
 	public ForemanConfig ConfigData { get; private set; }
+
+	/// <summary>
+	/// Its level has no step up.
+	/// </summary>
+	public bool IsMaxLevel
+	{
+		get { return ConfigData.GetLevelCostId(Level) == 0; }
+	}
+
+	/// <summary>
+	/// Its skill cools down: it may not be used again yet.
+	/// </summary>
+	public bool IsCooldown
+	{
+		get { return _data.intValue("cooldownTime") > NTPManger.Instance.time; }
+	}
 
 	public ObjectData GetObjectData
 	{

@@ -105,4 +105,35 @@ public class ForemanDataHandler : DataHandler<ForemanDataHandler>
 		int costId = data.ConfigData.GetLevelCostId(data.Level);
 		return costId != 0 && ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(costId) == ServerErrorCode.NO_ERROR;
 	}
+
+	/// <summary>
+	/// What the foreman's step up eats, its level's cost as {key: count}, while the player holds it;
+	/// null when it can't level up.
+	/// </summary>
+	public Dictionary<string, int> getCanUpgradeLevelEatFoodDict(int foremanId)
+	{
+		if (!CheckInBattleCanUpgradeId(foremanId))
+			return null;
+		ForemanData data = GetCacheData(foremanId);
+		Dictionary<string, int> dict = new Dictionary<string, int>();
+		foreach (ObjectKeyCount keyCount in ConfigHandler<CostDataHandler>.Instance.GetCostList(data.ConfigData.GetLevelCostId(data.Level)))
+			dict[keyCount.Key] = (int)keyCount.Count;
+		return dict;
+	}
+
+	/// <summary>
+	/// A foreman working on a manto that can level up; null when none can.
+	/// </summary>
+	public ForemanData getInMantoCanUpgradeForeman()
+	{
+		return GetForemanList(x => x.MantoId != 0).Find(x => CheckInBattleCanUpgradeId(x.Id));
+	}
+
+	/// <summary>
+	/// A foreman working on a manto whose skill cools down; null when none is.
+	/// </summary>
+	public ForemanData GetCooldownForemanInManto()
+	{
+		return GetForemanList(x => x.MantoId != 0).Find(x => x.IsCooldown);
+	}
 }

@@ -2,8 +2,8 @@ using FairyGUI;
 using UnityEngine;
 
 /// <summary>
-/// The layer of the running guide over the whole stage: a dark background that covers the screen
-/// and the NPC's dialogue. A touch on it goes to the guide's step (GuideDataHandler.TouchGuideLayer).
+/// The layer of the running guide over the whole stage: a dark background that covers the screen,
+/// the NPC's dialogue and the gesture, a hand that points at what to touch. A touch on it goes to the guide's step (GuideDataHandler.TouchGuideLayer).
 /// It shows while a guide runs, over the screen and every window (its sorting order).
 /// </summary>
 public class GuideLayer : GComponent
@@ -11,6 +11,8 @@ public class GuideLayer : GComponent
 	public GGraph background;
 
 	public GTextField dialogue;
+
+	public GGraph gesture;
 
 	public GuideLayer()
 	{
@@ -23,7 +25,9 @@ public class GuideLayer : GComponent
 		background.DrawRect(width, height, 0, Color.clear, new Color(0f, 0f, 0f, 0.6f));
 		dialogue = new GTextField();
 		dialogue.name = "dialogue";
-		foreach (GObject child in new GObject[] { background, dialogue })
+		gesture = new GGraph();
+		gesture.name = "gesture";
+		foreach (GObject child in new GObject[] { background, dialogue, gesture })
 		{
 			child.visible = false;
 			AddChild(child);

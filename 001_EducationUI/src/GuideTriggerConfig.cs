@@ -3,7 +3,8 @@ using System.Collections.Generic;
 /// <summary>
 /// What starts a guide: {name: the trigger's class, and what that trigger checks: tabName,
 /// resourceName, mantoId, stageId, cowboyPackageId, userLevel, guideIds: the guides to complete first,
-/// oreCount}.
+/// oreCount, chapterId, saveMantoId: a second manto, foodCount: the kinds of food held, level and exp:
+/// the player's level and, at that level, experience}.
 /// </summary>
 public class GuideTriggerConfig
 {
@@ -25,6 +26,16 @@ public class GuideTriggerConfig
 
 	public int OreCount { get; private set; }
 
+	public int ChapterId { get; private set; }
+
+	public int SaveMantoId { get; private set; }
+
+	public int FoodCount { get; private set; }
+
+	public int Level { get; private set; }
+
+	public int Exp { get; private set; }
+
 	public void ReloadConfig(Dictionary<string, object> config)
 	{
 		Name = config.stringValue("name");
@@ -36,5 +47,10 @@ public class GuideTriggerConfig
 		UserLevel = config.intValue("userLevel");
 		GuideIds = config.listValue("guideIds", new List<object>()).ConvertAll(x => x.toInt());
 		OreCount = config.intValue("oreCount");
+		ChapterId = config.intValue("chapterId");
+		SaveMantoId = config.intValue("saveMantoId");
+		FoodCount = config.intValue("foodCount");
+		Level = config.intValue("level");
+		Exp = config.intValue("exp");
 	}
 }

@@ -2,7 +2,8 @@ using System.Collections.Generic;
 
 /// <summary>
 /// One manto (mining site): its config and the player's record of it {id, status, unlockTime: when
-/// an unlock under way ends, decorationId: the decoration set in it}, status being a MantoStatus
+/// an unlock under way ends, decorationId: the decoration set in it, productCount: {lineId: the
+/// products that line has made and that wait to be collected}}, status being a MantoStatus
 /// (Locked when the player has no record; an unlock under way is Unlocked once its time has passed).
 /// </summary>
 public class MantoData : IReloadData
@@ -59,6 +60,18 @@ public class MantoData : IReloadData
 	public int OreLine
 	{
 		get { return config.OreLine; }
+	}
+
+	/// <summary>
+	/// The product lines it shows, gold and ore, with their waiting products.
+	/// </summary>
+	public List<ProductLineData> displayProductLineDatas
+	{
+		get
+		{
+			Dictionary<string, object> productCounts = _data.dictionaryValue("productCount") ?? new Dictionary<string, object>();
+			return new List<int> { GoldLine, OreLine }.ConvertAll(lineId => new ProductLineData(lineId) { ProductCount = productCounts.longValue(lineId.toString()) });
+		}
 	}
 
 	public void ReloadConfig(Dictionary<string, object> configData)

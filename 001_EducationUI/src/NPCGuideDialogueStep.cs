@@ -1,9 +1,5 @@
-using DG.Tweening;
 using FairyGUI;
 using GameLib.NotificationCenter;
-using Table;
-using TrackPoint;
-using UnityEngine;
 
 /// <summary>
 /// 点击卡包栏，弹出积建卡包列表，NPC对话框提示玩家点击牛仔卡包

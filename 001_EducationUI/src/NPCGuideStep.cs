@@ -60,7 +60,7 @@ public enum NPCGuideStepMantoGesturesType
 /// ({name, content, time}, StepConfig). StepPrepare and then StepProcess run it; StepComplete hands
 /// on to the guide's next step, StepEnd ends the guide without completing it. Either tears the step
 /// down (ClearGuideData) once. While the step runs, a touch on the guide layer completes it if
-/// CanTouchEvent.
+/// CanTouchEvent; a step that sets gestures is completed by a touch on what they point at.
 /// </summary>
 public class NPCGuideStep
 {
@@ -69,6 +69,8 @@ public class NPCGuideStep
 	public System.Collections.Generic.Dictionary<string, object> StepConfig { get; set; }
 
 	protected bool _isDestroyed;
+
+	private FairyGUI.GObject _touchObject;
 
 	public virtual void StepPrepare()
 	{
@@ -102,6 +104,27 @@ public class NPCGuideStep
 	public virtual void ClearGuideData()
 	{
 		_isDestroyed = true;
+		GlobalController.Instance.GuideLayer.gesture.visible = false;
+		if (_touchObject != null)
+			_touchObject.onClick.Remove(StepComplete);
+	}
+
+	/// <summary>
+	/// The guide layer's gesture points at the first object; a touch on the second completes the
+	/// step.
+	/// </summary>
+	protected void SetGestures(FairyGUI.GObject gestureObject, FairyGUI.GObject touchObject)
+	{
+		FairyGUI.GObject gesture = GlobalController.Instance.GuideLayer.gesture;
+		gesture.xy = gestureObject.LocalToRoot(UnityEngine.Vector2.zero, FairyGUI.GRoot.inst);
+		gesture.visible = true;
+		_touchObject = touchObject;
+		_touchObject.onClick.Add(StepComplete);
+	}
+
+	protected IPopupWindow GetTopWindow()
+	{
+		return SingletonData<PopupManager>.Instance.GetTopWindow();
 	}
 
 	protected bool CheckListHadScrollPane(FairyGUI.GList list)

@@ -1,6 +1,5 @@
 using UnityEngine;
 using GameLib.NotificationCenter;
-using BattleOverUI;
 
 /// <summary>
 /// Fires when the top popup is the result window of a won campaign battle at the configured stage.
@@ -37,7 +36,7 @@ public class PVEBattleOverTrigger : GuideTrigger
 		{
 			Debug.Log("window.stageId: " + window.stageId);
 			Debug.Log("this.GuideConfig.Trigger.StageId: " + GuideConfig.Trigger.StageId);
-			Debug.Log("window.mainNode.resultStatus: " + window.mainNode.resultStatus);
+			Debug.Log("window.resultStatus: " + window.resultStatus);
 		}
 		// Computed fresh on every call, so it clears again once the result window stops being on
 		// top.

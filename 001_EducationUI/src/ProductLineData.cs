@@ -1,6 +1,6 @@
 /// <summary>
 /// One product line as a manto runs it: its config (productLine.json), the count it makes in a
-/// round and the round's seconds.
+/// round, the round's seconds and the products it has made that wait to be collected.
 /// </summary>
 public class ProductLineData
 {
@@ -20,6 +20,8 @@ public class ProductLineData
 	{
 		get { return Config.Time; }
 	}
+
+	public long ProductCount { get; set; }
 
 	public ProductLineData(int lineId)
 	{

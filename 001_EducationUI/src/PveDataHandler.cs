@@ -1,7 +1,7 @@
 using GameLib.Service;
 
 /// <summary>
-/// The player's PVE table "pve": {"main": {stageId}}; stage 0 before the first one; and the
+/// The player's PVE table "pve": {"main": {chapterId, stageId}}; stage 0 before the first one; and the
 /// stages of pve.json, {"stage": {id: {id, name}}}. So far only what the guide triggers and the
 /// pre-fight card read.
 /// </summary>

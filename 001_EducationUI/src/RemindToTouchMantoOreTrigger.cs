@@ -1,5 +1,3 @@
-using GameLib.Developer;
-using GameLib.Language;
 using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
 
@@ -37,7 +35,7 @@ public class RemindToTouchMantoOreTrigger : GuideTrigger {
         if (mantoData.Status != MantoStatus.Activate)
             return;
         //矿洞无矿石
-        if (ObjectConvert.isNull(mantoData.displayProductLineDatas)) {
+        if (!ObjectConvert.isNull(mantoData.displayProductLineDatas)) {
             // Sums ProductCount only until it turns positive; a total of zero means there is no
             // ore to tap, so no hint.
             long touchTimesCounter = 0;

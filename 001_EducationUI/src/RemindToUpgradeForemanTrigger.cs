@@ -1,11 +1,8 @@
 using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
-using System;
 using System.Collections.Generic;
-using System.Linq;
 using EducationUI;
 using FairyGUI;
-using Base;
 
 /// <summary>
 /// Fires on the manto tab when a placed foreman can level up, the player has passed the configured

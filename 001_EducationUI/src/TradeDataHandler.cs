@@ -26,6 +26,14 @@ public class TradeDataHandler : DataHandler<TradeDataHandler>
 		get { return _userData.dictionaryValue("exchangeGroup").intValue("nextRefreshTime") - NTPManger.Instance.time; }
 	}
 
+	/// <summary>
+	/// The exchanges are unlocked once the player's "exchange" system is.
+	/// </summary>
+	public bool isExchangeUnlocked()
+	{
+		return DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("exchange");
+	}
+
 	protected override void OnInit()
 	{
 		_tableName = "trade";

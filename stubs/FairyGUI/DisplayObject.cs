@@ -1,6 +1,6 @@
 // Stand-in for FairyGUI.DisplayObject, what the UI library draws an object with: not FairyGUI.
 // Nothing is drawn here; it tells whether its object is disposed, and its engine object is gone
-// (null) once it is.
+// (null) once it is. sortingLayerName is the sorting layer it would be drawn in.
 namespace FairyGUI
 {
 	public class DisplayObject
@@ -8,6 +8,8 @@ namespace FairyGUI
 		readonly GObject owner;
 
 		UnityEngine.GameObject _gameObject;
+
+		public string sortingLayerName = NGraphics.sortingLayer;
 
 		public DisplayObject(GObject owner)
 		{

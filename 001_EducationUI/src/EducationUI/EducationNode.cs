@@ -31,7 +31,7 @@ namespace EducationUI
 		public SubTopBar subTopBar;
 		public GroundNode groundNode;
 		public EntryComboBox entryComboxBox;
-		public GButton dailyRewardBtn;
+		public DailyRewardBtn dailyRewardBtn;
 		public GTextField confirmLabel;
 		public NpcButton npcButton;
 		public GGraph flash;
@@ -47,6 +47,11 @@ namespace EducationUI
 		/// A manto's unlock animation is playing.
 		/// </summary>
 		public bool isPlayUnlockMantoAni;
+
+		/// <summary>
+		/// The tabs' unlock animation: Stop while none plays. The animation is not in the slice.
+		/// </summary>
+		public UnlockEffectStatus unlockEffectStatus;
 
 		private int _disableTouchCount;
 
@@ -137,6 +142,14 @@ namespace EducationUI
 		{
 			ShowPage();
 			NotificationCenter.Default.Post(EducationTabChangeNotification, this, page.selectedPage);
+		}
+
+		/// <summary>
+		/// The west shop, the weapon page, chosen: what a change to its page does.
+		/// </summary>
+		public void WestShopSelectedEvent()
+		{
+			PageChangedEvent();
 		}
 
 		private void ShowPage()
@@ -326,7 +339,7 @@ namespace EducationUI
 			subTopBar = (SubTopBar)GetChild("subTopBar");
 			groundNode = (GroundNode)GetChild("groundNode");
 			entryComboxBox = (EntryComboBox)GetChild("entryComboxBox");
-			dailyRewardBtn = (GButton)GetChild("dailyRewardBtn");
+			dailyRewardBtn = (DailyRewardBtn)GetChild("dailyRewardBtn");
 			confirmLabel = (GTextField)GetChild("confirmLabel");
 			npcButton = (NpcButton)GetChild("npcButton");
 			flash = (GGraph)GetChild("flash");

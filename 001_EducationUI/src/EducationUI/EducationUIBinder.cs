@@ -21,6 +21,7 @@ namespace EducationUI
 			UIObjectFactory.SetPackageItemExtension(ComplexItemNode.URL, typeof(ComplexItemNode));
 			UIObjectFactory.SetPackageItemExtension(CowboyBtn.URL, typeof(CowboyBtn));
 			UIObjectFactory.SetPackageItemExtension(DailyQuestsBtn.URL, typeof(DailyQuestsBtn));
+			UIObjectFactory.SetPackageItemExtension(DailyRewardBtn.URL, typeof(DailyRewardBtn));
 			UIObjectFactory.SetPackageItemExtension(EducationNode.URL, typeof(EducationNode));
 			UIObjectFactory.SetPackageItemExtension(EffectPoolNode.URL, typeof(EffectPoolNode));
 			UIObjectFactory.SetPackageItemExtension(EntryComboBox.URL, typeof(EntryComboBox));

@@ -23,6 +23,12 @@ namespace EducationUI
 
 		public GList list;
 
+		/// <summary>
+		/// The part of the trade page shown: "order", the orders (the exchanges' part is not in the
+		/// slice).
+		/// </summary>
+		public string type = "order";
+
 		public override void ConstructFromResource()
 		{
 			base.ConstructFromResource();
