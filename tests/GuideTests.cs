@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using EducationUI;
 using FairyGUI;
 using GameServer;
@@ -25,9 +26,17 @@ public class GuideTests : IDisposable
 		TestGame.Boot();
 	}
 
+	/// <summary>
+	/// The tables that the tests here change stay with their handlers: the next tests get the test
+	/// player's.
+	/// </summary>
 	public void Dispose()
 	{
 		TestGame.Stop();
+		DataHandler<UnlockSystemDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("unlockSystem"));
+		DataHandler<PveDataHandler>.Instance.SetSyncData(null);
+		DataHandler<ForemanDataHandler>.Instance.SetSyncData(null);
+		DataHandler<FoodDataHandler>.Instance.SetSyncData(null);
 	}
 
 	static int Guiding()
@@ -145,5 +154,109 @@ public class GuideTests : IDisposable
 		Assert.Equal(0, Guiding());
 		main.page.selectedPage = "trade";
 		Assert.Equal(103, Guiding());
+	}
+
+	/// <summary>
+	/// The newbie and arena guides, which start before the others.
+	/// </summary>
+	static readonly int[] Newbie = { 101, 102, 103, 104, 105, 106, 201 };
+
+	static bool Complete(int guideId)
+	{
+		return DataHandler<GuideDataHandler>.Instance.GetGuideComplete(guideId);
+	}
+
+	[Fact]
+	public void ThePveGuidesStartOverAWonStageAndOverTheAdventureAtTheirChapterAndStage()
+	{
+		Start(Newbie);
+		PopupManager.Instance.ShowWindow(new BattlePVEResultWindow(1, (int)BattleResultStatus.Lose));
+		Assert.Equal(0, Guiding());
+		PopupManager.Instance.ShowWindow(new BattlePVEResultWindow(1, (int)BattleResultStatus.Win));
+		Assert.Equal(701, Guiding());
+		Layer().onClick.Call();
+		Assert.True(Complete(701));
+
+		PopupManager.Instance.ShowWindow(new PVEAdventureWindow());
+		Assert.Equal(0, Guiding());
+		ModuleManager.Instance.SetObjects(TestGame.Json("{\"pve\": {\"main\": {\"chapterId\": 1, \"stageId\": 1}}}"));
+		PopupManager.Instance.ShowWindow(new PVEAdventureWindow());
+		Assert.Equal(702, Guiding());
+	}
+
+	[Fact]
+	public void TheForemanGuidesStartOnTheMantoTabForACoolingSkillAndWithFoodForAnUpgrade()
+	{
+		Start(Newbie);
+		EducationNode main = EducationNode.educationNode;
+		// Foreman 1 works on shaft 1, its skill cooling for a minute; its step up costs 200 gold.
+		ModuleManager.Instance.SetObjects(TestGame.Json("{\"foreman\": {\"main\": {\"1\": {\"id\": 1, \"configId\": 1, \"level\": 1, \"mantoId\": 1, \"cooldownTime\": 1000060}}}, "
+			+ "\"unlockSystem\": {\"main\": {\"foremanSkillRefresh\": {}, \"shortcutUpgradeCowboy\": {}}}}"));
+		main.page.selectedPage = "trade";
+		Assert.Equal(0, Guiding());
+		main.page.selectedPage = "manto";
+		Assert.Equal(703, Guiding());
+		Layer().onClick.Call();
+		Assert.True(Complete(703));
+
+		// Guide 704 asks for a food held.
+		main.page.selectedPage = "trade";
+		Assert.Equal(0, Guiding());
+		ModuleManager.Instance.SetObjects(TestGame.Json("{\"food\": {\"main\": {\"1\": {\"id\": 1, \"count\": 3}}}}"));
+		main.page.selectedPage = "manto";
+		Assert.Equal(704, Guiding());
+	}
+
+	[Fact]
+	public void TheWeaponTabsGuidePointsAtTheDailyRewardButtonWhoseTouchCompletesIt()
+	{
+		Start(Newbie);
+		EducationNode main = EducationNode.educationNode;
+		main.page.selectedPage = "weapon";
+		Assert.Equal(706, Guiding());
+		Assert.True(Layer().gesture.visible && Layer().background.visible);
+		Assert.Equal("21", main.dailyRewardBtn.displayObject.sortingLayerName);
+		Layer().onClick.Call();
+		Assert.Equal(706, Guiding());
+
+		main.dailyRewardBtn.guideTouch.onClick.Call();
+		Assert.True(Complete(706));
+		Assert.False(Layer().gesture.visible);
+		Assert.Equal(NGraphics.sortingLayer, main.dailyRewardBtn.displayObject.sortingLayerName);
+	}
+
+	[Fact]
+	public void TheCardPackGuideDropsTheEntriesAndPointsAtTheCowboyButtonThenThePacksOpeningHasItsDialogue()
+	{
+		Start(Newbie);
+		EducationNode main = EducationNode.educationNode;
+		ModuleManager.Instance.SetObjects(TestGame.Json("{\"cowboyPackage\": {\"main\": {\"1\": {\"count\": 1}}}, \"unlockSystem\": {\"main\": {\"cowboy\": {}}}}"));
+		main.page.selectedPage = "trade";
+		Assert.Equal(711, Guiding());
+		Engine.Tick(0.5f);
+		Assert.Equal(BoxState.show, main.entryComboxBox.state);
+		CowboyBtn cowboyBtn = (CowboyBtn)main.entryComboxBox.entryListNode.getBtn("cowboy");
+		Assert.True(Layer().gesture.visible);
+		cowboyBtn.guideTouch.onClick.Call();
+		Assert.True(Complete(711));
+
+		PopupManager.Instance.ShowWindow(new OpenPackageWindow(1));
+		Assert.Equal(712, Guiding());
+		Assert.Equal("guide712", Layer().dialogue.text);
+		Layer().onClick.Call();
+		Assert.True(Complete(712));
+	}
+
+	[Fact]
+	public void TheWestShopGuideTalksOffTheWeaponPageAndEndsAtOnceOnIt()
+	{
+		Start(Newbie.Concat(new[] { 706 }).ToArray());
+		EducationNode main = EducationNode.educationNode;
+		ModuleManager.Instance.SetObjects(TestGame.Json("{\"unlockSystem\": {\"main\": {\"westShop\": {}}}}"));
+		main.page.selectedPage = "trade";
+		Assert.Equal(713, Guiding());
+		Assert.Equal("guide713", Layer().dialogue.text);
+		Layer().onClick.Call();
+		Assert.True(Complete(713));
 	}
 }
