@@ -15,6 +15,10 @@ public class ArenaPopupCheckSlotTrigger : GuideTrigger
         });
     }
 
+    protected override void ClearNotification()
+    {
+        NotificationCenter.Default.RemoveRegister("LeagueRankUpAnimationEndNotification", this);
+    }
 
     protected override void CheckTrigger()
     {

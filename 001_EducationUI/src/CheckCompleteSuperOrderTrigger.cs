@@ -13,7 +13,7 @@ public class CheckCompleteSuperOrderTrigger : GuideTrigger
 
     public CheckCompleteSuperOrderTrigger():base()
     {
-        NotificationCenter.Default.Register("CompleteTradeResult", CheckCompleteSuperOrderTriggerKey, CompleteTradeResultEvent);
+        NotificationCenter.Default.Register("CompleteOrderResult", CheckCompleteSuperOrderTriggerKey, CompleteTradeResultEvent);
     }
 
     private void CompleteTradeResultEvent(NotificationMessage msg)
@@ -31,7 +31,7 @@ public class CheckCompleteSuperOrderTrigger : GuideTrigger
     protected override void ClearNotification()
     {
         var center = NotificationCenter.Default;
-        center.RemoveRegister("CompleteTradeResult", CheckCompleteSuperOrderTriggerKey, CompleteTradeResultEvent);
+        center.RemoveRegister("CompleteOrderResult", CheckCompleteSuperOrderTriggerKey, CompleteTradeResultEvent);
     }
 
     override protected void CheckTrigger()

@@ -108,6 +108,7 @@ public class OrderDataHandler : DataHandler<OrderDataHandler>
 				_orderDatas[kvp.Key.toInt()] = data;
 			}
 			data.ReloadData(kvp.Value.toDictionary());
+			data.ReloadUnlockData();
 		}
 		Dictionary<string, object> box = _userData.dictionaryValue("rewardBox") ?? new Dictionary<string, object>();
 		PointsCount = box.longValue("pointsCount");

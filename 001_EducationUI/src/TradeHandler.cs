@@ -6,7 +6,6 @@ public class TradeNotification
     public const string DataReload = "TradeDataReload";
     public const string SingleDataReload = "TradeSingleDataReload";
     public const string ExchangeGroupDataReload = "ExchangeGroupDataReload";
-    public const string CompleteTradeResult = "CompleteTradeResult";
     public const string RefreshTradeResult = "RefreshTradeResult";
     public const string SuperTradeEndResult = "SuperTradeEndResult";
 }

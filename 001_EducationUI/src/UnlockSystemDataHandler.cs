@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
 
 /// <summary>
@@ -6,7 +7,8 @@ using GameLib.NotificationCenter;
 /// UnlockSystemConfig}}; and the player's "unlockSystem" table: {"main": {system: {childId: true}}},
 /// a system being unlocked once the server lists it, and a child of it once listed under it. Each
 /// reload of the table is posted with UnlockSystemReloadData, and the systems that a change newly
-/// unlocks with UnlockSystemReloadList ({system: true}).
+/// unlocks with UnlockSystemReloadList ({system: true}), then with GuideUnlockSystemNotification
+/// for the guides.
 /// </summary>
 public class UnlockSystemDataHandler : DataHandler<UnlockSystemDataHandler>
 {
@@ -48,7 +50,10 @@ public class UnlockSystemDataHandler : DataHandler<UnlockSystemDataHandler>
 		}
 		base.SetCacheData(userData, saveData);
 		if (unlocked.Count > 0)
+		{
 			NotificationCenter.Default.Post(ReloadList, this, unlocked);
+			NotificationCenter.Default.Post(NotificationDefine.GuideUnlockSystemNotification, this, unlocked);
+		}
 	}
 
 	public UnlockSystemConfig GetUnlockSystemConfig(string system)

@@ -84,8 +84,7 @@ namespace EducationUI
 				GetChild(tabPage + "Tab").onClick.Add(() => TabClickEvent(tabPage));
 			}
 			RefreshMantoAlertNode();
-			// The side entries among the systems newly unlocked pop in with the panel's unlock animation.
-			NotificationCenter.Default.Register(UnlockSystemDataHandler.ReloadList, this, msg => entryComboxBox.unlockSystem((Dictionary<string, object>)msg.UserInfo));
+			NotificationCenter.Default.Register(UnlockSystemDataHandler.ReloadList, this, UnlockSystemEvent);
 
 			_npc = new HumanData();
 			SkeletonAnimation sa = SkeletonAnimation_Init.getSkeletonAnimationGGraph("npc", 1f, npcButton.graph);
@@ -110,6 +109,18 @@ namespace EducationUI
 				_npc.Enter(isGuiding ? AnimateState.StateTypeNpcGuide : AnimateState.StateTypeNpcIdle);
 			}
 			_npc.Update(Time.deltaTime);
+		}
+
+		/// <summary>
+		/// The side entries among the systems newly unlocked pop in with the panel's unlock animation;
+		/// a newly unlocked trade tab lets its guide check.
+		/// </summary>
+		private void UnlockSystemEvent(NotificationMessage msg)
+		{
+			Dictionary<string, object> unlocked = (Dictionary<string, object>)msg.UserInfo;
+			entryComboxBox.unlockSystem(unlocked);
+			if (unlocked.ContainsKey("tradeTab"))
+				NotificationCenter.Default.Post("GuideStepUnlockTradeTabNotification");
 		}
 
 		/// <summary>
