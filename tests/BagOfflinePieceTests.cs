@@ -108,24 +108,16 @@ public class BagOfflinePieceTests : IDisposable
 	public void ThePieceGuideStartsForTheFirstComposablePieceTheGoldCovers()
 	{
 		Start();
-		var guide = new GuideData(Json("{\"id\": 900, \"trigger\": {\"name\": \"SecondGuideOpenCowboyPieceTrigger\"}, \"steps\": [{\"name\": \"NPCDialogueStep\", \"content\": \"piece\"}]}"));
-		var trigger = new SecondGuideOpenCowboyPieceTrigger { GuideData = guide };
-		try
-		{
-			// Piece 4 lacks pieces, piece 5 costs more than the 2500 gold held.
-			DataHandler<CowboyPieceDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"4\": {\"id\": 4, \"count\": 3, \"composeCount\": 10, \"needGold\": 100}, \"5\": {\"id\": 5, \"count\": 10, \"composeCount\": 10, \"needGold\": 3000}, \"6\": {\"id\": 6, \"count\": 12, \"composeCount\": 10, \"needGold\": 3000}}}"));
-			NotificationCenter.Default.Post("GuideStepSecondPieceRewardShowNotification");
-			Assert.Null(DataHandler<GuideDataHandler>.Instance.CurrentGuideData);
+		// Piece 4 lacks pieces, piece 5 costs more than the 2500 gold held.
+		DataHandler<CowboyPieceDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"4\": {\"id\": 4, \"count\": 3, \"composeCount\": 10, \"needGold\": 100}, \"5\": {\"id\": 5, \"count\": 10, \"composeCount\": 10, \"needGold\": 3000}, \"6\": {\"id\": 6, \"count\": 12, \"composeCount\": 10, \"needGold\": 3000}}}"));
+		NotificationCenter.Default.Post("GuideStepSecondPieceRewardShowNotification");
+		Assert.Null(DataHandler<GuideDataHandler>.Instance.CurrentGuideData);
 
-			DataHandler<ResourceDataHandler>.Instance.SetCacheData(Json("{\"main\": {\"1\": {\"id\": 1, \"count\": 3000}}}"));
-			NotificationCenter.Default.Post("GuideStepSecondPieceRewardShowNotification");
-			Assert.Same(guide, DataHandler<GuideDataHandler>.Instance.CurrentGuideData);
-			Assert.Equal(5, guide.GuideConfig.ExtraData["pieceId"]);
-		}
-		finally
-		{
-			trigger.Stop();
-		}
+		DataHandler<ResourceDataHandler>.Instance.SetCacheData(Json("{\"main\": {\"1\": {\"id\": 1, \"count\": 3000}}}"));
+		NotificationCenter.Default.Post("GuideStepSecondPieceRewardShowNotification");
+		GuideConfig guide = DataHandler<GuideDataHandler>.Instance.CurrentGuideData.GuideConfig;
+		Assert.Equal(42, guide.Id);
+		Assert.Equal(5, guide.ExtraData["pieceId"]);
 	}
 
 	[Fact]

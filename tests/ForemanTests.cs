@@ -22,8 +22,8 @@ public class ForemanTests : IDisposable
 	readonly List<string> posted = new List<string>();
 
 	/// <summary>
-	/// The test player with every configured guide done; its foreman 7 works on the shaft given (0:
-	/// none) and it holds that many of item 1.
+	/// The test player with the newbie and arena guides done; its foreman 7 works on the shaft
+	/// given (0: none) and it holds that many of item 1.
 	/// </summary>
 	void Start(int foremanManto, int items, bool cowboyUnlocked = true)
 	{
@@ -219,26 +219,19 @@ public class ForemanTests : IDisposable
 	public void TheHireGuideStartsForAFreeForemanAndAShaftWithoutOneOnceItsGuidesAreDone()
 	{
 		Start(0, 0);
-		var guide = new GuideData(Json("{\"id\": 900, \"trigger\": {\"name\": \"CheckCanHireForemanMantoTrigger\", \"guideIds\": [101, 301]}, \"steps\": [{\"name\": \"NPCDialogueStep\", \"content\": \"hire\"}]}"));
-		var trigger = new CheckCanHireForemanMantoTrigger { GuideData = guide };
-		try
-		{
-			NotificationCenter.Default.Post("BackHomeGuideCheckNotification");
-			Assert.Null(DataHandler<GuideDataHandler>.Instance.CurrentGuideData);
+		NotificationCenter.Default.Post("BackHomeGuideCheckNotification");
+		Assert.Null(DataHandler<GuideDataHandler>.Instance.CurrentGuideData);
 
-			DataHandler<GuideDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"101\": true, \"102\": true, \"103\": true, \"104\": true, \"105\": true, \"106\": true, \"201\": true, \"301\": true}}"));
-			DataHandler<ForemanDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"7\": {\"mantoId\": 1}}}"));
-			NotificationCenter.Default.Post("BackHomeGuideCheckNotification");
-			Assert.Null(DataHandler<GuideDataHandler>.Instance.CurrentGuideData);
+		// Guide 13 follows guide 8, the shaft unlock.
+		DataHandler<GuideDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"8\": true, \"101\": true, \"102\": true, \"103\": true, \"104\": true, \"105\": true, \"106\": true, \"201\": true}}"));
+		DataHandler<ForemanDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"7\": {\"mantoId\": 1}}}"));
+		NotificationCenter.Default.Post("BackHomeGuideCheckNotification");
+		Assert.Null(DataHandler<GuideDataHandler>.Instance.CurrentGuideData);
 
-			DataHandler<ForemanDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"7\": {\"mantoId\": 0}}}"));
-			NotificationCenter.Default.Post("BackHomeGuideCheckNotification");
-			Assert.Same(guide, DataHandler<GuideDataHandler>.Instance.CurrentGuideData);
-			Assert.Equal(1, guide.GuideConfig.ExtraData["mantoId"]);
-		}
-		finally
-		{
-			trigger.Stop();
-		}
+		DataHandler<ForemanDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"7\": {\"mantoId\": 0}}}"));
+		NotificationCenter.Default.Post("BackHomeGuideCheckNotification");
+		GuideConfig guide = DataHandler<GuideDataHandler>.Instance.CurrentGuideData.GuideConfig;
+		Assert.Equal(13, guide.Id);
+		Assert.Equal(1, guide.ExtraData["mantoId"]);
 	}
 }

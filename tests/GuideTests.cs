@@ -22,6 +22,8 @@ public class GuideTests : IDisposable
 		foreach (int id in completed)
 			main[id.ToString()] = true;
 		DataHandler<GuideDataHandler>.Instance.SetSyncData(new Dictionary<string, object> { { "main", main } });
+		// The login merges into the table held: other tests' unlocked systems are dropped first.
+		DataHandler<UnlockSystemDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("unlockSystem"));
 		TestGame.Boot();
 	}
 
@@ -130,7 +132,8 @@ public class GuideTests : IDisposable
 	[Fact]
 	public void ANewbieGuideWaitsForItsTabAndForNoWindowOnTop()
 	{
-		Start(101, 102, 201);
+		// Guide 14, the shaft unlock that a window closed over the trade tab offers, is done too.
+		Start(14, 101, 102, 201);
 		EducationNode main = EducationNode.educationNode;
 		ArenaWindow arena = Arena();
 		Assert.Equal(0, Guiding());
@@ -145,5 +148,38 @@ public class GuideTests : IDisposable
 		Assert.Equal(0, Guiding());
 		main.page.selectedPage = "trade";
 		Assert.Equal(103, Guiding());
+	}
+
+	[Fact]
+	public void AnAnswerThatUnlocksTheTradeOrTheBattleTabStartsItsGuide()
+	{
+		Start(101, 102, 103, 104, 105, 106, 201);
+		Assert.Equal(0, Guiding());
+
+		// The test player holds the 20 ore that the trade tab's guide asks.
+		Server.Instance.Push("UnlockSystem", "change", TestGame.Json("{\"changeObject\": {\"unlockSystem\": {\"main\": {\"tradeTab\": {}}}}}"));
+		Engine.Tick(0.1f);
+		Assert.Equal(21, Guiding());
+		Layer().onClick.Call();
+
+		Server.Instance.Push("UnlockSystem", "change", TestGame.Json("{\"changeObject\": {\"unlockSystem\": {\"main\": {\"battleTab\": {}}}}}"));
+		Engine.Tick(0.1f);
+		Assert.Equal(31, Guiding());
+	}
+
+	[Fact]
+	public void AWindowClosedOverTheTradeTabOffersTheNextShaftWhileTheOrderOfThePlayersLevelIsShort()
+	{
+		// The test player, at level 3, holds shaft 2's unlock but not the ore of order 2, which
+		// shaft 2 unlocks at level 3.
+		Start(101, 102, 103, 201);
+		EducationNode.educationNode.page.selectedPage = "trade";
+		TradeLockedWindow notice = new TradeLockedWindow();
+		PopupManager.Instance.ShowWindow(notice);
+		Assert.Equal(0, Guiding());
+
+		notice.CloseBtnEvent();
+		Engine.Tick(1f);
+		Assert.Equal(14, Guiding());
 	}
 }
