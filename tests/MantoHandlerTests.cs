@@ -20,6 +20,8 @@ public class MantoHandlerTests : IDisposable
 		CommonConfig.InitServerUrl();
 		TestGame.LoadPlayer();
 		WebSocketManager.Instance.Clean();
+		// The time reward tests move the clock on: each test starts on the server's.
+		NTPManger.Instance.SetServerTime(Server.Instance.Time);
 		// Manto 1 works with a foreman whose ability is on; manto 2 is still locked.
 		DataHandler<MantoDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"1\": {\"id\": 1, \"status\": 2}, \"2\": {\"id\": 2, \"status\": 0}}}"));
 		DataHandler<ForemanDataHandler>.Instance.SetSyncData(Json("{\"main\": {\"7\": {\"id\": 7, \"configId\": 4, \"mantoId\": 1, \"effectTime\": 3600}}}"));
