@@ -14,7 +14,8 @@ public class AnimationTests : IDisposable
 {
 	/// <summary>
 	/// Starts the game with the test player, whose shaft 2 is in that status (an unlock under way
-	/// ends two seconds after the start) and who has completed the guides given.
+	/// ends two seconds after the start), whose trade tab is unlocked and who has completed the
+	/// guides given.
 	/// </summary>
 	static EducationNode Start(MantoStatus shaftTwo, params int[] completed)
 	{
@@ -22,6 +23,9 @@ public class AnimationTests : IDisposable
 		Dictionary<string, object> shaft = Server.Instance.PlayerTable("manto").dictionaryValue("main").dictionaryValue("2");
 		shaft["status"] = (long)shaftTwo;
 		shaft["unlockTime"] = 1000002L;
+		Server.Instance.PlayerTable("unlockSystem").dictionaryValue("main")["tradeTab"] = new Dictionary<string, object>();
+		// The login merges into the table held: other tests' unlocked systems are dropped first.
+		DataHandler<UnlockSystemDataHandler>.Instance.SetSyncData(Server.Instance.PlayerTable("unlockSystem"));
 		var main = new Dictionary<string, object>();
 		foreach (int id in completed)
 			main[id.ToString()] = true;
@@ -67,7 +71,7 @@ public class AnimationTests : IDisposable
 		NpcButton npc = main.npcButton;
 		Engine.Tick(0.1f);
 
-		main.page.selectedPage = "trade";
+		main.GetChild("tradeTab").onClick.Call();
 		Engine.Tick(1f);
 		Assert.Equal(-2 * GRoot.inst.width, npc.x, 1);
 		Assert.Null(Tap(npc));

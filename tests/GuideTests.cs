@@ -18,7 +18,17 @@ public class GuideTests : IDisposable
 	/// </summary>
 	static void Start(params int[] completed)
 	{
+		Start(null, completed);
+	}
+
+	/// <summary>
+	/// Starts the game with the test player, that tab's system unlocked (null: none).
+	/// </summary>
+	static void Start(string tab, params int[] completed)
+	{
 		TestGame.LoadPlayer();
+		if (tab != null)
+			Server.Instance.PlayerTable("unlockSystem").dictionaryValue("main")[tab] = new Dictionary<string, object>();
 		var main = new Dictionary<string, object>();
 		foreach (int id in completed)
 			main[id.ToString()] = true;
@@ -39,6 +49,11 @@ public class GuideTests : IDisposable
 		DataHandler<PveDataHandler>.Instance.SetSyncData(null);
 		DataHandler<ForemanDataHandler>.Instance.SetSyncData(null);
 		DataHandler<FoodDataHandler>.Instance.SetSyncData(null);
+	}
+
+	static void Click(string tab)
+	{
+		EducationNode.educationNode.GetChild(tab).onClick.Call();
 	}
 
 	static int Guiding()
@@ -142,20 +157,19 @@ public class GuideTests : IDisposable
 	public void ANewbieGuideWaitsForItsTabAndForNoWindowOnTop()
 	{
 		// Guide 14, the shaft unlock that a window closed over the trade tab offers, is done too.
-		Start(14, 101, 102, 201);
-		EducationNode main = EducationNode.educationNode;
+		Start("tradeTab", 14, 101, 102, 201);
 		ArenaWindow arena = Arena();
 		Assert.Equal(0, Guiding());
 
 		// Guide 103 is for the trade tab: under the arena it doesn't start.
-		main.page.selectedPage = "trade";
+		Click("tradeTab");
 		Assert.Equal(0, Guiding());
 
 		arena.CloseBtnEvent();
 		Engine.Tick(1f);
-		main.page.selectedPage = "manto";
+		Click("mantoTab");
 		Assert.Equal(0, Guiding());
-		main.page.selectedPage = "trade";
+		Click("tradeTab");
 		Assert.Equal(103, Guiding());
 	}
 
@@ -190,32 +204,31 @@ public class GuideTests : IDisposable
 	[Fact]
 	public void TheForemanGuidesStartOnTheMantoTabForACoolingSkillAndWithFoodForAnUpgrade()
 	{
-		Start(Newbie);
-		EducationNode main = EducationNode.educationNode;
+		Start("tradeTab", Newbie);
 		// Foreman 1 works on shaft 1, its skill cooling for a minute; its step up costs 200 gold.
 		ModuleManager.Instance.SetObjects(TestGame.Json("{\"foreman\": {\"main\": {\"1\": {\"id\": 1, \"configId\": 1, \"level\": 1, \"mantoId\": 1, \"cooldownTime\": 1000060}}}, "
 			+ "\"unlockSystem\": {\"main\": {\"foremanSkillRefresh\": {}, \"shortcutUpgradeCowboy\": {}}}}"));
-		main.page.selectedPage = "trade";
+		Click("tradeTab");
 		Assert.Equal(0, Guiding());
-		main.page.selectedPage = "manto";
+		Click("mantoTab");
 		Assert.Equal(703, Guiding());
 		Layer().onClick.Call();
 		Assert.True(Complete(703));
 
 		// Guide 704 asks for a food held.
-		main.page.selectedPage = "trade";
+		Click("tradeTab");
 		Assert.Equal(0, Guiding());
 		ModuleManager.Instance.SetObjects(TestGame.Json("{\"food\": {\"main\": {\"1\": {\"id\": 1, \"count\": 3}}}}"));
-		main.page.selectedPage = "manto";
+		Click("mantoTab");
 		Assert.Equal(704, Guiding());
 	}
 
 	[Fact]
 	public void TheWeaponTabsGuidePointsAtTheDailyRewardButtonWhoseTouchCompletesIt()
 	{
-		Start(Newbie);
+		Start("weaponTab", Newbie);
 		EducationNode main = EducationNode.educationNode;
-		main.page.selectedPage = "weapon";
+		Click("weaponTab");
 		Assert.Equal(706, Guiding());
 		Assert.True(Layer().gesture.visible && Layer().background.visible);
 		Assert.Equal("21", main.dailyRewardBtn.displayObject.sortingLayerName);
@@ -231,10 +244,10 @@ public class GuideTests : IDisposable
 	[Fact]
 	public void TheCardPackGuideDropsTheEntriesAndPointsAtTheCowboyButtonThenThePacksOpeningHasItsDialogue()
 	{
-		Start(Newbie);
+		Start("tradeTab", Newbie);
 		EducationNode main = EducationNode.educationNode;
 		ModuleManager.Instance.SetObjects(TestGame.Json("{\"cowboyPackage\": {\"main\": {\"1\": {\"count\": 1}}}, \"unlockSystem\": {\"main\": {\"cowboy\": {}}}}"));
-		main.page.selectedPage = "trade";
+		Click("tradeTab");
 		Assert.Equal(41, Guiding());
 		Engine.Tick(0.5f);
 		Assert.Equal(BoxState.show, main.entryComboxBox.state);
@@ -253,10 +266,9 @@ public class GuideTests : IDisposable
 	[Fact]
 	public void TheWestShopGuideTalksOffTheWeaponPageAndEndsAtOnceOnIt()
 	{
-		Start(Newbie.Concat(new[] { 706 }).ToArray());
-		EducationNode main = EducationNode.educationNode;
+		Start("tradeTab", Newbie.Concat(new[] { 706 }).ToArray());
 		ModuleManager.Instance.SetObjects(TestGame.Json("{\"unlockSystem\": {\"main\": {\"westShop\": {}}}}"));
-		main.page.selectedPage = "trade";
+		Click("tradeTab");
 		Assert.Equal(61, Guiding());
 		Assert.Equal("guide61", Layer().dialogue.text);
 		Layer().onClick.Call();
@@ -285,8 +297,8 @@ public class GuideTests : IDisposable
 	{
 		// The test player, at level 3, holds shaft 2's unlock but not the ore of order 2, which
 		// shaft 2 unlocks at level 3.
-		Start(101, 102, 103, 201);
-		EducationNode.educationNode.page.selectedPage = "trade";
+		Start("tradeTab", 101, 102, 103, 201);
+		Click("tradeTab");
 		TradeLockedWindow notice = new TradeLockedWindow();
 		PopupManager.Instance.ShowWindow(notice);
 		Assert.Equal(0, Guiding());
