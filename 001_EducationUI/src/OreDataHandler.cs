@@ -1,9 +1,10 @@
 using System.Collections.Generic;
+using GameLib.NotificationCenter;
 
 /// <summary>
 /// The ores (ore.json): {"config": {id: OreConfig}}; and the player's ores, the "ore" table: {"main":
 /// {id: {id, count}}}. An OreData is kept across reloads, so its shown count can follow the real one
-/// step by step.
+/// step by step. Each reload of the table is posted with OreDataReload.
 /// </summary>
 public class OreDataHandler : DataHandler<OreDataHandler>
 {
@@ -46,6 +47,7 @@ public class OreDataHandler : DataHandler<OreDataHandler>
 			}
 			data.ReloadData(kvp.Value.toDictionary());
 		}
+		NotificationCenter.Default.Post("OreDataReload");
 	}
 
 	public OreData GetCacheData(int oreId)
