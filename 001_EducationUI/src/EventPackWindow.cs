@@ -33,12 +33,6 @@ public class EventPackWindow : PopupWindow<GComponent>
 		NotificationCenter.Default.Register(IAPManager.BuyProductResult, this, msg => CloseBtnEvent());
 	}
 
-	public override void Dispose()
-	{
-		NotificationCenter.Default.RemoveRegister(IAPManager.BuyProductResult, this);
-		base.Dispose();
-	}
-
 	private void RenderPack(int index, GObject obj)
 	{
 		GComponent row = (GComponent)obj;

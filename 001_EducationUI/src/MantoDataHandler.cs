@@ -270,8 +270,9 @@ public class MantoDataHandler : DataHandler<MantoDataHandler>
 	{
 		foreach (MantoMileageRewardConfig config in _mileageRewardConfigs.Values)
 		{
-			if (config.GetRewardConfig(mileageRewardId) != null)
-				return config.GetRewardConfig(mileageRewardId);
+			MileageRewardConfig reward = config.GetRewardConfig(mileageRewardId);
+			if (reward != null)
+				return reward;
 		}
 		return null;
 	}

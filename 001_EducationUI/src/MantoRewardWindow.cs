@@ -11,7 +11,6 @@ public class MantoRewardWindow : PopupWindow<MantoRewardUI.MantoRewardMainNode> 
         ResourceName = "MantoRewardMainNode";
     }
     public override void Dispose() {
-        GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister(MantoDataHandler.MileageReload, this);
         _uiSource.RemovePackage();
         base.Dispose();
     }

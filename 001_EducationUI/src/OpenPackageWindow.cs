@@ -39,12 +39,6 @@ public class OpenPackageWindow : PopupWindow<GComponent>
 		});
 	}
 
-	public override void Dispose()
-	{
-		NotificationCenter.Default.RemoveRegister(CowboyPackageDataHandler.UseResult, this);
-		base.Dispose();
-	}
-
 	private void ShowForeman(int foremanId)
 	{
 		_foremanData = DataHandler<ForemanDataHandler>.Instance.GetCacheData(foremanId);
