@@ -109,7 +109,8 @@ namespace Host
 		}
 
 		/// <summary>Clicks the object at a path of child names or #index from the root, as a
-		/// player would: only a visible, touchable object can be clicked.</summary>
+		/// player would: only a visible, touchable object can be clicked; the popups it is not in
+		/// hide, and the click goes up through its parents.</summary>
 		static void Click(string path)
 		{
 			GObject obj = GRoot.inst;
@@ -129,7 +130,7 @@ namespace Host
 				}
 				obj = child;
 			}
-			obj.onClick.Call();
+			GRoot.inst.Touch(obj);
 			Console.WriteLine("clicked {0}", path);
 		}
 

@@ -122,6 +122,20 @@ public class ArenaTests : IDisposable
 	}
 
 	[Fact]
+	public void TheSlotsChestWindowStaysForATouchInItAndHidesForATouchElsewhere()
+	{
+		Slots("1:2:0", "2:0:0");
+		var arena = OpenArena();
+
+		GRoot.inst.Touch(SlotButton(arena, 0));
+		var node = (ChestRewardNode)Popup<ChestRewardWindow>().MainNode;
+		GRoot.inst.Touch(node.goldRange);
+		Assert.NotNull(Popup<ChestRewardWindow>());
+		GRoot.inst.Touch(SlotButton(arena, 1));
+		Assert.Null(Popup<ChestRewardWindow>());
+	}
+
+	[Fact]
 	public void LockedSlotOpensItsChestWindowWhoseStartUnlocksIt()
 	{
 		Slots("1:2:0");

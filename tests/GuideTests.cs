@@ -242,7 +242,7 @@ public class GuideTests : IDisposable
 	}
 
 	[Fact]
-	public void TheCardPackGuideDropsTheEntriesAndPointsAtTheCowboyButtonThenThePacksOpeningHasItsDialogue()
+	public void TheCardPackGuideDropsTheEntriesAndItsTouchGoesUpToTheCowboyButtonThenThePacksOpeningHasItsDialogue()
 	{
 		Start("tradeTab", Newbie);
 		EducationNode main = EducationNode.educationNode;
@@ -253,8 +253,9 @@ public class GuideTests : IDisposable
 		Assert.Equal(BoxState.show, main.entryComboxBox.state);
 		CowboyBtn cowboyBtn = (CowboyBtn)main.entryComboxBox.entryListNode.getBtn("cowboy");
 		Assert.True(Layer().gesture.visible);
-		cowboyBtn.guideTouch.onClick.Call();
+		GRoot.inst.Touch(cowboyBtn.guideTouch);
 		Assert.True(Complete(41));
+		Assert.IsType<CowboyPackageWindow>(PopupManager.Instance.GetTopWindow());
 
 		PopupManager.Instance.ShowWindow(new OpenPackageWindow(1));
 		Assert.Equal(712, Guiding());

@@ -68,6 +68,17 @@ public class ShopTests : IDisposable
 	}
 
 	[Fact]
+	public void PackWindowsCloseButtonClosesAndDisposesIt()
+	{
+		CowboyWindowNode node = OpenPackWindow();
+		var window = Popup<CowboyPackageWindow>();
+
+		GRoot.inst.Touch(node.closeButton);
+		Assert.Null(Popup<CowboyPackageWindow>());
+		Assert.True(window.isDisposed);
+	}
+
+	[Fact]
 	public void BuyingAPackWithEnoughDollarsSendsTheBuyAndItsAnswerOpensThePack()
 	{
 		CowboyWindowNode node = OpenPackWindow();

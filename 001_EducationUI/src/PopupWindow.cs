@@ -6,7 +6,8 @@ using GameLib.NotificationCenter;
 /// <summary>
 /// A popup window whose content is the ResourceName component of the PackageName package, made on
 /// its first show. Showing and hiding post PopupWindowOnShow/OnHideNotification with the
-/// ResourceName as UserInfo. A close hides it and, when asked, disposes it and drops its packages.
+/// ResourceName as UserInfo. A close hides it and, when asked, disposes it and drops its packages;
+/// the content's closeButton closes it unless the window's own callback on it already did.
 /// </summary>
 public class PopupWindow<T> : Window, IPopupWindow where T : GComponent
 {
@@ -70,6 +71,12 @@ public class PopupWindow<T> : Window, IPopupWindow where T : GComponent
 	protected override void OnShown()
 	{
 		base.OnShown();
+		// Joined after the window's own OnInit, so a callback of its own on the button runs first.
+		GObject closeButton = _mainNode != null ? _mainNode.GetChild("closeButton") : null;
+		if (closeButton != null)
+		{
+			closeButton.onClick.Add(OnCloseButton);
+		}
 		NotificationCenter.Default.Post(NotificationDefine.PopupWindowOnShowNotification, this, ResourceName);
 	}
 
@@ -81,6 +88,14 @@ public class PopupWindow<T> : Window, IPopupWindow where T : GComponent
 			removedFromStageEvent();
 		}
 		NotificationCenter.Default.Post(NotificationDefine.PopupWindowOnHideNotification, this, ResourceName);
+	}
+
+	private void OnCloseButton()
+	{
+		if (isShowing)
+		{
+			CloseBtnEvent();
+		}
 	}
 
 	public virtual void CloseBtnEvent()

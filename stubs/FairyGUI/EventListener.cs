@@ -1,5 +1,5 @@
 // Stand-in for FairyGUI.EventListener: the callbacks of one event of one object; Call runs them in
-// the order they were added.
+// the order they were added, BubbleCall then goes on up through the object's parents.
 using System.Collections.Generic;
 
 namespace FairyGUI
@@ -14,6 +14,9 @@ namespace FairyGUI
 		{
 			this.owner = owner;
 			this.type = type;
+			var obj = owner as GObject;
+			if (obj != null)
+				obj.listeners[type] = this;
 		}
 
 		public bool isEmpty
@@ -68,12 +71,28 @@ namespace FairyGUI
 
 		public void Call()
 		{
-			Call(null);
+			Call((object)null);
 		}
 
 		public void Call(object data)
 		{
-			var context = new EventContext { sender = owner, type = type, data = data };
+			Call(new EventContext { type = type, data = data });
+		}
+
+		/// <summary>Runs the callbacks of this event on the owner, then on each of its parents up to
+		/// the root, as a touch goes up in FairyGUI, until a callback stops it.</summary>
+		public void BubbleCall()
+		{
+			var context = new EventContext { type = type };
+			EventListener listener;
+			for (var obj = owner as GObject; obj != null && !context.stopped; obj = obj.parent)
+				if (obj.listeners.TryGetValue(type, out listener))
+					listener.Call(context);
+		}
+
+		void Call(EventContext context)
+		{
+			context.sender = owner;
 			foreach (var d in callbacks.ToArray())
 			{
 				var c0 = d as EventCallback0;

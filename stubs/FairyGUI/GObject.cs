@@ -1,6 +1,7 @@
 // Stand-in for FairyGUI.GObject, the UI library's base object: not FairyGUI. It holds the place,
 // size, scale, alpha, visibility and touchability of an object in the tree, its click and stage
 // events, and the old DOTween-based tweens (TweenMove/Scale/Fade return DOTween tweens).
+using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
 
@@ -23,6 +24,8 @@ namespace FairyGUI
 		public EventListener onTouchEnd;
 		public EventListener onAddedToStage;
 		public EventListener onRemovedFromStage;
+		/// <summary>Its events by type, which a touch going up finds on each parent.</summary>
+		internal readonly Dictionary<string, EventListener> listeners = new Dictionary<string, EventListener>();
 
 		float _x, _y, _width, _height;
 		float _scaleX = 1f, _scaleY = 1f;

@@ -1,5 +1,5 @@
-// Stand-in for FairyGUI.GRoot: the one root of the shown UI, with its windows and popups. Each
-// frame of the engine stand-in it updates the components on stage.
+// Stand-in for FairyGUI.GRoot: the one root of the shown UI, with its windows and popups, which a
+// touch elsewhere hides. Each frame of the engine stand-in it updates the components on stage.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -75,6 +75,19 @@ namespace FairyGUI
 			popups.Remove(popup);
 			popups.Add(popup);
 			AddChild(popup);
+		}
+
+		/// <summary>A player's touch of the object, as FairyGUI's stage hands it on: the popups shown
+		/// after the one that holds it, or all when none does, hide; then its click goes up from it
+		/// through its parents.</summary>
+		public void Touch(GObject target)
+		{
+			int holder = -1;
+			for (GObject obj = target; obj != null && holder < 0; obj = obj.parent)
+				holder = popups.IndexOf(obj);
+			for (int i = popups.Count - 1; i > holder; i--)
+				HidePopup(popups[i]);
+			target.onClick.BubbleCall();
 		}
 
 		/// <summary>Hides every popup.</summary>
