@@ -71,12 +71,12 @@ namespace FairyGUI
 
 		public void Call()
 		{
-			Call((object)null);
+			Call(null);
 		}
 
 		public void Call(object data)
 		{
-			Call(new EventContext { type = type, data = data });
+			CallInternal(new EventContext { type = type, data = data });
 		}
 
 		/// <summary>Runs the callbacks of this event on the owner, then on each of its parents up to
@@ -87,10 +87,10 @@ namespace FairyGUI
 			EventListener listener;
 			for (var obj = owner as GObject; obj != null && !context.stopped; obj = obj.parent)
 				if (obj.listeners.TryGetValue(type, out listener))
-					listener.Call(context);
+					listener.CallInternal(context);
 		}
 
-		void Call(EventContext context)
+		void CallInternal(EventContext context)
 		{
 			context.sender = owner;
 			foreach (var d in callbacks.ToArray())
