@@ -149,6 +149,47 @@ public class LeagueRankTests : IDisposable
 	}
 
 	[Fact]
+	public void AFailedSeasonEndSyncIsSentAgain()
+	{
+		Server.Instance.AnswerError("LeagueRank", "syncLeagueRankByUserId", (int)ServerErrorCode.OBJECT_NOT_ENOUGH);
+		League.FinalTime = NTPManger.Instance.time - 3;
+
+		League.UpdateFinalTime();
+		Engine.Tick(0.1f);
+		League.UpdateFinalTime();
+		Engine.Tick(0.1f);
+
+		Assert.Equal(new[] { "LeagueRank/syncLeagueRankByUserId", "LeagueRank/syncLeagueRankByUserId" }, Sent());
+	}
+
+	[Fact]
+	public void ASeasonEndSyncLostWithTheConnectionIsSentAgainAfterTheLogin()
+	{
+		string leagueRank = "{\"leagueRank\": {\"finalTime\": " + (NTPManger.Instance.time - 3) + ", \"cup\": 120}}";
+		League.HandlerLeagueRank(Json(leagueRank));
+		League.UpdateFinalTime();
+		WebSocketManager.Instance.Clean();
+
+		League.HandlerLeagueRank(Json(leagueRank));
+		League.UpdateFinalTime();
+		Engine.Tick(0.1f);
+
+		Assert.Equal(new[] { "LeagueRank/syncLeagueRankByUserId" }, Sent());
+	}
+
+	[Fact]
+	public void DefenseRecordCountsTheSecondsLeftUntilItsTime()
+	{
+		int now = NTPManger.Instance.time;
+		var record = new LeagueDefenseData();
+		record.ReloadData(new Dictionary<string, object> { { "time", now + 60 } });
+		Assert.Equal(60, record.RemainingTime);
+
+		record.ReloadData(new Dictionary<string, object> { { "time", now - 60 } });
+		Assert.Equal(0, record.RemainingTime);
+	}
+
+	[Fact]
 	public void LeagueShowsFifteenPlayersAtMostWithThePlayerRankedByCups()
 	{
 		for (int i = 0; i < 16; i++)
@@ -158,7 +199,7 @@ public class LeagueRankTests : IDisposable
 
 		Assert.Equal(15, rows.Count);
 		LeagueRankUserData me = rows.Single(x => x.PlayerData.userId == 20002);
-		Assert.Equal(13, me.Rank);
+		Assert.Equal(15, me.Rank);
 		Assert.Equal(Enumerable.Range(1, 15), rows.Select(x => x.Rank));
 		Assert.True(rows.Zip(rows.Skip(1), (a, b) => a.PlayerData.cup >= b.PlayerData.cup).All(x => x));
 		Assert.Equal(15, League.GetLeagueRankUserDatas(2, false).Count);

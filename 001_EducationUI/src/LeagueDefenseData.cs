@@ -50,10 +50,9 @@ public class LeagueDefenseData
     {
         get
         {
-            // Min against 0 means the result is never positive: 0 once the record time has passed,
-            // negative while RecordTime is still ahead of the clock, for example now 100 and
-            // record 160 gives -60.
-            return UnityEngine.Mathf.Min(0, NTPManger.Instance.time - RecordTime);
+            // Seconds until RecordTime, 0 once it has passed: for example now 100 and record 160
+            // gives 60.
+            return UnityEngine.Mathf.Max(0, RecordTime - NTPManger.Instance.time);
         }
     }
 

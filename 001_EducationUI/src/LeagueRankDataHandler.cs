@@ -56,7 +56,7 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
 
     /// <summary>
     /// Set while a season-end sync is in flight so UpdateFinalTime sends only one request; cleared
-    /// only on a successful reply.
+    /// on any reply and at login, so a failed or lost sync is sent again.
     /// </summary>
     private bool _webUploading;
 
@@ -237,14 +237,15 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
     /// </summary>
     private void HandlerCacheData()
     {
+        // Rebuilt from the cache, so users no longer in a reply's lists are dropped.
+        this.LeagueRankUserDatas.Clear();
         List<object> friends = this.CacheLeagueRankDatas.listValue("friends");
 
         if (friends != null)
         {
             foreach (object obj in friends)
             {
-                // Entries are created once per userId and updated in place, so a user who moves
-                // from stranger to friend keeps one object.
+                // Entries are created once per userId, so a user in both lists keeps one object.
                 Dictionary<string, object> value = obj.toDictionary();
 
                 string userId = value.stringValue("userId");
@@ -335,6 +336,7 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
     public List<LeagueRankUserData> GetLeagueRankUserDatas(int leagueRankId, bool checkMySelf)
     {
         List<LeagueRankUserData> list = this.LeagueRankUserDatas.getValuesList().FindAll(x => x.LeagueRankId == leagueRankId);
+        list.Sort((x, y) => -x.PlayerData.cup.CompareTo(y.PlayerData.cup));
         LeagueRankUserData leagueRankUserData = checkMySelf ? GetLeagueRankUserDataToMySelf(leagueRankId) : null;
         List<LeagueRankUserData> newList = new List<LeagueRankUserData>();
 
@@ -351,8 +353,7 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
         }
         else
         {
-            // Beyond that, the first entries in dictionary order are kept, not the highest cups,
-            // and the player takes one slot.
+            // Beyond that, the members with the most cups are kept, and the player takes one slot.
             int maxCount = this._showMaxCount;
 
             if (leagueRankUserData != null)
@@ -483,6 +484,8 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
             this.Cup = d.intValue("cup");
             this.FinalData = d.dictionaryValue("lastCycle");
             this.StartUpDataTimeStatus = true;
+            // A sync lost with the old connection gets no reply; the login lets it be sent again.
+            this._webUploading = false;
 
             Dictionary<string, object> finalResult = this.FinalData.dictionaryValue("finalResult");
             if (finalResult != null)
@@ -534,8 +537,8 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
             // Zero makes the next GetLeagueRank refetch, since a new season has begun.
             this._getCacheTime = 0;
             GameLib.NotificationCenter.NotificationCenter.Default.Post("UpdateLeagueRank");
-            //Recover Judge Flag
-            _webUploading = false;
         }
+        //Recover Judge Flag
+        _webUploading = false;
     }
 }

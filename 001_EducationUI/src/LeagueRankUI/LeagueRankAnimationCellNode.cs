@@ -67,8 +67,10 @@ namespace LeagueRankUI
 		/// </summary>
 		public void PlayUI1()
 		{
-			// Each Play call builds a new skeleton into its graph and keeps the reference. "ui1"
-			// plays once on track 0, "ui2" loops, and "ui3" and "ui4" play once.
+			// Each Play call builds a new skeleton into its graph and keeps the reference; PlayUI1 and
+			// PlayUI2 first show the graph that their Stop hid. "ui1" plays once on track 0, "ui2"
+			// loops, and "ui3" and "ui4" play once.
+			this.effectSaGraph1.visible = true;
 			this._ui1Sa = Spine.Unity.SkeletonAnimation_Init.getSkeletonAnimationGGraph("eft_ui_223", 2, this.effectSaGraph1);
 			this._ui1Sa.setAnimationForTrack (0, "ui1", false, 0f);
 		}
@@ -87,6 +89,7 @@ namespace LeagueRankUI
 		/// </summary>
 		public void PlayUI2()
 		{
+			this.effectSaGraph2.visible = true;
 			this._ui2Sa = Spine.Unity.SkeletonAnimation_Init.getSkeletonAnimationGGraph("eft_ui_223", 2, this.effectSaGraph2);
 			this._ui2Sa.setAnimationForTrack (0, "ui2", true, 0f);
 		}
