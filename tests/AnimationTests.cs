@@ -84,6 +84,37 @@ public class AnimationTests : IDisposable
 	}
 
 	[Fact]
+	public void ATabChangeDuringAGuideHandsTheCharacterToItsGuideStateAndItIdlesWhenTheGuideEnds()
+	{
+		EducationNode main = Start(MantoStatus.Locked, 101, 102, 201);
+		NpcButton npc = main.npcButton;
+		Engine.Tick(0.1f);
+
+		// Guide 103 starts with the trade tab, while the character leaves and comes back.
+		main.GetChild("tradeTab").onClick.Call();
+		Engine.Tick(3f);
+		Assert.True(DataHandler<GuideDataHandler>.Instance.IsGuiding);
+
+		GlobalController.Instance.GuideLayer.onClick.Call();
+		Engine.Tick(0.1f);
+		Assert.Equal("Yes, my lord.", Tap(npc));
+	}
+
+	[Fact]
+	public void TheLevelUpSoundLowersTheMusicOnlyWhileItPlaysThoughTheScreenGoesFirst()
+	{
+		Start(MantoStatus.Locked, 101, 102, 103, 201);
+		Server.Instance.Push("User", "change", TestGame.Json("{\"changeObject\": {\"user\": {\"main\": {\"userLevel\": 4}}}}"));
+		Engine.Tick(0.1f);
+		Assert.Equal(0.7f, AudioController.GetCategoryVolume("Music"));
+
+		// The main screen is made again (as a battle's end brings it back) before the sound ends.
+		PopupManager.Instance.ReloadTransitionScene(SceneName.Education);
+		Engine.Tick(1f);
+		Assert.Equal(1f, AudioController.GetCategoryVolume("Music"));
+	}
+
+	[Fact]
 	public void AShaftDoneUnlockingShowsTheAlertMarkAndItsBlastFlashesTheScreenAndClearsIt()
 	{
 		EducationNode main = Start(MantoStatus.Unlocking);

@@ -13,6 +13,12 @@ public static class AudioController
 		categoryVolumes[category] = volume;
 	}
 
+	public static float GetCategoryVolume(string category)
+	{
+		float volume;
+		return categoryVolumes.TryGetValue(category, out volume) ? volume : 1f;
+	}
+
 	public static AudioClip GetAudioClip(string audioID)
 	{
 		return new AudioClip { name = audioID };

@@ -392,9 +392,9 @@ namespace EducationUI
 		}
 
 		/// <summary>
-		/// Counts buttons that still flag something pending. If none are flagged, the panel
-		/// toggles. Otherwise the entries are rebuilt and the count is taken again, and the panel
-		/// toggles if the rebuild cleared every flag.
+		/// Counts buttons that still flag something pending. If none are flagged, an open panel
+		/// hides. Otherwise the entries are rebuilt and the count is taken again, and an open panel
+		/// hides if the rebuild cleared every flag; a collapsed panel stays collapsed.
 		/// </summary>
 		public void autoHideBox()
 		{
@@ -422,13 +422,12 @@ namespace EducationUI
 					}
 				}
 
-				if (truth == 0)
+				if (truth == 0 && state == BoxState.show)
 				{
-					// This toggles rather than only hides, so a collapsed panel opens here.
 					controlBtnEvent();
 				}
 			}
-			else
+			else if (state == BoxState.show)
 			{
 				controlBtnEvent();
 			}

@@ -54,8 +54,11 @@ namespace EducationUI
         }
         private void OnDestroy()
         {
-            // Both callbacks touch the label or the music volume, so they are removed on disposal.
+            // Both callbacks touch the label or the music volume, so they are removed on disposal;
+            // music still lowered for the level-up sound is restored first.
             FairyGUI.Timers.inst.Remove(BoneUpdate);
+            if (FairyGUI.Timers.inst.Exists(ResetBgmVol))
+                ResetBgmVol();
             FairyGUI.Timers.inst.Remove(ResetBgmVol);
         }
 

@@ -49,9 +49,9 @@ namespace EducationUI
                 var systemName = msg.Source.toString();
                 if (systemName == "shareCriminal")
                 {
-                    // Clears the dot when the share system reports a reload; it is recomputed on
-                    // the next reward notice.
-                    redPoint.visible = false;
+                    // The dot is worked out again from the reward flag when the share system
+                    // reports a reload.
+                    ReloadBtn();
                 }
             });
 

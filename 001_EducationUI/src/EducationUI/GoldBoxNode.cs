@@ -165,6 +165,7 @@ namespace EducationUI
                 }
                 // Repeat 0 makes the timer run until it is removed.
                 Timers.inst.Add(interval, 0, this.UpdateAnimation);
+                isShowFull = false;
             }
             else
             {
@@ -184,6 +185,8 @@ namespace EducationUI
             int limit = _storageData.Limit;
             if (count < limit)
             {
+                // Below the limit again, so the next fill plays the one-shot clip once more.
+                isShowFull = false;
                 if (count < 10)
                 {
                     goldBoxNodeAnimeStatus = GoldBoxNodeAnimeStatus.Start;

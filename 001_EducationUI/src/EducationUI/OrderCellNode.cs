@@ -165,6 +165,8 @@ namespace EducationUI
             // callbacks keep firing on a disposed card.
             _dateTimeFormatter.Dispose();
             _dateTimeFormatter = null;
+            // The burst graph sits on the education root, not in this card, so it goes with it.
+            _eft253graph.Dispose();
             Timers.inst.Remove(UpdateTime);
             NotificationCenter.Default.RemoveRegister("CompleteOrderResult", this, null);
             NotificationCenter.Default.RemoveRegister("UnlockSystemReloadData", this, null);
@@ -316,8 +318,8 @@ namespace EducationUI
             if (a != ServerErrorCode.NO_ERROR)
             {
                 string b = Common.LocalizedStringForKey("short on resource", true);
-                // The tip shows the single-order Request, not the multiplied one.
-                GetOreTipsWinsow c = new global::GetOreTipsWinsow(b, _orderData.Request);
+                // The tip shows the multiplied request that the check above failed on.
+                GetOreTipsWinsow c = new global::GetOreTipsWinsow(b, _orderData.MultiplyRequest);
                 SingletonData<PopupManager>.Instance.ShowWindow(c);
             }
             else
