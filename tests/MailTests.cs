@@ -123,4 +123,13 @@ public class MailTests : IDisposable
 
 		Assert.Equal("Mail/checkMail 4", LastRequest());
 	}
+
+	[Fact]
+	public void TheFollowRewardWindowOpenedWithNoFollowMailClosesAgain()
+	{
+		PopupManager.Instance.ShowWindow(new EmailFBRewardWindow());
+		Engine.Tick(0.1f);
+
+		Assert.Null(PopupManager.Instance.GetTopWindow());
+	}
 }

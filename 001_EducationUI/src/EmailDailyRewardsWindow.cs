@@ -30,6 +30,7 @@ public class EmailDailyRewardsWindow : PopupWindow<EmailDailyRewardsNode>
     public override void Dispose()
     {
         _uiSource.RemovePackage();
+        DOTween.Kill(this);
         base.Dispose();
     }
 

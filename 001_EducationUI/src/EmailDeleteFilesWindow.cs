@@ -52,6 +52,7 @@ public class EmailDeleteFilesWindow : PopupWindow<EmailDeleteFilesRewardNode>
         // Drops every notification handler registered with this window as owner, from both the
         // constructor and OnInit.
         NotificationCenter.Default.RemoveRegister(this);
+        DOTween.Kill(this);
 
         base.Dispose();
     }
@@ -117,6 +118,7 @@ public class EmailDeleteFilesWindow : PopupWindow<EmailDeleteFilesRewardNode>
 
     private void GrabButtonEvent()
     {
+        _mainNode.grabButton.touchable = false;
         DataHandler<EmailDataHandler>.Instance.WebGetMailReward(_emailData.mailId.ToString());
     }
 

@@ -44,6 +44,7 @@ public class EmailFBRewardWindow : PopupWindow<EmailFBRewardNode>
     {
         _uiSource.RemovePackage();
         NotificationCenter.Default.RemoveRegister(this);
+        DOTween.Kill(this);
 
         base.Dispose();
     }
@@ -54,14 +55,24 @@ public class EmailFBRewardWindow : PopupWindow<EmailFBRewardNode>
 
         //开始时判断未领奖励和已领奖励的状态
         Dictionary<string,EmailData> emailDic = DataHandler<EmailDataHandler>.Instance.GetEmailDatas();
-        // Scans every cached mail; if several share the follow reward type, the last one found is
-        // used.
-        foreach(EmailData edata in emailDic.Values)
+        // With no mail passed in, scans every cached mail; if several share the follow reward type,
+        // the last one found is used.
+        if (_emailData == null)
         {
-            if (edata.mailType == ObjectConvert.toInt(MailType.FacebookFansRewardMmail, 0))
+            foreach(EmailData edata in emailDic.Values)
             {
-                _emailData = edata;
+                if (edata.mailType == ObjectConvert.toInt(MailType.FacebookFansRewardMmail, 0))
+                {
+                    _emailData = edata;
+                }
             }
+        }
+
+        // With no follow reward mail there is nothing to show, so the window closes at once.
+        if (_emailData == null)
+        {
+            CloseBtnEvent();
+            return;
         }
 
         // A mail whose reward is already taken opens on the delete page, so the grab button is not
@@ -125,6 +136,7 @@ public class EmailFBRewardWindow : PopupWindow<EmailFBRewardNode>
 
     private void GrabButtonEvent()
     {
+        _mainNode.grabButton.touchable = false;
         DataHandler<EmailDataHandler>.Instance.WebGetMailReward(_emailData.mailId.ToString());
     }
 

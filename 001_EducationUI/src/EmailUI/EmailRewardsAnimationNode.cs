@@ -68,7 +68,7 @@ namespace EmailUI
 				parentNode.AddChild (obj);
 				
 				//随机方向
-				float centerDirection = FloatConvert.toCCRandom01(240) - 60;		// [-60, 180]
+				float centerDirection = (FloatConvert.toCCRandom01(240) - 60) * Mathf.PI / 180f;		// [-60, 180] degrees, in radians
 				//随机力度
 				float centerLength = FloatConvert.toCCRandom01(100) + 180;
 				//计算偏移量
