@@ -191,6 +191,20 @@ public class ArenaTests : IDisposable
 	}
 
 	[Fact]
+	public void RewardCellThatShowedAPropShowsTheDurabilityOfAWeapon()
+	{
+		UIPackage.AddPackage("BattlePrepareUI");
+		var cell = RewardCellNode.CreateInstance();
+		cell.Reload(new Dictionary<string, object> { { "key", "prop1" }, { "count", 1 } });
+		Assert.False(cell.durability.visible);
+
+		cell.Reload(new Dictionary<string, object> { { "key", "weapon2" }, { "count", 1 } });
+		Assert.True(cell.durability.visible);
+		Assert.Equal("20", cell.durability.title);
+		cell.Dispose();
+	}
+
+	[Fact]
 	public void FinishedSlotOpensAtATapWithoutItsWindow()
 	{
 		Slots("1:2:" + (now - 1));

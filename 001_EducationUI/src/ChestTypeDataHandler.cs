@@ -37,9 +37,9 @@ public class ChestTypeDataHandler : ConfigHandler<ChestTypeDataHandler>
 		foreach (var t in _chestTypeData)
 		{
 		    ChestTypeData chestTypeData = t.Value;
-		    // Both level bounds are exclusive, so a level equal to playerLevelMin or
-		    // playerLevelMax matches no row and the method falls through to 0.
-		    if (chestTypeData.type == type && level > chestTypeData.playerLevelMin && level < chestTypeData.playerLevelMax)
+		    // Both level bounds are inclusive, so a level equal to playerLevelMin or
+		    // playerLevelMax belongs to that row.
+		    if (chestTypeData.type == type && level >= chestTypeData.playerLevelMin && level <= chestTypeData.playerLevelMax)
 		        return chestTypeData.chestId;
 		}
 		// 0 means no chest of this type covers the level; callers must treat it as "not found".

@@ -99,6 +99,8 @@ namespace Battle
         {
             Hero hero = _targetHero;
             hero.instanceData.godHandDamgeRate = 1;
+            // A stop during Attack would otherwise leave the hero hidden.
+            hero.sa.graph.visible = true;
             removeEffectAnimation ();
             base.stop ();
         }

@@ -223,7 +223,7 @@ namespace Battle
             _iceWallComponent.onClick.Add(singleTap);
             _iceWallComponent.touchable = true;
             _iceWallComponent.opaque = true;
-            _iceWallComponent.draggable = true;
+            _iceWallComponent.draggable = false;
 
             _effectSa = SkeletonAnimation_Init.getSkeletonAnimationGGraph("eft_buff_105", 2);
             _iceWallComponent.AddChild(_effectSa.graph);

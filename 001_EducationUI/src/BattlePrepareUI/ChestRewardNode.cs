@@ -11,7 +11,7 @@ namespace BattlePrepareUI
     {
         /// <summary>
         /// Seconds to wait before a pending action fires. ReduceTime raises it to the animation
-        /// length.
+        /// length; Loading sets it back.
         /// </summary>
         private float _delay = 0.3f;
         private float _currentDelay = 0f;
@@ -221,6 +221,7 @@ namespace BattlePrepareUI
 
         void LoadingTime()
         {
+            _delay = 0.3f;
             loadingBg.visible = true;
             loadingText.visible = true;
         }

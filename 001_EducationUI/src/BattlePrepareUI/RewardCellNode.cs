@@ -54,8 +54,8 @@ namespace BattlePrepareUI
             var count = DictionaryConvert.intValue (reward, "count", 0);
             var objConfig = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig (key);
             if(objConfig.Type == "prop"){
-                // Props have no durability, so the badge is hidden. Armor and weapons set its
-                // title but leave its visibility as it was.
+                // Props have no durability, so the badge is hidden. Armor and weapons show it
+                // again with their title.
                 durability.visible = false;
                 var propData = DataHandler<PropDataHandler>.Instance.GetConfigData(objConfig.Fid);
                 if(propData.grade > 3){
@@ -73,6 +73,7 @@ namespace BattlePrepareUI
                 }else{
                     this.status.selectedPage = "junior";
                 }
+                durability.visible = true;
                 durability.title = armorData.durability.toString ();
                 CommonUI.StarGradeNode sg = this.star as CommonUI.StarGradeNode;
                 sg.list.numItems = armorData.grade;
@@ -83,6 +84,7 @@ namespace BattlePrepareUI
                 }else{
                     this.status.selectedPage = "junior";
                 }
+                durability.visible = true;
                 durability.title = weaponData.durability.toString ();
                 CommonUI.StarGradeNode sg = this.star as CommonUI.StarGradeNode;
                 sg.list.numItems = weaponData.grade;
