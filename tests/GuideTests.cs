@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using EducationUI;
 using FairyGUI;
+using GameLib.MVC.Handler;
+using GameLib.NotificationCenter;
 using GameServer;
 using UnityEngine;
 using Xunit;
@@ -49,6 +51,7 @@ public class GuideTests : IDisposable
 		DataHandler<PveDataHandler>.Instance.SetSyncData(null);
 		DataHandler<ForemanDataHandler>.Instance.SetSyncData(null);
 		DataHandler<FoodDataHandler>.Instance.SetSyncData(null);
+		DataHandler<MantoDataHandler>.Instance.SetCacheData(TestGame.Json("{\"main\": {\"1\": {\"productCount\": {}}}}"));
 	}
 
 	static void Click(string tab)
@@ -307,5 +310,19 @@ public class GuideTests : IDisposable
 		notice.CloseBtnEvent();
 		Engine.Tick(1f);
 		Assert.Equal(14, Guiding());
+	}
+
+	[Fact]
+	public void TheOreReminderStartsOnceTheWorkingShaftHasProductsWaiting()
+	{
+		Start(Newbie);
+		// Foreman 1 works on shaft 1, and shaft 2 works too; no product waits on shaft 1's lines.
+		ModuleManager.Instance.SetObjects(TestGame.Json("{\"foreman\": {\"main\": {\"1\": {\"id\": 1, \"configId\": 1, \"level\": 1, \"mantoId\": 1}}}, \"manto\": {\"main\": {\"2\": {\"status\": 2}}}}"));
+		NotificationCenter.Default.Post(NotificationDefine.RemindToSetForemanTriggerNotification);
+		Assert.Equal(0, Guiding());
+
+		ModuleManager.Instance.SetObjects(TestGame.Json("{\"manto\": {\"main\": {\"1\": {\"productCount\": {\"2\": 5}}}}}"));
+		NotificationCenter.Default.Post(NotificationDefine.RemindToSetForemanTriggerNotification);
+		Assert.Equal(707, Guiding());
 	}
 }

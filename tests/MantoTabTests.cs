@@ -8,12 +8,13 @@ using GameHTTP;
 using GameLib.NotificationCenter;
 using GameServer;
 using UnityEngine;
+using UsingCardUI;
 using Xunit;
 
 /// <summary>
 /// The main screen's mine-shaft tab: the player's shafts in the list, unlocking a locked one,
 /// activating an unlocked one and collecting working ones through the server, the mileage rewards,
-/// and what the handler refuses before sending.
+/// what the handler refuses before sending, and the item card's pick list over the shafts.
 /// </summary>
 public class MantoTabTests : IDisposable
 {
@@ -42,6 +43,7 @@ public class MantoTabTests : IDisposable
 		// Shafts 3-6 and the guides as the test player has them, for the tests that follow.
 		DataHandler<MantoDataHandler>.Instance.SetCacheData(TestGame.Json("{\"main\": {\"3\": {\"status\": 0}, \"4\": {\"status\": 0}, \"5\": {\"status\": 0}, \"6\": {\"status\": 0}}}"));
 		DataHandler<GuideDataHandler>.Instance.SetSyncData(new Dictionary<string, object>());
+		DataHandler<ForemanDataHandler>.Instance.SetSyncData(null);
 		TestGame.Stop();
 	}
 
@@ -274,5 +276,84 @@ public class MantoTabTests : IDisposable
 		Assert.Empty(Server.Instance.Requests);
 		Assert.Equal("player Lv.3", Tab().GetMantoCellNode(2).lockNode.levelLabel.text);
 		Assert.Equal("locked", Tab().GetMantoCellNode(2).lockNode.status.selectedPage);
+	}
+
+	[Fact]
+	public void AForemansUpgradeShowsOnTheShaftItWorksAndTheComingSoonShaftLetsItBy()
+	{
+		Start(MantoStatus.Locked);
+		// Foreman 7, making 120 an hour, has come to work on shaft 1.
+		DataHandler<ForemanDataHandler>.Instance.SetSyncData(TestGame.Json("{\"main\": {\"7\": {\"id\": 7, \"configId\": 3, \"level\": 4, \"mantoId\": 1, \"activeAbilitySkillCountInHour\": 120}}}"));
+		MantoCellNode first = Tab().GetMantoCellNode(1);
+		Assert.Null(((MantoCellNode)Tab().list.GetChildAt(3)).MantoData);
+		Assert.Equal(string.Empty, first.oreBuffNode.title);
+
+		NotificationCenter.Default.Post("UpgradeForemanNotification", null, 7);
+
+		Assert.Equal("120/H", first.oreBuffNode.title);
+		Assert.True(first.oreBuffNode.visible);
+	}
+
+	/// <summary>
+	/// The item card's pick list over the shafts in a list that high, its rows 200 high one under
+	/// the other.
+	/// </summary>
+	static UsingCardNode PickList(float height)
+	{
+		DataHandler<ItemDataHandler>.Instance.SetSyncData(TestGame.Json("{\"main\": {\"1\": {\"id\": 1, \"count\": 1}}}"));
+		UIPackage.AddPackage("UsingCardUI");
+		UsingCardNode node = UsingCardNode.CreateInstance();
+		GRoot.inst.AddChild(node);
+		node.ItemData = DataHandler<ItemDataHandler>.Instance.GetCacheData(1);
+		node.ReloadList();
+		for (int i = 0; i < node.list.numChildren; i++)
+		{
+			node.list.GetChildAt(i).SetXY(0, i * 200);
+			node.list.GetChildAt(i).height = 200;
+		}
+		node.list.height = height;
+		return node;
+	}
+
+	static int Confirms()
+	{
+		return GRoot.inst.GetChildren().OfType<AlertConfirmWindow>().Count();
+	}
+
+	[Fact]
+	public void APickedShaftThatCannotBeCentredIsAskedAtOnceAndALaterScrollAsksNothing()
+	{
+		Start(MantoStatus.Locked);
+		// The whole list shows: the working shaft's row cannot be scrolled to the centre.
+		UsingCardNode node = PickList(1200);
+
+		node.list.GetChildAt(2).onClick.Call();
+		Engine.Tick(0.1f);
+		Assert.True(node.touchable);
+		Assert.Equal(1, Confirms());
+		((AlertConfirmNode)GRoot.inst.GetChildren().OfType<AlertConfirmWindow>().Single().MainNode).cancelButton.onClick.Call();
+		Engine.Tick(0.5f);
+		Assert.Equal(0, Confirms());
+
+		// The player scrolls the list by hand.
+		node.list.height = 400;
+		node.list.scrollPane.SetPosY(100, true);
+		Engine.Tick(0.5f);
+		Assert.Equal(0, Confirms());
+		Assert.True(node.touchable);
+	}
+
+	[Fact]
+	public void APickListRowOfAShaftThatTurnedWorkingTakesATouch()
+	{
+		Start(MantoStatus.Unlocked);
+		UsingCardNode node = PickList(1200);
+		Assert.False(node.list.GetChildAt(3).touchable);
+
+		DataHandler<MantoDataHandler>.Instance.SetCacheData(TestGame.Json("{\"main\": {\"2\": {\"status\": 2}}}"));
+		node.ReloadList();
+
+		Assert.Equal(MantoStatus.Activate, ((MantoCellNode)node.list.GetChildAt(3)).MantoData.Status);
+		Assert.True(node.list.GetChildAt(3).touchable);
 	}
 }

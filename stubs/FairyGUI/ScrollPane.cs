@@ -61,7 +61,11 @@ namespace FairyGUI
 
 		public void SetPosY(float value, bool ani, bool setFirst = false)
 		{
-			_posY = Math.Max(0f, Math.Min(value, Math.Max(0f, contentHeight - viewHeight)));
+			float posY = Math.Max(0f, Math.Min(value, Math.Max(0f, contentHeight - viewHeight)));
+			// As in FairyGUI, a position that stays the same scrolls nothing and ends no scroll.
+			if (posY == _posY)
+				return;
+			_posY = posY;
 			onScroll.Call();
 			// An animated scroll ends at once here.
 			if (ani)

@@ -427,7 +427,7 @@ namespace EducationUI
             {
                 int foremanId = ObjectConvert.toInt(msg.UserInfo, 0);
                 ForemanData cacheData = DataHandler<ForemanDataHandler>.Instance.GetCacheData(foremanId);
-                if (cacheData != null)
+                if ((cacheData != null) && (this.MantoData != null))
                 {
                     if (cacheData.MantoId == this.MantoData.id)
                     {

@@ -232,7 +232,7 @@ namespace EducationUI
         /// <returns></returns>
         public float ScrollToCentreComeSoon(TweenCallback callback = null)
         {
-            int index = _mantoDatas.Count + 1;
+            int index = _mantoDatas.Count;
 
             return ScrollToCentreAni(index, callback);
         }
@@ -243,8 +243,8 @@ namespace EducationUI
             Vector2 mantoPosition = new Vector2(0, GRoot.inst.height - 1500);
             Vector2 nodeMantoPosition = GRoot.inst.TransformPoint(mantoPosition, list);
 
-            // Subtracts the bottom node height, unlike ScrollToCentreY. Note that
-            // ScrollToCentreComeSoon passes Count+1 as the index and not a data index.
+            // Subtracts the bottom node height, unlike ScrollToCentreY. The index is a data index:
+            // ScrollToCentreComeSoon passes Count, the coming-soon cell's.
             float scrollY = _mantoGroundHeight + _mantoHeight * index - _mantoLastHeight - nodeMantoPosition.y;
 
             float absY = list.scrollPane.posY - scrollY;

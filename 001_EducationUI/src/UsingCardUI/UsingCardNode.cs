@@ -133,6 +133,11 @@ namespace UsingCardUI
 				// Only activated characters accept taps; every other cell is made non-touchable.
 				mantoCellNode.touchable = false;
 			}
+			else
+			{
+				// A recycled cell that showed another character takes taps again.
+				mantoCellNode.touchable = true;
+			}
 		}
 
 		private void MantoBtnEvent(EventContext context)
@@ -155,10 +160,12 @@ namespace UsingCardUI
 			}
 			if (this.node.MantoData.Status == MantoStatus.Activate)
 			{
-				// Scroll offset that puts the cell's centre at the list's centre.
+				// Scroll offset that puts the cell's centre at the list's centre, kept within the
+				// scroll range, as the scroll pane keeps it, for a cell near the top or bottom.
 				float num = this.node.position.y + this.node.height / 2f - this.list.height / 2f;
-				// When the cell is already centred no scroll happens and no scroll-end event
-				// fires, so the confirm step runs directly.
+				num = Mathf.Clamp(num, 0f, Mathf.Max(0f, this.list.scrollPane.contentHeight - this.list.scrollPane.viewHeight));
+				// When the cell is already centred, or as near as the range lets it, no scroll
+				// happens and no scroll-end event fires, so the confirm step runs directly.
 				if(num == this.list.scrollPane.posY)
 				{
 					this.ScrollEndEvent();
@@ -186,6 +193,8 @@ namespace UsingCardUI
 			Vector2 position = new Vector2(0f, 1650f);
 			AlertConfirmWindow alertConfirmWindow = new AlertConfirmWindow(position, this.node.MantoData, this.node.ItemData, this);
 			SingletonData<PopupManager>.Instance.ShowWindow(alertConfirmWindow);
+			// The pick is asked once; a later scroll of the list asks nothing.
+			this.node = null;
 		}
 
 		public static UsingCardNode CreateInstance()
