@@ -92,6 +92,15 @@ public class CoreHandlerTests
 		string saved = File.ReadAllText(Path.Combine(UnityEngine.Application.persistentDataPath, "db", "userDefaults.json"));
 		Assert.Equal(true, Json(saved).dictionaryValue("main")["ShowFriendRequest"]);
 	}
+
+	[Fact]
+	public void ABundleThatFailedToLoadCanBeRemoved()
+	{
+		CacheUtils cache = SingletonData<CacheUtils>.Instance;
+		Assert.Null(cache.AddAssetBundle("noSuchBundle"));
+
+		cache.RemoveAssetBundle("noSuchBundle");
+	}
 }
 
 public class StatisticTests

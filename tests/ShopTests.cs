@@ -248,6 +248,31 @@ public class ShopTests : IDisposable
 		Assert.Null(Popup<OpenPackageAdWindow>());
 	}
 
+	[Fact]
+	public void ClosingTheOfferAsAVipOrAfterARefusedUpgradeTurnsItDown()
+	{
+		DataHandler<VipDataHandler>.Instance.SetSyncData(TestGame.Json("{\"main\": {\"1\": {\"id\": 1, \"isVip\": true}}}"));
+		PlayerPrefs.DeleteKey("UpgradeCowboyAdRejectTime1");
+		OpenPackageAdNode offer = OpenHeldPack();
+		offer.frame.GetChild("closeButton").onClick.Call();
+		Engine.Tick(0.5f);
+		Assert.Null(Popup<OpenPackageAdWindow>());
+		Assert.NotEqual(0, PlayerPrefs.GetInt("UpgradeCowboyAdRejectTime1"));
+
+		DataHandler<VipDataHandler>.Instance.SetSyncData(new Dictionary<string, object>());
+		DataHandler<ResourceDataHandler>.Instance.SetCacheData(TestGame.Json("{\"main\": {\"2\": {\"id\": 2, \"count\": 100}}}"));
+		PlayerPrefs.DeleteKey("UpgradeCowboyAdRejectTime1");
+		Server.Instance.AnswerError("AdModule", "upgradeCowboyAd", -1);
+		Popup<OpenPackageWindow>().CloseBtnEvent();
+		offer = OpenHeldPack();
+		offer.costBtn.onClick.Call();
+		Engine.Tick(0.5f);
+		Assert.Equal("AdModule/upgradeCowboyAd", Requests().Last());
+		offer.frame.GetChild("closeButton").onClick.Call();
+		Engine.Tick(0.5f);
+		Assert.NotEqual(0, PlayerPrefs.GetInt("UpgradeCowboyAdRejectTime1"));
+	}
+
 	static List<string> OpenEventPacks()
 	{
 		EducationNode.educationNode.GetChild("eventPackBtn").onClick.Call();

@@ -116,12 +116,16 @@ public class ForemanWindow : PopupWindow<ForemanNode>
 			SingletonData<PopupManager>.Instance.HasToPopupCowboyHirePackWindow = false;
 			var starterPack = DataHandler<GiftPackDataHandler>.Instance.GetStarterPack();
 			// The pack is skipped when already bought up to its limit or while another guide is
-			// running.
+			// running; the hire guide check then runs at once.
 			if (!starterPack.isNull() && starterPack.BuyCount < starterPack.Config.BuyLimit && !DataHandler<GuideDataHandler>.Instance.IsGuiding)
 			{
 				EventPackWindow starterPackWindow = new EventPackWindow(0);
 				SingletonData<PopupManager>.Instance.ShowWindow(starterPackWindow);
 				SingletonData<PopupManager>.Instance.HadPopupCowboyHirePackWindow = true;
+			}
+			else
+			{
+				CheckTriggerGuide();
 			}
 		}
 		else

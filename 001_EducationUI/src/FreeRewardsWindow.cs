@@ -136,7 +136,7 @@ public class FreeRewardsWindow : PopupWindow<FreeRewardsUI.FreeRewardsNode>
 			var success = msg.UserInfo.toBool();
 			if (success)
 			{
-				DataHandler<AdModuleDataHandler>.Instance.WebGetTradeAdRewards();
+				WebGetTradeAdRewards();
 			}
 			Reload();
 		});

@@ -104,8 +104,8 @@ public class ItemData : IObjectCount, IReloadData, IObject
 
         DictionaryConvert.addEntriesFromDictionary(_data, data);
 
-        // Count is read from the incoming data, not the merged copy.
-        _count = DictionaryConvert.intValue(data, "count");
+        // Count is read from the merged copy, so an update without it keeps the count held.
+        _count = DictionaryConvert.intValue(_data, "count");
     }
 
     public bool CheckEnough(int cost)

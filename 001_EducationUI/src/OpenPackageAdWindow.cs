@@ -18,6 +18,7 @@ public class OpenPackageAdWindow : PopupWindow<CowboyPackUI.OpenPackageAdNode> {
     private bool _isPromote;
     private bool _isCost;
     private bool _isVip;
+    private bool _isUpgradeResult;
     public OpenPackageAdWindow(ForemanData foremanData, OpenPackageOnShowDelegate openPackageOnShowEvent) {
         _uiSource = new global::BaseUISource(true, new string[]{"CowboyPackUI"});
         AddUISource(_uiSource);
@@ -53,6 +54,7 @@ public class OpenPackageAdWindow : PopupWindow<CowboyPackUI.OpenPackageAdNode> {
         });
         // The server's result closes the window, and CloseAndDispose then reports the outcome.
         GameLib.NotificationCenter.NotificationCenter.Default.Register("UpgradeCowboyAdResult", this, msg => {
+            _isUpgradeResult = true;
             CloseBtnEvent();
         });
         // Must be assigned before reload(), which reads it.
@@ -79,14 +81,15 @@ public class OpenPackageAdWindow : PopupWindow<CowboyPackUI.OpenPackageAdNode> {
         base.Dispose();
     }
     /// <summary>
-    /// The callback fires once and is then cleared. _isViewAd or _isVip reports _upgradeGrade, as
-    /// does _isCost; any other close counts as declined.
+    /// The callback fires once and is then cleared. Once the server's upgrade result has come,
+    /// _isViewAd or _isVip reports _upgradeGrade, as does _isCost; any other close counts as
+    /// declined.
     /// </summary>
     protected override void CloseAndDispose() {
         if (_openPackageOnShowEvent != null) {
-            if (_isViewAd || _isVip) {
+            if (_isUpgradeResult && (_isViewAd || _isVip)) {
                 _openPackageOnShowEvent(_upgradeGrade);
-            } else if (_isCost) {
+            } else if (_isUpgradeResult && _isCost) {
                 _openPackageOnShowEvent(_upgradeGrade);
             } else {
                 // Keyed by DefaultGrade, as in reload(), so the rejection time is saved on the

@@ -44,8 +44,12 @@ public class CacheUtils : SingletonData<CacheUtils>
 		AssetBundle value = null;
 		if (_assetBundles.TryGetValue(name, out value))
 		{
-			// Passing false keeps objects already loaded from the bundle alive.
-			value.Unload(unloadAllLoadedObjects: false);
+			// Passing false keeps objects already loaded from the bundle alive; a failed load cached
+			// null and has nothing to unload.
+			if (value != null)
+			{
+				value.Unload(unloadAllLoadedObjects: false);
+			}
 			_assetBundles.Remove(name);
 		}
 	}

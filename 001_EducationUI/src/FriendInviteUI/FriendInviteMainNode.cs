@@ -65,9 +65,8 @@ public class FriendInviteMainNode : GComponent
 	private void EnterBtnEvent()
 	{
 		string content = contentNode.inputCodeNode.inputLabel.text;
-		// Codes longer than 20 UTF-8 bytes are rejected here; an empty input is still sent to the
-		// server.
-		if (!string.IsNullOrEmpty(content) && StringConvert.GetUTF8Length(content) > 20)
+		// An empty code and codes longer than 20 UTF-8 bytes are rejected here.
+		if (string.IsNullOrEmpty(content) || StringConvert.GetUTF8Length(content) > 20)
 		{
 			var alertWindow = new CommonUI.SimpleAlertWindow
 			(
