@@ -15,6 +15,8 @@ public class CoreHandlerTests
 		Assert.Equal(1, chestTypes.GetChestId("silverChest", 10));
 		Assert.Equal(2, chestTypes.GetChestId("silverChest", 11));
 		Assert.Equal(3, chestTypes.GetChestId("goldChest", 11));
+		// A level on a row's bound belongs to that row.
+		Assert.Equal(3, chestTypes.GetChestId("goldChest", 31));
 		Assert.Equal(0, chestTypes.GetChestId("silverChest", 40));
 	}
 

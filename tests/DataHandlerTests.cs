@@ -131,15 +131,4 @@ public class DataHandlerTests : IDisposable
 		Assert.Equal(2, props.GetCacheData(5).configId);
 		Assert.Equal(new[] { "BuyPropResult:NO_ERROR" }, posted);
 	}
-
-	[Fact]
-	public void ChestIdOfALevelOnARowsBoundIsThatRows()
-	{
-		var chestTypes = ConfigHandler<ChestTypeDataHandler>.Instance;
-
-		// The gold chest row covers levels 0 to 31, the silver ones 0 to 10 and 11 to 31.
-		Assert.Equal(3, chestTypes.GetChestId("goldChest", 31));
-		Assert.Equal(1, chestTypes.GetChestId("silverChest", 10));
-		Assert.Equal(2, chestTypes.GetChestId("silverChest", 11));
-	}
 }
