@@ -122,12 +122,11 @@ public class CacheUtils : SingletonData<CacheUtils>
 			for (int i = 0; i < value.atlasAssets.Length; i++)
 			{
 				AtlasAsset atlasAsset = value.atlasAssets[i];
-				if (!(atlasAsset == null) && atlasAsset.materials != null)
+				if (atlasAsset != null && atlasAsset.materials != null)
 				{
 					for (int j = 0; j < atlasAsset.materials.Length; j++)
 					{
-						Material obj = atlasAsset.materials[j];
-						Resources.UnloadAsset(obj);
+						Resources.UnloadAsset(atlasAsset.materials[j]);
 					}
 				}
 			}
@@ -152,7 +151,6 @@ public class CacheUtils : SingletonData<CacheUtils>
 		{
 			return value;
 		}
-		value = null;
 		if (bundleName == null)
 		{
 			value = SingletonData<FileUtils>.Instance.LoadFromFile<Texture2D>(name);

@@ -71,23 +71,19 @@ public class CommonConfig
 
 	public static string GetChannel()
 	{
-		string text = string.Empty;
-
 		// The channel is the store prefix joined to the enum name, for example
 		// "GooglePlay-Production".
-		text = $"GooglePlay-{ClientEnv.Production}";
-		
-		return text;
+		return $"GooglePlay-{ClientEnv.Production}";
 	}
 
 	public static string GetAppUrl()
 	{
 		// This gives the same link as GetReviewUrl, with the Android bundle id in the {0} slot.
-		return string.Format("https://play.google.com/store/apps/details?id={0}", "com.BrineFen.duel");
+		return string.Format(AppUrl, AndroidBundleId);
 	}
 
 	public static string GetReviewUrl()
 	{
-		return string.Format("https://play.google.com/store/apps/details?id={0}", "com.BrineFen.duel");
+		return string.Format(ReviewUrl, AndroidBundleId);
 	}
 }
