@@ -1,9 +1,3 @@
-public class LeagueRankNotification
-{
-    public const string DataReload = "LeagueRankDataReload";
-    public const string UpdateLeagueRank = "UpdateLeagueRank";
-}
-
 /// <summary>
 /// String row kinds for league ranking lists, one value for each kind of cell row.
 /// </summary>
