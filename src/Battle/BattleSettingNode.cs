@@ -67,7 +67,7 @@ namespace Battle
 		/// </summary>
 		private SliderObject initSlider(GSlider slider, GTextField label, GTextField minLabel, GTextField maxLabel, float min, float max, float cur)
 		{
-			SliderObject obj = new SliderObject { min = min, max = max, cur = cur, label = label, minLabel = minLabel, maxLabel = maxLabel };
+			SliderObject sliderObj = new SliderObject { min = min, max = max, cur = cur, label = label, minLabel = minLabel, maxLabel = maxLabel };
 			slider.min = min;
 			slider.max = max;
 			slider.value = cur;
@@ -76,10 +76,10 @@ namespace Battle
 			label.text = cur.ToString();
 			slider.onChanged.Add(() =>
 			{
-				obj.cur = (float)slider.value;
-				label.text = obj.cur.ToString();
+				sliderObj.cur = (float)slider.value;
+				label.text = sliderObj.cur.ToString();
 			});
-			return obj;
+			return sliderObj;
 		}
 
 		/// <summary>

@@ -146,10 +146,10 @@ namespace Battle
 			if (_bloodBone == null) {
 				_bloodBone = _sa.getBoneByName ("blood");
 			}
-			Vector3 v = _sa.getBonePosition (_sa.graph, _bloodBone);
+			Vector3 bonePosition = _sa.getBonePosition (_sa.graph, _bloodBone);
 			// The label is offset half its width to the side given by the mirror sign and follows
 			// the bone's scale.
-			_tipsLabel.xy = new Vector2 (v.x + _tipsLabel.actualWidth / 2 * _sacle, v.y);
+			_tipsLabel.xy = new Vector2 (bonePosition.x + _tipsLabel.actualWidth / 2 * _sacle, bonePosition.y);
 			_tipsLabel.SetScale (_bloodBone.ScaleX, _bloodBone.ScaleY);
 		}
 

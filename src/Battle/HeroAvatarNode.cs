@@ -77,17 +77,17 @@ namespace Battle
 		public void UpdateScale(float scalex, float scaley){
 			this.scale = new Vector2 (scalex, scaley);
 			ForemanAvatarNode foremanAvatarNode = iconNode as ForemanAvatarNode;
-			float n = foremanAvatarNode.levelNode.scaleX;
+			float labelScaleX = foremanAvatarNode.levelNode.scaleX;
 			if (this.scaleX >= 0) {
-				if (n < 0) {
-					n *= -1f;
+				if (labelScaleX < 0) {
+					labelScaleX *= -1f;
 				}
 			} else {
-				if (n >= 0) {
-					n *= -1f;
+				if (labelScaleX >= 0) {
+					labelScaleX *= -1f;
 				}
 			}
-			foremanAvatarNode.levelNode.scaleX = n;
+			foremanAvatarNode.levelNode.scaleX = labelScaleX;
 		}
 		public static HeroAvatarNode CreateInstance ()
 		{

@@ -140,32 +140,32 @@ namespace Battle
         private System.Collections.Generic.List<BuffAniNode> _buffList;
         public void BuffStop(int skillId)
 		{
-            var b = _buffList.Find(x => x.skillId == skillId);
-            if (b == null || b.displayObject.gameObject == null)
+            var buff = _buffList.Find(x => x.skillId == skillId);
+            if (buff == null || buff.displayObject.gameObject == null)
                 return;
-            b.StopAni();
-            b.pause = true;
+            buff.StopAni();
+            buff.pause = true;
         }
         public void BuffRestore(int skillId)
         {
-            var b = _buffList.Find(x => x.skillId == skillId);
-            if (b == null || b.displayObject.gameObject == null)
+            var buff = _buffList.Find(x => x.skillId == skillId);
+            if (buff == null || buff.displayObject.gameObject == null)
                 return;
-            b.RestoreAni();
-            b.pause = false;
+            buff.RestoreAni();
+            buff.pause = false;
         }
         public void resetBuff(int skillId)
         {
             // A null result from Find is handled in ReloadViewData.
-            var b = _buffList.Find(x => x.skillId == skillId);
-            ReloadViewData(b);
+            var buff = _buffList.Find(x => x.skillId == skillId);
+            ReloadViewData(buff);
         }
 
         public void resetAllBuff()
         {
-            foreach(var b in _buffList)
+            foreach(var buff in _buffList)
             {
-                ReloadViewData(b);
+                ReloadViewData(buff);
             }
         }
 

@@ -165,9 +165,9 @@ namespace Battle
 			skillMask.alpha = 0f;
 			// The bottom effect hides itself after one play of ui2, using the value setAnimation
 			// returns as the wait.
-			var t = _effectBottomSa.setAnimation("ui2", false, 0);
+			var duration = _effectBottomSa.setAnimation("ui2", false, 0);
 			var seq = FairyGUIAction.CreateSequence(effectBottomSaGraph);
-			seq.AppendInterval(t).OnComplete(()=>
+			seq.AppendInterval(duration).OnComplete(()=>
 			{
 				effectBottomSaGraph.visible = false;
 			});
@@ -223,8 +223,8 @@ namespace Battle
 				{
 					// The mask shows the remaining cooldown as a percentage. For example, 3 s left
 					// of 12 s gives 25.
-					int trunkProcess = Mathf.RoundToInt(_heroSkillBattleData.curCooldown / _heroSkillBattleData.cooldown * 100.0f);
-					heroSkillBtn.skillMaskBarNode.value = trunkProcess;
+					int percent = Mathf.RoundToInt(_heroSkillBattleData.curCooldown / _heroSkillBattleData.cooldown * 100.0f);
+					heroSkillBtn.skillMaskBarNode.value = percent;
 				}
 			} else if (_status == HeroSkillNodeStatus.CanUse && IsTipsAni)
             {

@@ -327,7 +327,6 @@ namespace Battle
             // the battle offset.
             FairyGUIAction.stopActionByTag(node, tag);
             node.position = Vector3.zero;
-            float[] array = shakeFloat;
             Sequence sequence = DOTween.Sequence();
             sequence.target = node;
             sequence.id = tag;
@@ -336,11 +335,11 @@ namespace Battle
             // end at 0.
             const float intervalTime = 1 / 30F;
 
-            foreach (float temp in array)
+            foreach (float offset in shakeFloat)
             {
                 sequence.AppendCallback(() =>
                 {
-                    node.position = new Vector3(temp, 0);
+                    node.position = new Vector3(offset, 0);
                 });
                 sequence.AppendInterval(intervalTime);
             }

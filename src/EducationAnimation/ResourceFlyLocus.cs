@@ -26,22 +26,22 @@ namespace EducationAnimation
         public float SkeletonLocusTool(string fileName, string animationName, Vector2 startPos, Vector2 endPos, float initdistance)
         {
             _flyLocus = SkeletonAnimation_Init.getSkeletonAnimationGGraph(fileName, 1f, null);
-            Vector2 vector = endPos - startPos;
+            Vector2 direction = endPos - startPos;
             // Angle from up runs 0 to 180 and is unsigned, so the sign of x picks the turn
             // direction.
-            float num = Vector2.Angle(vector, Vector2.up);
+            float angle = Vector2.Angle(direction, Vector2.up);
             root.AddChild(_flyLocus.graph);
-            if (vector.x > 0f)
+            if (direction.x > 0f)
             {
-                _flyLocus.graph.rotation += 180f - num;
+                _flyLocus.graph.rotation += 180f - angle;
             }
             else
             {
-                _flyLocus.graph.rotation -= 180f - num;
+                _flyLocus.graph.rotation -= 180f - angle;
             }
-            float num2 = Vector2.Distance(startPos, endPos);
+            float distance = Vector2.Distance(startPos, endPos);
             // Scale is distance over initdistance; 400 over a 200 baseline doubles the trail.
-            _flyLocus.graph.SetScale(num2 / initdistance, num2 / initdistance);
+            _flyLocus.graph.SetScale(distance / initdistance, distance / initdistance);
             _flyLocus.graph.xy = startPos;
             TrackEntry trackEntry = _flyLocus.setAnimationForTrack(0, animationName, false, 0f);
             // Two extra frames so the last bone position is applied before cleanup.
