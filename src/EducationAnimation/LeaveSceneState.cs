@@ -140,11 +140,11 @@ namespace EducationAnimation
             {
                 // Moves two screen widths per page step; an index of 0 gives a distance of 0, so
                 // the character stays in place.
-                this.sa.graph.parent.TweenMoveX(-GRoot.inst.width * 2 * Mathf.Abs(_index), 0.83f).SetEase(Ease.OutQuart);
+                this.sa.graph.parent.TweenMoveX(-GRoot.inst.width * 2 * Mathf.Abs(_index), BgMoveTime).SetEase(Ease.OutQuart);
             }
             else
             {
-                this.sa.graph.parent.TweenMoveX(GRoot.inst.width * 2 * Mathf.Abs(_index), 0.83f).SetEase(Ease.OutQuart);
+                this.sa.graph.parent.TweenMoveX(GRoot.inst.width * 2 * Mathf.Abs(_index), BgMoveTime).SetEase(Ease.OutQuart);
             }
 
         }

@@ -9,7 +9,7 @@ namespace EducationAnimation
     {
         public override void Start()
         {
-            NotificationCenter.Default.Register("UserDataReload", this, msg =>
+            NotificationCenter.Default.Register(UserDataHandler.DataReload, this, msg =>
             {
             });
         }
