@@ -189,14 +189,14 @@ namespace BattlePrepareUI
 		{
 			var socketMsg = msg.UserInfo as WebSocketMessage;
 
-			// Only an ErrorCode of 0 opens the reward popup; failures are ignored here.
-			if ((int)socketMsg.ErrorCode == 0) {
+			// Only an ErrorCode of NO_ERROR opens the reward popup; failures are ignored here.
+			if (socketMsg.ErrorCode == ServerErrorCode.NO_ERROR) {
 
 				Dictionary<string, object> msgData = ObjectConvert.toDictionary (socketMsg.Data);
 
 				ChestData data = DataHandler<ChestDataHandler>.Instance.GetCacheData (msgData.intValue ("chestId"));
 
-				var window = new OpenChestWindow (data, (List<object>)msgData.listValue ("rewardList"));
+				var window = new OpenChestWindow (data, msgData.listValue ("rewardList"));
 				SingletonData<PopupManager>.Instance.ShowWindow (window);
 			}
 		}
@@ -207,13 +207,13 @@ namespace BattlePrepareUI
 			// The bounty id is read from the original request params, not from the reply data.
 			var request = msg.Source as WebSocketRequest;
 
-			if ((int)socketMsg.ErrorCode == 0) {
+			if (socketMsg.ErrorCode == ServerErrorCode.NO_ERROR) {
 
 				Dictionary<string, object> msgData = ObjectConvert.toDictionary (socketMsg.Data);
 
 				BountyData data = DataHandler<BountyDataHandler>.Instance.GetCacheData (request.Params.intValue ("bountyId"));
 
-				var window = new OpenChestWindow(data, (List<object>)msgData.listValue("rewardList"));
+				var window = new OpenChestWindow(data, msgData.listValue("rewardList"));
 				SingletonData<PopupManager>.Instance.ShowWindow(window);
 			}
 		}
@@ -230,7 +230,7 @@ namespace BattlePrepareUI
 			chestSlotList.numItems = _slotDatas.Count;
 
 			var resourceNode = (dollarNode as EducationUI.ResourceNode);
-			resourceNode.ResourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheData (2);
+			resourceNode.ResourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheData (ResourceType.Dollar);
 
 			ReloadLeagueRankView ();
             leagueRankUpNode.Reload();

@@ -99,9 +99,8 @@ namespace BattlePrepareUI
             // Clears any running timer before a reload can add another, so repeated reloads never
             // stack second ticks.
             Timers.inst.Remove(this.Update);
-            _bountyData = DataHandler<BountyDataHandler>.Instance.GetCacheData(1);
-            Dictionary<string, object> dict = _bountyData.Data;
-            progressCount = dict.intValue("progressCount");
+            _bountyData = DataHandler<BountyDataHandler>.Instance.GetCacheData(BountyId.Id1);
+            progressCount = _bountyData.Data.intValue("progressCount");
 
             if (_bountyData.Status == BountyStatus.Achieve)
             {
@@ -161,7 +160,7 @@ namespace BattlePrepareUI
             }
             else
             {
-                DataHandler<BountyDataHandler>.Instance.WebCollect(1);
+                DataHandler<BountyDataHandler>.Instance.WebCollect(BountyId.Id1);
             }
         }
     }

@@ -59,8 +59,8 @@ public bool PlayTouchIng;
         public void Reload()
         {
             int cup = DataHandler<UserDataHandler>.Instance.GameUserData.cup;
-            var d = DataHandler<LeagueRankDataHandler>.Instance.GetLeagueRankData (cup);
-            this.iconNode.icon = d.ResourceUrl;
+            var rankData = DataHandler<LeagueRankDataHandler>.Instance.GetLeagueRankData (cup);
+            this.iconNode.icon = rankData.ResourceUrl;
         }
 
         /// <summary>
@@ -185,8 +185,8 @@ public bool PlayTouchIng;
             );
             ss2.SetTarget (this);
             // The value returned for "ui3" is compared with the tween length in seconds.
-            var d = _ui1Sa.setAnimation ("ui3", false);
-            duration = Mathf.Max(duration, d);
+            var ui3Duration = _ui1Sa.setAnimation ("ui3", false);
+            duration = Mathf.Max(duration, ui3Duration);
             var ss3 = DOTween.Sequence ();
             // An empty interval sequence acts as a timer, so the callback waits for the longer of
             // 14 frames (about 0.47 s) and "ui3".

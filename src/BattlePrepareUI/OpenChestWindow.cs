@@ -98,9 +98,9 @@ namespace BattlePrepareUI
 
         private void ListItemRenderer(int index, GObject obj)
         {
-            Dictionary<string, object> entertainObject = ListConvert.dictionaryValue(_result, index);
-            RewardCellNode rewarditem = obj as RewardCellNode;
-            rewarditem.Reload(entertainObject);
+            Dictionary<string, object> reward = ListConvert.dictionaryValue(_result, index);
+            RewardCellNode rewardItem = obj as RewardCellNode;
+            rewardItem.Reload(reward);
         }
     }
 }

@@ -64,8 +64,8 @@ namespace BattlePrepareUI
                     this.status.selectedPage = "junior";
                 }
                 // The star child must be a StarGradeNode, or this cast yields null.
-                CommonUI.StarGradeNode sg = this.star as CommonUI.StarGradeNode;
-                sg.list.numItems = propData.grade;
+                CommonUI.StarGradeNode starGradeNode = this.star as CommonUI.StarGradeNode;
+                starGradeNode.list.numItems = propData.grade;
             }else if(objConfig.Type == "armor"){
                 var armorData = DataHandler<ArmorDataHandler>.Instance.GetConfigData(objConfig.Fid);
                 if(armorData.grade > 3){
@@ -75,8 +75,8 @@ namespace BattlePrepareUI
                 }
                 durability.visible = true;
                 durability.title = armorData.durability.toString ();
-                CommonUI.StarGradeNode sg = this.star as CommonUI.StarGradeNode;
-                sg.list.numItems = armorData.grade;
+                CommonUI.StarGradeNode starGradeNode = this.star as CommonUI.StarGradeNode;
+                starGradeNode.list.numItems = armorData.grade;
             }else if(objConfig.Type == "weapon"){
                 var weaponData = DataHandler<WeaponDataHandler>.Instance.GetConfigData(objConfig.Fid);
                 if(weaponData.grade > 3){
@@ -86,8 +86,8 @@ namespace BattlePrepareUI
                 }
                 durability.visible = true;
                 durability.title = weaponData.durability.toString ();
-                CommonUI.StarGradeNode sg = this.star as CommonUI.StarGradeNode;
-                sg.list.numItems = weaponData.grade;
+                CommonUI.StarGradeNode starGradeNode = this.star as CommonUI.StarGradeNode;
+                starGradeNode.list.numItems = weaponData.grade;
             }
             rewardIcon.url = objConfig.Url;
             this.rewardType.text = Common.LocalizedStringForKey (objConfig.Title);

@@ -74,7 +74,7 @@ namespace BattlePrepareUI
             }
             // Every non-Empty status reads ChestData.UnlockTime here, so those slots need
             // ChestData set.
-            if((int)status != (int)ChestSlotStatus.Empty){
+            if(status != ChestSlotStatus.Empty){
                 this.chestButton.unlockTime.text = Common.RemainingTimeDHM (this._slotData.ChestData.UnlockTime, 3);
             }
 		    if(status == ChestSlotStatus.Unlocking || status == ChestSlotStatus.Free){
@@ -113,8 +113,8 @@ namespace BattlePrepareUI
         void ChestBtnEvent(){
             if (this._slotData.Status == ChestSlotStatus.Locked ||this._slotData.Status == ChestSlotStatus.Unlocking ||
                 this._slotData.Status == ChestSlotStatus.Free) {
-                var chestType = ConfigHandler<ChestTypeDataHandler>.Instance.GetChestId ("silverChest", this._slotData.ChestLevel);
-                var window = new ChestRewardWindow(chestType, this.SlotData);
+                var chestId = ConfigHandler<ChestTypeDataHandler>.Instance.GetChestId ("silverChest", this._slotData.ChestLevel);
+                var window = new ChestRewardWindow(chestId, this.SlotData);
                 GRoot.inst.ShowPopup(window);
             } else if (this._slotData.Status == ChestSlotStatus.Open) {
                 ServerErrorCode code = DataHandler<ChestDataHandler>.Instance.WebOpenChest (_slotData.Id);
