@@ -38,15 +38,14 @@ namespace LeagueRankUI
                 // with a 10 gap gives posY 110.
                 if (_fillCount > 1)
                 {
-                    LeagueRankFriendCellNode tempNode = mainNode.animationList.GetChildAt(0) as LeagueRankFriendCellNode;
-                    mainNode.animationList.scrollPane.SetPosY(tempNode.actualHeight + mainNode.animationList.lineGap, false, true);
+                    LeagueRankFriendCellNode firstCellNode = mainNode.animationList.GetChildAt(0) as LeagueRankFriendCellNode;
+                    mainNode.animationList.scrollPane.SetPosY(firstCellNode.actualHeight + mainNode.animationList.lineGap, false, true);
                 }
                 else
                 {
                     // With only the one leading blank row, the last entry (the player's own row)
                     // is brought into view instead.
-                    int _animationIndex = _animationList.Count - 1;
-                    mainNode.animationList.ScrollToView(_animationIndex);
+                    mainNode.animationList.ScrollToView(_animationList.Count - 1);
                 }
             }
         }
@@ -94,15 +93,15 @@ namespace LeagueRankUI
             GList list = mainNode.animationList;
             _animationCellNode = LeagueRankAnimationCellNode.CreateInstance();
             AddChild(_animationCellNode);
-            LeagueRankFriendCellNode tmpNode = GetMySelfCellNode(list);
-            _animationCellNode.cellNode.RankUserData = tmpNode.RankUserData;
+            LeagueRankFriendCellNode myCellNode = GetMySelfCellNode(list);
+            _animationCellNode.cellNode.RankUserData = myCellNode.RankUserData;
             // Both points are mapped into this component's space because the floating copy is a
             // child of this component, not of the list.
-            Vector2 stPos = tmpNode.TransformPoint(Vector2.zero, this);
+            Vector2 startPos = myCellNode.TransformPoint(Vector2.zero, this);
             Vector2 listPos = list.TransformPoint(Vector2.zero, this);
-            _animationCellNode.xy = stPos;
+            _animationCellNode.xy = startPos;
             // The list cell is hidden so only the floating copy is seen moving.
-            tmpNode.visible = false;
+            myCellNode.visible = false;
 
             Sequence allTween = DOTween.Sequence();
             allTween.AppendInterval(0.16666667f);
@@ -110,7 +109,7 @@ namespace LeagueRankUI
             moveTween.AppendCallback(() =>
             {
                 _animationCellNode.PlayUI1();
-            }).Append(FairyGUIAction.setCurveEase(_animationCellNode.TweenMoveY(stPos.y + 84, 0.33333334f), 0.23f, 0, 0.19f, 1f))
+            }).Append(FairyGUIAction.setCurveEase(_animationCellNode.TweenMoveY(startPos.y + 84, 0.33333334f), 0.23f, 0, 0.19f, 1f))
             .Join(_animationCellNode.TweenScale(new Vector2(1.03f, 1.03f), 0.33333334f).SetEase(Ease.InOutSine))
             .Append((_animationCellNode.TweenMoveY(listPos.y, 0.33333334f).SetEase(Ease.InOutSine)))
             .AppendCallback(() =>
@@ -127,8 +126,8 @@ namespace LeagueRankUI
                 scrToZeroDuration = 0.8333333f;
             }
 
-            Sequence tmpSq = DOTween.Sequence();
-            tmpSq.AppendInterval(0.33333334f)
+            Sequence scrollTween = DOTween.Sequence();
+            scrollTween.AppendInterval(0.33333334f)
             .Append(FairyGUIAction.setCurveEase(DOTween.To(() =>
             {
                 return list.scrollPane.posY;
@@ -138,7 +137,7 @@ namespace LeagueRankUI
             }, 0f, scrToZeroDuration), 0.23f, 0, 0.75f, 1f));
             // Joined, so the list scroll runs alongside the cell movement rather than after it;
             // the leading 0.33 s wait delays it until the dip is under way.
-            allTween.Join(tmpSq);
+            allTween.Join(scrollTween);
 
             allTween.AppendCallback(() =>
             {
@@ -167,8 +166,8 @@ namespace LeagueRankUI
             titleNode.xy = mainNode.titleTempNode1.xy;
             titleNode.scale = new Vector2(1, 1);
             titleNode.visible = true;
-            Sequence tmpTween = DOTween.Sequence();
-            tmpTween.Append(FairyGUIAction.setCurveEase(titleNode.TweenMoveY(mainNode.titleTempNode.y - 86, 0.8333333f), 0f, 0.65f, 0.15f, 1f))
+            Sequence titleTween = DOTween.Sequence();
+            titleTween.Append(FairyGUIAction.setCurveEase(titleNode.TweenMoveY(mainNode.titleTempNode.y - 86, 0.8333333f), 0f, 0.65f, 0.15f, 1f))
             .Join(FairyGUIAction.setCurveEase(titleNode.TweenScale(new Vector2(1.6f, 1.6f), 0.8333333f), 0f, 0.65f, 0.15f, 1f))
             .Append(FairyGUIAction.setCurveEase(titleNode.TweenMoveY(mainNode.titleTempNode.y, 0.1f), 0.92f, 0, 1, 0.8f))
             .Join(FairyGUIAction.setCurveEase(titleNode.TweenScale(new Vector2(0.9f, 0.9f), 0.1f), 0.92f, 0, 1, 0.8f))
@@ -238,7 +237,7 @@ namespace LeagueRankUI
                 // from the bottom and climbs past everyone.
                 List<LeagueRankUserData> otherList = _list.FindAll(x => x.PlayerData.userId != DataHandler<UserDataHandler>.Instance.GameUserData.userId);
                 List<LeagueRankUserData> selfList = _list.FindAll(x => x.PlayerData.userId == DataHandler<UserDataHandler>.Instance.GameUserData.userId);
-                List<LeagueRankUserData> tempList = new List<LeagueRankUserData>();
+                List<LeagueRankUserData> paddedList = new List<LeagueRankUserData>();
                 // Padding keeps at least three friend rows' worth of height; e.g. one friend gives
                 // _fillCount 3, meaning one blank row before and two after.
                 _fillCount = 1;
@@ -250,20 +249,18 @@ namespace LeagueRankUI
                 // past.
                 for (int i = 1; i <= 1; i++)
                 {
-                    LeagueRankUserData tmpData = new LeagueRankUserData();
-                    tempList.Add(tmpData);
+                    paddedList.Add(new LeagueRankUserData());
                 }
-                tempList.AddRange(otherList);
-                tempList.AddRange(selfList);
+                paddedList.AddRange(otherList);
+                paddedList.AddRange(selfList);
                 if (_fillCount - 1 > 0)
                 {
                     for (int i = 1; i <= _fillCount - 1; i++)
                     {
-                        LeagueRankUserData tmpData = new LeagueRankUserData();
-                        tempList.Add(tmpData);
+                        paddedList.Add(new LeagueRankUserData());
                     }
                 }
-                _animationList = tempList;
+                _animationList = paddedList;
                 mainNode.list.visible = false;
                 mainNode.animationList.visible = true;
             }

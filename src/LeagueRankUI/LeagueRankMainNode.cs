@@ -81,13 +81,13 @@ namespace LeagueRankUI
             }
             else if (type == "Member")
             {
-                return "ui://m27vcfavpr6fnd";
+                return LeagueRankCellNode.URL;
             }
             else if (type == "Gap")
             {
-                return "ui://m27vcfavjuvxo4";
+                return LeagueRankGapNode.URL;
             }
-            return "ui://m27vcfavpr6fnf";
+            return LeagueRankTipsNode.URL;
         }
 
         /// <summary>

@@ -40,12 +40,12 @@ namespace LeagueRankUI
             float maxWidth = nameTempNode.actualWidth * 0.9f;
             // Ratio of allowed to current width, passed as the shrink factor; e.g. a 200-wide
             // placeholder and a 300-wide name give 180/300 = 0.6.
-            float tmp = maxWidth / nameLabel.actualWidth;
+            float shrinkFactor = maxWidth / nameLabel.actualWidth;
             // Trimming happens only when the name is wider than the full placeholder; names
             // between 90% and 100% of it are kept whole.
             if (nameLabel.actualWidth > nameTempNode.actualWidth)
             {
-                name = Common.CutUserName(name, tmp);
+                name = Common.CutUserName(name, shrinkFactor);
                 nameLabel.text = name;
             }
         }
