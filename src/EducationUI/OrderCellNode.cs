@@ -80,16 +80,16 @@ namespace EducationUI
         {
             selectedNode.visible = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("multigroupOrder", null);
             _dateTimeFormatter = DateTimeFormatter.CreateFormatter(DateTimeFormatMaxUnit.Auto, DateTimeFormatType.Normal, 3);
-            int a = 1;
-            System.Collections.Generic.List<long> b = DataHandler<OrderDataHandler>.Instance.GetMultigroupOrderList();
+            int btnNumber = 1;
+            System.Collections.Generic.List<long> counts = DataHandler<OrderDataHandler>.Instance.GetMultigroupOrderList();
             // One click handler per entry in the multigroup list; buttons are looked up by name
             // btn1, btn2 and so on, so the list must not be longer than the number of such
             // children.
-            foreach (var c in b)
+            foreach (var count in counts)
             {
-                OrderCompleteCountSelectedBtn e = selectedNode.GetChild(string.Format("btn{0}", a)) as OrderCompleteCountSelectedBtn;
-                e.onClick.Add(new EventCallback1(SelectButtonEvent));
-                a++;
+                OrderCompleteCountSelectedBtn btn = selectedNode.GetChild(string.Format("btn{0}", btnNumber)) as OrderCompleteCountSelectedBtn;
+                btn.onClick.Add(new EventCallback1(SelectButtonEvent));
+                btnNumber++;
             }
             // The burst graph is parented to the education root instead of this card, so the
             // effect stays visible while the card scales down and fades out.
@@ -102,13 +102,13 @@ namespace EducationUI
             confirmButton.onClick.Add(new EventCallback0(ConfirmBtnEvent));
             // Completion needs both the server result and the shrink animation; whichever arrives
             // second triggers PlayCompleteAniEnd, and the order of arrival can be either.
-            NotificationCenter.Default.Register("CompleteOrderResult", this, delegate (NotificationMessage msg)
+            NotificationCenter.Default.Register(OrderDataHandler.CompleteResult, this, delegate (NotificationMessage msg)
             {
-                WebSocketRequest d = msg.Source as WebSocketRequest;
-                int f = DictionaryConvert.intValue(d.Params, "oreId", 0);
+                WebSocketRequest request = msg.Source as WebSocketRequest;
+                int oreId = DictionaryConvert.intValue(request.Params, "oreId", 0);
                 // Results for other orders are ignored; each card registers for every completion
                 // result.
-                if (f != _orderData.OreId)
+                if (oreId != _orderData.OreId)
                 {
                     return;
                 }
@@ -117,44 +117,44 @@ namespace EducationUI
                 {
                     PlayCompleteAniEnd();
                 }
-                WebSocketMessage g = msg.UserInfo as WebSocketMessage;
-                if (g.ErrorCode == 0 && DataHandler<GuideDataHandler>.Instance.IsGuiding)
+                WebSocketMessage message = msg.UserInfo as WebSocketMessage;
+                if (message.ErrorCode == 0 && DataHandler<GuideDataHandler>.Instance.IsGuiding)
                 {
-                    GuideData h = DataHandler<GuideDataHandler>.Instance.CurrentGuideData;
-                    if (h == null)
+                    GuideData guideData = DataHandler<GuideDataHandler>.Instance.CurrentGuideData;
+                    if (guideData == null)
                     {
                         return;
                     }
                     // Only guide 102 is advanced by a successful completion.
-                    if (h.GuideConfig.Id != 102)
+                    if (guideData.GuideConfig.Id != 102)
                     {
                         return;
                     }
                     NotificationCenter.Default.Post("GuideStepContinuousCompletionTradeNotification", null);
                 }
             });
-            NotificationCenter.Default.Register("UnlockSystemReloadData", this, delegate (NotificationMessage msg)
+            NotificationCenter.Default.Register(UnlockSystemDataHandler.DataReload, this, delegate (NotificationMessage msg)
             {
-                string i = ObjectConvert.toString(msg.Source, null);
-                if (i == "ore")
+                string system = ObjectConvert.toString(msg.Source, null);
+                if (system == "ore")
                 {
                     Reload();
                     ReloadSpeedUpPropsStatus(null);
                 }
-                if (i == "multigroupOrder")
+                if (system == "multigroupOrder")
                 {
                     selectedNode.visible = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("multigroupOrder", null);
                 }
             });
             NotificationCenter.Default.Register("OreSingleDataReload", this, delegate (NotificationMessage msg)
             {
-                OreData j = msg.UserInfo as OreData;
-                if (_orderData != null && j.id == _orderData.OreId)
+                OreData oreData = msg.UserInfo as OreData;
+                if (_orderData != null && oreData.id == _orderData.OreId)
                 {
                     ReloadCost();
                 }
             });
-            NotificationCenter.Default.Register("ShowSpeedUpRateChangedNotification", this, delegate (NotificationMessage msg)
+            NotificationCenter.Default.Register(SpeedUpPropsDataHandler.RateChanged, this, delegate (NotificationMessage msg)
             {
                 ReloadSpeedUpPropsStatus(null);
             });
@@ -168,10 +168,10 @@ namespace EducationUI
             // The burst graph sits on the education root, not in this card, so it goes with it.
             _eft253graph.Dispose();
             Timers.inst.Remove(UpdateTime);
-            NotificationCenter.Default.RemoveRegister("CompleteOrderResult", this, null);
-            NotificationCenter.Default.RemoveRegister("UnlockSystemReloadData", this, null);
+            NotificationCenter.Default.RemoveRegister(OrderDataHandler.CompleteResult, this, null);
+            NotificationCenter.Default.RemoveRegister(UnlockSystemDataHandler.DataReload, this, null);
             NotificationCenter.Default.RemoveRegister("OreSingleDataReload", this, null);
-            NotificationCenter.Default.RemoveRegister("ShowSpeedUpRateChangedNotification", this);
+            NotificationCenter.Default.RemoveRegister(SpeedUpPropsDataHandler.RateChanged, this);
         }
         public void Reload()
         {
@@ -181,18 +181,18 @@ namespace EducationUI
             {
                 selectedNode.SelectIndex = DataHandler<OrderDataHandler>.Instance.GetSelectIndex(_orderData.Id);
             }
-            // A nonzero UnlockMantoId selects page 1 of the status controller, which
+            // A nonzero UnlockMantoId selects the status controller's locked page, which
             // ReloadSpeedUpPropUI treats as the state that hides the speed-up.
-            status.selectedIndex = ((_orderData.UnlockMantoId == 0L) ? 0 : 1);
+            status.selectedIndex = ((_orderData.UnlockMantoId == 0L) ? normal : locked);
             levelLabel.text = string.Format(Common.LocalizedStringForKey("layer {0}", true), ObjectConvert.toString(_orderData.UnlockMantoId, null));
             ReloadCost();
             // The first reward other than resourceExp decides which counter the reward flies to in
             // CompleteOrderAni; if there is none, the previous key stays.
-            foreach (var a in _orderData.MultiplyRewards)
+            foreach (var reward in _orderData.MultiplyRewards)
             {
-                if (a.Key != "resourceExp")
+                if (reward.Key != "resourceExp")
                 {
-                    originalObjectKey = a.Key;
+                    originalObjectKey = reward.Key;
                     break;
                 }
             }
@@ -212,35 +212,35 @@ namespace EducationUI
                 // request.
                 _orderData.SelectCount = selectedNode.SelectCount;
             }
-            foreach (var a in _orderData.MultiplyRewards)
+            foreach (var reward in _orderData.MultiplyRewards)
             {
-                ObjectData c = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(a.Key);
-                if (a.Key == "resourceExp")
+                ObjectData objectConfig = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(reward.Key);
+                if (reward.Key == "resourceExp")
                 {
-                    overRewardIcon.url = c.Url;
-                    overRewardCount.text = ObjectConvert.toMPString(a.Count);
+                    overRewardIcon.url = objectConfig.Url;
+                    overRewardCount.text = ObjectConvert.toMPString(reward.Count);
                 }
                 else
                 {
-                    if (a.Key == "resourceGold")
+                    if (reward.Key == "resourceGold")
                     {
-                        underRewardIcon.url = c.Url;
-                        underRewardCount.text = ObjectConvert.toMPString(a.Count);
+                        underRewardIcon.url = objectConfig.Url;
+                        underRewardCount.text = ObjectConvert.toMPString(reward.Count);
                     }
                     else
                     {
-                        if (a.Key == "orderPoint")
+                        if (reward.Key == "orderPoint")
                         {
-                            pointLabel.text = ObjectConvert.toMPString(a.Count);
+                            pointLabel.text = ObjectConvert.toMPString(reward.Count);
                         }
                     }
                 }
             }
             costNode.ObjectKeyCount = _orderData.MultiplyRequest;
-            ServerErrorCode d = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(_orderData.MultiplyRequest);
+            ServerErrorCode errorCode = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(_orderData.MultiplyRequest);
             // The button page only reflects whether the multiplied request can be afforded;
             // ConfirmBtnEvent still checks with the server call.
-            confirmButton.status.selectedPage = ((d == ServerErrorCode.NO_ERROR) ? "enough" : "lack");
+            confirmButton.status.selectedPage = ((errorCode == ServerErrorCode.NO_ERROR) ? "enough" : "lack");
         }
         private void ReloadSpeedUpPropsStatus(object param = null)
         {
@@ -255,20 +255,20 @@ namespace EducationUI
             {
                 return;
             }
-            int a = DataHandler<SpeedUpPropsDataHandler>.Instance.GetShowSpeedRate(_orderData.OreId);
-            // A rate of 1 means no boost; the boost is also hidden while status is on page 1.
-            if (status.selectedIndex != 1 && a > 1)
+            int speedRate = DataHandler<SpeedUpPropsDataHandler>.Instance.GetShowSpeedRate(_orderData.OreId);
+            // A rate of 1 means no boost; the boost is also hidden on the locked status page.
+            if (status.selectedIndex != locked && speedRate > 1)
             {
-                propStatus.selectedIndex = 1;
+                propStatus.selectedIndex = _using;
                 costNode.PlayEffect();
-                speedLabel.speedLabel1.text = ObjectConvert.toString(a, null);
-                speedLabel.speedLabel2.text = ObjectConvert.toString(a, null);
-                speedLabel.speedLabel3.text = ObjectConvert.toString(a, null);
+                speedLabel.speedLabel1.text = ObjectConvert.toString(speedRate, null);
+                speedLabel.speedLabel2.text = ObjectConvert.toString(speedRate, null);
+                speedLabel.speedLabel3.text = ObjectConvert.toString(speedRate, null);
                 _speedUpPropsData = DataHandler<SpeedUpPropsDataHandler>.Instance.GetSingleOrePropsData(_orderData.OreId);
                 return;
             }
             _speedUpPropsData = null;
-            propStatus.selectedIndex = 0;
+            propStatus.selectedIndex = _none;
             costNode.StopEffect();
         }
         private void ReloadSingleOreUI()
@@ -282,10 +282,10 @@ namespace EducationUI
             }
             // RemainTime of exactly 0 still counts as active; the countdown ends only once it
             // turns negative.
-            bool a = _speedUpPropsData != null && _speedUpPropsData.RemainTime >= 0;
-            speedLabel.colorStatus.selectedPage = (a ? "red" : "yellow");
-            speedRefreshGraph.visible = a;
-            if (a)
+            bool isSpeedingUp = _speedUpPropsData != null && _speedUpPropsData.RemainTime >= 0;
+            speedLabel.colorStatus.selectedPage = (isSpeedingUp ? "red" : "yellow");
+            speedRefreshGraph.visible = isSpeedingUp;
+            if (isSpeedingUp)
             {
                 // Ticking once now fills the label immediately instead of one second later.
                 UpdateTime(null);
@@ -314,19 +314,18 @@ namespace EducationUI
             {
                 return;
             }
-            ServerErrorCode a = DataHandler<OrderDataHandler>.Instance.WebCompleteTrade(_orderData.OreId);
-            if (a != ServerErrorCode.NO_ERROR)
+            ServerErrorCode errorCode = DataHandler<OrderDataHandler>.Instance.WebCompleteTrade(_orderData.OreId);
+            if (errorCode != ServerErrorCode.NO_ERROR)
             {
-                string b = Common.LocalizedStringForKey("short on resource", true);
+                string tipsText = Common.LocalizedStringForKey("short on resource", true);
                 // The tip shows the multiplied request that the check above failed on.
-                GetOreTipsWinsow c = new global::GetOreTipsWinsow(b, _orderData.MultiplyRequest);
-                SingletonData<PopupManager>.Instance.ShowWindow(c);
+                GetOreTipsWinsow tipsWindow = new GetOreTipsWinsow(tipsText, _orderData.MultiplyRequest);
+                SingletonData<PopupManager>.Instance.ShowWindow(tipsWindow);
             }
             else
             {
                 tradeNode.touchable = false;
-                Vector2 d = TransformPoint(new Vector2(base.width / 2f, base.height / 2f), EducationNode.educationNode);
-                _eft253graph.xy = d;
+                _eft253graph.xy = TransformPoint(new Vector2(base.width / 2f, base.height / 2f), EducationNode.educationNode);
                 _refreshSa.clearTracks();
                 _refreshSa.setAnimationForTrack(0, "ui4", false);
                 PlayAni();
@@ -339,8 +338,8 @@ namespace EducationUI
             CompleteOrderAni();
             costNode.StopEffect();
             speedRefreshGraph.visible = false;
-            Sequence a = FairyGUIAction.CreateSequence(this);
-            ((a.Append(GObjectConvert.DoTweenScale(this, Vector2.one * 0.5f, 0.06666667f, true)).Join(GObjectConvert.DoTweenFade(this, 0f, 0.06666667f, true))) as Sequence).OnComplete(delegate
+            Sequence sequence = FairyGUIAction.CreateSequence(this);
+            ((sequence.Append(GObjectConvert.DoTweenScale(this, Vector2.one * 0.5f, 0.06666667f, true)).Join(GObjectConvert.DoTweenFade(this, 0f, 0.06666667f, true))) as Sequence).OnComplete(delegate
             {
                 _completeAniEnd = true;
                 if (_completeAniEnd && _resultComplete)
@@ -358,10 +357,10 @@ namespace EducationUI
             // Reload runs while the card is invisible, so the new order data appears only as it
             // pops back in.
             Reload();
-            Sequence a = FairyGUIAction.CreateSequence(this);
+            Sequence sequence = FairyGUIAction.CreateSequence(this);
             // Pop-in: wait about 0.27 s, snap to 0.8, overshoot to 1.02 while fading in, then
             // settle at 1.
-            a.AppendInterval(0.26666668f).AppendCallback(delegate
+            sequence.AppendInterval(0.26666668f).AppendCallback(delegate
             {
                 scale = Vector2.one * 0.8f;
             }).Append(GObjectConvert.DoTweenScale(this, Vector2.one * 1.02f, 0.06666667f, true)).Join(GObjectConvert.DoTweenFade(this, 1f, 0.033333335f, true)).AppendCallback(delegate ()
@@ -375,13 +374,13 @@ namespace EducationUI
                 speedRefreshGraph.visible = false;
                 ReloadSpeedUpPropsStatus(null);
                 tradeNode.touchable = true;
-                NotificationCenter.Default.Post("RefreshOrderAniEnd");
+                NotificationCenter.Default.Post(RefreshOrderAniEnd);
             });
         }
         private void SelectButtonEvent(EventContext context)
         {
-            OrderCompleteCountSelectedBtn a = context.sender as OrderCompleteCountSelectedBtn;
-            selectedNode.SelectIndex = a.SelectIndex;
+            OrderCompleteCountSelectedBtn btn = context.sender as OrderCompleteCountSelectedBtn;
+            selectedNode.SelectIndex = btn.SelectIndex;
             DataHandler<OrderDataHandler>.Instance.SaveSelectOrderCountIndex(_orderData.Id, selectedNode.SelectIndex);
             Reload();
             NotificationCenter.Default.Post("GuideStepTouchMultigroupOrderNotification", null);
@@ -391,17 +390,17 @@ namespace EducationUI
             EducationNode educationNode = EducationNode.educationNode;
             // The x offsets 500 and 1000 are fixed positions within the card where the experience
             // and reward fly-outs start.
-            Vector2 b = TransformPoint(new Vector2(500f, base.size.y / 2f), educationNode);
-            Vector2 d = ((GObject)educationNode.statusNode.userAvatar.lvBackground).TransformPoint(Vector2.zero, educationNode);
-            ObjectData e = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig("resource", 3L);
+            Vector2 expStartPos = TransformPoint(new Vector2(500f, base.size.y / 2f), educationNode);
+            Vector2 levelPos = educationNode.statusNode.userAvatar.lvBackground.TransformPoint(Vector2.zero, educationNode);
+            ObjectData expData = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig("resource", 3L);
             // Five experience icons fly to the avatar's level badge on every completion.
-            educationNode.TradeRewardAnimation(b, d, e, 5);
+            educationNode.TradeRewardAnimation(expStartPos, levelPos, expData, 5);
             Vector2 startPos = TransformPoint(new Vector2(1000f, base.size.y / 2f), educationNode);
             if (originalObjectKey == "resourceGold")
             {
-                Vector2 g = ((GObject)educationNode.statusNode.gold).TransformPoint(Vector2.zero, educationNode);
-                ObjectData h = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(originalObjectKey);
-                educationNode.TradeRewardAnimation(startPos, g, h, 10);
+                Vector2 goldPos = educationNode.statusNode.gold.TransformPoint(Vector2.zero, educationNode);
+                ObjectData goldData = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(originalObjectKey);
+                educationNode.TradeRewardAnimation(startPos, goldPos, goldData, 10);
                 return;
             }
             // Only gold and food1 rewards get a fly-out; other keys show only the experience one.
@@ -417,8 +416,8 @@ namespace EducationUI
                 // callback, since the button is only placed once the list is open.
                 educationNode.entryComboxBox.dropEntryList(delegate
                 {
-                    Vector2 a = bagNode.TransformPoint(new Vector2(bagNode.width / 2f, bagNode.height / 2f), educationNode);
-                    educationNode.TradeRewardAnimation(startPos, a, foodData, 10);
+                    Vector2 bagPos = bagNode.TransformPoint(new Vector2(bagNode.width / 2f, bagNode.height / 2f), educationNode);
+                    educationNode.TradeRewardAnimation(startPos, bagPos, foodData, 10);
                 });
             }
         }

@@ -48,7 +48,7 @@ namespace EducationUI
             Reload();
             // Index 0 is set only after Reload has filled _list, since the setter reads from it.
             SelectIndex = 0;
-            NotificationCenter.Default.Register("UserDataReload", this, delegate (NotificationMessage msg)
+            NotificationCenter.Default.Register(UserDataHandler.DataReload, this, delegate (NotificationMessage msg)
             {
                 Reload();
             });
@@ -57,25 +57,25 @@ namespace EducationUI
         {
             // Buttons are matched to list entries by name btn1, btn2 and so on, and each stores
             // its zero-based index.
-            int a = 1;
+            int btnNumber = 1;
             _list = DataHandler<OrderDataHandler>.Instance.GetMultigroupOrderList();
-            foreach (var b in _list)
+            foreach (var batchCount in _list)
             {
-                OrderCompleteCountSelectedBtn d = base.GetChild(string.Format("btn{0}", a)) as OrderCompleteCountSelectedBtn;
-                d.Count = b;
-                d.SelectIndex = a - 1;
-                a++;
-                // a becomes 4 just after the third entry, so LastBtn is btn3; with fewer than
-                // three entries LastBtn is never set.
-                if (a == 4)
+                OrderCompleteCountSelectedBtn btn = base.GetChild(string.Format("btn{0}", btnNumber)) as OrderCompleteCountSelectedBtn;
+                btn.Count = batchCount;
+                btn.SelectIndex = btnNumber - 1;
+                btnNumber++;
+                // btnNumber becomes 4 just after the third entry, so LastBtn is btn3; with fewer
+                // than three entries LastBtn is never set.
+                if (btnNumber == 4)
                 {
-                    LastBtn = d;
+                    LastBtn = btn;
                 }
             }
         }
         private void OnDestroy()
         {
-            NotificationCenter.Default.RemoveRegister("UserDataReload", this);
+            NotificationCenter.Default.RemoveRegister(UserDataHandler.DataReload, this);
         }
         public static OrderCompleteCountSelectedNode CreateInstance()
         {
