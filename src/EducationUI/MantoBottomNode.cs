@@ -37,10 +37,10 @@ namespace EducationUI
             int count = DataHandler<MantoDataHandler>.Instance.MantoConfigs.Count;
             // Background art cycles through 26 images: with 30 configs, 30 % 26 = 4, so the
             // loaders get images 5, 6 and 7; past image 26 they wrap back to image 1.
-            int bgIndex = (count % 0x1a) + 1;
+            int bgIndex = (count % 26) + 1;
             this.bottomBg1.icon = string.Format("ui://MantoBgUI/MantoBg{0}", bgIndex);
-            this.bottomBg2.icon = string.Format("ui://MantoBgUI/MantoBg{0}", (bgIndex % 0x1a) + 1);
-            this.bottomBg3.icon = string.Format("ui://MantoBgUI/MantoBg{0}", ((bgIndex + 1) % 0x1a) + 1);
+            this.bottomBg2.icon = string.Format("ui://MantoBgUI/MantoBg{0}", (bgIndex % 26) + 1);
+            this.bottomBg3.icon = string.Format("ui://MantoBgUI/MantoBg{0}", ((bgIndex + 1) % 26) + 1);
         }
     }
 }

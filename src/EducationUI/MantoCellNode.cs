@@ -99,8 +99,8 @@ namespace EducationUI
                         // and no guide is running.
                         if (this._mantoData.id == 6)
                         {
-                            GiftPackData data2 = DataHandler<GiftPackDataHandler>.Instance.GetStarterPack();
-                            if (!ObjectConvert.isNull(data2) && ((data2.BuyCount < data2.Config.BuyLimit) && !DataHandler<GuideDataHandler>.Instance.IsGuiding))
+                            GiftPackData starterPack = DataHandler<GiftPackDataHandler>.Instance.GetStarterPack();
+                            if (!ObjectConvert.isNull(starterPack) && ((starterPack.BuyCount < starterPack.Config.BuyLimit) && !DataHandler<GuideDataHandler>.Instance.IsGuiding))
                             {
                                 EventPackWindow window = new EventPackWindow(0);
                                 SingletonData<PopupManager>.Instance.ShowWindow(window);
@@ -124,7 +124,7 @@ namespace EducationUI
             this.mantoSetButton.onClick.Add(new EventCallback0(this.mantoSetDecortionEvent));
             this.oreNode = this.oreBuffNode as IdleOreNode;
             this.activateNode.mantoCellNode = this;
-            NotificationCenter.Default.Register("MantoUnlockResult", this, delegate (NotificationMessage msg) {
+            NotificationCenter.Default.Register(MantoDataHandler.UnlockResult, this, delegate (NotificationMessage msg) {
                     // The disposed check keeps late server replies from touching a released
                     // display object.
                     if ((base.displayObject != null) && !base.displayObject.isDisposed)
@@ -145,7 +145,7 @@ namespace EducationUI
                         }
                     }
                 });
-            NotificationCenter.Default.Register("MantoActivateResult", this, delegate (NotificationMessage msg) {
+            NotificationCenter.Default.Register(MantoDataHandler.ActivateResult, this, delegate (NotificationMessage msg) {
                     if ((base.displayObject != null) && !base.displayObject.isDisposed)
                     {
                         this.ActivateResult(msg);
@@ -184,7 +184,7 @@ namespace EducationUI
                         }
                     }
                 });
-            NotificationCenter.Default.Register("UserDataReload", this, delegate (NotificationMessage msg) {
+            NotificationCenter.Default.Register(UserDataHandler.DataReload, this, delegate (NotificationMessage msg) {
                     if ((base.displayObject != null) && !base.displayObject.isDisposed)
                     {
                         this.ReloadIdleUI();
@@ -288,7 +288,7 @@ namespace EducationUI
                 }
                 // Floor ids start at 1, so id 1 maps to image 1 and id 27 wraps back to image 1
                 // again.
-                int bgIndex = ((this._mantoData.id - 1) % 0x1a) + 1;
+                int bgIndex = ((this._mantoData.id - 1) % 26) + 1;
                 this.mantoBg.icon = string.Format("ui://MantoBgUI/MantoBg{0}", bgIndex);
                 this.mantoLayerLabel.text = ObjectConvert.toString(this._mantoData.id, null);
             }
@@ -324,8 +324,7 @@ namespace EducationUI
                         rateText = string.Format(" [color=#FFFF00]+{0}[/color]", cacheData.DecorationConfig.ShowSpeedupRate);
                     }
                     float speed = foremanByMantoId.ActiveAbilitySkillCountInHour * multiplierValue;
-                    object[] args = new object[] { ObjectConvert.toMPString(speed), Common.LocalizedStringForKey("H", true) };
-                    this.oreNode.title = string.Format(format + rateText, args);
+                    this.oreNode.title = string.Format(format + rateText, ObjectConvert.toMPString(speed), Common.LocalizedStringForKey("H", true));
                 }
             }
         }
@@ -490,14 +489,14 @@ namespace EducationUI
             this._mantoData = null;
             Timers.inst.Remove(new TimerCallback(this.Update));
             this.isGuideUnlocked = false;
-            GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("MantoUnlockResult", this, null);
-            GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("MantoActivateResult", this, null);
+            GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister(MantoDataHandler.UnlockResult, this, null);
+            GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister(MantoDataHandler.ActivateResult, this, null);
             GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("MantoChangeDecoration", this, null);
             GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("UpgradeForemanNotification", this, null);
             GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("BatchUpgradeForemanNotification", this, null);
             GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("UpgradeStarNotification", this, null);
             GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("RemoveForemanResult", this, null);
-            GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("UserDataReload", this, null);
+            GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister(UserDataHandler.DataReload, this, null);
         }
 
         public void DecorationShowAni()
@@ -521,17 +520,17 @@ namespace EducationUI
         /// </summary>
         private void stateEvent(TrackEntry trackEntry, Spine.Event e)
         {
-            string str = e.ToString();
-            Common.Log("MantoCellNode stateEvent eventName " + str);
-            if (str == "clickEndEvent")
+            string eventName = e.ToString();
+            Common.Log("MantoCellNode stateEvent eventName " + eventName);
+            if (eventName == "clickEndEvent")
             {
                 this.UnlockReloadMantoAnimation();
             }
-            else if (str == "unlockReloadEvent")
+            else if (eventName == "unlockReloadEvent")
             {
                 this.AniStatus = MantoAniStatus.UnlockReload;
             }
-            else if (str == "unlockAniEndEvent")
+            else if (eventName == "unlockAniEndEvent")
             {
                 this.AniStatus = MantoAniStatus.UnlockReloadEnd;
             }
@@ -549,7 +548,7 @@ namespace EducationUI
             {
                 int index = 1;
                 this.mantoBg.icon = string.Format("ui://MantoBgUI/MantoBg{0}", index);
-                if (DataHandler<MantoDataHandler>.Instance.ActivateMantoCount == 0x1a)
+                if (DataHandler<MantoDataHandler>.Instance.ActivateMantoCount == 26)
                 {
                     this.status.selectedIndex = 0;
                 }
@@ -591,14 +590,14 @@ namespace EducationUI
             this.labelGraph = (GGraph) base.GetChildAt(13);
             this.oreBuffNode = (GLabel) base.GetChildAt(14);
             this.activated = (GGroup) base.GetChildAt(15);
-            this.unlockedNode = (MantoUnlockedNode) base.GetChildAt(0x10);
-            this.guideTouchNode = (GGraph) base.GetChildAt(0x11);
-            this.guideTouchTNTNode = (GGraph) base.GetChildAt(0x12);
-            this.guideTouchUnlockNode = (GGraph) base.GetChildAt(0x13);
-            this.shakeGraph = (GGraph) base.GetChildAt(0x15);
-            this.mantoSetButton = (GButton) base.GetChildAt(0x16);
-            this.lockNode = (MantoUnlockBtn) base.GetChildAt(0x17);
-            this.tipsLabel = (GTextField) base.GetChildAt(0x18);
+            this.unlockedNode = (MantoUnlockedNode) base.GetChildAt(16);
+            this.guideTouchNode = (GGraph) base.GetChildAt(17);
+            this.guideTouchTNTNode = (GGraph) base.GetChildAt(18);
+            this.guideTouchUnlockNode = (GGraph) base.GetChildAt(19);
+            this.shakeGraph = (GGraph) base.GetChildAt(21);
+            this.mantoSetButton = (GButton) base.GetChildAt(22);
+            this.lockNode = (MantoUnlockBtn) base.GetChildAt(23);
+            this.tipsLabel = (GTextField) base.GetChildAt(24);
             this.labelAniation = base.GetTransitionAt(0);
         }
 

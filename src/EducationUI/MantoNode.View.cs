@@ -45,12 +45,12 @@ namespace EducationUI
             collectMaxCountForSpin = IntConvert.toCCRandomIndex(3) + 3;
             collectCurrentCountForSpin = 0;
 
-            NotificationCenter.Default.Register("UserDataReload", this, (NotificationMessage a) =>
+            NotificationCenter.Default.Register(UserDataHandler.DataReload, this, (NotificationMessage msg) =>
             {
                 ReloadList();
             });
 
-            NotificationCenter.Default.Register("MantoSpeedUpMantoUnlockByTypeResult", this, (NotificationMessage a) =>
+            NotificationCenter.Default.Register("MantoSpeedUpMantoUnlockByTypeResult", this, (NotificationMessage msg) =>
             {
                 // Rebuilds only when the count of shown shafts has changed, so a speed-up that
                 // unlocks nothing causes no relayout.
@@ -114,7 +114,7 @@ namespace EducationUI
 
         private void OnDestroy()
         {
-            NotificationCenter.Default.RemoveRegister("UserDataReload", this, null);
+            NotificationCenter.Default.RemoveRegister(UserDataHandler.DataReload, this, null);
             NotificationCenter.Default.RemoveRegister("MantoSpeedUpMantoUnlockByTypeResult", this, null);
         }
 
@@ -138,9 +138,9 @@ namespace EducationUI
             return UIPackage.NormalizeURL("ui://EducationUI/MantoCellNode");
         }
 
-        void Test(EventContext EC)
+        void Test(EventContext context)
         {
-            Debug.Log(EC);
+            Debug.Log(context);
         }
 
         private void ListItemRenderer(int index, GObject obj)

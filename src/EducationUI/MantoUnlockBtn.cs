@@ -59,7 +59,7 @@ namespace EducationUI
             this.rewardBtn.onClick.Add(this.GetRewardEvent);
 
             //显示的时候没有立即触发，到下一个tick才执行？这里无法保证，目前先考虑里面进行销毁释放，没问题的情况下直接使用注销方法
-            NotificationCenter.Default.Register("ResourceDataReload", this, (NotificationMessage msg) => {
+            NotificationCenter.Default.Register(ResourceDataHandler.DataReload, this, (NotificationMessage msg) => {
                 if (IsComeSoon)
                 {
                     return;
@@ -73,7 +73,7 @@ namespace EducationUI
                 this.CostUI();
             });
             // 任何功能解锁,都重新刷新数据
-            NotificationCenter.Default.Register("UnlockSystemReloadData", this, (NotificationMessage msg) =>
+            NotificationCenter.Default.Register(UnlockSystemDataHandler.DataReload, this, (NotificationMessage msg) =>
             {
                 if (this.displayObject == null || this.displayObject.isDisposed)
                 {
@@ -100,7 +100,7 @@ namespace EducationUI
                 }
             });
 
-            NotificationCenter.Default.Register("MantoMileageReload", this, (NotificationMessage a) =>
+            NotificationCenter.Default.Register(MantoDataHandler.MileageReload, this, (NotificationMessage msg) =>
             {
                 this.ReloadRewardBtnView();
             });
@@ -129,9 +129,9 @@ namespace EducationUI
 
         private void OnDestroy()
         {
-            NotificationCenter.Default.RemoveRegister("MantoMileageReload", this);
-            NotificationCenter.Default.RemoveRegister("ResourceDataReload", this);
-            NotificationCenter.Default.RemoveRegister("UnlockSystemReloadData", this);
+            NotificationCenter.Default.RemoveRegister(MantoDataHandler.MileageReload, this);
+            NotificationCenter.Default.RemoveRegister(ResourceDataHandler.DataReload, this);
+            NotificationCenter.Default.RemoveRegister(UnlockSystemDataHandler.DataReload, this);
         }
 
         private void Reload()
@@ -197,8 +197,7 @@ namespace EducationUI
             string costString = _cost.Count.toMPString();
             // Shows the amount in red when the player cannot afford it. The alert transition loops
             // only when the cost is affordable.
-            string countText = enough == true ? costString : string.Format("[color=#ff2a00]{0}[/color]", costString);
-            costNode.costLabel.text = countText;
+            costNode.costLabel.text = enough == true ? costString : string.Format("[color=#ff2a00]{0}[/color]", costString);
             if (enough)
             {
                 alertTra.Play(-1, 0, null);

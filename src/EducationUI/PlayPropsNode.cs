@@ -46,7 +46,7 @@ namespace EducationUI
                     ReloadData();
                 });
 
-            GameLib.NotificationCenter.NotificationCenter.Default.Register("PropDataReload", this,
+            GameLib.NotificationCenter.NotificationCenter.Default.Register(PropNotification.DataReload, this,
                 (GameLib.NotificationCenter.NotificationMessage msg) =>
                 {
                     ReloadData();

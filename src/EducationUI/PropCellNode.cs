@@ -52,7 +52,7 @@ namespace EducationUI
         void Awake()
         {
             buyButton.onClick.Add(this.buyButtonEvent);
-            GameLib.NotificationCenter.NotificationCenter.Default.Register("BuyPropResult", this,
+            GameLib.NotificationCenter.NotificationCenter.Default.Register(PropNotification.BuyPropResult, this,
                 (GameLib.NotificationCenter.NotificationMessage msg) =>
                 {
                     GameHTTP.WebSocketRequest request = msg.Source as GameHTTP.WebSocketRequest;
@@ -69,7 +69,7 @@ namespace EducationUI
                 });
 
             // 监听ResourceData改变.
-            GameLib.NotificationCenter.NotificationCenter.Default.Register("ResourceDataReload", this,
+            GameLib.NotificationCenter.NotificationCenter.Default.Register(ResourceDataHandler.DataReload, this,
                 (GameLib.NotificationCenter.NotificationMessage msg) =>
                 {
                     // A resource change can flip affordability, so the cost check runs again.
@@ -87,17 +87,15 @@ namespace EducationUI
             }
             PropData propData = data as PropData;
 
-            int costId = propData.costId;
-       
-            var _list = ConfigHandler<CostDataHandler>.Instance.GetCostConfig(costId);
-            var _dictionary = _list.dictionaryValue(0);
+            var costConfig = ConfigHandler<CostDataHandler>.Instance.GetCostConfig(propData.costId);
+            var cost = costConfig.dictionaryValue(0);
            
             int count = DataHandler<BattleShopDataHandler>.Instance.GetCostCount(BattleShopType.Prop, propData.grade);
             // The first cost entry's count is overwritten with the current shop price for this
             // grade before the check, so CheckEnough and the label use the same number.
-            _dictionary["count"] = count;
+            cost["count"] = count;
        
-            ServerErrorCode code = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(_list);
+            ServerErrorCode code = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(costConfig);
             buyButton.text = count.toMPString();
             // Any code other than NO_ERROR shows the notEnough state.
             buyButton.resourceEnough.selectedPage = (code == ServerErrorCode.NO_ERROR) ? "enough" : "notEnough";

@@ -102,7 +102,7 @@ namespace EducationUI
 					}
 					else {
 						// 更新列表
-						NotificationCenter.Default.Post(("ReloadPropList"));
+						NotificationCenter.Default.Post("ReloadPropList");
 					}
 				}
 				else {
@@ -118,7 +118,7 @@ namespace EducationUI
 				// successful add.
 				DataHandler<BattlePrepareDataHandler>.Instance.RemoveProp (propInstanceData.id, DataHandler<BattlePrepareDataHandler>.Instance.BattleModeType, true);
 				// 更新列表
-				NotificationCenter.Default.Post(("ReloadPropList"));
+				NotificationCenter.Default.Post("ReloadPropList");
 			}
 		}
 		

@@ -66,7 +66,7 @@ namespace EducationUI
 		{
 			// 广播
 			// 资源数据加载
-			NotificationCenter.Default.Register("ResourceDataReload", this, msg =>
+			NotificationCenter.Default.Register(ResourceDataHandler.DataReload, this, msg =>
 			{
 				// Each broadcast re-reads Count from the same data object, so the shown number
 				// follows changes without a new assignment.

@@ -80,7 +80,7 @@ namespace EducationUI
 			});
 			// 广播
 			// 资源数据加载
-			NotificationCenter.Default.Register("ResourceDataReload", this, msg =>
+			NotificationCenter.Default.Register(ResourceDataHandler.DataReload, this, msg =>
 			{
 				this.ReloadResource();
 			});
@@ -102,8 +102,7 @@ namespace EducationUI
 			{
 				shopType = BattleShopType.Armor;
 			}
-			int costId = equipmentdata.costId;
-			List<object> costConfig = ConfigHandler<CostDataHandler>.Instance.GetCostConfig(costId);
+			List<object> costConfig = ConfigHandler<CostDataHandler>.Instance.GetCostConfig(equipmentdata.costId);
 			// The first cost entry's count is overwritten with the shop price for this grade
 			// before CheckEnough. So the enough/notEnough page and the button text both use that
 			// price.
@@ -199,15 +198,15 @@ namespace EducationUI
 			if(data.type == EquipmentType.Weapon)
 			{
 				// 伤害
-				 int minDamage =DictionaryConvert.intValue<string, object>(data.config, "damage", 0);
+				 int damage =DictionaryConvert.intValue<string, object>(data.config, "damage", 0);
 				attributeNode.status.selectedPage = "Damage";
-				attributeNode.valueLabel.text = ObjectConvert.toString(minDamage, null);
+				attributeNode.valueLabel.text = ObjectConvert.toString(damage, null);
 			}
 			else 
 			{
-				int Health = DictionaryConvert.intValue<string, object>(data.config, "health", 0);
+				int health = DictionaryConvert.intValue<string, object>(data.config, "health", 0);
 				attributeNode.status.selectedPage = "Health";
-				attributeNode.valueLabel.text = ObjectConvert.toString(Health, null);
+				attributeNode.valueLabel.text = ObjectConvert.toString(health, null);
 			}
 
 			// The bullet cost node is always hidden in this cell.
