@@ -63,7 +63,7 @@ namespace BackpackUI
 
 			// On "ItemDataReload" the cell becomes touchable again only while it holds no item; a
 			// cell with data ignores the message.
-			NotificationCenter.Default.Register ("ItemDataReload", this, msg => {
+			NotificationCenter.Default.Register (ItemNotification.DataReload, this, msg => {
 				if( _itemData != null ) {
 					return;
 				}

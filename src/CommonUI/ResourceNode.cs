@@ -53,7 +53,7 @@ namespace CommonUI
             _shopBtn = this.shopBtn as ButtonUI.GreenPlusButton;
             _shopBtn.onClick.Add(ShowShopWindowEvent);
             // Handlers are registered against this instance so OnDestroy can remove all three.
-            NotificationCenter.Default.Register("ResourceDataReload", this, (msg) =>
+            NotificationCenter.Default.Register(ResourceDataHandler.DataReload, this, (msg) =>
             {
                 Reload();
             });
@@ -84,7 +84,7 @@ namespace CommonUI
             if (this.displayObject == null || this.displayObject.isDisposed)
                 return;
             // The red point applies only to resource Id 1, and only once guide 102 is complete.
-            if (ObjectConvert.isNull(_resourceData) || _resourceData.Id != 1)
+            if (ObjectConvert.isNull(_resourceData) || _resourceData.Id != ResourceType.Gold)
                 return;
             if (!DataHandler<GuideDataHandler>.Instance.GetGuideComplete(102))
                 return;
@@ -93,7 +93,7 @@ namespace CommonUI
 
         private void OnDestroy()
         {
-            NotificationCenter.Default.RemoveRegister("ResourceDataReload", this);
+            NotificationCenter.Default.RemoveRegister(ResourceDataHandler.DataReload, this);
             NotificationCenter.Default.RemoveRegister("RefreshPackResult",this);
             NotificationCenter.Default.RemoveRegister(RefreshResourceNodeRedPointNotification, this);
         }

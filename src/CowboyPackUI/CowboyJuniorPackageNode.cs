@@ -48,10 +48,10 @@ namespace CowboyPackUI
         void Awake(){
             this.Reload();
             onClick.Add (this.BtnEvent);
-            GameLib.NotificationCenter.NotificationCenter.Default.Register("CowboyPackageDataReload", this, (msg)=>{
+            GameLib.NotificationCenter.NotificationCenter.Default.Register(CowboyPackageDataHandler.DataReload, this, (msg)=>{
                 this.Reload();
             });
-            GameLib.NotificationCenter.NotificationCenter.Default.Register("ResourceDataReload", this, (msg)=>{
+            GameLib.NotificationCenter.NotificationCenter.Default.Register(ResourceDataHandler.DataReload, this, (msg)=>{
                 this.ReloadResource();
             });
         }

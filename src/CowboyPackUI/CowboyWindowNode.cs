@@ -67,13 +67,13 @@ namespace CowboyPackUI
         void Awake()
         {
             Reload();
-            GameLib.NotificationCenter.NotificationCenter.Default.Register("ResourceDataReload", this,
+            GameLib.NotificationCenter.NotificationCenter.Default.Register(ResourceDataHandler.DataReload, this,
                 (GameLib.NotificationCenter.NotificationMessage msg) =>
                 {
                     this.Reload();
                 });
 
-            GameLib.NotificationCenter.NotificationCenter.Default.Register("CowboyPackageBuyResult", this,
+            GameLib.NotificationCenter.NotificationCenter.Default.Register(CowboyPackageDataHandler.BuyResult, this,
                 (GameLib.NotificationCenter.NotificationMessage msg) =>
                 {
                     GameHTTP.HTTPRequest request = msg.Source as GameHTTP.HTTPRequest;
@@ -98,10 +98,10 @@ namespace CowboyPackUI
             // Both balance buttons must be EducationUI.ResourceNode. Otherwise the cast gives null
             // and the assignment throws.
             EducationUI.ResourceNode goldNode = this.goldNode as EducationUI.ResourceNode;
-            goldNode.ResourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheData((int)ResourceType.Gold);
+            goldNode.ResourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheData(ResourceType.Gold);
 
             EducationUI.ResourceNode dollarNode = this.dollarNode as EducationUI.ResourceNode;
-            dollarNode.ResourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheData((int)ResourceType.Dollar);
+            dollarNode.ResourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheData(ResourceType.Dollar);
         }
     }
 }

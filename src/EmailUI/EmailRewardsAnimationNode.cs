@@ -77,7 +77,7 @@ namespace EmailUI
 				
 				Sequence _sequence = DOTween.Sequence ();
 				// 金币
-				if (iconPath == ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig ("resourceGold").Url) {
+				if (iconPath == ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig (ResourceType.gold).Url) {
 					// Gold icons follow a skeleton-driven path and pump the gold bar when they
 					// arrive. Other icons pop, jump and then fly.
 					obj.scale = Vector2.one;

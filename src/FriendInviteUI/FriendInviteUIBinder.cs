@@ -17,7 +17,7 @@ namespace FriendInviteUI
             UIObjectFactory.SetPackageItemExtension(FriendInviteNode.URL, typeof(FriendInviteNode));
             UIObjectFactory.SetPackageItemExtension(FriendShowCodeNode.URL, typeof(FriendShowCodeNode));
             UIObjectFactory.SetPackageItemExtension(FriendInputCodeNode.URL, typeof(FriendInputCodeNode));
-            UIObjectFactory.SetPackageItemExtension("ui://qmqbc0dfdhx4d", typeof(FriendInviteMainNode));
+            UIObjectFactory.SetPackageItemExtension(FriendInviteMainNode.URL, typeof(FriendInviteMainNode));
         }
     }
 }

@@ -47,11 +47,11 @@ namespace TradeUI
 			// every bind.
 			list.SetVirtual();
 			this.Reload();
-			NotificationCenter.Default.Register("TradeDataReload", this, delegate(NotificationMessage msg)
+			NotificationCenter.Default.Register(TradeNotification.DataReload, this, delegate(NotificationMessage msg)
 			{
 				this.Reload();
 			});
-			NotificationCenter.Default.Register("DeleteTradeResult", this, delegate(NotificationMessage msg)
+			NotificationCenter.Default.Register(TradeDataHandler.DeleteTradeResult, this, delegate(NotificationMessage msg)
 			{
 				// The server's result re-enables input that was turned off when the delete request
 				// was sent.

@@ -9,7 +9,7 @@ namespace TradeUI
         /// </summary>
         public static void BindAll()
         {
-            UIObjectFactory.SetPackageItemExtension("ui://90spkup6op810", typeof(TradeDeleteNode));
+            UIObjectFactory.SetPackageItemExtension(TradeDeleteNode.URL, typeof(TradeDeleteNode));
         }
     }
 }

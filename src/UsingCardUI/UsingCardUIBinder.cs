@@ -9,7 +9,7 @@ namespace UsingCardUI
         /// </summary>
         public static void BindAll()
         {
-            UIObjectFactory.SetPackageItemExtension("ui://g1zfeqo1m3bp0", typeof(UsingCardNode));
+            UIObjectFactory.SetPackageItemExtension(UsingCardNode.URL, typeof(UsingCardNode));
         }
     }
 }
