@@ -97,11 +97,9 @@ namespace CowboyPackUI
         {
             // Both balance buttons must be EducationUI.ResourceNode. Otherwise the cast gives null
             // and the assignment throws.
-            EducationUI.ResourceNode goldNode = this.goldNode as EducationUI.ResourceNode;
-            goldNode.ResourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheData(ResourceType.Gold);
+            (this.goldNode as EducationUI.ResourceNode).ResourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheData(ResourceType.Gold);
 
-            EducationUI.ResourceNode dollarNode = this.dollarNode as EducationUI.ResourceNode;
-            dollarNode.ResourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheData(ResourceType.Dollar);
+            (this.dollarNode as EducationUI.ResourceNode).ResourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheData(ResourceType.Dollar);
         }
     }
 }

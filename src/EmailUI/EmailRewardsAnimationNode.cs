@@ -57,15 +57,15 @@ namespace EmailUI
 		public float TradeRewardAnimation (Window parentNode, Vector2 startPos, Vector2 endPos, string iconPath, int count)
 		{
 			// 记录
-			float noReward = 0f;
+			float maxDuration = 0f;
 			// Returns the longest sequence duration so callers can wait for the last icon. A count
 			// of 0 adds nothing and returns 0.
 			for (int i=0; i<count; i++) {
-				GImage obj = UIObjectFactory.NewObject ("image").asImage;
-				obj.texture = UIPackage.GetItemAssetByURL (iconPath) as NTexture;
-				obj.SetPivot (0.5f, 0.5f, true);
-				obj.xy = startPos;
-				parentNode.AddChild (obj);
+				GImage flyingIcon = UIObjectFactory.NewObject ("image").asImage;
+				flyingIcon.texture = UIPackage.GetItemAssetByURL (iconPath) as NTexture;
+				flyingIcon.SetPivot (0.5f, 0.5f, true);
+				flyingIcon.xy = startPos;
+				parentNode.AddChild (flyingIcon);
 				
 				//随机方向
 				float centerDirection = (FloatConvert.toCCRandom01(240) - 60) * Mathf.PI / 180f;		// [-60, 180] degrees, in radians
@@ -80,10 +80,10 @@ namespace EmailUI
 				if (iconPath == ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig (ResourceType.gold).Url) {
 					// Gold icons follow a skeleton-driven path and pump the gold bar when they
 					// arrive. Other icons pop, jump and then fly.
-					obj.scale = Vector2.one;
+					flyingIcon.scale = Vector2.one;
 					// 轨迹实例
 					EducationAnimation.ResourceFlyLocus locus = new EducationAnimation.ResourceFlyLocus ();
-					locus.obj = obj;// 飞行物体
+					locus.obj = flyingIcon;// 飞行物体
 					locus.root = this.root; // 动画根节点
 					EmailRewardsAnimationNode.locusIndex++;
 					// After 13 increments the key is "locus3".
@@ -96,28 +96,28 @@ namespace EmailUI
 					_sequence.AppendInterval (time)
 						// 飞行动画完执行 增加资源
 						.AppendCallback (EducationUI.EducationNode.educationNode.PumpGoldResourceBar)
-						.AppendCallback (FairyGUIAction.hideCallBack (obj))
-						.SetTarget(obj); 
+						.AppendCallback (FairyGUIAction.hideCallBack (flyingIcon))
+						.SetTarget(flyingIcon); 
 				} else {
 					
-					obj.scale = new Vector2 (0.2f, 0.2f);
+					flyingIcon.scale = new Vector2 (0.2f, 0.2f);
 					
 					// Icons are staggered by 1/30 s each. For i = 0 the total is about 0.033 +
 					// 0.667 + 0.4 = 1.1 s. The jump's 0.667 s is used because it is longer than
 					// the 0.5 s scale it runs alongside.
 					_sequence.AppendInterval (0.033333335f * (i + 1))
 						// 放大动画 和 跳跃动画
-						.Append (obj.TweenScale (new Vector2 (1f, 1f), 0.5f).SetEase (Ease.OutQuad))
-						.Join (FairyGUIAction.DOJump (obj, new Vector3 (centerPos.x, centerPos.y), -100, 1, 0.6666667f).SetEase (Ease.OutQuad))
-						.Append (obj.TweenMove (endPos, 0.4f))
+						.Append (flyingIcon.TweenScale (new Vector2 (1f, 1f), 0.5f).SetEase (Ease.OutQuad))
+						.Join (FairyGUIAction.DOJump (flyingIcon, new Vector3 (centerPos.x, centerPos.y), -100, 1, 0.6666667f).SetEase (Ease.OutQuad))
+						.Append (flyingIcon.TweenMove (endPos, 0.4f))
 						// 飞行动画执行完毕删除元素
-						.AppendCallback (FairyGUIAction.removeCallBack (obj))
-						.SetTarget(obj);
+						.AppendCallback (FairyGUIAction.removeCallBack (flyingIcon))
+						.SetTarget(flyingIcon);
 				}
 				// Duration(true) counts loops, and the maximum over all icons is kept.
-				noReward = Mathf.Max (noReward, _sequence.Duration (true));
+				maxDuration = Mathf.Max (maxDuration, _sequence.Duration (true));
 			}
-			return noReward;
+			return maxDuration;
 		}
 
 		private void StopAnimation()
@@ -132,11 +132,11 @@ namespace EmailUI
 		{
 			// Only running loci advance. Finished ones are removed after the loop, because the
 			// list cannot change inside foreach.
-			foreach(EducationAnimation.ResourceFlyLocus local in this._locusList)
+			foreach(EducationAnimation.ResourceFlyLocus locus in this._locusList)
 			{
-				if(local.isRun)
+				if(locus.isRun)
 				{
-					local.Update(null);
+					locus.Update(null);
 				}
 			}
 			// 删除不存在对象

@@ -112,8 +112,7 @@ public class FriendInviteMainNode : GComponent
 		    itemListId = ConfigHandler<CommonDataHandler>.Instance.inviteCodeReward;
 		}
 		
-		ObjectKeyCount item = ConfigHandler<RewardDataHandler>.Instance.GetFirstReward(itemListId);
-		contentNode.countLabel.text = "X" + item.Count;
+		contentNode.countLabel.text = "X" + ConfigHandler<RewardDataHandler>.Instance.GetFirstReward(itemListId).Count;
 		// Shows the invite count against the limit, for example "(3/10)".
 		contentNode.friendCountLabel.text = string.Format("({0}/{1})", DataHandler<UserInviteDataHandler>.Instance.inviteCount, ConfigHandler<CommonDataHandler>.Instance.inviteLimitCount);
 	}

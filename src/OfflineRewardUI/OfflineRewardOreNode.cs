@@ -153,8 +153,7 @@ namespace OfflineRewardUI
 		{
 			// The ore key picks the icon from config; the count shown is count times the offline
 			// Multiple.
-			ObjectData objectConfig = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(this._oreData.key);
-			this.icon = objectConfig.Url;
+			this.icon = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(this._oreData.key).Url;
 			this.text = string.Format(Common.LocalizedStringForKey("X{0}", true), ObjectConvert.toMPString(this._oreData.count * this.offlineData.Multiple));
 		}
 		public static OfflineRewardOreNode CreateInstance()

@@ -40,9 +40,7 @@ public class OrdersChestRewardCellNode : GComponent
 	private void ListItemRenderer(int index, GObject obj)
 	{
 		var node = obj as CommonUI.ObjectIconNode2;
-		var config = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(_rewardList[index].Key);
-		long amount = _rewardList[index].Count;
-		node.reload(config, amount);
+		node.reload(ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(_rewardList[index].Key), _rewardList[index].Count);
 	}
 
 	public void Reload(bool isCurrent)

@@ -105,8 +105,7 @@ namespace TradeUI
 		{
 			if (this._tradeIds.Count == 0)
 			{
-				string content = Common.LocalizedStringForKey("Please select trades", true);
-				AlertWindow window = new AlertWindow(string.Empty, content, null);
+				AlertWindow window = new AlertWindow(string.Empty, Common.LocalizedStringForKey("Please select trades", true), null);
 				SingletonData<PopupManager>.Instance.ShowWindow(window);
 				return;
 			}

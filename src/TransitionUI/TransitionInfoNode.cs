@@ -94,8 +94,7 @@ namespace TransitionUI
         {
             var node = obj as CowboyInfoNode;
 
-            Dictionary<string, object> dic = _foremanList[index];
-            node.reload(dic);
+            node.reload(_foremanList[index]);
         }
 
         public static TransitionInfoNode CreateInstance()

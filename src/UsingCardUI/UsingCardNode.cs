@@ -100,8 +100,7 @@ namespace UsingCardUI
 			if (index == 0)
 			{
 				MantoGroundNode mantoGroundNode = obj as MantoGroundNode;
-				GObject[] children = mantoGroundNode.GetChildren();
-				foreach (GObject gObject in children)
+				foreach (GObject gObject in mantoGroundNode.GetChildren())
 				{
 					gObject.visible = true;
 				}
@@ -162,17 +161,17 @@ namespace UsingCardUI
 			{
 				// Scroll offset that puts the cell's centre at the list's centre, kept within the
 				// scroll range, as the scroll pane keeps it, for a cell near the top or bottom.
-				float num = this.node.position.y + this.node.height / 2f - this.list.height / 2f;
-				num = Mathf.Clamp(num, 0f, Mathf.Max(0f, this.list.scrollPane.contentHeight - this.list.scrollPane.viewHeight));
+				float targetPosY = this.node.position.y + this.node.height / 2f - this.list.height / 2f;
+				targetPosY = Mathf.Clamp(targetPosY, 0f, Mathf.Max(0f, this.list.scrollPane.contentHeight - this.list.scrollPane.viewHeight));
 				// When the cell is already centred, or as near as the range lets it, no scroll
 				// happens and no scroll-end event fires, so the confirm step runs directly.
-				if(num == this.list.scrollPane.posY)
+				if(targetPosY == this.list.scrollPane.posY)
 				{
 					this.ScrollEndEvent();
 				}
 				else
 				{
-					this.list.scrollPane.SetPosY(num, true, true);
+					this.list.scrollPane.SetPosY(targetPosY, true, true);
 					// Blocks taps during the animated scroll; ScrollEndEvent turns them back on.
 					this.touchable = false;
 				}
@@ -190,8 +189,7 @@ namespace UsingCardUI
 			}
 			this.maskBottom.visible = true;
 			this.maskTop.visible = true;
-			Vector2 position = new Vector2(0f, 1650f);
-			AlertConfirmWindow alertConfirmWindow = new AlertConfirmWindow(position, this.node.MantoData, this.node.ItemData, this);
+			AlertConfirmWindow alertConfirmWindow = new AlertConfirmWindow(new Vector2(0f, 1650f), this.node.MantoData, this.node.ItemData, this);
 			SingletonData<PopupManager>.Instance.ShowWindow(alertConfirmWindow);
 			// The pick is asked once; a later scroll of the list asks nothing.
 			this.node = null;
