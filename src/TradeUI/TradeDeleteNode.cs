@@ -47,11 +47,11 @@ namespace TradeUI
 			// every bind.
 			list.SetVirtual();
 			this.Reload();
-			NotificationCenter.Default.Register("TradeDataReload", this, delegate(NotificationMessage msg)
+			NotificationCenter.Default.Register(TradeNotification.DataReload, this, delegate(NotificationMessage msg)
 			{
 				this.Reload();
 			});
-			NotificationCenter.Default.Register("DeleteTradeResult", this, delegate(NotificationMessage msg)
+			NotificationCenter.Default.Register(TradeDataHandler.DeleteTradeResult, this, delegate(NotificationMessage msg)
 			{
 				// The server's result re-enables input that was turned off when the delete request
 				// was sent.
@@ -105,8 +105,7 @@ namespace TradeUI
 		{
 			if (this._tradeIds.Count == 0)
 			{
-				string content = Common.LocalizedStringForKey("Please select trades", true);
-				AlertWindow window = new AlertWindow(string.Empty, content, null);
+				AlertWindow window = new AlertWindow(string.Empty, Common.LocalizedStringForKey("Please select trades", true), null);
 				SingletonData<PopupManager>.Instance.ShowWindow(window);
 				return;
 			}
