@@ -35,9 +35,9 @@ public class ForemanWindow : PopupWindow<ForemanNode>
 		// outlives the window.
 		Timers.inst.Remove(triggerGuide);
 
-		NotificationCenter.Default.RemoveRegister("CowboyPackageDataReload", this);
-		NotificationCenter.Default.RemoveRegister("CowboyPieceDataReload", this);
-		NotificationCenter.Default.RemoveRegister("PopupWindowOnHideNotification", this);
+		NotificationCenter.Default.RemoveRegister(CowboyPackageDataHandler.DataReload, this);
+		NotificationCenter.Default.RemoveRegister(CowboyPieceDataHandler.DataReload, this);
+		NotificationCenter.Default.RemoveRegister(GameLib.MVC.Handler.NotificationDefine.PopupWindowOnHideNotification, this);
 
 		_uiSource.RemovePackage();
 		base.Dispose();
@@ -84,17 +84,17 @@ public class ForemanWindow : PopupWindow<ForemanNode>
 
 		// Any package or piece change can alter the red point, so both notifications rerun the
 		// same check.
-		NotificationCenter.Default.Register("CowboyPackageDataReload", this, (msg) =>
+		NotificationCenter.Default.Register(CowboyPackageDataHandler.DataReload, this, (msg) =>
 		{
 			reloadHireBtnStatus();
 		});
 
-		NotificationCenter.Default.Register("CowboyPieceDataReload", this, (msg) =>
+		NotificationCenter.Default.Register(CowboyPieceDataHandler.DataReload, this, (msg) =>
 		{
 			reloadHireBtnStatus();
 		});
 
-		NotificationCenter.Default.Register("PopupWindowOnHideNotification", this, (msg) =>
+		NotificationCenter.Default.Register(GameLib.MVC.Handler.NotificationDefine.PopupWindowOnHideNotification, this, (msg) =>
 		{
 			string windowName = msg.UserInfo.toString();
 			// When the starter pack window that OnShown may open closes, the hire guide check runs

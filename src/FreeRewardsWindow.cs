@@ -39,11 +39,11 @@ public class FreeRewardsWindow : PopupWindow<FreeRewardsUI.FreeRewardsNode>
 	{
 		Timers.inst.Remove(RefreshCooldownTime);
 
-		NotificationCenter.Default.RemoveRegister("RequestAdResult", this);
-		NotificationCenter.Default.RemoveRegister("PlayAdResult", this);
+		NotificationCenter.Default.RemoveRegister(AdsManager.RequestAdResult, this);
+		NotificationCenter.Default.RemoveRegister(AdsManager.PlayAdResult, this);
 		NotificationCenter.Default.RemoveRegister("PlayAdOut", this);
-		NotificationCenter.Default.RemoveRegister("GetTradeAdRewardsResult", this);
-		NotificationCenter.Default.RemoveRegister("AdModuleDataReload", this);
+		NotificationCenter.Default.RemoveRegister(AdModuleDataHandler.GetTradeAdRewardsResult, this);
+		NotificationCenter.Default.RemoveRegister(AdModuleDataHandler.DataReload, this);
 
 		_uiSource.RemovePackage();
 		// The formatter is created in OnInit, so Dispose assumes OnInit has run.
@@ -109,7 +109,7 @@ public class FreeRewardsWindow : PopupWindow<FreeRewardsUI.FreeRewardsNode>
 
 		Reload();
 
-		NotificationCenter.Default.Register("RequestAdResult", this, (msg) =>
+		NotificationCenter.Default.Register(AdsManager.RequestAdResult, this, (msg) =>
 		{
 			// Only a request started from this button's loading state auto-plays; if no ad
 			// arrived, the button is grayed and input re-enabled.
@@ -129,7 +129,7 @@ public class FreeRewardsWindow : PopupWindow<FreeRewardsUI.FreeRewardsNode>
 			}
 			Reload();
 		});
-		NotificationCenter.Default.Register("PlayAdResult", this, (msg) =>
+		NotificationCenter.Default.Register(AdsManager.PlayAdResult, this, (msg) =>
 		{
 			// A successful view asks the server for the trade reward; the animation waits for
 			// GetTradeAdRewardsResult.
@@ -146,14 +146,14 @@ public class FreeRewardsWindow : PopupWindow<FreeRewardsUI.FreeRewardsNode>
 			Reload();
 		});
 
-		NotificationCenter.Default.Register("GetTradeAdRewardsResult", this, (msg) =>
+		NotificationCenter.Default.Register(AdModuleDataHandler.GetTradeAdRewardsResult, this, (msg) =>
 		{
 			playGetRewardAni();
 			mainNode.touchable = true;
 			Reload();
 		});
 
-		NotificationCenter.Default.Register("AdModuleDataReload", this, (msg) =>
+		NotificationCenter.Default.Register(AdModuleDataHandler.DataReload, this, (msg) =>
 		{
 			Reload();
 		});

@@ -40,8 +40,8 @@ public class FriendInviteWindow : PopupWindow<FriendInviteMainNode>
         // The tab is set here because _mainNode only exists after base.OnInit.
         _mainNode.type = _type;
         (_mainNode.contentNode.closeButton).onClick.Add(CloseBtnEvent);
-        NotificationCenter.Default.Register("UserInviteCodeResult", this, (msg) => { UserInviteCodeResult(); });
-        NotificationCenter.Default.Register("UserInviteDataReload", this, (msg) => { ReloadDataView();}) ; //UserInviteDataReload
+        NotificationCenter.Default.Register(UserDataHandler.InviteCodeResult, this, (msg) => { UserInviteCodeResult(); });
+        NotificationCenter.Default.Register(UserInviteDataHandler.DataReload, this, (msg) => { ReloadDataView();}) ; //UserInviteDataReload
     }
 
     private void ReloadDataView()
@@ -61,8 +61,8 @@ public class FriendInviteWindow : PopupWindow<FriendInviteMainNode>
 
     override public void Dispose()
     {
-        NotificationCenter.Default.RemoveRegister("UserInviteCodeResult", this, null);
-        NotificationCenter.Default.RemoveRegister("UserInviteDataReload", this, null) ; //UserInviteDataReload
+        NotificationCenter.Default.RemoveRegister(UserDataHandler.InviteCodeResult, this, null);
+        NotificationCenter.Default.RemoveRegister(UserInviteDataHandler.DataReload, this, null) ; //UserInviteDataReload
         _uiSource.RemovePackage();
         base.Dispose();
     }

@@ -25,8 +25,8 @@ public class FriendRequestWindow : PopupWindow<FriendRequestNode>
     public override void Dispose()
     {
         _uiSource.RemovePackage();
-        NotificationCenter.Default.RemoveRegister("PlayerSummaryResult", this);
-        NotificationCenter.Default.RemoveRegister("ConfirmFriendResult", this);
+        NotificationCenter.Default.RemoveRegister(FriendDataHandler.PlayerSummaryResult, this);
+        NotificationCenter.Default.RemoveRegister(FriendDataHandler.ConfirmFriendResult, this);
         base.Dispose ();
     }
 
@@ -44,11 +44,11 @@ public class FriendRequestWindow : PopupWindow<FriendRequestNode>
             handler.WebUpdateNewFriendStatus();
         }
 
-        NotificationCenter.Default.Register("PlayerSummaryResult", this, (msg) =>
+        NotificationCenter.Default.Register(FriendDataHandler.PlayerSummaryResult, this, (msg) =>
         {
             reload();
         });
-        NotificationCenter.Default.Register("ConfirmFriendResult", this, (msg) =>
+        NotificationCenter.Default.Register(FriendDataHandler.ConfirmFriendResult, this, (msg) =>
         {
             HTTPMessage message = msg.UserInfo as HTTPMessage;
             if (message.ErrorCode == ServerErrorCode.NO_ERROR)

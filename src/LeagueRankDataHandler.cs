@@ -186,7 +186,7 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
         foreach (var e in leagueRankDatas)
         {
             var data = new Dictionary<string, object>();
-            data["type"] = "Title";
+            data["type"] = LeagueRankCellType.Title;
             data["data"] = e;
             list.Add(data);
 
@@ -198,19 +198,19 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
             {
                 foreach (LeagueRankUserData leagueRankUser in userList) {
                     var userData = new Dictionary<string, object>();
-                    userData["type"] = "Member";
+                    userData["type"] = LeagueRankCellType.Member;
                     userData["data"] = leagueRankUser;
                     list.Add(userData);
                 }
 
                 var gap = new Dictionary<string, object>();
-                gap["type"] = "Gap";
+                gap["type"] = LeagueRankCellType.Gap;
                 list.Add(gap);
             }
             else
             {
                 var tips = new Dictionary<string, object>();
-                tips["type"] = "Tips";
+                tips["type"] = LeagueRankCellType.Tips;
                 list.Add(tips);
             }
         }
@@ -227,7 +227,7 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
             WebGetLeagueRank();
         } else {
             // Within the window the cached data is reused and listeners are told to redraw.
-            GameLib.NotificationCenter.NotificationCenter.Default.Post("LeagueRankDataReload",
+            GameLib.NotificationCenter.NotificationCenter.Default.Post(LeagueRankNotification.DataReload,
                                                                        null);
         }
     }
@@ -471,7 +471,7 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
             CacheLeagueRankDatas.addEntriesFromDictionary(params0);
             HandlerCacheData();
             this._getCacheTime = NTPManger.Instance.time;
-            GameLib.NotificationCenter.NotificationCenter.Default.Post("LeagueRankDataReload");
+            GameLib.NotificationCenter.NotificationCenter.Default.Post(LeagueRankNotification.DataReload);
         }
     }
 
@@ -536,7 +536,7 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
             this.Cup = data.intValue("cup");
             // Zero makes the next GetLeagueRank refetch, since a new season has begun.
             this._getCacheTime = 0;
-            GameLib.NotificationCenter.NotificationCenter.Default.Post("UpdateLeagueRank");
+            GameLib.NotificationCenter.NotificationCenter.Default.Post(LeagueRankNotification.UpdateLeagueRank);
         }
         //Recover Judge Flag
         _webUploading = false;

@@ -203,7 +203,7 @@ public class CheckCowboyBtnStep : WaitTimeStep
         // and the unlock animation plays. In that path the step does not complete here.
         if (btn == null || !btn.visible)
         {
-            NotificationCenter.Default.Post("UnlockSystemReloadList", null, new System.Collections.Generic.Dictionary<string, object>() { { "cowboy", true } });
+            NotificationCenter.Default.Post(UnlockSystemDataHandler.ReloadList, null, new System.Collections.Generic.Dictionary<string, object>() { { "cowboy", true } });
             EducationUI.EducationNode.educationNode.entryComboxBox.playUnlockAni();
         }
         else

@@ -45,7 +45,7 @@ public class OpenPackageAdWindow : PopupWindow<CowboyPackUI.OpenPackageAdNode> {
         reloadStatus();
         _isVip = DataHandler<VipDataHandler>.Instance.GetVipScoreData().getPrivilege(1);
         playForemanAni();
-        GameLib.NotificationCenter.NotificationCenter.Default.Register("PlayAdResult", this, msg => {
+        GameLib.NotificationCenter.NotificationCenter.Default.Register(AdsManager.PlayAdResult, this, msg => {
             var isViewAd = ObjectConvert.toBool(msg.UserInfo, false);
             // Acts only when the ad finished and this window started it.
             if (isViewAd && _isViewAd) {
@@ -53,7 +53,7 @@ public class OpenPackageAdWindow : PopupWindow<CowboyPackUI.OpenPackageAdNode> {
             }
         });
         // The server's result closes the window, and CloseAndDispose then reports the outcome.
-        GameLib.NotificationCenter.NotificationCenter.Default.Register("UpgradeCowboyAdResult", this, msg => {
+        GameLib.NotificationCenter.NotificationCenter.Default.Register(AdModuleDataHandler.UpgradeCowboyAdResult, this, msg => {
             _isUpgradeResult = true;
             CloseBtnEvent();
         });
@@ -76,8 +76,8 @@ public class OpenPackageAdWindow : PopupWindow<CowboyPackUI.OpenPackageAdNode> {
     public override void Dispose() {
         FairyGUI.Timers.inst.Remove(reloadAdBtn);
         _uiSource.RemovePackage();
-        GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("PlayAdResult", this, null);
-        GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("UpgradeCowboyAdResult", this, null);
+        GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister(AdsManager.PlayAdResult, this, null);
+        GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister(AdModuleDataHandler.UpgradeCowboyAdResult, this, null);
         base.Dispose();
     }
     /// <summary>
@@ -151,7 +151,7 @@ public class OpenPackageAdWindow : PopupWindow<CowboyPackUI.OpenPackageAdNode> {
         buyBtn.iconBg.url = objectConfig.Url;
         buyBtn.countLabel.text = ObjectConvert.toMPString(cost.Count);
         // The enough/lack page is only a display hint. costBtnEvent checks again with CheckEnough.
-        var nowCount = DataHandler<ResourceDataHandler>.Instance.GetCacheData(2).ShowCount;
+        var nowCount = DataHandler<ResourceDataHandler>.Instance.GetCacheData(ResourceType.Dollar).ShowCount;
         buyBtn.status.selectedPage = nowCount >= cost.Count ? "enough" : "lack";
         DG.Tweening.Sequence s2 = this.CreateSequence();
         s2.AppendInterval(1.5f)
