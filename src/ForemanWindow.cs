@@ -73,8 +73,7 @@ public class ForemanWindow : PopupWindow<ForemanNode>
 		ProhibitAppQuit = true;
 		_mainNode.MantoData = _mantoData;
 		_hireBtn = _mainNode.hireButton as OrangeButton9;
-		bool unlocked = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("cowboy");
-		_hireBtn.visible = unlocked;
+		_hireBtn.visible = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("cowboy");
 		_hireBtn.onClick.Add(GoToCowboyPackageWindowEvent);
 
 		var config = DataHandler<MantoDataHandler>.Instance.GetCacheConfig(_mantoData.id);
@@ -142,8 +141,7 @@ public class ForemanWindow : PopupWindow<ForemanNode>
 		{
 			return;
 		}
-		bool guide = DataHandler<GuideDataHandler>.Instance.GetGuideComplete(52);
-		if (guide)
+		if (DataHandler<GuideDataHandler>.Instance.GetGuideComplete(52))
 		{
 			return;
 		}
@@ -154,8 +152,7 @@ public class ForemanWindow : PopupWindow<ForemanNode>
 	private void triggerGuide(object param = null)
 	{
 		NotificationCenter.Default.Post("GuideStepCheckForemanWindowHireNotification");
-		bool guide = DataHandler<GuideDataHandler>.Instance.GetGuideComplete(52);
-		if (guide)
+		if (DataHandler<GuideDataHandler>.Instance.GetGuideComplete(52))
 		{
 			Timers.inst.Remove(triggerGuide);
 		}

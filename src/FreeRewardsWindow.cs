@@ -260,8 +260,7 @@ public class FreeRewardsWindow : PopupWindow<FreeRewardsUI.FreeRewardsNode>
 
 	private void WebGetTradeAdRewards()
 	{
-		ServerErrorCode error = ServerErrorCode.NO_ERROR;
-		error = DataHandler<AdModuleDataHandler>.Instance.WebGetTradeAdRewards();
+		ServerErrorCode error = DataHandler<AdModuleDataHandler>.Instance.WebGetTradeAdRewards();
 		if (error != ServerErrorCode.NO_ERROR)
 		{
 			PopupManager.ProcessErrorCode(error);
@@ -288,8 +287,7 @@ public class FreeRewardsWindow : PopupWindow<FreeRewardsUI.FreeRewardsNode>
 			firstKeyCount = ConfigHandler<RewardDataHandler>.Instance.GetFirstReward(rewardId);
 			GlobalController.Instance.CollectObjectAnimation(firstKeyCount, _bigPrizePos, Vector2.one, true);
 		}
-		Sequence sequence = this.CreateSequence(UpdateType.Normal);
-		sequence.AppendInterval(1f).OnComplete(() =>
+		this.CreateSequence(UpdateType.Normal).AppendInterval(1f).OnComplete(() =>
 		{
 			DataHandler<BoostDataHandler>.Instance.checkShow("BoostAdsCount");
 		});

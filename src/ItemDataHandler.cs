@@ -80,8 +80,7 @@ sealed class ItemDataHandler : DataHandler<ItemDataHandler>
 	/// <returns>是否足够</returns>
 	public bool CheckEnough(int itemId, int cost)
 	{
-		ItemData item = GetCacheData(itemId);
-		return item.CheckEnough(cost);
+		return GetCacheData(itemId).CheckEnough(cost);
 	}
 
 	/// <summary>
@@ -92,8 +91,7 @@ sealed class ItemDataHandler : DataHandler<ItemDataHandler>
 	/// <returns>返回不足的具体数量</returns>
 	public int CheckEnoughCount(int itemId, int cost)
 	{
-		ItemData item = GetCacheData(itemId);
-		return item.CheckEnoughCount(cost);
+		return GetCacheData(itemId).CheckEnoughCount(cost);
 	}
 
 	public override void SetCacheData(object userData, bool saveData = true)
@@ -157,8 +155,7 @@ sealed class ItemDataHandler : DataHandler<ItemDataHandler>
 	{
 		if (response.ErrorCode == ServerErrorCode.NO_ERROR)
 		{
-			Dictionary<string, object> obj = response.Data.toDictionary();
-			Dictionary<string, object> changeObject = DictionaryConvert.dictionaryValue(obj, "changeObject");
+			Dictionary<string, object> changeObject = DictionaryConvert.dictionaryValue(response.Data.toDictionary(), "changeObject");
 			ConfigHandler<ModuleManager>.Instance.SetObjects(changeObject);
 		}
 		// UseResult is posted on success and on failure; listeners must check the response's

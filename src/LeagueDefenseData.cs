@@ -70,7 +70,7 @@ public class LeagueDefenseData
             }
             FriendData friendData = DataHandler<FriendDataHandler>.Instance.GetCacheData(PlayerData.userId);
             // A cached FriendData entry for this user is what counts as being a friend.
-            return !(friendData == null);
+            return friendData != null;
         }
     }
 

@@ -132,8 +132,7 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
     {
         // Throws if no league's MinCup to MaxCup range covers the cup, because Find then returns
         // null.
-        var leagueRankData = GetLeagueRankData(cup);
-        return leagueRankData.LeagueRankId;
+        return GetLeagueRankData(cup).LeagueRankId;
     }
 
     public LeagueRankData GetLeagueRankData(int cup)
@@ -141,8 +140,7 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
         List<LeagueRankData> list = this.LeagueRankDatas.getValuesList();
         // Ranges are expected not to overlap; with overlaps the first match in dictionary order
         // wins.
-        LeagueRankData leagueRankData = list.Find(x => cup >= x.MinCup && cup <= x.MaxCup);
-        return leagueRankData;
+        return list.Find(x => cup >= x.MinCup && cup <= x.MaxCup);
     }
 
     public LeagueRankData GetLeagueRankDataRankId(int rankId) {
@@ -303,14 +301,12 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
         // Serialize and deserialize turns the object values into the same plain JSON shape as
         // server data, so ReloadData reads both the same way.
         string friendDataJson = JsonParse.SerializeObject(obj);
-        Dictionary<string, object> lastData =
-            JsonParse.DeserializeObject<Dictionary<string, object>>(friendDataJson);
-        return lastData;
+        return JsonParse.DeserializeObject<Dictionary<string, object>>(friendDataJson);
     }
 
     public LeagueRankUserData GetLeagueRankUserData(string key)
     {
-        return this.LeagueRankUserDatas.objectValue(key, (LeagueRankUserData)null);
+        return this.LeagueRankUserDatas.objectValue(key, null);
     }
 
     private LeagueRankUserData GetLeagueRankUserDataToMySelf(int leagueRankId)
@@ -465,10 +461,9 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
     {
         if (response.ErrorCode == ServerErrorCode.NO_ERROR)
         {
-            Dictionary<string, object> params0 = response.Data.toDictionary();
             // Merges into the existing cache, so keys missing from this reply keep their old
             // values.
-            CacheLeagueRankDatas.addEntriesFromDictionary(params0);
+            CacheLeagueRankDatas.addEntriesFromDictionary(response.Data.toDictionary());
             HandlerCacheData();
             this._getCacheTime = NTPManger.Instance.time;
             GameLib.NotificationCenter.NotificationCenter.Default.Post(LeagueRankNotification.DataReload);

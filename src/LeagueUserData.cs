@@ -40,7 +40,7 @@ public class LeagueUserData
                 return false;
             }
             FriendData friendData = DataHandler<FriendDataHandler>.Instance.GetCacheData(PlayerData.userId);
-            return !(friendData == null);
+            return friendData != null;
         }
     }
 

@@ -63,8 +63,7 @@ public class MantoConfig
 		// The child unlock entry is keyed by this site's id as a string, for example id 2 gives
 		// "2". Id must therefore be read first. A missing system or child entry throws here, and
 		// every field read after this point stays at its old value.
-		var unlockSystemConfig = DataHandler<UnlockSystemDataHandler>.Instance.GetUnlockSystemConfig("manto");
-		UnlockSystemConfig = unlockSystemConfig.GetChildSystemConfig(ObjectConvert.toString(Id, null));
+		UnlockSystemConfig = DataHandler<UnlockSystemDataHandler>.Instance.GetUnlockSystemConfig("manto").GetChildSystemConfig(ObjectConvert.toString(Id, null));
 		UnlockUserLevel = UnlockSystemConfig.UnlockConditionConfig.Level;
 
 		GoldLine = DictionaryConvert.intValue<string, object>(Config, "goldLine", 0);

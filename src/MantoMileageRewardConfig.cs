@@ -31,7 +31,7 @@ public class MantoMileageRewardConfig
 			// MantoId must be set before this reload to be copied; it is copied by value at build
 			// time.
 			config1.MantoId = MantoId;
-			config1.ReloadConfig((Dictionary<string, object>)ObjectConvert.toDictionary(keyValue.Value, null));
+			config1.ReloadConfig(ObjectConvert.toDictionary(keyValue.Value, null));
 			// Keys that do not parse become 0, and two such keys make Add throw, as do duplicate
 			// numeric keys.
 			RewardConfigs.Add(ObjectConvert.toInt(keyValue.Key, 0), config1);

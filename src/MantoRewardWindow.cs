@@ -28,7 +28,6 @@ public class MantoRewardWindow : PopupWindow<MantoRewardUI.MantoRewardMainNode> 
     }
     void ItemRenderEvent(int index, FairyGUI.GObject obj) {
         var cell = obj as MantoRewardUI.MantoRewardCellNode;
-        var jsonData = _claimDatas[index];
-        cell.Reload(jsonData);
+        cell.Reload(_claimDatas[index]);
     }
 }

@@ -65,8 +65,7 @@ public class OpenPackageAdWindow : PopupWindow<CowboyPackUI.OpenPackageAdNode> {
     }
     protected override void DoHideAnimation() {
         // Scale and fade take 1/60 s, and then the window is closed and disposed.
-        DG.Tweening.Sequence s = this.CreateSequence();
-        s.Append(this.DoTweenScale(new UnityEngine.Vector2(0, 0), 0.01666667f))
+        this.CreateSequence().Append(this.DoTweenScale(new UnityEngine.Vector2(0, 0), 0.01666667f))
         .Join(this.DoTweenFade(0, 0.01666667f))
         .AppendCallback(CloseAndDispose);
     }
@@ -153,8 +152,7 @@ public class OpenPackageAdWindow : PopupWindow<CowboyPackUI.OpenPackageAdNode> {
         // The enough/lack page is only a display hint. costBtnEvent checks again with CheckEnough.
         var nowCount = DataHandler<ResourceDataHandler>.Instance.GetCacheData(ResourceType.Dollar).ShowCount;
         buyBtn.status.selectedPage = nowCount >= cost.Count ? "enough" : "lack";
-        DG.Tweening.Sequence s2 = this.CreateSequence();
-        s2.AppendInterval(1.5f)
+        this.CreateSequence().AppendInterval(1.5f)
         .OnComplete(() => {
             _mainNode.status.selectedPage = "playAni";
         });
