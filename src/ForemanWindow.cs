@@ -77,8 +77,8 @@ public class ForemanWindow : PopupWindow<ForemanNode>
 		_hireBtn.onClick.Add(GoToCowboyPackageWindowEvent);
 
 		var config = DataHandler<MantoDataHandler>.Instance.GetCacheConfig(_mantoData.id);
-		// foremanIndex is read but not used further in this method.
-		int foremanIndex = config.NeedForemanGrade;
+		// needForemanGrade is read but not used further in this method.
+		int needForemanGrade = config.NeedForemanGrade;
 		reloadHireBtnStatus();
 
 		// Any package or piece change can alter the red point, so both notifications rerun the

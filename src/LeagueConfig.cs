@@ -220,7 +220,7 @@ public class LeagueConfig
         // back to 0 and GetRewardList is still called with 0, unlike the three reward-list
         // properties above.
         var firstWinEnemyReward = DictionaryConvert.dictionaryValue<string, object>(Data, "firstWinEnemyReward", null);
-        var data1 = DictionaryConvert.dictionaryValue<string, object>(firstWinEnemyReward, "3", null);
-        FirstWinEnemyMaxReward = ConfigHandler<RewardDataHandler>.Instance.GetRewardList(DictionaryConvert.intValue<string, object>(data1, "rewardId", 0));
+        var rewardEntry = DictionaryConvert.dictionaryValue<string, object>(firstWinEnemyReward, "3", null);
+        FirstWinEnemyMaxReward = ConfigHandler<RewardDataHandler>.Instance.GetRewardList(DictionaryConvert.intValue<string, object>(rewardEntry, "rewardId", 0));
     }
 }

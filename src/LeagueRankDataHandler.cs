@@ -181,14 +181,14 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
             return -x.LeagueRankId.CompareTo(y.LeagueRankId);
         });
 
-        foreach (var e in leagueRankDatas)
+        foreach (var leagueRankData in leagueRankDatas)
         {
             var data = new Dictionary<string, object>();
             data["type"] = LeagueRankCellType.Title;
-            data["data"] = e;
+            data["data"] = leagueRankData;
             list.Add(data);
 
-            var userList = GetLeagueRankUserDatas(e.LeagueRankId, true);
+            var userList = GetLeagueRankUserDatas(leagueRankData.LeagueRankId, true);
             
             // A league with members gets a trailing Gap row; an empty league gets a single Tips
             // row instead.
@@ -286,22 +286,22 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
 
     private Dictionary<string, object> GetMyLeagueRankData()
     {
-        Dictionary<string, object> obj = new Dictionary<string, object>();
-        obj["userId"] = DataHandler<UserDataHandler>.Instance.GameUserData.userId;
-        obj["userLevel"] = DataHandler<UserDataHandler>.Instance.GameUserData.userLevel;
-        obj["userName"] = DataHandler<UserDataHandler>.Instance.GameUserData.userName;
-        obj["avatar"] = DataHandler<UserDataHandler>.Instance.GameUserData.avatar;
-        obj["cup"] = DataHandler<UserDataHandler>.Instance.GameUserData.cup;
+        Dictionary<string, object> myData = new Dictionary<string, object>();
+        myData["userId"] = DataHandler<UserDataHandler>.Instance.GameUserData.userId;
+        myData["userLevel"] = DataHandler<UserDataHandler>.Instance.GameUserData.userLevel;
+        myData["userName"] = DataHandler<UserDataHandler>.Instance.GameUserData.userName;
+        myData["avatar"] = DataHandler<UserDataHandler>.Instance.GameUserData.avatar;
+        myData["cup"] = DataHandler<UserDataHandler>.Instance.GameUserData.cup;
         List<Dictionary<string, object>> foremans = DataHandler<BattlePrepareDataHandler>.Instance
             .GetCurrentForemanToUsingTeam(DataHandler<BattlePrepareDataHandler>.Instance.BattleModeType);
         Dictionary<string, object> usingTeam = new Dictionary<string, object> { { "foreman", foremans } };
 
-        obj["usingTeam"] = usingTeam;
+        myData["usingTeam"] = usingTeam;
 
         // Serialize and deserialize turns the object values into the same plain JSON shape as
         // server data, so ReloadData reads both the same way.
-        string friendDataJson = JsonParse.SerializeObject(obj);
-        return JsonParse.DeserializeObject<Dictionary<string, object>>(friendDataJson);
+        string myDataJson = JsonParse.SerializeObject(myData);
+        return JsonParse.DeserializeObject<Dictionary<string, object>>(myDataJson);
     }
 
     public LeagueRankUserData GetLeagueRankUserData(string key)
@@ -357,14 +357,14 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
                 maxCount = this._showMaxCount - 1;
             }
 
-            int num = 0;
+            int index = 0;
             foreach (LeagueRankUserData item in list)
             {
-                if (num < maxCount)
+                if (index < maxCount)
                 {
                     newList.Add(item);
                 }
-                num++;
+                index++;
             }
 
             if (leagueRankUserData != null)
@@ -388,17 +388,17 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
 
     public List<LeagueRankUserData> GetFinalDataList()
     {
-        Dictionary<string, object> dic = this.FinalData.dictionaryValue("friends");
+        Dictionary<string, object> friends = this.FinalData.dictionaryValue("friends");
         // Throws if FinalData, "friends" or its "list" is missing; callers should use this only
         // when the friend popup was queued.
-        List<object> fList = dic.listValue("list", null);
+        List<object> fList = friends.listValue("list", null);
         List<LeagueRankUserData> leagueRankUserDatas = new List<LeagueRankUserData>();
 
         foreach (object obj in fList)
         {
-            Dictionary<string, object> d = obj.toDictionary();
+            Dictionary<string, object> record = obj.toDictionary();
             LeagueRankUserData leagueRankUserData = new LeagueRankUserData();
-            leagueRankUserData.ReloadData(d);
+            leagueRankUserData.ReloadData(record);
             leagueRankUserData.IsFriend = true;
             leagueRankUserDatas.Add(leagueRankUserData);
         }
@@ -422,11 +422,11 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
 
     public int GetExceededCount()
     {
-        Dictionary<string, object> dic = this.FinalData.dictionaryValue("friends");
+        Dictionary<string, object> friends = this.FinalData.dictionaryValue("friends");
 
-        if (dic != null)
+        if (friends != null)
         {
-            return dic.intValue("exceededCount", 0);
+            return friends.intValue("exceededCount", 0);
         }
 
         return 0;
@@ -434,10 +434,10 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
 
     public int GetBeExceededCount()
     {
-        Dictionary<string, object> dic = this.FinalData.dictionaryValue("friends");
-        if (dic != null)
+        Dictionary<string, object> friends = this.FinalData.dictionaryValue("friends");
+        if (friends != null)
         {
-            return dic.intValue("beExceededCount", 0);
+            return friends.intValue("beExceededCount", 0);
         }
 
         return 0;
@@ -474,10 +474,10 @@ internal sealed class LeagueRankDataHandler : DataHandler<LeagueRankDataHandler>
     {
         if (userData.ContainsKey("leagueRank"))
         {
-            Dictionary<string, object> d = userData.dictionaryValue("leagueRank");
-            this.FinalTime = d.intValue("finalTime");
-            this.Cup = d.intValue("cup");
-            this.FinalData = d.dictionaryValue("lastCycle");
+            Dictionary<string, object> leagueRank = userData.dictionaryValue("leagueRank");
+            this.FinalTime = leagueRank.intValue("finalTime");
+            this.Cup = leagueRank.intValue("cup");
+            this.FinalData = leagueRank.dictionaryValue("lastCycle");
             this.StartUpDataTimeStatus = true;
             // A sync lost with the old connection gets no reply; the login lets it be sent again.
             this._webUploading = false;

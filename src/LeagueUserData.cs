@@ -93,10 +93,10 @@ public class LeagueUserData
         }
         if (list != null)
         {
-            foreach (var i in list)
+            foreach (var userId in list)
             {
                 // Entries that fail conversion are stored as 0.
-                WinFromUserId.Add(ObjectConvert.toInt(i, 0));
+                WinFromUserId.Add(ObjectConvert.toInt(userId, 0));
             }
         }
     }

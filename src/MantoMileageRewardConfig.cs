@@ -27,14 +27,14 @@ public class MantoMileageRewardConfig
 		RewardConfigs = new Dictionary<int, MileageRewardConfig>();
 		foreach (var keyValue in Config)
 		{
-			var config1 = new MileageRewardConfig();
+			var rewardConfig = new MileageRewardConfig();
 			// MantoId must be set before this reload to be copied; it is copied by value at build
 			// time.
-			config1.MantoId = MantoId;
-			config1.ReloadConfig(ObjectConvert.toDictionary(keyValue.Value, null));
+			rewardConfig.MantoId = MantoId;
+			rewardConfig.ReloadConfig(ObjectConvert.toDictionary(keyValue.Value, null));
 			// Keys that do not parse become 0, and two such keys make Add throw, as do duplicate
 			// numeric keys.
-			RewardConfigs.Add(ObjectConvert.toInt(keyValue.Key, 0), config1);
+			RewardConfigs.Add(ObjectConvert.toInt(keyValue.Key, 0), rewardConfig);
 		}
 	}
 }

@@ -42,11 +42,11 @@ public class ModuleManager : ConfigHandler<ModuleManager>
 		_handlersMade = true;
 		foreach (Type type in typeof(ModuleManager).Assembly.GetTypes())
 		{
-			for (Type b = type.BaseType; b != null && !type.IsAbstract && !type.ContainsGenericParameters; b = b.BaseType)
+			for (Type baseType = type.BaseType; baseType != null && !type.IsAbstract && !type.ContainsGenericParameters; baseType = baseType.BaseType)
 			{
-				if (b.IsGenericType && b.GetGenericTypeDefinition() == typeof(DataHandler<>))
+				if (baseType.IsGenericType && baseType.GetGenericTypeDefinition() == typeof(DataHandler<>))
 				{
-					b.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).GetValue(null);
+					baseType.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).GetValue(null);
 					break;
 				}
 			}

@@ -60,15 +60,15 @@ public class NewbieGuide101Trigger : GuideTrigger
 			return;
 		}
 
-		string LibraryName = GuideConfig.Trigger.TabName;
+		string tabName = GuideConfig.Trigger.TabName;
 		// The value "anything" matches whichever tab is selected.
-		if (LibraryName == "anything")
+		if (tabName == "anything")
 		{
 			Triggered = true;
 		}
 		else
 		{
-			Triggered = LibraryName == EducationUI.EducationNode.educationNode.page.selectedPage;
+			Triggered = tabName == EducationUI.EducationNode.educationNode.page.selectedPage;
 		}
 		Common.Log("this.Triggered "+Triggered);
 	}
