@@ -35,9 +35,9 @@ public class ForemanWindow : PopupWindow<ForemanNode>
 		// outlives the window.
 		Timers.inst.Remove(triggerGuide);
 
-		NotificationCenter.Default.RemoveRegister("CowboyPackageDataReload", this);
-		NotificationCenter.Default.RemoveRegister("CowboyPieceDataReload", this);
-		NotificationCenter.Default.RemoveRegister("PopupWindowOnHideNotification", this);
+		NotificationCenter.Default.RemoveRegister(CowboyPackageDataHandler.DataReload, this);
+		NotificationCenter.Default.RemoveRegister(CowboyPieceDataHandler.DataReload, this);
+		NotificationCenter.Default.RemoveRegister(GameLib.MVC.Handler.NotificationDefine.PopupWindowOnHideNotification, this);
 
 		_uiSource.RemovePackage();
 		base.Dispose();
@@ -73,28 +73,27 @@ public class ForemanWindow : PopupWindow<ForemanNode>
 		ProhibitAppQuit = true;
 		_mainNode.MantoData = _mantoData;
 		_hireBtn = _mainNode.hireButton as OrangeButton9;
-		bool unlocked = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("cowboy");
-		_hireBtn.visible = unlocked;
+		_hireBtn.visible = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("cowboy");
 		_hireBtn.onClick.Add(GoToCowboyPackageWindowEvent);
 
 		var config = DataHandler<MantoDataHandler>.Instance.GetCacheConfig(_mantoData.id);
-		// foremanIndex is read but not used further in this method.
-		int foremanIndex = config.NeedForemanGrade;
+		// needForemanGrade is read but not used further in this method.
+		int needForemanGrade = config.NeedForemanGrade;
 		reloadHireBtnStatus();
 
 		// Any package or piece change can alter the red point, so both notifications rerun the
 		// same check.
-		NotificationCenter.Default.Register("CowboyPackageDataReload", this, (msg) =>
+		NotificationCenter.Default.Register(CowboyPackageDataHandler.DataReload, this, (msg) =>
 		{
 			reloadHireBtnStatus();
 		});
 
-		NotificationCenter.Default.Register("CowboyPieceDataReload", this, (msg) =>
+		NotificationCenter.Default.Register(CowboyPieceDataHandler.DataReload, this, (msg) =>
 		{
 			reloadHireBtnStatus();
 		});
 
-		NotificationCenter.Default.Register("PopupWindowOnHideNotification", this, (msg) =>
+		NotificationCenter.Default.Register(GameLib.MVC.Handler.NotificationDefine.PopupWindowOnHideNotification, this, (msg) =>
 		{
 			string windowName = msg.UserInfo.toString();
 			// When the starter pack window that OnShown may open closes, the hire guide check runs
@@ -142,8 +141,7 @@ public class ForemanWindow : PopupWindow<ForemanNode>
 		{
 			return;
 		}
-		bool guide = DataHandler<GuideDataHandler>.Instance.GetGuideComplete(52);
-		if (guide)
+		if (DataHandler<GuideDataHandler>.Instance.GetGuideComplete(52))
 		{
 			return;
 		}
@@ -154,8 +152,7 @@ public class ForemanWindow : PopupWindow<ForemanNode>
 	private void triggerGuide(object param = null)
 	{
 		NotificationCenter.Default.Post("GuideStepCheckForemanWindowHireNotification");
-		bool guide = DataHandler<GuideDataHandler>.Instance.GetGuideComplete(52);
-		if (guide)
+		if (DataHandler<GuideDataHandler>.Instance.GetGuideComplete(52))
 		{
 			Timers.inst.Remove(triggerGuide);
 		}

@@ -40,7 +40,7 @@ public class LeagueUserData
                 return false;
             }
             FriendData friendData = DataHandler<FriendDataHandler>.Instance.GetCacheData(PlayerData.userId);
-            return !(friendData == null);
+            return friendData != null;
         }
     }
 
@@ -93,10 +93,10 @@ public class LeagueUserData
         }
         if (list != null)
         {
-            foreach (var i in list)
+            foreach (var userId in list)
             {
                 // Entries that fail conversion are stored as 0.
-                WinFromUserId.Add(ObjectConvert.toInt(i, 0));
+                WinFromUserId.Add(ObjectConvert.toInt(userId, 0));
             }
         }
     }

@@ -45,7 +45,7 @@ public class OpenPackageAdWindow : PopupWindow<CowboyPackUI.OpenPackageAdNode> {
         reloadStatus();
         _isVip = DataHandler<VipDataHandler>.Instance.GetVipScoreData().getPrivilege(1);
         playForemanAni();
-        GameLib.NotificationCenter.NotificationCenter.Default.Register("PlayAdResult", this, msg => {
+        GameLib.NotificationCenter.NotificationCenter.Default.Register(AdsManager.PlayAdResult, this, msg => {
             var isViewAd = ObjectConvert.toBool(msg.UserInfo, false);
             // Acts only when the ad finished and this window started it.
             if (isViewAd && _isViewAd) {
@@ -53,7 +53,7 @@ public class OpenPackageAdWindow : PopupWindow<CowboyPackUI.OpenPackageAdNode> {
             }
         });
         // The server's result closes the window, and CloseAndDispose then reports the outcome.
-        GameLib.NotificationCenter.NotificationCenter.Default.Register("UpgradeCowboyAdResult", this, msg => {
+        GameLib.NotificationCenter.NotificationCenter.Default.Register(AdModuleDataHandler.UpgradeCowboyAdResult, this, msg => {
             _isUpgradeResult = true;
             CloseBtnEvent();
         });
@@ -65,8 +65,7 @@ public class OpenPackageAdWindow : PopupWindow<CowboyPackUI.OpenPackageAdNode> {
     }
     protected override void DoHideAnimation() {
         // Scale and fade take 1/60 s, and then the window is closed and disposed.
-        DG.Tweening.Sequence s = this.CreateSequence();
-        s.Append(this.DoTweenScale(new UnityEngine.Vector2(0, 0), 0.01666667f))
+        this.CreateSequence().Append(this.DoTweenScale(new UnityEngine.Vector2(0, 0), 0.01666667f))
         .Join(this.DoTweenFade(0, 0.01666667f))
         .AppendCallback(CloseAndDispose);
     }
@@ -76,8 +75,8 @@ public class OpenPackageAdWindow : PopupWindow<CowboyPackUI.OpenPackageAdNode> {
     public override void Dispose() {
         FairyGUI.Timers.inst.Remove(reloadAdBtn);
         _uiSource.RemovePackage();
-        GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("PlayAdResult", this, null);
-        GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister("UpgradeCowboyAdResult", this, null);
+        GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister(AdsManager.PlayAdResult, this, null);
+        GameLib.NotificationCenter.NotificationCenter.Default.RemoveRegister(AdModuleDataHandler.UpgradeCowboyAdResult, this, null);
         base.Dispose();
     }
     /// <summary>
@@ -151,10 +150,9 @@ public class OpenPackageAdWindow : PopupWindow<CowboyPackUI.OpenPackageAdNode> {
         buyBtn.iconBg.url = objectConfig.Url;
         buyBtn.countLabel.text = ObjectConvert.toMPString(cost.Count);
         // The enough/lack page is only a display hint. costBtnEvent checks again with CheckEnough.
-        var nowCount = DataHandler<ResourceDataHandler>.Instance.GetCacheData(2).ShowCount;
+        var nowCount = DataHandler<ResourceDataHandler>.Instance.GetCacheData(ResourceType.Dollar).ShowCount;
         buyBtn.status.selectedPage = nowCount >= cost.Count ? "enough" : "lack";
-        DG.Tweening.Sequence s2 = this.CreateSequence();
-        s2.AppendInterval(1.5f)
+        this.CreateSequence().AppendInterval(1.5f)
         .OnComplete(() => {
             _mainNode.status.selectedPage = "playAni";
         });
