@@ -87,11 +87,9 @@ public class OrderData : IReloadData
 	{
 		get
 		{
-			bool unlocked = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("ore", ObjectConvert.toString(OreId));
-			if (!unlocked)
+			if (!DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("ore", ObjectConvert.toString(OreId)))
 			{
-				UnlockConditionConfig unlockConditionConfig = DataHandler<UnlockSystemDataHandler>.Instance.GetUnlockConditionConfig("ore", OreId);
-				return unlockConditionConfig.MantoId;
+				return DataHandler<UnlockSystemDataHandler>.Instance.GetUnlockConditionConfig("ore", OreId).MantoId;
 			}
 			return 0;
 		}
@@ -134,9 +132,7 @@ public class OrderData : IReloadData
 		}
 		// Order points are added as one more reward keyed "orderPoint" and scale with Count like
 		// the item rewards.
-		long count = oreRewardId.RewardPoints * Count;
-		ObjectKeyCount pointReward = new ObjectKeyCount("orderPoint", count);
-		_rewards.Add(pointReward);
+		_rewards.Add(new ObjectKeyCount("orderPoint", oreRewardId.RewardPoints * Count));
 		foreach (ObjectKeyCount reward in _rewards)
 		{
 			_multiplyRewards.Add(new ObjectKeyCount(reward.Key, reward.Count * _selectCount));
@@ -161,14 +157,12 @@ public class OrderData : IReloadData
 
 	public void ReloadSelectCount(int count = 0)
 	{
-		long orderCount = Count;
 		// A count of 0 means "as many orders as the ore stock covers". Example: 25 ore at 10 per
 		// order gives 2.
 		if (count == 0)
 		{
-			OreData cacheData = DataHandler<OreDataHandler>.Instance.GetCacheData(OreId);
 			// Throws DivideByZeroException if Count is 0.
-			SelectCount = cacheData.count / orderCount;
+			SelectCount = DataHandler<OreDataHandler>.Instance.GetCacheData(OreId).count / Count;
 		}
 		else
 		{

@@ -22,8 +22,7 @@ public class PopupWindowOnTrigger : GuideTrigger {
     }
 
     protected override void CheckTrigger() {
-        string resource = GuideConfig.Trigger.ResourceName;
-        Triggered = SingletonData<PopupManager>.Instance.CheckTopWindow(resource);
+        Triggered = SingletonData<PopupManager>.Instance.CheckTopWindow(GuideConfig.Trigger.ResourceName);
     }
 
 }

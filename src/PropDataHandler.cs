@@ -125,13 +125,11 @@ sealed class PropDataHandler : DataHandler<PropDataHandler>
     public ServerErrorCode WebBuyProp(int propId, int count = 1)
     {
         PropData data = GetConfigData(propId);
-        int costId = (int)data.costId;
-        List<object> cost = ConfigHandler<CostDataHandler>.Instance.GetCostConfig(costId);
+        List<object> cost = ConfigHandler<CostDataHandler>.Instance.GetCostConfig(data.costId);
         // The cost's first entry is edited in place. Its count is replaced by the battle shop
         // price for this prop's grade before the check.
         Dictionary<string, object> one = cost.dictionaryValue(0);
-        int count2 = DataHandler<BattleShopDataHandler>.Instance.GetCostCount(BattleShopType.Prop, data.grade);
-        one["count"] = count2;
+        one["count"] = DataHandler<BattleShopDataHandler>.Instance.GetCostCount(BattleShopType.Prop, data.grade);
 
         // Only the grade price is checked. The count argument does not scale the checked cost,
         // although it is sent to the server.
@@ -152,8 +150,7 @@ sealed class PropDataHandler : DataHandler<PropDataHandler>
     {
         if (response.ErrorCode == ServerErrorCode.NO_ERROR)
         {
-            Dictionary<string, object> obj = response.Data.toDictionary();
-            Dictionary<string, object> changeObject = DictionaryConvert.dictionaryValue(obj, "changeObject");
+            Dictionary<string, object> changeObject = DictionaryConvert.dictionaryValue(response.Data.toDictionary(), "changeObject");
             ConfigHandler<ModuleManager>.Instance.SetObjects(changeObject);
         }
         // Equipped props are refreshed even when the purchase failed, before listeners hear the

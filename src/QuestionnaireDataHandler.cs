@@ -42,8 +42,7 @@ internal sealed class QuestionnaireDataHandler : DataHandler<QuestionnaireDataHa
         if (_userData == null) {
             // On first run, a copy of the config's initData becomes the user data and is saved, so
             // later edits don't change the config.
-            Dictionary<string, object> initData = _config.dictionaryValue("initData").copy();
-            _userData = initData;
+            _userData = _config.dictionaryValue("initData").copy();
             SaveUserData();
         }
         Dictionary<string, object> questionnaires = _userData.dictionaryValue("main");
@@ -73,8 +72,7 @@ internal sealed class QuestionnaireDataHandler : DataHandler<QuestionnaireDataHa
     }
 
     public Dictionary<string, object> GetAnswersConfigData(int answerId) {
-        Dictionary<string, object> answers = _config.dictionaryValue("answers");
-        return answers.dictionaryValue(answerId.toString(), (Dictionary<string, object>)null);
+        return _config.dictionaryValue("answers").dictionaryValue(answerId.toString(), (Dictionary<string, object>)null);
     }
 
     public override void SetCacheData(object userData, bool saveData = true) {

@@ -31,8 +31,7 @@ public class RaidUnlockTrigger : GuideTrigger {
         if (EducationUI.EducationNode.educationNode == null) {
             return;
         }
-        IPopupWindow popup = SingletonData<PopupManager>.Instance.GetTopWindow();
-        if (popup != null) {
+        if (SingletonData<PopupManager>.Instance.GetTopWindow() != null) {
             return;
         }
         Triggered = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("raidEntry", null);

@@ -53,11 +53,9 @@ public class RemindToSetForemanTrigger : GuideTrigger {
 			return;
 		MantoNode mantoNode = EducationNode.educationNode.GetChildByTabPage("manto") as MantoNode;
 		// If that mine must first be scrolled into view, no hint yet.
-		bool scroll = mantoNode.CheckNeedScroll(findMantoId);
-		if (scroll)
+		if (mantoNode.CheckNeedScroll(findMantoId))
 			return;
-		bool guideComplete = DataHandler<GuideDataHandler>.Instance.GetGuideComplete(8);
-		if (!guideComplete)
+		if (!DataHandler<GuideDataHandler>.Instance.GetGuideComplete(8))
 			return;
 		Triggered = true;
     }

@@ -32,16 +32,13 @@ public class RemindToTouchMantoTrigger : GuideTrigger {
             return;
         if (!nextManto.canUnlockByUserLevel)
             return;
-        int costId = nextManto.unlockCostId;
-        ObjectKeyCount cost = ConfigHandler<CostDataHandler>.Instance.GetFirstCost(costId);
+        ObjectKeyCount cost = ConfigHandler<CostDataHandler>.Instance.GetFirstCost(nextManto.unlockCostId);
         // Only the first cost of the next mine's unlock is checked; any code other than Success
         // blocks the hint.
-        ServerErrorCode errorCode = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(cost);
-        if (errorCode != ServerErrorCode.NO_ERROR)
+        if (ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(cost) != ServerErrorCode.NO_ERROR)
             return;
 
-        bool guideComplete = DataHandler<GuideDataHandler>.Instance.GetGuideComplete(8);
-        if (!guideComplete)
+        if (!DataHandler<GuideDataHandler>.Instance.GetGuideComplete(8))
             return;
 
         Triggered = EducationUI.EducationNode.educationNode.page.selectedPage == "manto";

@@ -75,8 +75,7 @@ public class RemindToUpgradeForemanTrigger : GuideTrigger {
         }
 
         //牛仔战力控件未解锁不触发
-        bool unlock = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("shortcutUpgradeCowboy", null);
-        if (!unlock)
+        if (!DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("shortcutUpgradeCowboy", null))
             return;
         Triggered = true;
     }

@@ -31,7 +31,7 @@ public class SecondGuideOpenCowboyPieceTrigger : GuideTrigger
         if (EducationUI.EducationNode.educationNode == null) return;
         var pieceList = DataHandler<CowboyPieceDataHandler>.Instance.getCowboyPieceDatas();
 
-        var cachedResourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheData((int) ResourceType.Gold);
+        var cachedResourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheData(ResourceType.Gold);
 
         var foundPiece = false;
         var canOpenPieceId = 0;

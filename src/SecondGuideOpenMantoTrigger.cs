@@ -30,19 +30,15 @@ public class SecondGuideOpenMantoTrigger : GuideTrigger
         Triggered = false;
         if (EducationUI.EducationNode.educationNode == null) return;
 
-        var topWindow = SingletonData<PopupManager>.Instance.GetTopWindow();
         // Checked on popup hide, but another popup may still be on top.
-        if (topWindow != null) return;
+        if (SingletonData<PopupManager>.Instance.GetTopWindow() != null) return;
 
         var lockedManto = DataHandler<MantoDataHandler>.Instance.GetLockedMantoData();
         if (lockedManto == null) return;
 
-        var m_needCostId = lockedManto.unlockCostId;
-        var m_cost = ConfigHandler<CostDataHandler>.Instance.GetFirstCost(m_needCostId);
+        var cost = ConfigHandler<CostDataHandler>.Instance.GetFirstCost(lockedManto.unlockCostId);
 
-        ServerErrorCode retCode = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(m_cost);
-
-        if (retCode != ServerErrorCode.NO_ERROR) return;
+        if (ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(cost) != ServerErrorCode.NO_ERROR) return;
         if (EducationUI.EducationNode.educationNode.page.selectedPage != "trade") return;
 
         var userLevel = DataHandler<UserDataHandler>.Instance.GameUserData.userLevel;
@@ -53,10 +49,8 @@ public class SecondGuideOpenMantoTrigger : GuideTrigger
         if(order == null)
             return;
  
-        var canComplete = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(order.Request);
-        
         // If the order can already be completed, no manto guide is shown.
-        if (canComplete == ServerErrorCode.NO_ERROR)
+        if (ConfigHandler<ObjectDataHandler>.Instance.CheckEnough(order.Request) == ServerErrorCode.NO_ERROR)
             return;        
 
         // Even when affordable, the manto must also be unlockable at the user's level.

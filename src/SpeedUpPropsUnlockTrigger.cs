@@ -43,8 +43,7 @@ public class SpeedUpPropsUnlockTrigger : GuideTrigger
         var topWindow = GRoot.inst.GetTopWindow() as IPopupWindow;
         if (topWindow != null) return;
 
-        var unlock = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("speedUpProps", null);
-        if (!unlock) return;
+        if (!DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("speedUpProps", null)) return;
 
         Triggered = true;
     }

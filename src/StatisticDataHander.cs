@@ -75,18 +75,16 @@ internal sealed class StatisticDataHander : ConfigHandler<StatisticDataHander>
 			Debug.LogWarningFormat("Statistic.add error, ret={0}, key={1}", response.ErrorCode, request.Params.stringValue("statisticKey"));
 			return;
 		}
-		string statisticKey = request.Params.stringValue("statisticKey");
 		// Marks the key as reported so CheckStatisticWithKey skips it from now on; a failed send
 		// leaves it unset for a retry.
-		PlayerPrefs.SetInt(statisticKey, 1);
+		PlayerPrefs.SetInt(request.Params.stringValue("statisticKey"), 1);
 		PlayerPrefs.Save();
 	}
 
     public void CheckStatisticWithKey(string key)
     {
         // A key missing from PlayerPrefs reads as 0, so a key never sent is reported.
-        int v = PlayerPrefs.GetInt(key);
-        if (v == 0)
+        if (PlayerPrefs.GetInt(key) == 0)
         {
             // Several calls before the first reply can each send a request, since the flag is set
             // only on success.

@@ -57,9 +57,7 @@ public sealed class StatisticDataHandler : DataHandler<StatisticDataHandler>
         var saveLocalGuideStatTypeString = string.Format(SaveLocalGuideStatTypeString, guideId, stepId);
 
         // An unset key reads as 0, so a step never logged goes on to be reported.
-        var indexValue = PlayerPrefs.GetInt(saveLocalGuideStatTypeString);
-
-        if (indexValue == 1)
+        if (PlayerPrefs.GetInt(saveLocalGuideStatTypeString) == 1)
         {
             return;
         }

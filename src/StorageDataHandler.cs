@@ -227,9 +227,8 @@ internal sealed class StorageDataHandler : DataHandler<StorageDataHandler>
 	public ServerErrorCode WebUpgradeStorage( int storageId, bool isUsingDollar )
 	{
 		StorageData data = DataHandler<StorageDataHandler>.Instance.GetCacheData( storageId );
-		int level = data.Level;
 		int maxLevel = GetMaxStorageLevel( storageId );
-		if( level >= maxLevel ) return ServerErrorCode.STORAGE_TOP_LEVEL;
+		if( data.Level >= maxLevel ) return ServerErrorCode.STORAGE_TOP_LEVEL;
 	
 		ServerErrorCode isEnough = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough( GetUpgradeNeed( storageId ) );
 		long needDollar = 0L;

@@ -19,8 +19,7 @@ public sealed class TestRewardDataHandler : ConfigHandler<TestRewardDataHandler>
     public Dictionary<string, object> getRewardConfig()
     {
         // The section is read again on every call, with no cached copy.
-        Dictionary<string, object> rewardConfigDic = DictionaryConvert.dictionaryValue(_config,"config");
-        return rewardConfigDic;
+        return DictionaryConvert.dictionaryValue(_config,"config");
     }
 
     public void InitData()

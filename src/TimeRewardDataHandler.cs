@@ -97,8 +97,7 @@ public sealed class TimeRewardDatahandler : DataHandler<TimeRewardDatahandler>
     /// </summary>
     public TimeRewardData DoPlayReward()
     {
-        var unlocked = UnlockSystemDataHandler.Instance.isSystemUnlocked("timeReward");
-        if (!unlocked)
+        if (!UnlockSystemDataHandler.Instance.isSystemUnlocked("timeReward"))
         {
             return null;
         }

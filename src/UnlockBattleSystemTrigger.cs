@@ -22,9 +22,8 @@ public class UnlockBattleSystemTrigger : GuideTrigger
     {
         Triggered = false;
         if (EducationUI.EducationNode.educationNode == null) return;
-        var topWindow = SingletonData<PopupManager>.Instance.GetTopWindow();
         // A popup on top leaves it false until the next unlock notification.
-        if (topWindow != null) return;
+        if (SingletonData<PopupManager>.Instance.GetTopWindow() != null) return;
         Triggered = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("battleTab", null);
     }
 }

@@ -23,8 +23,7 @@ public class UnlockTradeSystemTrigger : GuideTrigger
     {
         Triggered = false;
         if (EducationUI.EducationNode.educationNode == null) return;
-        var topWindow = SingletonData<PopupManager>.Instance.GetTopWindow();
-        if (topWindow != null) return;
+        if (SingletonData<PopupManager>.Instance.GetTopWindow() != null) return;
         var stageId = GuideConfig.Trigger.MantoId;
         var activatedMantoDatas = DataHandler<MantoDataHandler>.Instance.ActivatedMantoDatas.Find(x => x.id >= stageId);
         var curCount = GuideConfig.Trigger.OreCount;
