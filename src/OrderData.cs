@@ -132,7 +132,7 @@ public class OrderData : IReloadData
 		}
 		// Order points are added as one more reward keyed "orderPoint" and scale with Count like
 		// the item rewards.
-		_rewards.Add(new ObjectKeyCount("orderPoint", oreRewardId.RewardPoints * Count));
+		_rewards.Add(new ObjectKeyCount(ObjectKey.orderPoint, oreRewardId.RewardPoints * Count));
 		foreach (ObjectKeyCount reward in _rewards)
 		{
 			_multiplyRewards.Add(new ObjectKeyCount(reward.Key, reward.Count * _selectCount));

@@ -40,7 +40,7 @@ public class RemindToUpgradeForemanTrigger : GuideTrigger {
         GameUserData gameUserData = DataHandler<UserDataHandler>.Instance.GameUserData;
         // With Level 5 and Exp 100, level 4 never passes, level 5 needs a ShowCount of at least
         // 100, and level 6 passes at any count.
-        if (gameUserData.userLevel < level || (gameUserData.userLevel == level && DataHandler<ResourceDataHandler>.Instance.GetCacheData(3).ShowCount < exp))
+        if (gameUserData.userLevel < level || (gameUserData.userLevel == level && DataHandler<ResourceDataHandler>.Instance.GetCacheData(ResourceType.Exp).ShowCount < exp))
             return;
         // Only foremen assigned to a mine (MantoId not 0).
         var foremanDatas = DataHandler<ForemanDataHandler>.Instance.GetForemanList(x => { return x.MantoId != 0; });

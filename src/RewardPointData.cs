@@ -12,7 +12,7 @@ public class RewardPointData : IObjectCount, IObject
 
     public RewardPointData()
     {
-        _objectConfig = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig("orderPoint");
+        _objectConfig = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(ObjectKey.orderPoint);
     }
 
     public bool CheckEnough(long cost)

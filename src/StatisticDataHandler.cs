@@ -152,7 +152,7 @@ public sealed class StatisticDataHandler : DataHandler<StatisticDataHandler>
     /// </summary>
     public void LogSpendVirtualCurrencyEvent(string itemName, string resourceKey, long cost)
     {
-        if (resourceKey != "resourceDollar" || cost == 0)
+        if (resourceKey != ResourceType.dollar || cost == 0)
             return;
 
         var userData = UserDataHandler.Instance.GameUserData;

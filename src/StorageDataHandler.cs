@@ -141,7 +141,7 @@ internal sealed class StorageDataHandler : DataHandler<StorageDataHandler>
 		
 		// Save before posting, so listeners that react to the reload see persisted data.
 		SaveUserData();
-		NotificationCenter.Default.Post( "StorageDataReload" );
+		NotificationCenter.Default.Post( StorageNotification.DataReload );
 	}
 	#region Resource Get List API
 	public List<ObjectData> GetOreList()
@@ -239,7 +239,7 @@ internal sealed class StorageDataHandler : DataHandler<StorageDataHandler>
 			if( isUsingDollar )
 			{
 				needDollar = GetDollarNeed( storageId );
-				if( DataHandler<ResourceDataHandler>.Instance.CheckEnough( 2, needDollar ) == false )
+				if( DataHandler<ResourceDataHandler>.Instance.CheckEnough( ResourceType.Dollar, needDollar ) == false )
 					return ServerErrorCode.DOLLAR_NOT_ENOUGH;
 			}
 			else
@@ -270,12 +270,12 @@ internal sealed class StorageDataHandler : DataHandler<StorageDataHandler>
 			if( needDollar > 0 )
 			{
 				int storageId = DictionaryConvert.intValue( request.Params, "storageId", 0 );
-				DataHandler<StatisticDataHandler>.Instance.LogStorageSpendVirtualCurrencyEvent( storageId, "resourceDollar", needDollar );
+				DataHandler<StatisticDataHandler>.Instance.LogStorageSpendVirtualCurrencyEvent( storageId, ResourceType.dollar, needDollar );
 			}
 		}
 	
 		// Posted on success and on failure alike, so listeners always get the outcome.
-		NotificationCenter.Default.Post( "UpgradeStorageResult", request, response );
+		NotificationCenter.Default.Post( StorageNotification.UpgradeStorageResult, request, response );
 	}
 	
 	#endregion
