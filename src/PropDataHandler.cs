@@ -128,8 +128,8 @@ sealed class PropDataHandler : DataHandler<PropDataHandler>
         List<object> cost = ConfigHandler<CostDataHandler>.Instance.GetCostConfig(data.costId);
         // The cost's first entry is edited in place. Its count is replaced by the battle shop
         // price for this prop's grade before the check.
-        Dictionary<string, object> one = cost.dictionaryValue(0);
-        one["count"] = DataHandler<BattleShopDataHandler>.Instance.GetCostCount(BattleShopType.Prop, data.grade);
+        Dictionary<string, object> firstCost = cost.dictionaryValue(0);
+        firstCost["count"] = DataHandler<BattleShopDataHandler>.Instance.GetCostCount(BattleShopType.Prop, data.grade);
 
         // Only the grade price is checked. The count argument does not scale the checked cost,
         // although it is sent to the server.

@@ -83,7 +83,7 @@ internal sealed class QuestionnaireDataHandler : DataHandler<QuestionnaireDataHa
         Dictionary<string, object> cacheQuestionnaire = _userData.dictionaryValue("main");
         foreach (KeyValuePair<string, object> kvp in newQuestionnaires) {
             string key = kvp.Key;
-            Dictionary<string, object> check = kvp.Value.toDictionary();
+            Dictionary<string, object> record = kvp.Value.toDictionary();
 
             QuestionnaireData value = GetCacheData(key.toInt());
             if (value == null) {
@@ -91,7 +91,7 @@ internal sealed class QuestionnaireDataHandler : DataHandler<QuestionnaireDataHa
                 value.questionnaireId = kvp.Key.toInt();
                 _questionnaireDatas.Add(kvp.Key, value);
             }
-            value.ReloadData(check);
+            value.ReloadData(record);
             // Writes the record back into _userData so SaveUserData stores the merged state.
             cacheQuestionnaire[key] = value.Data;
         }

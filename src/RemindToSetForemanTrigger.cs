@@ -39,21 +39,21 @@ public class RemindToSetForemanTrigger : GuideTrigger {
 		// Descending id, so the highest activated mine at or below MantoId with no foreman is
 		// picked; with mines 1 to 4 all empty and MantoId 3, mine 3 is chosen.
 		mantoDatas.Sort((x, y) => { return -(x.id.CompareTo(y.id)); });
-		bool find = false;
-		int findMantoId = 0;
+		bool found = false;
+		int foundMantoId = 0;
 		foreach (var data in mantoDatas) {
 			ForemanData foreman = DataHandler<ForemanDataHandler>.Instance.GetForemanByMantoId(data.id);
 			if (data.id <= mantoId && ObjectConvert.isNull(foreman)) {
-				find = true;
-				findMantoId = data.id;
+				found = true;
+				foundMantoId = data.id;
 				break;
 			}
 		}
-		if (!find)
+		if (!found)
 			return;
 		MantoNode mantoNode = EducationNode.educationNode.GetChildByTabPage("manto") as MantoNode;
 		// If that mine must first be scrolled into view, no hint yet.
-		if (mantoNode.CheckNeedScroll(findMantoId))
+		if (mantoNode.CheckNeedScroll(foundMantoId))
 			return;
 		if (!DataHandler<GuideDataHandler>.Instance.GetGuideComplete(8))
 			return;

@@ -48,7 +48,7 @@ public class RemindToUpgradeForemanTrigger : GuideTrigger {
             return;
 
         // Grade, then Level, both descending; the order only decides which foreman is checked
-        // first, since any match sets find.
+        // first, since any match sets found.
         foremanDatas.Sort((x, y) => {
             int res = -x.Grade.CompareTo(y.Grade);
             if (res == 0) {
@@ -56,15 +56,15 @@ public class RemindToUpgradeForemanTrigger : GuideTrigger {
             }
             return res;
         });
-        bool find = false;
+        bool found = false;
         foreach (ForemanData foremanData in foremanDatas) {
             Dictionary<string, int> dict = DataHandler<ForemanDataHandler>.Instance.getCanUpgradeLevelEatFoodDict(foremanData.Id);
             if (!foremanData.IsMaxLevel && !ObjectConvert.isNull(dict)) {
-                find = true;
+                found = true;
                 break;
             }
         }
-        if (!find)
+        if (!found)
             return;
         //已经解锁指定矿洞则不触发
         int mantoId = GuideConfig.Trigger.MantoId;

@@ -115,12 +115,12 @@ public class RewardBoxData
 			// stay as the server sent them.
 			_sequenceId = SequenceId;
 			_sequenceIndex = SequenceIndex;
-			RewardBoxRewardConfig sequenceIdAndIndex = Config.Sequence.GetSequenceIdAndIndex(ref _sequenceId, ref _sequenceIndex);
-			RewardId = sequenceIdAndIndex.RewardId;
+			RewardBoxRewardConfig reward = Config.Sequence.GetSequenceIdAndIndex(ref _sequenceId, ref _sequenceIndex);
+			RewardId = reward.RewardId;
 			// Saves the previous cost before it is replaced.
 			OriginalCostPoints = CostPoints;
 			// Rare boxes scale the cost by PointRate and round down. Example: 100 × 0.5 gives 50.
-			CostPoints = ((!IsRareBox) ? sequenceIdAndIndex.CostPoints : Mathf.FloorToInt((float)sequenceIdAndIndex.CostPoints * Config.Sequence.PointRate));
+			CostPoints = ((!IsRareBox) ? reward.CostPoints : Mathf.FloorToInt((float)reward.CostPoints * Config.Sequence.PointRate));
 		}
 		// Posted after every non-empty reload, even when no known key changed.
 		NotificationCenter.Default.Post("OrderRewardBoxDataReload");

@@ -51,15 +51,15 @@ internal sealed class StealDataHandler : DataHandler<StealDataHandler> {
     }
 
     private StealData GetStealData(int friendId, Dictionary<string, object> data){
-        StealData d = null;
+        StealData stealData = null;
         // Keeps one record per friend and reloads it in place, so held references see new data.
-        if(!_stealDatas.TryGetValue(friendId.toString(), out d)){
-            d = new StealData();
-            d.friendId = friendId;
-            _stealDatas[friendId.toString()] = d;
+        if(!_stealDatas.TryGetValue(friendId.toString(), out stealData)){
+            stealData = new StealData();
+            stealData.friendId = friendId;
+            _stealDatas[friendId.toString()] = stealData;
         }
-        d.ReloadData(data);
-        return d;
+        stealData.ReloadData(data);
+        return stealData;
     }
 
     public StealData GetCacheData(int friendId) {

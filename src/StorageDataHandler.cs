@@ -126,17 +126,17 @@ internal sealed class StorageDataHandler : DataHandler<StorageDataHandler>
 		if( data.isEmpty() ) return;
 		
 		Dictionary<string, object> datas = DictionaryConvert.dictionaryValue( data, "main", null );
-		Dictionary<string, object> _datas = DictionaryConvert.dictionaryValue( _userData, "main", null );
+		Dictionary<string, object> cacheDatas = DictionaryConvert.dictionaryValue( _userData, "main", null );
 		
 		foreach( KeyValuePair<string,object> pair in datas )
 		{
 			string key = pair.Key;
-			Dictionary<string, object> _data = pair.Value.toDictionary( null );	
+			Dictionary<string, object> record = pair.Value.toDictionary( null );	
 
-			StorageData _storageData = GetCacheData( key.toInt() );
-			_storageData.ReloadData( _data );
+			StorageData storageData = GetCacheData( key.toInt() );
+			storageData.ReloadData( record );
 			
-			_datas[ key ] = _storageData.Data;
+			cacheDatas[ key ] = storageData.Data;
 		}	
 		
 		// Save before posting, so listeners that react to the reload see persisted data.

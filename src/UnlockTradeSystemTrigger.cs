@@ -24,13 +24,13 @@ public class UnlockTradeSystemTrigger : GuideTrigger
         Triggered = false;
         if (EducationUI.EducationNode.educationNode == null) return;
         if (SingletonData<PopupManager>.Instance.GetTopWindow() != null) return;
-        var stageId = GuideConfig.Trigger.MantoId;
-        var activatedMantoDatas = DataHandler<MantoDataHandler>.Instance.ActivatedMantoDatas.Find(x => x.id >= stageId);
-        var curCount = GuideConfig.Trigger.OreCount;
+        var mantoId = GuideConfig.Trigger.MantoId;
+        var activatedMantoData = DataHandler<MantoDataHandler>.Instance.ActivatedMantoDatas.Find(x => x.id >= mantoId);
+        var oreCount = GuideConfig.Trigger.OreCount;
 
         // The two conditions are alternatives: ore total at or above OreCount, or a matching
         // manto.
-        if (DataHandler<OreDataHandler>.Instance.GetDisplayTotalCount() >= curCount || activatedMantoDatas != null)
+        if (DataHandler<OreDataHandler>.Instance.GetDisplayTotalCount() >= oreCount || activatedMantoData != null)
         {
             Triggered = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("tradeTab", null);
         }
