@@ -40,7 +40,7 @@ public class RemindToUpgradeForemanTrigger : GuideTrigger {
         GameUserData gameUserData = DataHandler<UserDataHandler>.Instance.GameUserData;
         // With Level 5 and Exp 100, level 4 never passes, level 5 needs a ShowCount of at least
         // 100, and level 6 passes at any count.
-        if (gameUserData.userLevel < level || (gameUserData.userLevel == level && DataHandler<ResourceDataHandler>.Instance.GetCacheData(3).ShowCount < exp))
+        if (gameUserData.userLevel < level || (gameUserData.userLevel == level && DataHandler<ResourceDataHandler>.Instance.GetCacheData(ResourceType.Exp).ShowCount < exp))
             return;
         // Only foremen assigned to a mine (MantoId not 0).
         var foremanDatas = DataHandler<ForemanDataHandler>.Instance.GetForemanList(x => { return x.MantoId != 0; });
@@ -48,7 +48,7 @@ public class RemindToUpgradeForemanTrigger : GuideTrigger {
             return;
 
         // Grade, then Level, both descending; the order only decides which foreman is checked
-        // first, since any match sets find.
+        // first, since any match sets found.
         foremanDatas.Sort((x, y) => {
             int res = -x.Grade.CompareTo(y.Grade);
             if (res == 0) {
@@ -56,15 +56,15 @@ public class RemindToUpgradeForemanTrigger : GuideTrigger {
             }
             return res;
         });
-        bool find = false;
+        bool found = false;
         foreach (ForemanData foremanData in foremanDatas) {
             Dictionary<string, int> dict = DataHandler<ForemanDataHandler>.Instance.getCanUpgradeLevelEatFoodDict(foremanData.Id);
             if (!foremanData.IsMaxLevel && !ObjectConvert.isNull(dict)) {
-                find = true;
+                found = true;
                 break;
             }
         }
-        if (!find)
+        if (!found)
             return;
         //已经解锁指定矿洞则不触发
         int mantoId = GuideConfig.Trigger.MantoId;
@@ -75,8 +75,7 @@ public class RemindToUpgradeForemanTrigger : GuideTrigger {
         }
 
         //牛仔战力控件未解锁不触发
-        bool unlock = DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("shortcutUpgradeCowboy", null);
-        if (!unlock)
+        if (!DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("shortcutUpgradeCowboy", null))
             return;
         Triggered = true;
     }

@@ -126,22 +126,22 @@ internal sealed class StorageDataHandler : DataHandler<StorageDataHandler>
 		if( data.isEmpty() ) return;
 		
 		Dictionary<string, object> datas = DictionaryConvert.dictionaryValue( data, "main", null );
-		Dictionary<string, object> _datas = DictionaryConvert.dictionaryValue( _userData, "main", null );
+		Dictionary<string, object> cacheDatas = DictionaryConvert.dictionaryValue( _userData, "main", null );
 		
 		foreach( KeyValuePair<string,object> pair in datas )
 		{
 			string key = pair.Key;
-			Dictionary<string, object> _data = pair.Value.toDictionary( null );	
+			Dictionary<string, object> record = pair.Value.toDictionary( null );	
 
-			StorageData _storageData = GetCacheData( key.toInt() );
-			_storageData.ReloadData( _data );
+			StorageData storageData = GetCacheData( key.toInt() );
+			storageData.ReloadData( record );
 			
-			_datas[ key ] = _storageData.Data;
+			cacheDatas[ key ] = storageData.Data;
 		}	
 		
 		// Save before posting, so listeners that react to the reload see persisted data.
 		SaveUserData();
-		NotificationCenter.Default.Post( "StorageDataReload" );
+		NotificationCenter.Default.Post( StorageNotification.DataReload );
 	}
 	#region Resource Get List API
 	public List<ObjectData> GetOreList()
@@ -227,9 +227,8 @@ internal sealed class StorageDataHandler : DataHandler<StorageDataHandler>
 	public ServerErrorCode WebUpgradeStorage( int storageId, bool isUsingDollar )
 	{
 		StorageData data = DataHandler<StorageDataHandler>.Instance.GetCacheData( storageId );
-		int level = data.Level;
 		int maxLevel = GetMaxStorageLevel( storageId );
-		if( level >= maxLevel ) return ServerErrorCode.STORAGE_TOP_LEVEL;
+		if( data.Level >= maxLevel ) return ServerErrorCode.STORAGE_TOP_LEVEL;
 	
 		ServerErrorCode isEnough = ConfigHandler<ObjectDataHandler>.Instance.CheckEnough( GetUpgradeNeed( storageId ) );
 		long needDollar = 0L;
@@ -240,7 +239,7 @@ internal sealed class StorageDataHandler : DataHandler<StorageDataHandler>
 			if( isUsingDollar )
 			{
 				needDollar = GetDollarNeed( storageId );
-				if( DataHandler<ResourceDataHandler>.Instance.CheckEnough( 2, needDollar ) == false )
+				if( DataHandler<ResourceDataHandler>.Instance.CheckEnough( ResourceType.Dollar, needDollar ) == false )
 					return ServerErrorCode.DOLLAR_NOT_ENOUGH;
 			}
 			else
@@ -271,12 +270,12 @@ internal sealed class StorageDataHandler : DataHandler<StorageDataHandler>
 			if( needDollar > 0 )
 			{
 				int storageId = DictionaryConvert.intValue( request.Params, "storageId", 0 );
-				DataHandler<StatisticDataHandler>.Instance.LogStorageSpendVirtualCurrencyEvent( storageId, "resourceDollar", needDollar );
+				DataHandler<StatisticDataHandler>.Instance.LogStorageSpendVirtualCurrencyEvent( storageId, ResourceType.dollar, needDollar );
 			}
 		}
 	
 		// Posted on success and on failure alike, so listeners always get the outcome.
-		NotificationCenter.Default.Post( "UpgradeStorageResult", request, response );
+		NotificationCenter.Default.Post( StorageNotification.UpgradeStorageResult, request, response );
 	}
 	
 	#endregion
