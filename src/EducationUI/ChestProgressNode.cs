@@ -92,8 +92,7 @@ namespace EducationUI
 				                      || DataHandler<OrderDataHandler>.Instance.CompleteRareRewardIds.Count > 0;
 				if (needPlayAnimat)
 				{
-					int currentPoint = DataHandler<OrderDataHandler>.Instance.OriginalCostPoints;
-					int pointCount = currentPoint;
+					int pointCount = DataHandler<OrderDataHandler>.Instance.OriginalCostPoints;
 					orderBar.value = 100;
 					// Values of one million or more use the short format, and the same string
 					// fills both sides, for example "1.2M/1.2M".

@@ -149,8 +149,7 @@ namespace EducationUI
             var childrens = this.list.GetChildren();
             if (index < childrens.Length)
             {
-	            var children = childrens[index] as IEntryButton;
-	            return children;
+	            return childrens[index] as IEntryButton;
             }
             return null;
         }

@@ -78,8 +78,7 @@ namespace EducationUI
 
 		private void ReloadTimeLabel(Object param = null)
 		{
-			int time = DataHandler<TradeDataHandler>.Instance.exchangeGroupNextRefreshRemainTime;
-			timeLabel.text = _dateTimeFormatter.GetFormatString(time);
+			timeLabel.text = _dateTimeFormatter.GetFormatString(DataHandler<TradeDataHandler>.Instance.exchangeGroupNextRefreshRemainTime);
 		}
 	}
 }

@@ -73,8 +73,7 @@ namespace EducationUI
 
         private void ClickBtnEvent()
         {
-	        var window = new ShareCriminalWindow(ShareCriminalType.None, default(TradeConditionInfo));
-	        SingletonData<PopupManager>.Instance.ShowWindow(window);
+	        SingletonData<PopupManager>.Instance.ShowWindow(new ShareCriminalWindow(ShareCriminalType.None, default(TradeConditionInfo)));
         }
 
         public static FbShareRewardBtn CreateInstance()

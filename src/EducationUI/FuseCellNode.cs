@@ -136,9 +136,8 @@ namespace EducationUI
 				}
 				else
 				{
-					var slotDics = DataHandler<FuseSlotDataHandler>.Instance.fuseSlotDatas.Values;
 					int count = 0;
-					foreach (var slotData in slotDics)
+					foreach (var slotData in DataHandler<FuseSlotDataHandler>.Instance.fuseSlotDatas.Values)
 					{
 						if (slotData.Status == FuseSlotStatus.Empty)
 						{
@@ -301,9 +300,7 @@ namespace EducationUI
 		/// </summary>
 		public float PlayUnlockAni()
 		{
-			TrackEntry trackEntry = _unlockSa.setAnimationForTrack(0,"ui1",false);
-			
-			return trackEntry.Animation.Duration;
+			return _unlockSa.setAnimationForTrack(0,"ui1",false).Animation.Duration;
 		}
 
 		private void AnimatEvent(TrackEntry trackEntry,Event e)

@@ -102,7 +102,7 @@ namespace EducationUI
 
         void Awake()
         {
-            _resourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheData((int)ResourceType.Gold);
+            _resourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheData(ResourceType.Gold);
             // These cached objects are read live on every tick, so count and limit always reflect
             // their current fields.
             _storageData = DataHandler<StorageDataHandler>.Instance.GetStorageData("resource");
@@ -251,8 +251,7 @@ namespace EducationUI
             countLabel.alpha = 1;
             countLabel.y = 85;
 
-            var seq = DOTween.Sequence();
-            seq.Append(countLabel.TweenMoveY(countLabel.y - 60, 2f).SetEase(Ease.OutQuad))
+            DOTween.Sequence().Append(countLabel.TweenMoveY(countLabel.y - 60, 2f).SetEase(Ease.OutQuad))
                 .Join(countLabel.TweenFade(0f, 2f).SetEase(Ease.OutQuad))
                 .SetTarget(this);
         }
