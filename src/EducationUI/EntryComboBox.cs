@@ -77,9 +77,9 @@ namespace EducationUI
 			{
 				var data = msg.UserInfo as ResourceData;
 				if (data == null) return;
-				// Only reloads of resource id 3 trigger the unlock animation; other resource ids
+				// Only reloads of the exp resource trigger the unlock animation; other resources
 				// are ignored.
-				if(data.Id != 3) return;
+				if(data.Id != ResourceType.Exp) return;
 				playUnlockAni();
 			});
 			
@@ -293,7 +293,7 @@ namespace EducationUI
 			// 杀掉动画
 			FairyGUIAction.stopAllActions(this);
 			
-			if(status.selectedIndex == 1 && state == BoxState.show)
+			if(status.selectedIndex == down && state == BoxState.show)
 			{
 				entryListNode.playUnlockBtn();
 				_unlockSystemDic.Clear();
@@ -398,31 +398,31 @@ namespace EducationUI
 		/// </summary>
 		public void autoHideBox()
 		{
-			var truth = 0;
+			var flaggedCount = 0;
 
 			foreach (var b in bools.Values)
 			{
 				if (b)
 				{
-					truth++;
+					flaggedCount++;
 				}
 			}
 
 
-			if (truth > 0)
+			if (flaggedCount > 0)
 			{
 				entryListNode.reload(this);
 
-				truth = 0;
+				flaggedCount = 0;
 				foreach (var b in bools.Values)
 				{
 					if (b)
 					{
-						truth++;
+						flaggedCount++;
 					}
 				}
 
-				if (truth == 0 && state == BoxState.show)
+				if (flaggedCount == 0 && state == BoxState.show)
 				{
 					controlBtnEvent();
 				}

@@ -91,15 +91,15 @@ namespace EducationUI
 
         private void reloadView()
         {
-            var truth = btnList.Count;
+            var btnCount = btnList.Count;
             // Setting numItems to 0 first forces every item to be recreated and rendered again.
             // The node height is 0 when there are no entries, and nodeHeight stores the target
             // height for the show tween.
             _comboBoxNode.bools.Clear();
             this.list.numItems = 0;
-            this.list.numItems = truth;
-            list.ResizeToFit(truth);
-            this.height = truth == 0 ? 0 : list.height;
+            this.list.numItems = btnCount;
+            list.ResizeToFit(btnCount);
+            this.height = btnCount == 0 ? 0 : list.height;
             list.y = 0;
             nodeHeight = height;
             nodeWidth = width;
@@ -161,15 +161,15 @@ namespace EducationUI
             switch(systemName)
             {
                 case "cowboy":
-                    return "ui://i5c3g3lso69ttadirn";
+                    return CowboyBtn.URL;
                 case "bag":
-                    return "ui://i5c3g3lsp9a2o";
+                    return BagBtn.URL;
                 case "challenge":
-                    return "ui://i5c3g3lsmavatadiod";
+                    return ChallengeBtn.URL;
                 case "raidEntry":
-                    return "ui://i5c3g3lso69ttadirp";
+                    return RaidBtn.URL;
                 default:
-                    return "ui://i5c3g3lsdw85adify";
+                    return DailyQuestsBtn.URL;
             }
 
         }

@@ -75,11 +75,11 @@ namespace EducationUI
             AudioController.SetCategoryVolume("Music", 0.7f);
             FairyGUI.Timers.inst.Add(delay, 1, ResetBgmVol);
             _levelUpProgressAnimation.setAnimationForTrack(0, "ui1", false);
-            TrackEntry StarAnimation = _levelUpStarAnimation.setAnimationForTrack(0, "ui2", false);
+            TrackEntry starTrack = _levelUpStarAnimation.setAnimationForTrack(0, "ui2", false);
 
             // BoneUpdate counts this down. For example, a 1.5 s animation at 60 fps gives about 90
             // scaled frames before the callback removes itself.
-            _delay = StarAnimation.Animation.Duration;
+            _delay = starTrack.Animation.Duration;
 
             //返还延迟时间
             return _delay;

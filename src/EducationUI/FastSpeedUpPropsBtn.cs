@@ -271,8 +271,8 @@ namespace EducationUI
 			}
 			else
 			{
-				// Item id 6 opens its own use window instead of being used directly.
-				if (propsConfig.Id == 6)
+				// This item opens its own use window instead of being used directly.
+				if (propsConfig.Id == SpeedUpPropsUseWindow.PropsId)
 				{
 					PopupManager.Instance.ShowWindow<SpeedUpPropsUseWindow>();
 				}

@@ -34,7 +34,7 @@ namespace EducationUI
         {
             onClick.Add(ClickBtnEvent);
 
-            NotificationCenter.Default.Register("GetShareWantedRewardNotification", this, a =>
+            NotificationCenter.Default.Register("GetShareWantedRewardNotification", this, msg =>
             {
                 ReloadBtn();
             });
@@ -55,7 +55,7 @@ namespace EducationUI
                 }
             });
 
-            NotificationCenter.Default.Register("GetShareWantedRewardCountNotification", this, a =>
+            NotificationCenter.Default.Register("GetShareWantedRewardCountNotification", this, msg =>
             {
                 ReloadBtn();
             });

@@ -136,16 +136,16 @@ namespace EducationUI
 				}
 				else
 				{
-					int count = 0;
+					int emptySlotCount = 0;
 					foreach (var slotData in DataHandler<FuseSlotDataHandler>.Instance.fuseSlotDatas.Values)
 					{
 						if (slotData.Status == FuseSlotStatus.Empty)
 						{
-							count++;
+							emptySlotCount++;
 						}
 					}
 
-					if (count == 0)
+					if (emptySlotCount == 0)
 					{
 						//如果已满，则结束引导
 						NotificationCenter.Default.Post("GuideStepInTouchFuseButtonNotification");
