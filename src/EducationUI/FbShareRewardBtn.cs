@@ -34,7 +34,7 @@ namespace EducationUI
         {
             onClick.Add(ClickBtnEvent);
 
-            NotificationCenter.Default.Register("GetShareWantedRewardNotification", this, a =>
+            NotificationCenter.Default.Register("GetShareWantedRewardNotification", this, msg =>
             {
                 ReloadBtn();
             });
@@ -55,7 +55,7 @@ namespace EducationUI
                 }
             });
 
-            NotificationCenter.Default.Register("GetShareWantedRewardCountNotification", this, a =>
+            NotificationCenter.Default.Register("GetShareWantedRewardCountNotification", this, msg =>
             {
                 ReloadBtn();
             });
@@ -73,8 +73,7 @@ namespace EducationUI
 
         private void ClickBtnEvent()
         {
-	        var window = new ShareCriminalWindow(ShareCriminalType.None, default(TradeConditionInfo));
-	        SingletonData<PopupManager>.Instance.ShowWindow(window);
+	        SingletonData<PopupManager>.Instance.ShowWindow(new ShareCriminalWindow(ShareCriminalType.None, default(TradeConditionInfo)));
         }
 
         public static FbShareRewardBtn CreateInstance()

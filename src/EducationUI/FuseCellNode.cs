@@ -136,17 +136,16 @@ namespace EducationUI
 				}
 				else
 				{
-					var slotDics = DataHandler<FuseSlotDataHandler>.Instance.fuseSlotDatas.Values;
-					int count = 0;
-					foreach (var slotData in slotDics)
+					int emptySlotCount = 0;
+					foreach (var slotData in DataHandler<FuseSlotDataHandler>.Instance.fuseSlotDatas.Values)
 					{
 						if (slotData.Status == FuseSlotStatus.Empty)
 						{
-							count++;
+							emptySlotCount++;
 						}
 					}
 
-					if (count == 0)
+					if (emptySlotCount == 0)
 					{
 						//如果已满，则结束引导
 						NotificationCenter.Default.Post("GuideStepInTouchFuseButtonNotification");
@@ -301,9 +300,7 @@ namespace EducationUI
 		/// </summary>
 		public float PlayUnlockAni()
 		{
-			TrackEntry trackEntry = _unlockSa.setAnimationForTrack(0,"ui1",false);
-			
-			return trackEntry.Animation.Duration;
+			return _unlockSa.setAnimationForTrack(0,"ui1",false).Animation.Duration;
 		}
 
 		private void AnimatEvent(TrackEntry trackEntry,Event e)
