@@ -19,7 +19,7 @@ namespace EducationUI
 
 		public void Reload(EntryComboBox comboBox)
 		{
-			GetChild("redPoint").visible = comboBox.bools["bag"] = !ObjectConvert.isNull(Common.ObjectFromUserDefaults("newDecorationList") as List<object>);
+			GetChild("redPoint").visible = comboBox.redPointFlags["bag"] = !ObjectConvert.isNull(Common.ObjectFromUserDefaults("newDecorationList") as List<object>);
 		}
 	}
 }

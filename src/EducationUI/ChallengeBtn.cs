@@ -12,7 +12,7 @@ namespace EducationUI
 
 		public void Reload(EntryComboBox comboBox)
 		{
-			GetChild("redPoint").visible = comboBox.bools["challenge"] = DataHandler<ChallengeDataHandler>.Instance.CheckHasReward();
+			GetChild("redPoint").visible = comboBox.redPointFlags["challenge"] = DataHandler<ChallengeDataHandler>.Instance.CheckHasReward();
 		}
 	}
 }

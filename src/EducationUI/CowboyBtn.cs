@@ -19,7 +19,7 @@ namespace EducationUI
 
 		public void Reload(EntryComboBox comboBox)
 		{
-			redPoint.visible = comboBox.bools["cowboy"] = DataHandler<CowboyPackageDataHandler>.Instance.HasCowboyPackage()
+			redPoint.visible = comboBox.redPointFlags["cowboy"] = DataHandler<CowboyPackageDataHandler>.Instance.HasCowboyPackage()
 				|| DataHandler<CowboyPieceDataHandler>.Instance.hadCanComposePiece();
 		}
 

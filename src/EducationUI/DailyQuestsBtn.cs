@@ -12,7 +12,7 @@ namespace EducationUI
 
 		public void Reload(EntryComboBox comboBox)
 		{
-			GetChild("redPoint").visible = comboBox.bools["dailyQuestsEntry"] = DataHandler<DailyQuestsDataHandler>.Instance.HadCanClaim();
+			GetChild("redPoint").visible = comboBox.redPointFlags["dailyQuestsEntry"] = DataHandler<DailyQuestsDataHandler>.Instance.HadCanClaim();
 		}
 	}
 }

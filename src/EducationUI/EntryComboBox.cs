@@ -22,7 +22,7 @@ namespace EducationUI
 		// 已经解锁的系统
 		private Dictionary<string, object> _unlockSystemDic;
 
-		public Dictionary<string, bool> bools;
+		public Dictionary<string, bool> redPointFlags;
 		public float currentDelay = 0;
 
 		public Controller status;
@@ -64,7 +64,7 @@ namespace EducationUI
 			// The state must be hidden before reload runs, because reload collapses the list to
 			// zero height only in the hidden state.
 			state = BoxState.hidden;
-			bools = new Dictionary<string, bool>();
+			redPointFlags = new Dictionary<string, bool>();
 			reload();
 			ReloadDropBtn();
 			controlBtn.onClick.Add(controlBtnEvent);
@@ -152,7 +152,7 @@ namespace EducationUI
 		/// </summary>
 		public void reload()
 		{
-			bools.Clear();
+			redPointFlags.Clear();
 			entryListNode.reload(this);
 			if (state == BoxState.show)
 			{
@@ -400,7 +400,7 @@ namespace EducationUI
 		{
 			var flaggedCount = 0;
 
-			foreach (var b in bools.Values)
+			foreach (var b in redPointFlags.Values)
 			{
 				if (b)
 				{
@@ -414,7 +414,7 @@ namespace EducationUI
 				entryListNode.reload(this);
 
 				flaggedCount = 0;
-				foreach (var b in bools.Values)
+				foreach (var b in redPointFlags.Values)
 				{
 					if (b)
 					{

@@ -95,7 +95,7 @@ namespace EducationUI
             // Setting numItems to 0 first forces every item to be recreated and rendered again.
             // The node height is 0 when there are no entries, and nodeHeight stores the target
             // height for the show tween.
-            _comboBoxNode.bools.Clear();
+            _comboBoxNode.redPointFlags.Clear();
             this.list.numItems = 0;
             this.list.numItems = btnCount;
             list.ResizeToFit(btnCount);

@@ -12,7 +12,7 @@ namespace EducationUI
 
 		public void Reload(EntryComboBox comboBox)
 		{
-			GetChild("redPoint").visible = comboBox.bools["raidEntry"] = DataHandler<RaidDataHandler>.Instance.CheckIsRefreshRaidCount();
+			GetChild("redPoint").visible = comboBox.redPointFlags["raidEntry"] = DataHandler<RaidDataHandler>.Instance.CheckIsRefreshRaidCount();
 		}
 	}
 }
