@@ -109,8 +109,8 @@ public class ArenaWindow :PopupWindow<BattlePrepareUI.ArenaNode>
         // Posted before any check, so the guide step advances even when a check stops the battle.
         NotificationCenter.Default.Post("GuideStepInBattleBeginButtonNotification", null, null, false);
         // A true result means the pvp team is short; it leads to the insufficient-team alert.
-        bool teamEnough = DataHandler<BattlePrepareDataHandler>.Instance.CheckTeamCount("pvp");
-        if (teamEnough)
+        bool isTeamShort = DataHandler<BattlePrepareDataHandler>.Instance.CheckTeamCount("pvp");
+        if (isTeamShort)
         {
             string alertContent = string.Format(Common.LocalizedStringForKey("TEAM LESS THAN {0} SUPERVISORS!"), DataHandler<BattlePrepareDataHandler>.Instance.GetBattleTeamCount(DataHandler<BattlePrepareDataHandler>.Instance.BattleModeType));
             SimpleAlertWindow alert = new SimpleAlertWindow(Common.LocalizedStringForKey("INSUFFICIENT TEAM"), alertContent, () =>

@@ -96,8 +96,7 @@ public class BattleCowboysUpgradeWindow : PopupWindow<BattleUpgradeNode>
             cell.equipmentButton.redpoint.selectedPage = (isChange || isInPrepare) ? "yes" : "no";
             cell.upgradeButton.redpoint.selectedPage = isUpgrade ? "yes" : "no";
             // battleIndex is 1-based, so row index 0 gives 1.
-            int index1 = index + 1;
-            cell.battleIndex = index1;
+            cell.battleIndex = index + 1;
             cell.heroIconNode.teamStatic.selectedPage = "yes";
         }
         else

@@ -30,18 +30,15 @@ public class BattleEndDevelopCowboyTrigger : GuideTrigger
 
     protected override void ClearNotification()
     {
-        var center = NotificationCenter.Default;
-        center.RemoveRegister("GuideBattleEndDevelopCowboyNotification", BattleEndDevelopCowboyTriggerKey, BattleEndEvent);
+        NotificationCenter.Default.RemoveRegister("GuideBattleEndDevelopCowboyNotification", BattleEndDevelopCowboyTriggerKey, BattleEndEvent);
     }
 
     override protected void CheckTrigger()
     {
         this.Triggered = false;
 
-        int triggerStageID = this.GuideConfig.Trigger.StageId;
-        if(_stageId != triggerStageID) return;
+        if(_stageId != this.GuideConfig.Trigger.StageId) return;
 
-        bool unlocked = UnlockSystemDataHandler.Instance.isSystemUnlocked("bag", null);
-        this.Triggered = unlocked;
+        this.Triggered = UnlockSystemDataHandler.Instance.isSystemUnlocked("bag", null);
     }
 }

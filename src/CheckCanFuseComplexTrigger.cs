@@ -69,8 +69,7 @@ public class CheckCanFuseComplexTrigger : GuideTrigger
 		// Any finished related guide blocks this one; an empty list passes.
 		foreach (int relevanceId in relevanceIds)
 		{
-			bool isGuideComplete = DataHandler<GuideDataHandler>.Instance.GetGuideComplete(relevanceId);
-			if (isGuideComplete)
+			if (DataHandler<GuideDataHandler>.Instance.GetGuideComplete(relevanceId))
 			{
 				return;
 			}

@@ -41,15 +41,12 @@ public class CheckCanHireForemanMantoTrigger : GuideTrigger
         // Any incomplete prerequisite stops the check.
         foreach(var id in preGuideIds)
         {
-            bool complete = GuideDataHandler.Instance.GetGuideComplete(id);
-            if(!complete) return;
+            if(!GuideDataHandler.Instance.GetGuideComplete(id)) return;
         }
 
-        bool head = EducationUI.EducationNode.educationNode != null;
-        if(!head) return;
+        if(EducationUI.EducationNode.educationNode == null) return;
 
-        IPopupWindow window = PopupManager.Instance.GetTopWindow();
-        if(window != null) return;
+        if(PopupManager.Instance.GetTopWindow() != null) return;
 
         List<ForemanData> foremanList = ForemanDataHandler.Instance.GetFreeForemans();
         if(foremanList.Count == 0) return;
@@ -57,13 +54,12 @@ public class CheckCanHireForemanMantoTrigger : GuideTrigger
         MantoData mantoData = MantoDataHandler.Instance.getFreeManto();
         if(mantoData == null) return;
 
-        bool Condition1 = GuideDataHandler.Instance.GetGuideComplete(13);
-        if(Condition1) return;
+        if(GuideDataHandler.Instance.GetGuideComplete(13)) return;
 
         // ExtraData is changed only after every condition passes. The chosen free manto's id is
         // stored under "mantoId".
         this.GuideConfig.ClearExtraData();
-        this.GuideConfig.ExtraData.Add("mantoId", (object)mantoData.id);
+        this.GuideConfig.ExtraData.Add("mantoId", mantoData.id);
 
         this.Triggered = true;
     }

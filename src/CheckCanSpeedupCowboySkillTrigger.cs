@@ -42,21 +42,15 @@ public class CheckCanSpeedupCowboySkillTrigger : GuideTrigger
         // Reset first so that every early return leaves the trigger unfired.
         this.Triggered = false;
 
-        bool head = EducationUI.EducationNode.educationNode != null;
-        if(!head) return;
+        if(EducationUI.EducationNode.educationNode == null) return;
 
-        IPopupWindow window = PopupManager.Instance.GetTopWindow();
-        if(window != null) return;
+        if(PopupManager.Instance.GetTopWindow() != null) return;
         // TabName must equal the selected page string exactly.
         if(this.GuideConfig.Trigger.TabName != EducationUI.EducationNode.educationNode.page.selectedPage) return;
 
-        bool Unlocked = UnlockSystemDataHandler.Instance.isSystemUnlocked(@"foremanSkillRefresh", null);
-        if(!Unlocked) return;
+        if(!UnlockSystemDataHandler.Instance.isSystemUnlocked(@"foremanSkillRefresh", null)) return;
 
-        var cooldownForeman = ForemanDataHandler.Instance.GetCooldownForemanInManto();
-        bool COndition = cooldownForeman != null;
-
-        if(!COndition) return;
+        if(ForemanDataHandler.Instance.GetCooldownForemanInManto() == null) return;
 
         this.Triggered = true;
     }

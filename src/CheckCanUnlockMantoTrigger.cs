@@ -40,11 +40,9 @@ public class CheckCanUnlockMantoTrigger : GuideTrigger
     {
         this.Triggered = false;
 
-        bool head = EducationUI.EducationNode.educationNode != null;
-        if(!head) return;
+        if(EducationUI.EducationNode.educationNode == null) return;
 
-        IPopupWindow window = PopupManager.Instance.GetTopWindow();
-        if(window != null) return;
+        if(PopupManager.Instance.GetTopWindow() != null) return;
 
         int mantoID = this.GuideConfig.Trigger.MantoId;
         // A MantoId of 0 means no manto is configured, and the trigger never fires.
@@ -53,16 +51,14 @@ public class CheckCanUnlockMantoTrigger : GuideTrigger
         MantoData data = MantoDataHandler.Instance.GetCacheData(mantoID);
         if(data == null) return;
 
-        int costID = data.unlockCostId;
 		// Only the first cost entry is checked against holdings.
-		ObjectKeyCount cost = CostDataHandler.Instance.GetFirstCost(costID);
+		ObjectKeyCount cost = CostDataHandler.Instance.GetFirstCost(data.unlockCostId);
         ServerErrorCode error = ObjectDataHandler.Instance.CheckEnough(cost);
 
         if(error != ServerErrorCode.NO_ERROR) return;
         if(data.Status != MantoStatus.Locked) return;
 
-        bool Condition1 = GuideDataHandler.Instance.GetGuideComplete(13);
-        if(Condition1) return;
+        if(GuideDataHandler.Instance.GetGuideComplete(13)) return;
 
         // Every other condition has passed here, so the level flag alone decides.
         this.Triggered = data.canUnlockByUserLevel;

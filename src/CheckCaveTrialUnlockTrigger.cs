@@ -33,12 +33,10 @@ public class CheckCaveTrialUnlockTrigger : GuideTrigger
     {
         this.Triggered = false;
 
-        bool head = EducationUI.EducationNode.educationNode != null;
-        if(!head) return;
+        if(EducationUI.EducationNode.educationNode == null) return;
 
-        IPopupWindow window = PopupManager.Instance.GetTopWindow();
         // An open popup fails this check. A later unlock or back-home notification reruns it.
-        if(window != null) return;
+        if(PopupManager.Instance.GetTopWindow() != null) return;
 
         this.Triggered = UnlockSystemDataHandler.Instance.isSystemUnlocked("caveOfTrials", null);
     }

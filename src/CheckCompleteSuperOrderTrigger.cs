@@ -30,22 +30,18 @@ public class CheckCompleteSuperOrderTrigger : GuideTrigger
 
     protected override void ClearNotification()
     {
-        var center = NotificationCenter.Default;
-        center.RemoveRegister("CompleteOrderResult", CheckCompleteSuperOrderTriggerKey, CompleteTradeResultEvent);
+        NotificationCenter.Default.RemoveRegister("CompleteOrderResult", CheckCompleteSuperOrderTriggerKey, CompleteTradeResultEvent);
     }
 
     override protected void CheckTrigger()
     {
         this.Triggered = false;
 
-        bool head = EducationUI.EducationNode.educationNode != null;
-        if(!head) return;
+        if(EducationUI.EducationNode.educationNode == null) return;
 
-        bool Condition1 = EducationUI.EducationNode.educationNode.page.selectedPage == "trade";
-        if(!Condition1) return;
+        if(EducationUI.EducationNode.educationNode.page.selectedPage != "trade") return;
 
-        IPopupWindow window = PopupManager.Instance.GetTopWindow();
-        if(window != null) return;
+        if(PopupManager.Instance.GetTopWindow() != null) return;
 
         this.Triggered = true;
     }   

@@ -41,15 +41,12 @@ public class CheckDecorationUnlockedTrigger : GuideTrigger
     {
         this.Triggered = false;
 
-        bool head = EducationUI.EducationNode.educationNode != null;
-        if(!head) return;
+        if(EducationUI.EducationNode.educationNode == null) return;
 
         // The step applies only on the "weapon" page. Any other selected page stops the check.
-        bool Condition1 = EducationUI.EducationNode.educationNode.page.selectedPage == "weapon";
-        if(!Condition1) return;
+        if(EducationUI.EducationNode.educationNode.page.selectedPage != "weapon") return;
 
-        IPopupWindow window = PopupManager.Instance.GetTopWindow();
-        if(window != null) return;
+        if(PopupManager.Instance.GetTopWindow() != null) return;
 
         this.Triggered = UnlockSystemDataHandler.Instance.isSystemUnlocked("decoration", null);
     }   

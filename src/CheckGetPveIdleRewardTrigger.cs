@@ -25,16 +25,14 @@ public class CheckGetPveIdleRewardTrigger : GuideTrigger
 
     protected override void ClearNotification()
     {
-        var center = NotificationCenter.Default;
-        center.RemoveRegister("PopupWindowOnShowNotification", CheckGetPveIdleRewardTriggerKey, OnShowEvent);
+        NotificationCenter.Default.RemoveRegister("PopupWindowOnShowNotification", CheckGetPveIdleRewardTriggerKey, OnShowEvent);
     }
 
     override protected void CheckTrigger()
     {
         this.Triggered = false;
 
-        bool head = EducationUI.EducationNode.educationNode != null;
-        if(!head) return;
+        if(EducationUI.EducationNode.educationNode == null) return;
 
         // The as-cast yields null when no window is open or a different window is on top, so only
         // this window passes.
@@ -45,11 +43,11 @@ public class CheckGetPveIdleRewardTrigger : GuideTrigger
         int stageID   = this.GuideConfig.Trigger.StageId;
 
         PveData pveData = PveDataHandler.Instance.PveUserData;
-        bool Condtion1 = pveData.ChapterId == chapterID;
-        bool Condtion2 = pveData.StageId   == stageID;
+        bool chapterMatches = pveData.ChapterId == chapterID;
+        bool stageMatches = pveData.StageId   == stageID;
 
         // Both values must match. The same stage number in another chapter does not fire.
-        if(!Condtion1 || !Condtion2) return;
+        if(!chapterMatches || !stageMatches) return;
 
         this.Triggered = true;
     }

@@ -17,8 +17,7 @@ public class CheckUpgradeTierTrigger : GuideTrigger
 
     protected override void ClearNotification()
     {
-        var center = NotificationCenter.Default;
-        center.RemoveRegister("GuideCowboyUpgradeTierWindowNotification", CheckUpgradeTierTriggerKey, UpgradeTierEvent);
+        NotificationCenter.Default.RemoveRegister("GuideCowboyUpgradeTierWindowNotification", CheckUpgradeTierTriggerKey, UpgradeTierEvent);
     }
 
     private void UpgradeTierEvent(NotificationMessage msg)
@@ -31,8 +30,7 @@ public class CheckUpgradeTierTrigger : GuideTrigger
         // Reset first so that a missing education node leaves the trigger unfired.
         this.Triggered = false;
 
-        bool head = EducationUI.EducationNode.educationNode != null;
-        if(!head) return;
+        if(EducationUI.EducationNode.educationNode == null) return;
 
         this.Triggered = true;
     }

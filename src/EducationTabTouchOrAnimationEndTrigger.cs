@@ -44,28 +44,27 @@ public class EducationTabTouchOrAnimationEndTrigger: GuideTrigger
 		}
 
 		//是否有弹窗
-		IPopupWindow TopWindow = SingletonData<PopupManager>.Instance.GetTopWindow();
-		if (TopWindow != null)
+		if (SingletonData<PopupManager>.Instance.GetTopWindow() != null)
 		{
 			return;
 		}
 
 		//是否没动画
-		bool Over = EducationUI.EducationNode.educationNode.unlockEffectStatus == EducationUI.UnlockEffectStatus.Stop || EducationUI.EducationNode.educationNode.unlockEffectStatus == EducationUI.UnlockEffectStatus.Over;
-		if (!Over)
+		bool animationEnded = EducationUI.EducationNode.educationNode.unlockEffectStatus == EducationUI.UnlockEffectStatus.Stop || EducationUI.EducationNode.educationNode.unlockEffectStatus == EducationUI.UnlockEffectStatus.Over;
+		if (!animationEnded)
 		{
 			return;
 		}
 
-		string LibraryName = GuideConfig.Trigger.TabName;
+		string tabName = GuideConfig.Trigger.TabName;
 		// The value "anything" matches whichever tab is selected.
-		if (LibraryName == "anything")
+		if (tabName == "anything")
 		{
 			Triggered = true;
 		}
 		else
 		{
-			Triggered = LibraryName == EducationUI.EducationNode.educationNode.page.selectedPage;
+			Triggered = tabName == EducationUI.EducationNode.educationNode.page.selectedPage;
 		}
 	}
 }

@@ -79,7 +79,6 @@ public class EmailThankWindow : PopupWindow<EmailThanksNode>
     {
         NameNode rewarditem = obj as NameNode;
         // Each entry is converted to a string; a null entry shows as null text.
-        string nameStr = ObjectConvert.toString(nameList[index], null);
-        rewarditem.nameText.text = nameStr;
+        rewarditem.nameText.text = ObjectConvert.toString(nameList[index], null);
     }
 }
