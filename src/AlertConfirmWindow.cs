@@ -63,7 +63,7 @@ public class AlertConfirmWindow : PopupWindow<AlertConfirmNode>
         cancelButton.onClick.Add(CancelBtnEvent);
         // Registered against this, so RemoveRegister in Dispose drops it. Only a reload of this
         // same item makes the window touchable again.
-        NotificationCenter.Default.Register("ItemDataReload", this, (NotificationMessage msg) =>
+        NotificationCenter.Default.Register(ItemNotification.DataReload, this, (NotificationMessage msg) =>
         {
             ItemData itemData = msg.UserInfo as ItemData;
             if (_itemData != itemData)

@@ -87,7 +87,7 @@ public class ArenaWindow :PopupWindow<BattlePrepareUI.ArenaNode>
   
         // The reply to the request sent by DoBattleBegin. A battle begun starts and loads the
         // battle scene; a refused one leaves the arena open.
-        NotificationCenter.Default.Register("BattleBeginResult", this, (NotificationMessage msg) =>
+        NotificationCenter.Default.Register(BattleDataHandler.BattleBeginResult, this, (NotificationMessage msg) =>
         {
             if (((GameHTTP.HTTPMessage)msg.UserInfo).ErrorCode == ServerErrorCode.NO_ERROR)
             {

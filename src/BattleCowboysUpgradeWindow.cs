@@ -39,18 +39,18 @@ public class BattleCowboysUpgradeWindow : PopupWindow<BattleUpgradeNode>
         _mainNode.cowboyList.numItems = _topCellNodeList.Count;
 
         // Every name registered here is removed again in Dispose; add any new one in both places.
-        NotificationCenter.Default.Register("ForemanDataReloadList", this, (msg) => { reloadData(); });
+        NotificationCenter.Default.Register(ForemanDataHandler.DataReloadList, this, (msg) => { reloadData(); });
         NotificationCenter.Default.Register("WeaponDataReloadListNotification", this, (msg) => { reloadData(); });
         NotificationCenter.Default.Register("ArmorDataReloadListNotification", this, (msg) => { reloadData(); });
 
-        NotificationCenter.Default.Register("FoodDataReloadAll", this, (msg)   => { reloadData();});
+        NotificationCenter.Default.Register(FoodDataHandler.DataReloadAll, this, (msg)   => { reloadData();});
         //ResourceDataReload
-        NotificationCenter.Default.Register("ResourceDataReload", 
+        NotificationCenter.Default.Register(ResourceDataHandler.DataReload, 
                                             this, 
             (msg) => { 
                 ResourceData data = msg.UserInfo as ResourceData;
-                // Only resource id 1 changes this list; other resource updates are ignored.
-                if(data != null && data.Id == 1)
+                // Only gold (resource id 1) changes this list; other resource updates are ignored.
+                if(data != null && data.Id == ResourceType.Gold)
                 {
                     reloadData();
                 }
@@ -68,11 +68,11 @@ public class BattleCowboysUpgradeWindow : PopupWindow<BattleUpgradeNode>
 
     override public void Dispose()
     {
-        NotificationCenter.Default.RemoveRegister("ForemanDataReloadList", this, null);
+        NotificationCenter.Default.RemoveRegister(ForemanDataHandler.DataReloadList, this, null);
         NotificationCenter.Default.RemoveRegister("WeaponDataReloadListNotification", this, null);
         NotificationCenter.Default.RemoveRegister("ArmorDataReloadListNotification", this, null);
-        NotificationCenter.Default.RemoveRegister("FoodDataReloadAll", this, null);
-        NotificationCenter.Default.RemoveRegister("ResourceDataReload", this, null);
+        NotificationCenter.Default.RemoveRegister(FoodDataHandler.DataReloadAll, this, null);
+        NotificationCenter.Default.RemoveRegister(ResourceDataHandler.DataReload, this, null);
 
         _uiSource.RemovePackage();
         base.Dispose();

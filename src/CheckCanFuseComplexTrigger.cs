@@ -1,3 +1,4 @@
+using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
 using Google.Protobuf.Collections;
 
@@ -10,9 +11,9 @@ public class CheckCanFuseComplexTrigger : GuideTrigger
 	
 	public CheckCanFuseComplexTrigger() 
 	{
-		NotificationCenter.Default.Register("BackHomeGuideCheckNotification",
+		NotificationCenter.Default.Register(NotificationDefine.BackHomeGuideCheckNotification,
 			CheckCanFuseComplexTriggerKey, OnShowEvent);
-		NotificationCenter.Default.Register("EducationTabChangeNotification",
+		NotificationCenter.Default.Register(NotificationDefine.EducationTabChangeNotification,
 			CheckCanFuseComplexTriggerKey, OnShowEvent);
 	}
 
@@ -23,9 +24,9 @@ public class CheckCanFuseComplexTrigger : GuideTrigger
 
 	protected override void ClearNotification()
 	{
-		NotificationCenter.Default.RemoveRegister("BackHomeGuideCheckNotification",
+		NotificationCenter.Default.RemoveRegister(NotificationDefine.BackHomeGuideCheckNotification,
 			CheckCanFuseComplexTriggerKey, OnShowEvent);
-		NotificationCenter.Default.RemoveRegister("EducationTabChangeNotification",
+		NotificationCenter.Default.RemoveRegister(NotificationDefine.EducationTabChangeNotification,
 			CheckCanFuseComplexTriggerKey, OnShowEvent);
 	}
 

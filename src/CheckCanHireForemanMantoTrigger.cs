@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
 
 
@@ -14,8 +15,8 @@ public class CheckCanHireForemanMantoTrigger : GuideTrigger
     
     public CheckCanHireForemanMantoTrigger():base()
     { 
-        NotificationCenter.Default.Register("EducationTabChangeNotification", CheckCanHireForemanMantoTriggerKey, TabChangeEvent);	
-        NotificationCenter.Default.Register("BackHomeGuideCheckNotification", CheckCanHireForemanMantoTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register(NotificationDefine.EducationTabChangeNotification, CheckCanHireForemanMantoTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register(NotificationDefine.BackHomeGuideCheckNotification, CheckCanHireForemanMantoTriggerKey, TabChangeEvent);	
     }
 
     private void TabChangeEvent(NotificationMessage msg)
@@ -26,8 +27,8 @@ public class CheckCanHireForemanMantoTrigger : GuideTrigger
     protected override void ClearNotification()
     {
         var center = NotificationCenter.Default;
-        center.RemoveRegister("EducationTabChangeNotification", CheckCanHireForemanMantoTriggerKey, TabChangeEvent);
-        center.RemoveRegister("BackHomeGuideCheckNotification", CheckCanHireForemanMantoTriggerKey, TabChangeEvent);	
+        center.RemoveRegister(NotificationDefine.EducationTabChangeNotification, CheckCanHireForemanMantoTriggerKey, TabChangeEvent);
+        center.RemoveRegister(NotificationDefine.BackHomeGuideCheckNotification, CheckCanHireForemanMantoTriggerKey, TabChangeEvent);	
     }
 
     override protected void CheckTrigger()

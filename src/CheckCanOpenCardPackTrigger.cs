@@ -1,3 +1,4 @@
+using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
 
 /// <summary>
@@ -10,11 +11,11 @@ public class CheckCanOpenCardPackTrigger : GuideTrigger
 	
 	public CheckCanOpenCardPackTrigger()
 	{
-		NotificationCenter.Default.Register("EducationTabChangeNotification",
+		NotificationCenter.Default.Register(NotificationDefine.EducationTabChangeNotification,
 			CheckCanOpenCardPackTriggerKey, TabChangeEvent);
 		NotificationCenter.Default.Register("GuideStepInMantoUnlockAniEndNotification",
 			CheckCanOpenCardPackTriggerKey, TabChangeEvent);
-		NotificationCenter.Default.Register("BackHomeGuideCheckNotification",
+		NotificationCenter.Default.Register(NotificationDefine.BackHomeGuideCheckNotification,
 			CheckCanOpenCardPackTriggerKey, TabChangeEvent);
 	}
 
@@ -25,11 +26,11 @@ public class CheckCanOpenCardPackTrigger : GuideTrigger
 	
 	protected override void ClearNotification()
 	{
-		NotificationCenter.Default.RemoveRegister("EducationTabChangeNotification",
+		NotificationCenter.Default.RemoveRegister(NotificationDefine.EducationTabChangeNotification,
 			CheckCanOpenCardPackTriggerKey, TabChangeEvent);
 		NotificationCenter.Default.RemoveRegister("GuideStepInMantoUnlockAniEndNotification",
 			CheckCanOpenCardPackTriggerKey, TabChangeEvent);
-		NotificationCenter.Default.RemoveRegister("BackHomeGuideCheckNotification",
+		NotificationCenter.Default.RemoveRegister(NotificationDefine.BackHomeGuideCheckNotification,
 			CheckCanOpenCardPackTriggerKey, TabChangeEvent);
 	}
 	

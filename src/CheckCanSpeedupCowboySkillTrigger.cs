@@ -1,3 +1,4 @@
+using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
 
 
@@ -20,8 +21,8 @@ public class CheckCanSpeedupCowboySkillTrigger : GuideTrigger
     public CheckCanSpeedupCowboySkillTrigger():base()
     {
         NotificationCenter.Default.Register("GuideTriggerForemanCooldownNotification", CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);
-        NotificationCenter.Default.Register("EducationTabChangeNotification", CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);	
-        NotificationCenter.Default.Register("BackHomeGuideCheckNotification", CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);  
+        NotificationCenter.Default.Register(NotificationDefine.EducationTabChangeNotification, CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);	
+        NotificationCenter.Default.Register(NotificationDefine.BackHomeGuideCheckNotification, CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);  
     }
 
     private void CowboySkillEvent(NotificationMessage msg)
@@ -33,8 +34,8 @@ public class CheckCanSpeedupCowboySkillTrigger : GuideTrigger
     {
         var center = NotificationCenter.Default;
         center.RemoveRegister("GuideTriggerForemanCooldownNotification", CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);
-        center.RemoveRegister("EducationTabChangeNotification", CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);
-        center.RemoveRegister("BackHomeGuideCheckNotification", CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);	
+        center.RemoveRegister(NotificationDefine.EducationTabChangeNotification, CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);
+        center.RemoveRegister(NotificationDefine.BackHomeGuideCheckNotification, CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);	
     }
 
     override protected void CheckTrigger()

@@ -1,3 +1,4 @@
+using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
 
 
@@ -14,12 +15,12 @@ public class CheckCanUnlockMantoTrigger : GuideTrigger
     
     public CheckCanUnlockMantoTrigger():base()
     { 
-        NotificationCenter.Default.Register("EducationTabChangeNotification", CheckCanUnlockMantoTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register(NotificationDefine.EducationTabChangeNotification, CheckCanUnlockMantoTriggerKey, TabChangeEvent);	
         // User and resource reloads also rerun the check, so gaining the cost or a level can fire
         // it without a tab change.
-        NotificationCenter.Default.Register("UserDataReload", CheckCanUnlockMantoTriggerKey, TabChangeEvent);	
-        NotificationCenter.Default.Register("ResourceDataReload", CheckCanUnlockMantoTriggerKey, TabChangeEvent);
-        NotificationCenter.Default.Register("BackHomeGuideCheckNotification", CheckCanUnlockMantoTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register(UserDataHandler.DataReload, CheckCanUnlockMantoTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register(ResourceDataHandler.DataReload, CheckCanUnlockMantoTriggerKey, TabChangeEvent);
+        NotificationCenter.Default.Register(NotificationDefine.BackHomeGuideCheckNotification, CheckCanUnlockMantoTriggerKey, TabChangeEvent);	
     }
 
     private void TabChangeEvent(NotificationMessage msg)
@@ -30,10 +31,10 @@ public class CheckCanUnlockMantoTrigger : GuideTrigger
     protected override void ClearNotification()
     {
         var center = NotificationCenter.Default;
-        center.RemoveRegister("EducationTabChangeNotification", CheckCanUnlockMantoTriggerKey, TabChangeEvent);
-        center.RemoveRegister("UserDataReload", CheckCanUnlockMantoTriggerKey, TabChangeEvent);
-        center.RemoveRegister("ResourceDataReload", CheckCanUnlockMantoTriggerKey, TabChangeEvent);
-        center.RemoveRegister("BackHomeGuideCheckNotification", CheckCanUnlockMantoTriggerKey, TabChangeEvent);	
+        center.RemoveRegister(NotificationDefine.EducationTabChangeNotification, CheckCanUnlockMantoTriggerKey, TabChangeEvent);
+        center.RemoveRegister(UserDataHandler.DataReload, CheckCanUnlockMantoTriggerKey, TabChangeEvent);
+        center.RemoveRegister(ResourceDataHandler.DataReload, CheckCanUnlockMantoTriggerKey, TabChangeEvent);
+        center.RemoveRegister(NotificationDefine.BackHomeGuideCheckNotification, CheckCanUnlockMantoTriggerKey, TabChangeEvent);	
     }
 
     override protected void CheckTrigger()

@@ -1,3 +1,4 @@
+using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
 
 /// <summary>
@@ -9,11 +10,11 @@ public class CheckCanUpgradeCowboyTrigger : GuideTrigger
 
 	public CheckCanUpgradeCowboyTrigger()
 	{
-		NotificationCenter.Default.Register("GuideUnlockSystemNotification",
+		NotificationCenter.Default.Register(NotificationDefine.GuideUnlockSystemNotification,
 			CheckCanUpgradeCowboyTriggerKey, mantoUnlockEvent);
 		NotificationCenter.Default.Register("GuideStepInMantoUnlockAniEndNotification",
 			CheckCanUpgradeCowboyTriggerKey, mantoUnlockEvent);
-		NotificationCenter.Default.Register("EducationTabChangeNotification",
+		NotificationCenter.Default.Register(NotificationDefine.EducationTabChangeNotification,
 			CheckCanUpgradeCowboyTriggerKey, mantoUnlockEvent);
 	}
 
@@ -24,9 +25,9 @@ public class CheckCanUpgradeCowboyTrigger : GuideTrigger
 	
 	protected override void ClearNotification()
 	{
-		NotificationCenter.Default.RemoveRegister("GuideUnlockSystemNotification",
+		NotificationCenter.Default.RemoveRegister(NotificationDefine.GuideUnlockSystemNotification,
 			CheckCanUpgradeCowboyTriggerKey, mantoUnlockEvent);
-		NotificationCenter.Default.RemoveRegister("EducationTabChangeNotification",
+		NotificationCenter.Default.RemoveRegister(NotificationDefine.EducationTabChangeNotification,
 			CheckCanUpgradeCowboyTriggerKey, mantoUnlockEvent);
 		NotificationCenter.Default.RemoveRegister("GuideStepInMantoUnlockAniEndNotification",
 			CheckCanUpgradeCowboyTriggerKey, mantoUnlockEvent);

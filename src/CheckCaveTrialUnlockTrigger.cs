@@ -1,3 +1,4 @@
+using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
 
 
@@ -13,8 +14,8 @@ public class CheckCaveTrialUnlockTrigger : GuideTrigger
     
     public CheckCaveTrialUnlockTrigger():base()
     { 
-        NotificationCenter.Default.Register("GuideUnlockSystemNotification", CheckCaveTrialUnlockTriggerKey, TabChangeEvent);	
-        NotificationCenter.Default.Register("BackHomeGuideCheckNotification", CheckCaveTrialUnlockTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register(NotificationDefine.GuideUnlockSystemNotification, CheckCaveTrialUnlockTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register(NotificationDefine.BackHomeGuideCheckNotification, CheckCaveTrialUnlockTriggerKey, TabChangeEvent);	
     }
 
     private void TabChangeEvent(NotificationMessage msg)
@@ -25,8 +26,8 @@ public class CheckCaveTrialUnlockTrigger : GuideTrigger
     protected override void ClearNotification()
     {
         var center = NotificationCenter.Default;
-        center.RemoveRegister("GuideUnlockSystemNotification", CheckCaveTrialUnlockTriggerKey, TabChangeEvent);
-        center.RemoveRegister("BackHomeGuideCheckNotification", CheckCaveTrialUnlockTriggerKey, TabChangeEvent);
+        center.RemoveRegister(NotificationDefine.GuideUnlockSystemNotification, CheckCaveTrialUnlockTriggerKey, TabChangeEvent);
+        center.RemoveRegister(NotificationDefine.BackHomeGuideCheckNotification, CheckCaveTrialUnlockTriggerKey, TabChangeEvent);
     }
 
     override protected void CheckTrigger()

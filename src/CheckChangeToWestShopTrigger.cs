@@ -1,3 +1,4 @@
+using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
 
 /// <summary>
@@ -9,13 +10,13 @@ public class CheckChangeToWestShopTrigger : GuideTrigger
 
 	public CheckChangeToWestShopTrigger()
 	{
-		NotificationCenter.Default.Register("EducationTabChangeNotification",
+		NotificationCenter.Default.Register(NotificationDefine.EducationTabChangeNotification,
 			CheckChangeToWestShopTriggerKey, ChangeToWestShopEvent);
-		NotificationCenter.Default.Register("BackHomeGuideCheckNotification",
+		NotificationCenter.Default.Register(NotificationDefine.BackHomeGuideCheckNotification,
 			CheckChangeToWestShopTriggerKey, ChangeToWestShopEvent);
 		// Listening for system unlocks lets the guide start when the shop unlocks, not only after
 		// a tab change or return home.
-		NotificationCenter.Default.Register("GuideUnlockSystemNotification",
+		NotificationCenter.Default.Register(NotificationDefine.GuideUnlockSystemNotification,
 			CheckChangeToWestShopTriggerKey, ChangeToWestShopEvent);
 	}
 	
@@ -26,11 +27,11 @@ public class CheckChangeToWestShopTrigger : GuideTrigger
 	
 	protected override void ClearNotification()
 	{
-		NotificationCenter.Default.RemoveRegister("EducationTabChangeNotification",
+		NotificationCenter.Default.RemoveRegister(NotificationDefine.EducationTabChangeNotification,
 			CheckChangeToWestShopTriggerKey, ChangeToWestShopEvent);
-		NotificationCenter.Default.RemoveRegister("BackHomeGuideCheckNotification",
+		NotificationCenter.Default.RemoveRegister(NotificationDefine.BackHomeGuideCheckNotification,
 			CheckChangeToWestShopTriggerKey, ChangeToWestShopEvent);
-		NotificationCenter.Default.RemoveRegister("GuideUnlockSystemNotification",
+		NotificationCenter.Default.RemoveRegister(NotificationDefine.GuideUnlockSystemNotification,
 			CheckChangeToWestShopTriggerKey, ChangeToWestShopEvent);
 	}
 

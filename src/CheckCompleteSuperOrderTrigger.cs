@@ -13,7 +13,7 @@ public class CheckCompleteSuperOrderTrigger : GuideTrigger
 
     public CheckCompleteSuperOrderTrigger():base()
     {
-        NotificationCenter.Default.Register("CompleteOrderResult", CheckCompleteSuperOrderTriggerKey, CompleteTradeResultEvent);
+        NotificationCenter.Default.Register(OrderDataHandler.CompleteResult, CheckCompleteSuperOrderTriggerKey, CompleteTradeResultEvent);
     }
 
     private void CompleteTradeResultEvent(NotificationMessage msg)
@@ -30,7 +30,7 @@ public class CheckCompleteSuperOrderTrigger : GuideTrigger
 
     protected override void ClearNotification()
     {
-        NotificationCenter.Default.RemoveRegister("CompleteOrderResult", CheckCompleteSuperOrderTriggerKey, CompleteTradeResultEvent);
+        NotificationCenter.Default.RemoveRegister(OrderDataHandler.CompleteResult, CheckCompleteSuperOrderTriggerKey, CompleteTradeResultEvent);
     }
 
     override protected void CheckTrigger()

@@ -1,3 +1,4 @@
+using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
 
 
@@ -14,9 +15,9 @@ public class CheckDecorationUnlockedTrigger : GuideTrigger
     
     public CheckDecorationUnlockedTrigger():base()
     { 
-        NotificationCenter.Default.Register("GuideUnlockSystemNotification", CheckDecorationUnlockedTriggerKey, TabChangeEvent);	
-        NotificationCenter.Default.Register("BackHomeGuideCheckNotification", CheckDecorationUnlockedTriggerKey, TabChangeEvent);	
-        NotificationCenter.Default.Register("EducationTabChangeNotification", CheckDecorationUnlockedTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register(NotificationDefine.GuideUnlockSystemNotification, CheckDecorationUnlockedTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register(NotificationDefine.BackHomeGuideCheckNotification, CheckDecorationUnlockedTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register(NotificationDefine.EducationTabChangeNotification, CheckDecorationUnlockedTriggerKey, TabChangeEvent);	
         NotificationCenter.Default.Register("EducationTabUnlcokAnimationEndNotification", CheckDecorationUnlockedTriggerKey, TabChangeEvent);	
     }
 
@@ -32,9 +33,9 @@ public class CheckDecorationUnlockedTrigger : GuideTrigger
     {
         var center = NotificationCenter.Default;
         center.RemoveRegister("EducationTabUnlcokAnimationEndNotification", CheckDecorationUnlockedTriggerKey, TabChangeEvent);
-        center.RemoveRegister("GuideUnlockSystemNotification", CheckDecorationUnlockedTriggerKey, TabChangeEvent);
-        center.RemoveRegister("BackHomeGuideCheckNotification", CheckDecorationUnlockedTriggerKey, TabChangeEvent);
-        center.RemoveRegister("EducationTabChangeNotification", CheckDecorationUnlockedTriggerKey, TabChangeEvent);	
+        center.RemoveRegister(NotificationDefine.GuideUnlockSystemNotification, CheckDecorationUnlockedTriggerKey, TabChangeEvent);
+        center.RemoveRegister(NotificationDefine.BackHomeGuideCheckNotification, CheckDecorationUnlockedTriggerKey, TabChangeEvent);
+        center.RemoveRegister(NotificationDefine.EducationTabChangeNotification, CheckDecorationUnlockedTriggerKey, TabChangeEvent);	
     }
 
     override protected void CheckTrigger()

@@ -1,3 +1,4 @@
+using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
 
 
@@ -15,7 +16,7 @@ public class CheckGetPveIdleRewardTrigger : GuideTrigger
     
     public CheckGetPveIdleRewardTrigger():base()
     {
-        NotificationCenter.Default.Register("PopupWindowOnShowNotification", CheckGetPveIdleRewardTriggerKey, OnShowEvent);
+        NotificationCenter.Default.Register(NotificationDefine.PopupWindowOnShowNotification, CheckGetPveIdleRewardTriggerKey, OnShowEvent);
     }
 
     private void OnShowEvent(NotificationMessage msg)
@@ -25,7 +26,7 @@ public class CheckGetPveIdleRewardTrigger : GuideTrigger
 
     protected override void ClearNotification()
     {
-        NotificationCenter.Default.RemoveRegister("PopupWindowOnShowNotification", CheckGetPveIdleRewardTriggerKey, OnShowEvent);
+        NotificationCenter.Default.RemoveRegister(NotificationDefine.PopupWindowOnShowNotification, CheckGetPveIdleRewardTriggerKey, OnShowEvent);
     }
 
     override protected void CheckTrigger()

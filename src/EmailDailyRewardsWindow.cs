@@ -50,7 +50,7 @@ public class EmailDailyRewardsWindow : PopupWindow<EmailDailyRewardsNode>
         _mainNode.deleteButton.onClick.Add(DeleteButtonEvent);
 
         //获取领取奖励的时候的动画
-        ResourceData resourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheData(2);//获取美金公共图标数据
+        ResourceData resourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheData(ResourceType.Dollar);//获取美金公共图标数据
 
         _resourceNode = EducationUI.ResourceNode.CreateInstance();
         AddChild(_resourceNode);
@@ -74,17 +74,17 @@ public class EmailDailyRewardsWindow : PopupWindow<EmailDailyRewardsNode>
         // renders nothing.
         _mainNode.rewardList.numItems = _emailData.rewardList.Count;
 
-        NotificationCenter.Default.Register("EmailDataDelNotification", this, (msg) =>
+        NotificationCenter.Default.Register(EmailDataHandler.DelNotification, this, (msg) =>
         {
             CloseBtnEvent();
         });
 
-        NotificationCenter.Default.Register("EmailDataGetMailRewardNotification", this, (msg) =>
+        NotificationCenter.Default.Register(EmailDataHandler.GetMailRewardNotification, this, (msg) =>
         {
             GetMailRewardResults();
         });
 
-        NotificationCenter.Default.Register("EmailDataCheckMailNotification", this, (msg) =>
+        NotificationCenter.Default.Register(EmailDataHandler.CheckMailNotification, this, (msg) =>
         {
             // Reloads the cached mail by id so later button presses use the server's updated
             // state, not the copy passed in.
@@ -119,7 +119,7 @@ public class EmailDailyRewardsWindow : PopupWindow<EmailDailyRewardsNode>
         // Cleared locally at once, so the window shows as claimed before the mail is reloaded.
         _emailData.rewardStatus = false;
 
-        string resourceDollarUrl = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig("resourceDollar").Url;
+        string resourceDollarUrl = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(ResourceType.dollar).Url;
         Vector2 startPos = new Vector2(_mainNode.rewardList.actualWidth / 2, _mainNode.rewardList.actualHeight / 2);
         Vector2 start = _mainNode.rewardList.TransformPoint(startPos, this);
         Vector2 end = EducationUI.EducationNode.dollarPos;

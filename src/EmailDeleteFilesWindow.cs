@@ -25,12 +25,12 @@ public class EmailDeleteFilesWindow : PopupWindow<EmailDeleteFilesRewardNode>
         _emailData = emailData;
 
         // These handlers are registered again in OnInit under the same keys and owner.
-        NotificationCenter.Default.Register("EmailDataDelNotification", this, (msg) =>
+        NotificationCenter.Default.Register(EmailDataHandler.DelNotification, this, (msg) =>
         {
             CloseBtnEvent();
         });
 
-        NotificationCenter.Default.Register("EmailDataCheckMailNotification", this, (msg) =>
+        NotificationCenter.Default.Register(EmailDataHandler.CheckMailNotification, this, (msg) =>
         {
             _emailData = DataHandler<EmailDataHandler>.Instance.GetEmailData(_emailData.mailId);
         });
@@ -75,7 +75,7 @@ public class EmailDeleteFilesWindow : PopupWindow<EmailDeleteFilesRewardNode>
         _mainNode.deleteButton.onClick.Add(DeleteButtonEvent);
 
         //获取领取奖励的时候的动画
-        ResourceData resourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheData(2);//获取美金公共图标数据
+        ResourceData resourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheData(ResourceType.Dollar);//获取美金公共图标数据
 
         _resourceNode = EducationUI.ResourceNode.CreateInstance();
         AddChild(_resourceNode);
@@ -93,17 +93,17 @@ public class EmailDeleteFilesWindow : PopupWindow<EmailDeleteFilesRewardNode>
         int betanum = DictionaryConvert.intValue(ListConvert.dictionaryValue(betalist,0),"count", 0);
         _mainNode.reward.rewardNumber.text = String.Format("X{0}",betanum);
 
-        NotificationCenter.Default.Register("EmailDataDelNotification", this, (msg) =>
+        NotificationCenter.Default.Register(EmailDataHandler.DelNotification, this, (msg) =>
         {
             CloseBtnEvent();
         });
         
-        NotificationCenter.Default.Register("EmailDataGetMailRewardNotification", this, (msg) =>
+        NotificationCenter.Default.Register(EmailDataHandler.GetMailRewardNotification, this, (msg) =>
         {
             GetMailRewardResults();
         });
 
-        NotificationCenter.Default.Register("EmailDataCheckMailNotification", this, (msg) =>
+        NotificationCenter.Default.Register(EmailDataHandler.CheckMailNotification, this, (msg) =>
         {
             _emailData = DataHandler<EmailDataHandler>.Instance.GetEmailData(_emailData.mailId);
         });
@@ -129,7 +129,7 @@ public class EmailDeleteFilesWindow : PopupWindow<EmailDeleteFilesRewardNode>
         _mainNode.status.selectedPage = "delete";
         _resourceNode.visible = true;
 
-        string resourceDollarUrl = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig("resourceDollar").Url;
+        string resourceDollarUrl = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(ResourceType.dollar).Url;
         Vector2 startPos = new Vector2(_mainNode.reward.actualWidth / 2, _mainNode.reward.actualHeight / 2);
         Vector2 start = _mainNode.reward.TransformPoint(startPos, this);
         Vector2 end = EducationUI.EducationNode.dollarPos;

@@ -92,7 +92,7 @@ public class EmailFBRewardWindow : PopupWindow<EmailFBRewardNode>
         _mainNode.deleteButton.onClick.Add(DeleteButtonEvent);
 
         //获取领取奖励的时候的动画
-        ResourceData resourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheData(2);//获取美金公共图标数据
+        ResourceData resourceData = DataHandler<ResourceDataHandler>.Instance.GetCacheData(ResourceType.Dollar);//获取美金公共图标数据
 
         _resourceNode = EducationUI.ResourceNode.CreateInstance();
         AddChild(_resourceNode);
@@ -112,17 +112,17 @@ public class EmailFBRewardWindow : PopupWindow<EmailFBRewardNode>
 
         _mainNode.reward.rewardNumber.text = String.Format("X{0}", entertainObject.count);
 
-        NotificationCenter.Default.Register("EmailDataDelNotification", this, (msg) =>
+        NotificationCenter.Default.Register(EmailDataHandler.DelNotification, this, (msg) =>
         {
             CloseBtnEvent();
         });
 
-        NotificationCenter.Default.Register("EmailDataGetMailRewardNotification", this, (msg) =>
+        NotificationCenter.Default.Register(EmailDataHandler.GetMailRewardNotification, this, (msg) =>
         {
             GetMailRewardResults();
         });
 
-        NotificationCenter.Default.Register("EmailDataCheckMailNotification", this, (msg) =>
+        NotificationCenter.Default.Register(EmailDataHandler.CheckMailNotification, this, (msg) =>
         {
             _emailData = DataHandler<EmailDataHandler>.Instance.GetEmailData(_emailData.mailId);
         });
@@ -149,7 +149,7 @@ public class EmailFBRewardWindow : PopupWindow<EmailFBRewardNode>
         _mainNode.status.selectedPage = "delete";
         _resourceNode.visible = true;
 
-        string resourceDollarUrl = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig("resourceDollar").Url;
+        string resourceDollarUrl = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(ResourceType.dollar).Url;
         Vector2 startPos = new Vector2(_mainNode.reward.actualWidth / 2, _mainNode.reward.actualHeight / 2);
         Vector2 start = _mainNode.reward.TransformPoint(startPos, this);
         Vector2 end = EducationUI.EducationNode.dollarPos;

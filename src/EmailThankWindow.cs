@@ -52,12 +52,12 @@ public class EmailThankWindow : PopupWindow<EmailThanksNode>
 
         // Closes this popup when a mail deletion is reported, including one started by the delete
         // button.
-        NotificationCenter.Default.Register("EmailDataDelNotification", this, (msg) =>
+        NotificationCenter.Default.Register(EmailDataHandler.DelNotification, this, (msg) =>
         {
             CloseBtnEvent();
         });
 
-        NotificationCenter.Default.Register("EmailDataCheckMailNotification", this, (msg) =>
+        NotificationCenter.Default.Register(EmailDataHandler.CheckMailNotification, this, (msg) =>
         {
             _emailData = DataHandler<EmailDataHandler>.Instance.GetEmailData(_emailData.mailId);
         });
