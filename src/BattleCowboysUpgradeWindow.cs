@@ -31,7 +31,7 @@ public class BattleCowboysUpgradeWindow : PopupWindow<BattleUpgradeNode>
     protected override void OnInit()
     {
         base.OnInit();
-        (_mainNode.closeButton).onClick.Add(CloseBtnEvent);
+        _mainNode.closeButton.onClick.Add(CloseBtnEvent);
         // The virtual list reuses cells, so listRenderer sets every controller in both branches to
         // avoid stale state.
         _mainNode.cowboyList.SetVirtual();

@@ -17,8 +17,7 @@ sealed class BattleShopDataHandler : DataHandler<BattleShopDataHandler>
 	//----------------------------------------------------------------------
     public EquipmentData[] GetWeaponOrArmorConfigDatas(EquipmentType type)
     {
-		var conf = UserDataHandler.Instance.GameUserData;
-	    var userlLevel = conf.userLevel;
+	    var userlLevel = UserDataHandler.Instance.GameUserData.userLevel;
 		
 		var tempCommodity = DictionaryConvert.listValue<string, System.Object>(_config, "commodity", null);
 		// Uses the first commodity entry whose level range includes the player level, with both
@@ -50,8 +49,7 @@ sealed class BattleShopDataHandler : DataHandler<BattleShopDataHandler>
 	//----------------------------------------------------------------------
 	public PropData[] GetPropDatas()
     {
-		var conf = UserDataHandler.Instance.GameUserData;
-	    var userlLevel = conf.userLevel;
+	    var userlLevel = UserDataHandler.Instance.GameUserData.userLevel;
 		
 		var tempCommodity = DictionaryConvert.listValue<string, System.Object>(_config, "commodity", null);
 		// Same level-band lookup as for equipment. Prop goods are filtered by the prop grade of

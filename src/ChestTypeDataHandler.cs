@@ -24,9 +24,9 @@ public class ChestTypeDataHandler : ConfigHandler<ChestTypeDataHandler>
 		foreach (KeyValuePair<string, object> kvp in config)
 		{
 			Dictionary<string, object> tempJsonObject = kvp.Value.toDictionary();
-			ChestTypeData value = new ChestTypeData();
-			value.ReloadConfig(tempJsonObject);
-			_chestTypeData.Add(value.chestId, value);
+			ChestTypeData data = new ChestTypeData();
+			data.ReloadConfig(tempJsonObject);
+			_chestTypeData.Add(data.chestId, data);
 		}
 	}
 
@@ -34,9 +34,9 @@ public class ChestTypeDataHandler : ConfigHandler<ChestTypeDataHandler>
 	{
 		// Dictionary order is unspecified, so when chest rows of the same type have overlapping
 		// level ranges, which id is returned is not defined.
-		foreach (var t in _chestTypeData)
+		foreach (var kvp in _chestTypeData)
 		{
-		    ChestTypeData chestTypeData = t.Value;
+		    ChestTypeData chestTypeData = kvp.Value;
 		    // Both level bounds are inclusive, so a level equal to playerLevelMin or
 		    // playerLevelMax belongs to that row.
 		    if (chestTypeData.type == type && level >= chestTypeData.playerLevelMin && level <= chestTypeData.playerLevelMax)
@@ -58,19 +58,19 @@ public class ChestTypeDataHandler : ConfigHandler<ChestTypeDataHandler>
         ChestTypeData chestTypeData;
         if (_chestTypeData.TryGetValue(chestId, out chestTypeData))
         {
-            List<ObjectKeyCount> rrkcMin = ConfigHandler<RewardDataHandler>.Instance.GetRewardData(chestTypeData.minReward);
-            List<ObjectKeyCount> rrkcMax = ConfigHandler<RewardDataHandler>.Instance.GetRewardData(chestTypeData.maxReward);
+            List<ObjectKeyCount> minRewards = ConfigHandler<RewardDataHandler>.Instance.GetRewardData(chestTypeData.minReward);
+            List<ObjectKeyCount> maxRewards = ConfigHandler<RewardDataHandler>.Instance.GetRewardData(chestTypeData.maxReward);
 
             // The result interleaves pairs: [min of key A, max of key A, min of key B, ...]. Only
             // keys in the min reward are listed.
-            foreach (ObjectKeyCount rc in rrkcMin)
+            foreach (ObjectKeyCount reward in minRewards)
             {
-                ObjectKeyCount rc1 = rc;
+                ObjectKeyCount minReward = reward;
                 // Find returns default when the max reward lacks this key, so the odd slot can be
                 // null or default for such a key.
-                ObjectKeyCount rc2 = rrkcMax.Find(x => x.key == rc1.key);
-                objectKeyCounts.Add(rc1);
-                objectKeyCounts.Add(rc2);
+                ObjectKeyCount maxReward = maxRewards.Find(x => x.key == minReward.key);
+                objectKeyCounts.Add(minReward);
+                objectKeyCounts.Add(maxReward);
             }
             return objectKeyCounts;
         }

@@ -151,8 +151,8 @@ public class EmailDailyRewardsWindow : PopupWindow<EmailDailyRewardsNode>
     private void RenderListItem(int index, GObject obj)
     {
         EmailReward1 rewarditem = obj as EmailReward1;
-        ObjectKeyCount entertainObject = _emailData.rewardList[index];
-        ObjectData data = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(entertainObject.key);
+        ObjectKeyCount reward = _emailData.rewardList[index];
+        ObjectData data = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(reward.key);
         // ShowUrl takes priority as the display icon; Url is used only when no ShowUrl is set.
         if (data.ShowUrl != null)
         {
@@ -162,6 +162,6 @@ public class EmailDailyRewardsWindow : PopupWindow<EmailDailyRewardsNode>
         {
             rewarditem.icon.url = data.Url;
         }
-        rewarditem.rewardNumber.text = String.Format("X{0}", entertainObject.count);
+        rewarditem.rewardNumber.text = String.Format("X{0}", reward.count);
     }
 }

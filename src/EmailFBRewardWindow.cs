@@ -107,10 +107,10 @@ public class EmailFBRewardWindow : PopupWindow<EmailFBRewardNode>
         //目前只有一个奖励
         _mainNode.reward.visible = _emailData.rewardStatus;
         // Needs at least one reward entry; only the first is shown.
-        ObjectKeyCount entertainObject = _emailData.rewardList[0];
-        ObjectData data = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(entertainObject.key);
+        ObjectKeyCount firstReward = _emailData.rewardList[0];
+        ObjectData data = ConfigHandler<ObjectDataHandler>.Instance.GetObjectConfig(firstReward.key);
 
-        _mainNode.reward.rewardNumber.text = String.Format("X{0}", entertainObject.count);
+        _mainNode.reward.rewardNumber.text = String.Format("X{0}", firstReward.count);
 
         NotificationCenter.Default.Register(EmailDataHandler.DelNotification, this, (msg) =>
         {
