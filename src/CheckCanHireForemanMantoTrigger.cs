@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
 
 
@@ -14,8 +15,8 @@ public class CheckCanHireForemanMantoTrigger : GuideTrigger
     
     public CheckCanHireForemanMantoTrigger():base()
     { 
-        NotificationCenter.Default.Register("EducationTabChangeNotification", CheckCanHireForemanMantoTriggerKey, TabChangeEvent);	
-        NotificationCenter.Default.Register("BackHomeGuideCheckNotification", CheckCanHireForemanMantoTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register(NotificationDefine.EducationTabChangeNotification, CheckCanHireForemanMantoTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register(NotificationDefine.BackHomeGuideCheckNotification, CheckCanHireForemanMantoTriggerKey, TabChangeEvent);	
     }
 
     private void TabChangeEvent(NotificationMessage msg)
@@ -26,8 +27,8 @@ public class CheckCanHireForemanMantoTrigger : GuideTrigger
     protected override void ClearNotification()
     {
         var center = NotificationCenter.Default;
-        center.RemoveRegister("EducationTabChangeNotification", CheckCanHireForemanMantoTriggerKey, TabChangeEvent);
-        center.RemoveRegister("BackHomeGuideCheckNotification", CheckCanHireForemanMantoTriggerKey, TabChangeEvent);	
+        center.RemoveRegister(NotificationDefine.EducationTabChangeNotification, CheckCanHireForemanMantoTriggerKey, TabChangeEvent);
+        center.RemoveRegister(NotificationDefine.BackHomeGuideCheckNotification, CheckCanHireForemanMantoTriggerKey, TabChangeEvent);	
     }
 
     override protected void CheckTrigger()
@@ -41,15 +42,12 @@ public class CheckCanHireForemanMantoTrigger : GuideTrigger
         // Any incomplete prerequisite stops the check.
         foreach(var id in preGuideIds)
         {
-            bool complete = GuideDataHandler.Instance.GetGuideComplete(id);
-            if(!complete) return;
+            if(!GuideDataHandler.Instance.GetGuideComplete(id)) return;
         }
 
-        bool head = EducationUI.EducationNode.educationNode != null;
-        if(!head) return;
+        if(EducationUI.EducationNode.educationNode == null) return;
 
-        IPopupWindow window = PopupManager.Instance.GetTopWindow();
-        if(window != null) return;
+        if(PopupManager.Instance.GetTopWindow() != null) return;
 
         List<ForemanData> foremanList = ForemanDataHandler.Instance.GetFreeForemans();
         if(foremanList.Count == 0) return;
@@ -57,13 +55,12 @@ public class CheckCanHireForemanMantoTrigger : GuideTrigger
         MantoData mantoData = MantoDataHandler.Instance.getFreeManto();
         if(mantoData == null) return;
 
-        bool Condition1 = GuideDataHandler.Instance.GetGuideComplete(13);
-        if(Condition1) return;
+        if(GuideDataHandler.Instance.GetGuideComplete(13)) return;
 
         // ExtraData is changed only after every condition passes. The chosen free manto's id is
         // stored under "mantoId".
         this.GuideConfig.ClearExtraData();
-        this.GuideConfig.ExtraData.Add("mantoId", (object)mantoData.id);
+        this.GuideConfig.ExtraData.Add("mantoId", mantoData.id);
 
         this.Triggered = true;
     }

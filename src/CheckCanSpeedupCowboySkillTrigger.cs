@@ -1,3 +1,4 @@
+using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
 
 
@@ -20,8 +21,8 @@ public class CheckCanSpeedupCowboySkillTrigger : GuideTrigger
     public CheckCanSpeedupCowboySkillTrigger():base()
     {
         NotificationCenter.Default.Register("GuideTriggerForemanCooldownNotification", CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);
-        NotificationCenter.Default.Register("EducationTabChangeNotification", CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);	
-        NotificationCenter.Default.Register("BackHomeGuideCheckNotification", CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);  
+        NotificationCenter.Default.Register(NotificationDefine.EducationTabChangeNotification, CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);	
+        NotificationCenter.Default.Register(NotificationDefine.BackHomeGuideCheckNotification, CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);  
     }
 
     private void CowboySkillEvent(NotificationMessage msg)
@@ -33,8 +34,8 @@ public class CheckCanSpeedupCowboySkillTrigger : GuideTrigger
     {
         var center = NotificationCenter.Default;
         center.RemoveRegister("GuideTriggerForemanCooldownNotification", CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);
-        center.RemoveRegister("EducationTabChangeNotification", CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);
-        center.RemoveRegister("BackHomeGuideCheckNotification", CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);	
+        center.RemoveRegister(NotificationDefine.EducationTabChangeNotification, CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);
+        center.RemoveRegister(NotificationDefine.BackHomeGuideCheckNotification, CheckCanSpeedupCowboySkillTriggerKey, CowboySkillEvent);	
     }
 
     override protected void CheckTrigger()
@@ -42,21 +43,15 @@ public class CheckCanSpeedupCowboySkillTrigger : GuideTrigger
         // Reset first so that every early return leaves the trigger unfired.
         this.Triggered = false;
 
-        bool head = EducationUI.EducationNode.educationNode != null;
-        if(!head) return;
+        if(EducationUI.EducationNode.educationNode == null) return;
 
-        IPopupWindow window = PopupManager.Instance.GetTopWindow();
-        if(window != null) return;
+        if(PopupManager.Instance.GetTopWindow() != null) return;
         // TabName must equal the selected page string exactly.
         if(this.GuideConfig.Trigger.TabName != EducationUI.EducationNode.educationNode.page.selectedPage) return;
 
-        bool Unlocked = UnlockSystemDataHandler.Instance.isSystemUnlocked(@"foremanSkillRefresh", null);
-        if(!Unlocked) return;
+        if(!UnlockSystemDataHandler.Instance.isSystemUnlocked(@"foremanSkillRefresh", null)) return;
 
-        var cooldownForeman = ForemanDataHandler.Instance.GetCooldownForemanInManto();
-        bool COndition = cooldownForeman != null;
-
-        if(!COndition) return;
+        if(ForemanDataHandler.Instance.GetCooldownForemanInManto() == null) return;
 
         this.Triggered = true;
     }

@@ -1,3 +1,4 @@
+using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
 
 
@@ -14,12 +15,12 @@ public class CheckCanUnlockMantoTrigger : GuideTrigger
     
     public CheckCanUnlockMantoTrigger():base()
     { 
-        NotificationCenter.Default.Register("EducationTabChangeNotification", CheckCanUnlockMantoTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register(NotificationDefine.EducationTabChangeNotification, CheckCanUnlockMantoTriggerKey, TabChangeEvent);	
         // User and resource reloads also rerun the check, so gaining the cost or a level can fire
         // it without a tab change.
-        NotificationCenter.Default.Register("UserDataReload", CheckCanUnlockMantoTriggerKey, TabChangeEvent);	
-        NotificationCenter.Default.Register("ResourceDataReload", CheckCanUnlockMantoTriggerKey, TabChangeEvent);
-        NotificationCenter.Default.Register("BackHomeGuideCheckNotification", CheckCanUnlockMantoTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register(UserDataHandler.DataReload, CheckCanUnlockMantoTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register(ResourceDataHandler.DataReload, CheckCanUnlockMantoTriggerKey, TabChangeEvent);
+        NotificationCenter.Default.Register(NotificationDefine.BackHomeGuideCheckNotification, CheckCanUnlockMantoTriggerKey, TabChangeEvent);	
     }
 
     private void TabChangeEvent(NotificationMessage msg)
@@ -30,21 +31,19 @@ public class CheckCanUnlockMantoTrigger : GuideTrigger
     protected override void ClearNotification()
     {
         var center = NotificationCenter.Default;
-        center.RemoveRegister("EducationTabChangeNotification", CheckCanUnlockMantoTriggerKey, TabChangeEvent);
-        center.RemoveRegister("UserDataReload", CheckCanUnlockMantoTriggerKey, TabChangeEvent);
-        center.RemoveRegister("ResourceDataReload", CheckCanUnlockMantoTriggerKey, TabChangeEvent);
-        center.RemoveRegister("BackHomeGuideCheckNotification", CheckCanUnlockMantoTriggerKey, TabChangeEvent);	
+        center.RemoveRegister(NotificationDefine.EducationTabChangeNotification, CheckCanUnlockMantoTriggerKey, TabChangeEvent);
+        center.RemoveRegister(UserDataHandler.DataReload, CheckCanUnlockMantoTriggerKey, TabChangeEvent);
+        center.RemoveRegister(ResourceDataHandler.DataReload, CheckCanUnlockMantoTriggerKey, TabChangeEvent);
+        center.RemoveRegister(NotificationDefine.BackHomeGuideCheckNotification, CheckCanUnlockMantoTriggerKey, TabChangeEvent);	
     }
 
     override protected void CheckTrigger()
     {
         this.Triggered = false;
 
-        bool head = EducationUI.EducationNode.educationNode != null;
-        if(!head) return;
+        if(EducationUI.EducationNode.educationNode == null) return;
 
-        IPopupWindow window = PopupManager.Instance.GetTopWindow();
-        if(window != null) return;
+        if(PopupManager.Instance.GetTopWindow() != null) return;
 
         int mantoID = this.GuideConfig.Trigger.MantoId;
         // A MantoId of 0 means no manto is configured, and the trigger never fires.
@@ -53,16 +52,14 @@ public class CheckCanUnlockMantoTrigger : GuideTrigger
         MantoData data = MantoDataHandler.Instance.GetCacheData(mantoID);
         if(data == null) return;
 
-        int costID = data.unlockCostId;
 		// Only the first cost entry is checked against holdings.
-		ObjectKeyCount cost = CostDataHandler.Instance.GetFirstCost(costID);
+		ObjectKeyCount cost = CostDataHandler.Instance.GetFirstCost(data.unlockCostId);
         ServerErrorCode error = ObjectDataHandler.Instance.CheckEnough(cost);
 
         if(error != ServerErrorCode.NO_ERROR) return;
         if(data.Status != MantoStatus.Locked) return;
 
-        bool Condition1 = GuideDataHandler.Instance.GetGuideComplete(13);
-        if(Condition1) return;
+        if(GuideDataHandler.Instance.GetGuideComplete(13)) return;
 
         // Every other condition has passed here, so the level flag alone decides.
         this.Triggered = data.canUnlockByUserLevel;

@@ -1,3 +1,4 @@
+using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
 
 
@@ -13,8 +14,8 @@ public class CheckCaveTrialUnlockTrigger : GuideTrigger
     
     public CheckCaveTrialUnlockTrigger():base()
     { 
-        NotificationCenter.Default.Register("GuideUnlockSystemNotification", CheckCaveTrialUnlockTriggerKey, TabChangeEvent);	
-        NotificationCenter.Default.Register("BackHomeGuideCheckNotification", CheckCaveTrialUnlockTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register(NotificationDefine.GuideUnlockSystemNotification, CheckCaveTrialUnlockTriggerKey, TabChangeEvent);	
+        NotificationCenter.Default.Register(NotificationDefine.BackHomeGuideCheckNotification, CheckCaveTrialUnlockTriggerKey, TabChangeEvent);	
     }
 
     private void TabChangeEvent(NotificationMessage msg)
@@ -25,20 +26,18 @@ public class CheckCaveTrialUnlockTrigger : GuideTrigger
     protected override void ClearNotification()
     {
         var center = NotificationCenter.Default;
-        center.RemoveRegister("GuideUnlockSystemNotification", CheckCaveTrialUnlockTriggerKey, TabChangeEvent);
-        center.RemoveRegister("BackHomeGuideCheckNotification", CheckCaveTrialUnlockTriggerKey, TabChangeEvent);
+        center.RemoveRegister(NotificationDefine.GuideUnlockSystemNotification, CheckCaveTrialUnlockTriggerKey, TabChangeEvent);
+        center.RemoveRegister(NotificationDefine.BackHomeGuideCheckNotification, CheckCaveTrialUnlockTriggerKey, TabChangeEvent);
     }
 
     override protected void CheckTrigger()
     {
         this.Triggered = false;
 
-        bool head = EducationUI.EducationNode.educationNode != null;
-        if(!head) return;
+        if(EducationUI.EducationNode.educationNode == null) return;
 
-        IPopupWindow window = PopupManager.Instance.GetTopWindow();
         // An open popup fails this check. A later unlock or back-home notification reruns it.
-        if(window != null) return;
+        if(PopupManager.Instance.GetTopWindow() != null) return;
 
         this.Triggered = UnlockSystemDataHandler.Instance.isSystemUnlocked("caveOfTrials", null);
     }

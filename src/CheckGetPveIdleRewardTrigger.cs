@@ -1,3 +1,4 @@
+using GameLib.MVC.Handler;
 using GameLib.NotificationCenter;
 
 
@@ -15,7 +16,7 @@ public class CheckGetPveIdleRewardTrigger : GuideTrigger
     
     public CheckGetPveIdleRewardTrigger():base()
     {
-        NotificationCenter.Default.Register("PopupWindowOnShowNotification", CheckGetPveIdleRewardTriggerKey, OnShowEvent);
+        NotificationCenter.Default.Register(NotificationDefine.PopupWindowOnShowNotification, CheckGetPveIdleRewardTriggerKey, OnShowEvent);
     }
 
     private void OnShowEvent(NotificationMessage msg)
@@ -25,16 +26,14 @@ public class CheckGetPveIdleRewardTrigger : GuideTrigger
 
     protected override void ClearNotification()
     {
-        var center = NotificationCenter.Default;
-        center.RemoveRegister("PopupWindowOnShowNotification", CheckGetPveIdleRewardTriggerKey, OnShowEvent);
+        NotificationCenter.Default.RemoveRegister(NotificationDefine.PopupWindowOnShowNotification, CheckGetPveIdleRewardTriggerKey, OnShowEvent);
     }
 
     override protected void CheckTrigger()
     {
         this.Triggered = false;
 
-        bool head = EducationUI.EducationNode.educationNode != null;
-        if(!head) return;
+        if(EducationUI.EducationNode.educationNode == null) return;
 
         // The as-cast yields null when no window is open or a different window is on top, so only
         // this window passes.
@@ -45,11 +44,11 @@ public class CheckGetPveIdleRewardTrigger : GuideTrigger
         int stageID   = this.GuideConfig.Trigger.StageId;
 
         PveData pveData = PveDataHandler.Instance.PveUserData;
-        bool Condtion1 = pveData.ChapterId == chapterID;
-        bool Condtion2 = pveData.StageId   == stageID;
+        bool chapterMatches = pveData.ChapterId == chapterID;
+        bool stageMatches = pveData.StageId   == stageID;
 
         // Both values must match. The same stage number in another chapter does not fire.
-        if(!Condtion1 || !Condtion2) return;
+        if(!chapterMatches || !stageMatches) return;
 
         this.Triggered = true;
     }

@@ -52,12 +52,12 @@ public class EmailThankWindow : PopupWindow<EmailThanksNode>
 
         // Closes this popup when a mail deletion is reported, including one started by the delete
         // button.
-        NotificationCenter.Default.Register("EmailDataDelNotification", this, (msg) =>
+        NotificationCenter.Default.Register(EmailDataHandler.DelNotification, this, (msg) =>
         {
             CloseBtnEvent();
         });
 
-        NotificationCenter.Default.Register("EmailDataCheckMailNotification", this, (msg) =>
+        NotificationCenter.Default.Register(EmailDataHandler.CheckMailNotification, this, (msg) =>
         {
             _emailData = DataHandler<EmailDataHandler>.Instance.GetEmailData(_emailData.mailId);
         });
@@ -79,7 +79,6 @@ public class EmailThankWindow : PopupWindow<EmailThanksNode>
     {
         NameNode rewarditem = obj as NameNode;
         // Each entry is converted to a string; a null entry shows as null text.
-        string nameStr = ObjectConvert.toString(nameList[index], null);
-        rewarditem.nameText.text = nameStr;
+        rewarditem.nameText.text = ObjectConvert.toString(nameList[index], null);
     }
 }
