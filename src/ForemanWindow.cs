@@ -2,6 +2,7 @@ using FairyGUI;
 using GameLib.NotificationCenter;
 using ForemanUI;
 using ButtonUI;
+using GameLib.MVC.Handler;
 
 /// <summary>
 /// Manager-hiring panel; reports a newly hired foreman to the caller when hidden and nudges the
@@ -37,7 +38,7 @@ public class ForemanWindow : PopupWindow<ForemanNode>
 
 		NotificationCenter.Default.RemoveRegister(CowboyPackageDataHandler.DataReload, this);
 		NotificationCenter.Default.RemoveRegister(CowboyPieceDataHandler.DataReload, this);
-		NotificationCenter.Default.RemoveRegister(GameLib.MVC.Handler.NotificationDefine.PopupWindowOnHideNotification, this);
+		NotificationCenter.Default.RemoveRegister(NotificationDefine.PopupWindowOnHideNotification, this);
 
 		_uiSource.RemovePackage();
 		base.Dispose();
@@ -93,7 +94,7 @@ public class ForemanWindow : PopupWindow<ForemanNode>
 			reloadHireBtnStatus();
 		});
 
-		NotificationCenter.Default.Register(GameLib.MVC.Handler.NotificationDefine.PopupWindowOnHideNotification, this, (msg) =>
+		NotificationCenter.Default.Register(NotificationDefine.PopupWindowOnHideNotification, this, (msg) =>
 		{
 			string windowName = msg.UserInfo.toString();
 			// When the starter pack window that OnShown may open closes, the hire guide check runs

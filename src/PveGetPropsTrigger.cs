@@ -1,5 +1,6 @@
 using FairyGUI;
 using GameLib.NotificationCenter;
+using GameLib.MVC.Handler;
 
 public class PveGetPropsTrigger : GuideTrigger
 {
@@ -7,11 +8,11 @@ public class PveGetPropsTrigger : GuideTrigger
 
     public PveGetPropsTrigger()
     {
-        NotificationCenter.Default.Register("BackHomeGuideCheckNotification",
+        NotificationCenter.Default.Register(NotificationDefine.BackHomeGuideCheckNotification,
             PveGetPropsTriggerKey, UnlockEvent);
-        NotificationCenter.Default.Register("EducationTabChangeNotification",
+        NotificationCenter.Default.Register(NotificationDefine.EducationTabChangeNotification,
             PveGetPropsTriggerKey, UnlockEvent);
-        NotificationCenter.Default.Register("PopupWindowOnHideNotification",
+        NotificationCenter.Default.Register(NotificationDefine.PopupWindowOnHideNotification,
             PveGetPropsTriggerKey, UnlockEvent);
     }
 
@@ -22,11 +23,11 @@ public class PveGetPropsTrigger : GuideTrigger
 
     protected override void ClearNotification()
     {
-        NotificationCenter.Default.RemoveRegister("BackHomeGuideCheckNotification",
+        NotificationCenter.Default.RemoveRegister(NotificationDefine.BackHomeGuideCheckNotification,
             PveGetPropsTriggerKey, UnlockEvent);
-        NotificationCenter.Default.RemoveRegister("EducationTabChangeNotification",
+        NotificationCenter.Default.RemoveRegister(NotificationDefine.EducationTabChangeNotification,
             PveGetPropsTriggerKey, UnlockEvent);
-        NotificationCenter.Default.RemoveRegister("PopupWindowOnHideNotification",
+        NotificationCenter.Default.RemoveRegister(NotificationDefine.PopupWindowOnHideNotification,
             PveGetPropsTriggerKey, UnlockEvent);
     }
 

@@ -1,4 +1,5 @@
 using GameLib.NotificationCenter;
+using GameLib.MVC.Handler;
 
 public class SecondGuideOpenMantoTrigger : GuideTrigger
 {
@@ -6,7 +7,7 @@ public class SecondGuideOpenMantoTrigger : GuideTrigger
 
     public SecondGuideOpenMantoTrigger()
     {
-        NotificationCenter.Default.Register("PopupWindowOnHideNotification",
+        NotificationCenter.Default.Register(NotificationDefine.PopupWindowOnHideNotification,
             CheckCanUnlockMantoTriggerKey, TabChangeEvent);
     }
 
@@ -17,7 +18,7 @@ public class SecondGuideOpenMantoTrigger : GuideTrigger
 
     protected override void ClearNotification()
     {
-        NotificationCenter.Default.RemoveRegister("PopupWindowOnHideNotification",
+        NotificationCenter.Default.RemoveRegister(NotificationDefine.PopupWindowOnHideNotification,
             CheckCanUnlockMantoTriggerKey, TabChangeEvent);
     }
 

@@ -1,5 +1,6 @@
 using FairyGUI;
 using GameLib.NotificationCenter;
+using GameLib.MVC.Handler;
 
 public class SpeedUpPropsUnlockTrigger : GuideTrigger
 {
@@ -7,11 +8,11 @@ public class SpeedUpPropsUnlockTrigger : GuideTrigger
 
     public SpeedUpPropsUnlockTrigger()
     {
-        NotificationCenter.Default.Register("BackHomeGuideCheckNotification",
+        NotificationCenter.Default.Register(NotificationDefine.BackHomeGuideCheckNotification,
             SpeedUpPropsUnlockTriggerKey, UnlockEvent);
-        NotificationCenter.Default.Register("GuideUnlockSystemNotification",
+        NotificationCenter.Default.Register(NotificationDefine.GuideUnlockSystemNotification,
             SpeedUpPropsUnlockTriggerKey, UnlockEvent);
-        NotificationCenter.Default.Register("EducationTabChangeNotification",
+        NotificationCenter.Default.Register(NotificationDefine.EducationTabChangeNotification,
             SpeedUpPropsUnlockTriggerKey, UnlockEvent);
     }
 
@@ -22,11 +23,11 @@ public class SpeedUpPropsUnlockTrigger : GuideTrigger
 
     protected override void ClearNotification()
     {
-        NotificationCenter.Default.RemoveRegister("BackHomeGuideCheckNotification",
+        NotificationCenter.Default.RemoveRegister(NotificationDefine.BackHomeGuideCheckNotification,
             SpeedUpPropsUnlockTriggerKey, UnlockEvent);
-        NotificationCenter.Default.RemoveRegister("GuideUnlockSystemNotification",
+        NotificationCenter.Default.RemoveRegister(NotificationDefine.GuideUnlockSystemNotification,
             SpeedUpPropsUnlockTriggerKey, UnlockEvent);
-        NotificationCenter.Default.RemoveRegister("EducationTabChangeNotification",
+        NotificationCenter.Default.RemoveRegister(NotificationDefine.EducationTabChangeNotification,
             SpeedUpPropsUnlockTriggerKey, UnlockEvent);
     }
 

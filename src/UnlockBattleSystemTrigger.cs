@@ -1,11 +1,12 @@
 using GameLib.NotificationCenter;
+using GameLib.MVC.Handler;
 
 public class UnlockBattleSystemTrigger : GuideTrigger
 {
     private const string UnlockBattleSystemTriggerKey = "UnlockBattleSystemTrigger";
     public UnlockBattleSystemTrigger()
     {
-        NotificationCenter.Default.Register("GuideUnlockSystemNotification", UnlockBattleSystemTriggerKey, UnlockSystemDataReloadEvent);
+        NotificationCenter.Default.Register(NotificationDefine.GuideUnlockSystemNotification, UnlockBattleSystemTriggerKey, UnlockSystemDataReloadEvent);
     }
     private void UnlockSystemDataReloadEvent(NotificationMessage msg)
     {
@@ -13,7 +14,7 @@ public class UnlockBattleSystemTrigger : GuideTrigger
     }
     protected override void ClearNotification()
     {
-        NotificationCenter.Default.RemoveRegister("GuideUnlockSystemNotification", UnlockBattleSystemTriggerKey, UnlockSystemDataReloadEvent);
+        NotificationCenter.Default.RemoveRegister(NotificationDefine.GuideUnlockSystemNotification, UnlockBattleSystemTriggerKey, UnlockSystemDataReloadEvent);
     }
     /// <summary>
     /// Fires when battleTab is unlocked and no popup is on top.

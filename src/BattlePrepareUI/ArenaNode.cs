@@ -157,16 +157,16 @@ namespace BattlePrepareUI
 
 			leagueRankUpNode.onClick.Add (leagueRankUpEvent);
 
-			NotificationCenter.Default.Register("OpenChestResult", this, msg => {
+			NotificationCenter.Default.Register(ChestNotification.OpenChestResult, this, msg => {
 				OpenChestResult(msg);
 			});
 				
-			NotificationCenter.Default.Register ("CollectResult", this, msg => {
+			NotificationCenter.Default.Register (BountyNotification.CollectResult, this, msg => {
 				CollectResult(msg);
 			});
 
 
-			NotificationCenter.Default.Register("UpdateLeagueRank", this, msg => {
+			NotificationCenter.Default.Register(LeagueRankNotification.UpdateLeagueRank, this, msg => {
 				UpdateLeagueRankResult(msg);
 			});
 		}

@@ -82,7 +82,7 @@ namespace BattlePrepareUI
             this.onClick.Add(BountyBtnEvent);
             Reload();
 
-            NotificationCenter.Default.Register("BountyDataReload", this, (NotificationMessage msg) =>
+            NotificationCenter.Default.Register(BountyNotification.DataReload, this, (NotificationMessage msg) =>
                 {
                     this.Reload();
                 });

@@ -244,7 +244,7 @@ namespace BattlePrepareUI
             unlockChestButton.onClick.Add(UnlockBtnEvent);
             adsButton.onClick.Add(ViewAds);
             
-            NotificationCenter.Default.Register("ChestDataReload", this, (NotificationMessage msg) =>
+            NotificationCenter.Default.Register(ChestNotification.DataReload, this, (NotificationMessage msg) =>
                 {
                     var data = msg.UserInfo as ChestSlotData;
                     // Matches by reference, so only notifications for this node's slot act. An
@@ -262,13 +262,13 @@ namespace BattlePrepareUI
                     }
                 });
 
-            NotificationCenter.Default.Register("UnlockChestResult", this, (NotificationMessage msg) =>
+            NotificationCenter.Default.Register(ChestNotification.UnlockChestResult, this, (NotificationMessage msg) =>
                 {
                     GRoot.inst.HidePopup();
                     SingletonData<NotificationManager>.Instance.ShowRegisterWhenChestUnlock();
                 });
 
-            NotificationCenter.Default.Register("OpenChestResult", this, (NotificationMessage msg) =>
+            NotificationCenter.Default.Register(ChestNotification.OpenChestResult, this, (NotificationMessage msg) =>
                 {
                     GRoot.inst.HidePopup();
                 });
@@ -282,7 +282,7 @@ namespace BattlePrepareUI
                 });
 
             // 缩减时间
-            NotificationCenter.Default.Register("SpeedUpUnlockResult", this, (NotificationMessage msg) =>
+            NotificationCenter.Default.Register(ChestNotification.SpeedUpUnlockResult, this, (NotificationMessage msg) =>
                 {
                     // Only non-VIP users see the reduce-time animation. VIP users return straight
                     // to idle and redraw, as the reload of the slot was skipped while loading.

@@ -44,7 +44,7 @@ namespace BattlePrepareUI
 
         void Awake(){
             this.chestButton.onClick.Add (this.ChestBtnEvent);
-            GameLib.NotificationCenter.NotificationCenter.Default.Register ("ChestDataReload", this, (msg) => {
+            GameLib.NotificationCenter.NotificationCenter.Default.Register (ChestNotification.DataReload, this, (msg) => {
                 var slotData = msg.UserInfo as ChestSlotData;
                 // Compared by reference, so only the cell holding that exact slot object reloads.
                 if(slotData == this._slotData){
@@ -53,7 +53,7 @@ namespace BattlePrepareUI
             });
             // Every cell turns touch back on for any open result. This undoes the lock set after a
             // successful open request.
-            GameLib.NotificationCenter.NotificationCenter.Default.Register("OpenChestResult",this,(msg)=>{
+            GameLib.NotificationCenter.NotificationCenter.Default.Register(ChestNotification.OpenChestResult,this,(msg)=>{
                 this.touchable = true;
             });
         }

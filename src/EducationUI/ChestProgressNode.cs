@@ -83,7 +83,7 @@ namespace EducationUI
 			Reload();
 			ReloadPropsList();
 			
-			NotificationCenter.Default.Register("CompleteOrderResult", this, (NotificationMessage msg) =>
+			NotificationCenter.Default.Register(OrderDataHandler.CompleteResult, this, (NotificationMessage msg) =>
 			{
 				// When the completed order yielded rewards, the bar is shown full at the old cost
 				// target instead of reloading, so the new total is not shown before the chest
@@ -105,7 +105,7 @@ namespace EducationUI
 				}
 			});
 
-			NotificationCenter.Default.Register("UnlockSystemReloadData", this, (NotificationMessage msg) =>
+			NotificationCenter.Default.Register(UnlockSystemDataHandler.DataReload, this, (NotificationMessage msg) =>
 			{
 				string type = ObjectConvert.toString(msg.Source);
 				if (type == "speedUpProps")
@@ -121,8 +121,8 @@ namespace EducationUI
 			propsNode.propsList.rootContainer.onTouchBegin.Remove(stopChangeTabEvent);
 			Timers.inst.Remove(ProgressAniComplete);
 			
-			NotificationCenter.Default.RemoveRegister("CompleteOrderResult",this);
-			NotificationCenter.Default.RemoveRegister("UnlockSystemReloadData",this);
+			NotificationCenter.Default.RemoveRegister(OrderDataHandler.CompleteResult,this);
+			NotificationCenter.Default.RemoveRegister(UnlockSystemDataHandler.DataReload,this);
 		}
 
 		public void Reload()

@@ -69,11 +69,11 @@ namespace EducationUI
 			ReloadDropBtn();
 			controlBtn.onClick.Add(controlBtnEvent);
 			
-			NotificationCenter.Default.Register("MantoActivateResult", this, msg =>
+			NotificationCenter.Default.Register(MantoDataHandler.ActivateResult, this, msg =>
 			{
 				playUnlockAni();
 			});
-			NotificationCenter.Default.Register("ResourceDataReload", this, msg =>
+			NotificationCenter.Default.Register(ResourceDataHandler.DataReload, this, msg =>
 			{
 				var data = msg.UserInfo as ResourceData;
 				if (data == null) return;
@@ -97,7 +97,7 @@ namespace EducationUI
 				dropEntryList(null);
 			});
 			
-			NotificationCenter.Default.Register("CowboyPieceDataReload", this, msg =>
+			NotificationCenter.Default.Register(CowboyPieceDataHandler.DataReload, this, msg =>
 			{
 				if(DataHandler<CowboyPieceDataHandler>.Instance.hadCanComposePiece() == false) return;
 				if (DataHandler<UnlockSystemDataHandler>.Instance.isSystemUnlocked("cowboy") == false) return;
@@ -105,7 +105,7 @@ namespace EducationUI
 				dropEntryList(null);
 			});
 			
-			NotificationCenter.Default.Register("CowboyPackageUseResult", this, msg =>
+			NotificationCenter.Default.Register(CowboyPackageDataHandler.UseResult, this, msg =>
 			{
 				autoHideBox();
 			});
@@ -133,17 +133,17 @@ namespace EducationUI
 
 		private void OnDestroy()
 		{
-			NotificationCenter.Default.RemoveRegister("ResourceDataReload",this);
-			NotificationCenter.Default.RemoveRegister("MantoActivateResult",this);
+			NotificationCenter.Default.RemoveRegister(ResourceDataHandler.DataReload,this);
+			NotificationCenter.Default.RemoveRegister(MantoDataHandler.ActivateResult,this);
 			
 			NotificationCenter.Default.RemoveRegister("ChallengeHasNewRewardResult",this);
 			NotificationCenter.Default.RemoveRegister("HasNewPackageResult",this);
-			NotificationCenter.Default.RemoveRegister("CowboyPackageUseResult",this);
+			NotificationCenter.Default.RemoveRegister(CowboyPackageDataHandler.UseResult,this);
 			NotificationCenter.Default.RemoveRegister("DailyQuestsGetReward",this);
 			NotificationCenter.Default.RemoveRegister("CowboyPieceComposeResult",this);
 			NotificationCenter.Default.RemoveRegister("ChallengeGetRewardResult",this);
 			NotificationCenter.Default.RemoveRegister("BagClickNotification",this);
-			NotificationCenter.Default.RemoveRegister("CowboyPieceDataReload",this);
+			NotificationCenter.Default.RemoveRegister(CowboyPieceDataHandler.DataReload,this);
 		}
 
 		/// <summary>

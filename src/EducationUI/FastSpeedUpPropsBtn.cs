@@ -84,7 +84,7 @@ namespace EducationUI
 
 			onClick.Add(UseBtnEvent);
 
-			NotificationCenter.Default.Register("SpeedUpPropsUseResult", this, (NotificationMessage msg) =>
+			NotificationCenter.Default.Register(SpeedUpPropsDataHandler.UseResult, this, (NotificationMessage msg) =>
 			{
 				if(ObjectConvert.isNull(propsConfig))
 					return;
@@ -122,7 +122,7 @@ namespace EducationUI
 				NotificationCenter.Default.Post("GuideUseSpeedUpPropsNotification");
 			});
 			
-			NotificationCenter.Default.Register("UnlockSystemReloadData", this, (NotificationMessage msg) =>
+			NotificationCenter.Default.Register(UnlockSystemDataHandler.DataReload, this, (NotificationMessage msg) =>
 			{
 				string type = ObjectConvert.toString(msg.Source);
 				if (type == "speedupPropsItem")
@@ -131,7 +131,7 @@ namespace EducationUI
 				}
 			});
 			
-			NotificationCenter.Default.Register("MantoActivateResult", this, (NotificationMessage msg) =>
+			NotificationCenter.Default.Register(MantoDataHandler.ActivateResult, this, (NotificationMessage msg) =>
 			{
 				Reload(propsConfig);
 			});
@@ -145,9 +145,9 @@ namespace EducationUI
 			_dateTimeFormatter = null;
 
 			NotificationCenter.Default.RemoveRegister("SpeedUpPropsDataReload",this);
-			NotificationCenter.Default.RemoveRegister("SpeedUpPropsUseResult",this);
-			NotificationCenter.Default.RemoveRegister("UnlockSystemReloadData",this);
-			NotificationCenter.Default.RemoveRegister("MantoActivateResult",this);
+			NotificationCenter.Default.RemoveRegister(SpeedUpPropsDataHandler.UseResult,this);
+			NotificationCenter.Default.RemoveRegister(UnlockSystemDataHandler.DataReload,this);
+			NotificationCenter.Default.RemoveRegister(MantoDataHandler.ActivateResult,this);
 			NotificationCenter.Default.RemoveRegister("SpeedUpEndNotification",this);
 		}
 

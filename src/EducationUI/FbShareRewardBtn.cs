@@ -25,21 +25,21 @@ namespace EducationUI
 
         private void OnDestroy()
         {
-            NotificationCenter.Default.RemoveRegister("GetShareWantedRewardNotification", this);
+            NotificationCenter.Default.RemoveRegister(ShareDataHandler.DataReload, this);
             NotificationCenter.Default.RemoveRegister("GetShareWantedRewardCountNotification", this);
-            NotificationCenter.Default.RemoveRegister("UnlockSystemReloadData", this);
+            NotificationCenter.Default.RemoveRegister(UnlockSystemDataHandler.DataReload, this);
         }
 
         private void Awake()
         {
             onClick.Add(ClickBtnEvent);
 
-            NotificationCenter.Default.Register("GetShareWantedRewardNotification", this, msg =>
+            NotificationCenter.Default.Register(ShareDataHandler.DataReload, this, msg =>
             {
                 ReloadBtn();
             });
             
-            NotificationCenter.Default.Register("UnlockSystemReloadData", this, msg =>
+            NotificationCenter.Default.Register(UnlockSystemDataHandler.DataReload, this, msg =>
             {
                 // A message without a source cannot be matched against a system name.
                 if (msg.Source == null)

@@ -117,7 +117,7 @@ namespace EducationUI
 			});
 
 
-			NotificationCenter.Default.Register("AddComplexResult", this, (NotificationMessage msg) =>
+			NotificationCenter.Default.Register(FuseSlotDataHandler.AddComplexResult, this, (NotificationMessage msg) =>
 			{
 				WebSocketRequest request = msg.Source as WebSocketRequest;
 				int complexId = DictionaryConvert.intValue(request.Params,"complexId");
@@ -163,7 +163,7 @@ namespace EducationUI
 				ReloadCostList();
 			});
 			
-			NotificationCenter.Default.Register("UnlockFuseSlotResult", this, (NotificationMessage msg) =>
+			NotificationCenter.Default.Register(FuseSlotDataHandler.UnlockResult, this, (NotificationMessage msg) =>
 			{
 				ReloadUnlockSlotData();
 			});
@@ -179,9 +179,9 @@ namespace EducationUI
 			}
 
 			NotificationCenter.Default.RemoveRegister("ComplexDataReload",this);
-			NotificationCenter.Default.RemoveRegister("AddComplexResult",this);
+			NotificationCenter.Default.RemoveRegister(FuseSlotDataHandler.AddComplexResult,this);
 			NotificationCenter.Default.RemoveRegister("OreDataReload",this);
-			NotificationCenter.Default.RemoveRegister("UnlockFuseSlotResult",this);
+			NotificationCenter.Default.RemoveRegister(FuseSlotDataHandler.UnlockResult,this);
 			
 			_dateTimeFormatter.Dispose();
 			_dateTimeFormatter = null;

@@ -123,7 +123,7 @@ namespace EducationUI
                         Reload();
                     }
                 });
-            GameLib.NotificationCenter.NotificationCenter.Default.Register("StorageDataReload", this,
+            GameLib.NotificationCenter.NotificationCenter.Default.Register(StorageNotification.DataReload, this,
                 (GameLib.NotificationCenter.NotificationMessage msg) =>
                 {
                     this.Reload();

@@ -115,11 +115,11 @@ namespace LeagueRankUI
             InitList();
             // The list is filled only when "LeagueRankDataReload" arrives after the request below,
             // so the list stays empty until then.
-            NotificationCenter.Default.Register("LeagueRankDataReload", this, (NotificationMessage msg) =>
+            NotificationCenter.Default.Register(LeagueRankNotification.DataReload, this, (NotificationMessage msg) =>
             {
                 this.DataRleoad();
             });
-            NotificationCenter.Default.Register("UpdateLeagueRank", this, (msg) =>
+            NotificationCenter.Default.Register(LeagueRankNotification.UpdateLeagueRank, this, (msg) =>
             {
                 this.UpdateLeagueRankResult();
             });
