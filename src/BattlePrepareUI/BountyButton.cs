@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 using FairyGUI;
 using GameLib.NotificationCenter;
 
