@@ -63,9 +63,8 @@ public class ChestTypeDataHandler : ConfigHandler<ChestTypeDataHandler>
 
             // The result interleaves pairs: [min of key A, max of key A, min of key B, ...]. Only
             // keys in the min reward are listed.
-            foreach (ObjectKeyCount reward in minRewards)
+            foreach (ObjectKeyCount minReward in minRewards)
             {
-                ObjectKeyCount minReward = reward;
                 // Find returns default when the max reward lacks this key, so the odd slot can be
                 // null or default for such a key.
                 ObjectKeyCount maxReward = maxRewards.Find(x => x.key == minReward.key);
