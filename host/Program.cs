@@ -58,6 +58,9 @@ namespace Host
 					case "click":
 						Click(arg);
 						break;
+					case "type":
+						TypeText(arg);
+						break;
 					case "open":
 						Open(arg);
 						break;
@@ -113,6 +116,36 @@ namespace Host
 		/// hide, and the click goes up through its parents.</summary>
 		static void Click(string path)
 		{
+			GObject obj = Find("click", path);
+			if (obj == null)
+				return;
+			GRoot.inst.Touch(obj);
+			Console.WriteLine("clicked {0}", path);
+		}
+
+		/// <summary>Types the rest of the line into the text input at the path, as a player's
+		/// typing would: its text becomes what was typed.</summary>
+		static void TypeText(string arg)
+		{
+			string[] words = arg.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+			string path = words.Length > 0 ? words[0] : string.Empty;
+			GObject obj = Find("type", path);
+			if (obj == null)
+				return;
+			var input = obj as GTextInput;
+			if (input == null)
+			{
+				Console.WriteLine("cannot type {0}: {1} is no text input", path, obj.name);
+				return;
+			}
+			input.text = words.Length > 1 ? words[1] : string.Empty;
+			Console.WriteLine("typed {0}", path);
+		}
+
+		/// <summary>The visible, touchable object at a path of child names or #index from the
+		/// root; null, with a refusing line, where there is none.</summary>
+		static GObject Find(string verb, string path)
+		{
 			GObject obj = GRoot.inst;
 			foreach (string part in path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
 			{
@@ -125,13 +158,12 @@ namespace Host
 					child = com.GetChild(part);
 				if (child == null || !child.visible || !child.touchable)
 				{
-					Console.WriteLine("cannot click {0}: no visible, touchable {1}", path, part);
-					return;
+					Console.WriteLine("cannot {0} {1}: no visible, touchable {2}", verb, path, part);
+					return null;
 				}
 				obj = child;
 			}
-			GRoot.inst.Touch(obj);
-			Console.WriteLine("clicked {0}", path);
+			return obj;
 		}
 
 		/// <summary>Constructs the game window of that class with the given words as its
